@@ -1,0 +1,46 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Tordenia.Data.Sqlite;
+
+#nullable disable
+
+namespace Tordenia.Data.Sqlite.Migrations
+{
+    [DbContext(typeof(SqliteDbContext))]
+    [Migration("20230502131348_AddedMeterNumberToSiteDescription")]
+    public partial class AddedMeterNumberToSiteDescription : Migration
+    {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<string>(
+                name: "MeterNumber",
+                table: "SiteDescriptions",
+                type: "TEXT",
+                nullable: true);
+
+            migrationBuilder.UpdateData(
+                table: "SiteDescriptions",
+                keyColumn: "Id",
+                keyValue: 1L,
+                columns: new[] { "AccountNumber", "Customer", "MeterNumber", "Telephone" },
+                values: new object[] { "", "", "", "" });
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "MeterNumber",
+                table: "SiteDescriptions");
+
+            migrationBuilder.UpdateData(
+                table: "SiteDescriptions",
+                keyColumn: "Id",
+                keyValue: 1L,
+                columns: new[] { "AccountNumber", "Customer", "Telephone" },
+                values: new object[] { null, null, null });
+        }
+    }
+}

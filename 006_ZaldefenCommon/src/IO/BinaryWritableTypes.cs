@@ -1,0 +1,27 @@
+namespace Zaldefen.Common.IO
+{
+    using System.IO;
+    using System.Numerics;
+
+    using Zaldefen.Common.Math;
+
+    public static class BinaryWritableTypes
+    {
+        public static void Write(this BinaryWriter writer, Complex c)
+        {
+            writer.Write((double)c.Real);
+            writer.Write((double)c.Imaginary);
+        }
+
+        public static void Write(this BinaryWriter writer, Phasor phasor)
+        {
+            writer.Write((double)phasor.Magnitude);
+            writer.Write((double)phasor.Phase);
+        }
+
+        public static void Write<T>(this BinaryWriter writer, IBinaryWritable writable) where T : IBinaryReadable
+        {
+            writable.StoreBinaryStream(writer);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace Zaldefen.Common.IO
+{
+    using System;
+    using System.IO;
+    using System.IO.Compression;
+
+    public class CompressedFileReader
+    {
+        private Stream BaseStream;
+
+        public CompressedFileReader(Stream stream)
+        {
+            BaseStream = stream;
+        }
+
+        public byte[] Read()
+        {
+            var sizeBuffer = new byte[4];
+
+            BaseStream.Read(sizeBuffer, 0, sizeBuffer.Length);
+            int size = BitConverter.ToInt32(sizeBuffer, 0);
+
+            byte[] compressedBytes = new byte[size];
+            BaseStream.Read(compressedBytes, 0, size);
+
+            using (var resultStream = new MemoryStream())
+            using (var stream = new MemoryStream(compressedBytes))
+            using (var gzipStream = new GZipStream(stream, CompressionMode.Decompress))
+            {
+                gzipStream.CopyTo(resultStream);
+                return resultStream.ToArray();
+            }
+        }
+
+        public void ReadToStream(Stream toReadTo)
+        {
+            using (var stream = new MemoryStream(Read()))
+            {
+                stream.CopyTo(toReadTo);
+            }
+        }
+    }
+}

@@ -1,0 +1,124 @@
+namespace Zaldefen.Common.IO
+{
+    using System;
+    using System.IO;
+
+    public class HexToBinDataConverter
+    {
+        private class HexRecord
+        {
+            public ushort Address { get; init; }
+
+            public RecordType Type { get; init; }
+
+            public byte[] Data { get; init; }
+        }
+
+        private enum RecordType
+        {
+            Data = 0,
+            EoF = 1,
+            ExtendedSegmentAddress = 2,
+            StartSegmentAddress = 3,
+            ExtendedLinearAddress = 4,
+            StartLinearAddress = 5
+        }
+        
+        private const int REC_SIZE_OFFSET = 0;
+        private const int REC_SIZE_SIZE = 1;
+        private const int REC_ADDR_OFFSET = 1;
+        private const int REC_ADDR_SIZE = 2;
+        private const int REC_TYPE_OFFSET = 3;
+        private const int REC_TYPE_SIZE = 1;
+        private const int REC_DATA_OFFSET = 4;
+        private const int REC_CSUM_SIZE = 1;
+        private const int REC_FIXED_SIZE = REC_SIZE_SIZE + REC_ADDR_SIZE + REC_TYPE_SIZE + REC_CSUM_SIZE;
+        private const int REC_MAX_SIZE = 255 + REC_FIXED_SIZE;
+
+        public void Convert(TextReader iStream, Stream oStream)
+        {
+            char[] hBuffer = new char[REC_MAX_SIZE * 2];
+
+            void ReadHex(int offset, int size)
+            {
+                offset *= 2;
+                size *= 2;
+                int c = 0;
+                while (c < size)
+                {
+                    int s = iStream.Read(hBuffer, offset + c, size - c);
+                    if (s < 1)
+                    {
+                        throw new IOException("Premature EOF");
+                    }
+                    c += s;
+                }
+            }
+
+            int rec = 0;
+            while (true)
+            {
+                int tIN;
+                char tC;
+                byte size;
+                byte[] record;
+                tIN = iStream.Read();
+                if(tIN == -1)
+                {
+                    return;
+                }
+
+                tC = (char)tIN;
+                if (tC != ':')
+                {
+                    continue;
+                }
+
+                ReadHex(0, 1);
+                size = System.Convert.FromHexString(hBuffer.AsSpan(0,2))[0];
+
+                ReadHex(1, 2);
+                ReadHex(3, 1);
+                ReadHex(4, size + 1);
+                record = System.Convert.FromHexString(hBuffer.AsSpan(0, (size + REC_FIXED_SIZE) * 2));
+
+                byte check = 0;
+                foreach(var b in record)
+                {
+                    check += b;
+                }
+
+                if(check != 0x00)
+                {
+                    throw new IOException($"Invalid checksum on record {rec}");
+                }
+
+                switch (record[3])
+                {
+                    case 0x00:
+                    {
+                        oStream.Write(record, 4, (int)size);
+                        break;
+                    }
+                    case 0x01:
+                    {
+                        return;
+                    }
+                    case 0x02:
+                    case 0x03:
+                    case 0x04:
+                    case 0x05:
+                    {
+                        break;
+                    }
+                    default:
+                        {
+                            throw new IOException($"Unknown record type {record[3]}");                                
+                        }
+                }
+                rec++;
+            }
+            
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using ObveDex.Data.MsSql;
+using static ObveDex.Data.Scope;
+
+#nullable disable
+
+namespace ObveDex.Data.MsSql.Migrations;
+
+[DbContext(typeof(MsSqlDbContext))]
+[Migration("20241125151833_AddedCommentToCompTests")]
+public partial class AddedCommentToCompTests : Migration;

@@ -1,0 +1,33 @@
+using System.IO;
+
+namespace Tordenia.Licensing
+{
+    public class BasicLicenseSystem : ILicenseSystem
+    {
+        public const string SecretAddon = "<LICENSE-SECRET-SUFFIX>";
+
+        private ICryptographySystem CryptographySystem { get; set; } = new BasicCryptographySystem();
+
+        public bool VerifyLicense(FileInfo licenseFileInfo, string input)
+        {
+            bool isVerified = false;
+
+            string encrypted = File.ReadAllText(licenseFileInfo.FullName);
+            string reEncrypted = input + SecretAddon;
+
+            string decrypted = CryptographySystem.Decrypt(encrypted);
+
+            if (decrypted == reEncrypted)
+                isVerified = true;
+
+            return isVerified;
+        }
+
+        public string GenerateLicenseKey(string input)
+        {
+            string totalLicense = input + SecretAddon;
+
+            return CryptographySystem.Encrypt(totalLicense);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+/*
+ * Code-behind whose constructor loads the vector diagram view's markup.
+ */
+using Avalonia.Controls;
+
+namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs;
+
+public partial class VectorDiagramView : UserControl
+{
+    public VectorDiagramView()
+    {
+        this.InitializeComponent();
+    }
+}

@@ -1,0 +1,14 @@
+/*
+ * Loads the markup of the database-location picker, whose bindings come from the data context.
+ */
+using Avalonia.Controls;
+
+namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Config;
+
+public partial class SqliteDbConnectorSettingsView : UserControl
+{
+    public SqliteDbConnectorSettingsView()
+    {
+        InitializeComponent();
+    }
+}

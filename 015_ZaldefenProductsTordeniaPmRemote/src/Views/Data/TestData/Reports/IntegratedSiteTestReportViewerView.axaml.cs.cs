@@ -1,0 +1,28 @@
+/*
+ * Loads the viewer control's markup, then finds the grid named HotKeys and keeps it in the field.
+ */
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData.Reports
+{
+    public class IntegratedSiteTestReportViewerView : Avalonia.Controls.UserControl
+    {
+        internal Avalonia.Controls.Primitives.UniformGrid HotKeys;
+
+        public IntegratedSiteTestReportViewerView()
+        {
+            this.InitializeComponent();
+        }
+
+        public void InitializeComponent(bool loadXaml = true)
+        {
+            if (loadXaml)
+            {
+                AvaloniaXamlLoader.Load(this);
+            }
+            var NameScopeVar = this.FindNameScope();
+            HotKeys = NameScopeVar?.Find<Avalonia.Controls.Primitives.UniformGrid>("HotKeys");
+        }
+    }
+}

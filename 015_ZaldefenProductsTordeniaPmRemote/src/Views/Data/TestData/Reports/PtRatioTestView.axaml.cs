@@ -1,0 +1,30 @@
+/*
+ * Builds the ratio-test report page by loading its paired markup at construction, which supplies
+ * the header, transformer details and zero-burden ratio table.
+ */
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData.Reports
+{
+    public class PtRatioTestView : UserControl
+    {
+        public PtRatioTestView()
+        {
+            this.InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+
+        public void InitializeComponent(bool loadXaml = true)
+        {
+            if (loadXaml)
+            {
+                AvaloniaXamlLoader.Load(this);
+            }
+        }
+    }
+}

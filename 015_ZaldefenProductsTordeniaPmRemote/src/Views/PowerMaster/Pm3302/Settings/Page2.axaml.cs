@@ -1,0 +1,38 @@
+/*
+ * Code-behind for a settings page whose layout, measurement-mode combo boxes and their bindings,
+ * is loaded from the paired XAML when the control is constructed.
+ */
+#pragma warning disable CS1591
+
+namespace Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Pm3302.Settings
+{
+    using Avalonia;
+    using Avalonia.Controls;
+    using Avalonia.Data;
+    using Avalonia.Markup.Xaml.MarkupExtensions;
+    using Avalonia.Markup.Xaml.Styling;
+    using Avalonia.Styling;
+
+    public class Page2 : global::Avalonia.Controls.UserControl
+    {
+        public Page2()
+        {
+            // This resolves to the private parameterless overload, because C# prefers a candidate
+            // that needs no default for an omitted optional parameter.
+            this.InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
+        }
+
+        public void InitializeComponent(bool loadXaml = true)
+        {
+            if (loadXaml)
+            {
+                global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
+            }
+        }
+    }
+}

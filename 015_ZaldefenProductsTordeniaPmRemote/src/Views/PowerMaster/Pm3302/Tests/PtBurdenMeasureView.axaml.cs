@@ -1,0 +1,23 @@
+/*
+ * Code-behind for the PT burden measurement screen; the constructor only loads the paired markup
+ * through AvaloniaXamlLoader.
+ */
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Markup.Xaml;
+
+namespace Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Pm3302.Tests
+{
+    public class PtBurdenMeasureView : UserControl
+    {
+        public PtBurdenMeasureView()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            AvaloniaXamlLoader.Load(this);
+        }
+    }
+}

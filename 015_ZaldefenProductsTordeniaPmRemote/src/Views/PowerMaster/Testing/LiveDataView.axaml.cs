@@ -1,0 +1,10 @@
+/*
+ * Code-behind for a user control whose constructor only loads its compiled markup layout.
+ */
+using Avalonia.Controls;
+
+namespace Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Testing;
+
+public partial class LiveDataView : UserControl {
+	public LiveDataView () => InitializeComponent ();
+}

@@ -1,0 +1,28 @@
+namespace Tordenia.Zera.Command
+{
+    public class ZeraSetFrequencyCommand : ZeraCommand
+    {
+        public ZeraSetFrequencyCommand(double freq)
+        {
+            ID = ZeraCommandID.SFR;
+            Freqency = freq;
+        }
+
+        public Double Freqency { get; set; }
+
+        /// <summary>
+        /// Body is always derived from the frequency and the setter ignores assignments, so 50
+        /// becomes "50.00".
+        /// </summary>
+        public override string? Body 
+        {
+            get
+            {
+                return Freqency.ToString("00.00");
+            }
+            set
+            {
+            }
+        }
+    }
+}
