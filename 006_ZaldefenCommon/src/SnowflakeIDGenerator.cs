@@ -38,7 +38,7 @@ namespace Zaldefen.Common
 			var id = GetWindowsInstallGuid();
 			// Math.Abs throws OverflowException if GetHashCode returns int.MinValue. Otherwise the
 			// modulo keeps the result between 0 and 1023.
-			machineId = Math.Abs(id.GetHashCode()) % (MaxMachineId + 1);
+			machineId = System.Math.Abs(id.GetHashCode()) % (MaxMachineId + 1);
 			if (machineId < 0 || machineId > MaxMachineId)
 			{
 				throw new ArgumentException($"Machine ID must be between 0 and {MaxMachineId}");

@@ -1,4 +1,4 @@
-using global::Microsoft.Toolkit.Mvvm.ComponentModel;
+using global::CommunityToolkit.Mvvm.ComponentModel;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections;
@@ -31,8 +31,8 @@ namespace Zaldefen.Mvvm
 }
 namespace Zaldefen.Mvvm.ViewModel
 {
-    using global::Microsoft.Toolkit.Mvvm.ComponentModel;
-    using global::Microsoft.Toolkit.Mvvm.Input;
+    using global::CommunityToolkit.Mvvm.ComponentModel;
+    using global::CommunityToolkit.Mvvm.Input;
     using System;
     using System.Collections.ObjectModel;
     using System.ComponentModel;
@@ -584,16 +584,16 @@ namespace Zaldefen.Mvvm.ViewModel
             {
                 // In async mode Confirm runs on a thread pool thread. Confirmed and Canceled
                 // handlers can then run off the UI thread.
-                ConfirmCommand = RegisterCommandRefreshOnValidation(new Microsoft.Toolkit.Mvvm.Input.AsyncRelayCommand(ConfirmAsync, CanConfirm));
+                ConfirmCommand = RegisterCommandRefreshOnValidation(new CommunityToolkit.Mvvm.Input.AsyncRelayCommand(ConfirmAsync, CanConfirm));
             }
             else
             {
 
-                ConfirmCommand = RegisterCommandRefreshOnValidation(new Microsoft.Toolkit.Mvvm.Input.RelayCommand(Confirm, CanConfirm));
+                ConfirmCommand = RegisterCommandRefreshOnValidation(new CommunityToolkit.Mvvm.Input.RelayCommand(Confirm, CanConfirm));
             }
 
-            CancelCommand = new Microsoft.Toolkit.Mvvm.Input.RelayCommand(Cancel, CanCancel);
-            ResetCommand = new Microsoft.Toolkit.Mvvm.Input.RelayCommand(Reset, CanReset);
+            CancelCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(Cancel, CanCancel);
+            ResetCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(Reset, CanReset);
         }
 
         public virtual void Confirm()
@@ -669,7 +669,7 @@ namespace Zaldefen.Mvvm.ViewModel
 
         private void NotifyCanExecuteChanged(ICommand command)
         {
-            if (command is Microsoft.Toolkit.Mvvm.Input.IRelayCommand cmd)
+            if (command is CommunityToolkit.Mvvm.Input.IRelayCommand cmd)
             {
 
 

@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using Zaldefen.Common.Util;
 using ObveDex.Model;
 

@@ -1,7 +1,7 @@
 using System;
 using Zaldefen.Common.Math;
 using ObveDex.Model;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 
 namespace ObveDex.Mvvm.Model
 {

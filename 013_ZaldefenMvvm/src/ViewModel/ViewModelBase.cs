@@ -3,14 +3,14 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 
 using System.Runtime.CompilerServices;
 
 using System.Collections.Generic;
 using System.Windows.Input;
 using Zaldefen.Common.Util;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Common.Collections;
 using static Zaldefen.Mvvm.DependencyUtils;
 

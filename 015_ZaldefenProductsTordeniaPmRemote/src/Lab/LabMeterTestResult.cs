@@ -6,7 +6,7 @@
  * the owner, so the owner decides how that point is rerun.
  */
 using Avalonia.Media;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Tordenia.Zera;
 using System.Windows.Input;
 using Zaldefen.Common.Extensions.Logging;

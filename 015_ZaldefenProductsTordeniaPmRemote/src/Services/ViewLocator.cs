@@ -24,7 +24,7 @@ using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Views;
 using Avalonia.Media.Imaging;
 using System.IO;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using Avalonia.Collections;
 using Avalonia.Layout;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels;

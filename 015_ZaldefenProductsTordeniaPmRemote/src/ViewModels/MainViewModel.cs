@@ -17,8 +17,8 @@ using System.Windows.Input;
 
 using Avalonia.Controls;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Toolkit.Mvvm.Input;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
 
 using Tordenia.Drawing.Services;
 using Tordenia.Products.LoadBox;

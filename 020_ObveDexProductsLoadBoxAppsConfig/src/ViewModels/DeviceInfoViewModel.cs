@@ -8,7 +8,7 @@ using System.Windows.Input;
 
 using Avalonia.Controls;
 
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 
 using Tordenia.Products.LoadBox;
 

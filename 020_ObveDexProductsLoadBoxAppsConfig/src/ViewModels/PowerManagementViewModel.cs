@@ -1,4 +1,4 @@
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using Tordenia.Products.LoadBox;
 using System;
 using Zaldefen.Mvvm.ViewModel;

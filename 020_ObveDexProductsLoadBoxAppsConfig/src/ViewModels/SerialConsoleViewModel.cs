@@ -1,5 +1,5 @@
 using Avalonia.Collections;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Diagnostics;
 using System.IO.Ports;

@@ -1,6 +1,6 @@
 using ObveDex.Products.LoadBox.Model.Wfg;
 using ObveDex.Products.LoadBox.Model.Wfg.Calibration;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System.Collections.Generic;
 using System.Windows.Input;
 using Zaldefen.Common.Math;

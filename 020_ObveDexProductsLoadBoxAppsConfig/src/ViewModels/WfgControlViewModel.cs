@@ -4,8 +4,8 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
-using Microsoft.Toolkit.Mvvm.ComponentModel;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 
 using Tordenia.Products.LoadBox;
 using Tordenia.Products.LoadBox.Model.Wfg;

@@ -33,3 +33,17 @@ public interface IMultiAccumulator<T>
 
     void Reset();
 }
+
+/// <summary>
+/// Accumulator over doubles.
+/// </summary>
+public interface IAccumulator : IAccumulator<double>
+{
+}
+
+/// <summary>
+/// Multi-accumulator over doubles.
+/// </summary>
+public interface IMultiAccumulator : IMultiAccumulator<double>
+{
+}

@@ -163,11 +163,11 @@ public class LineMessageReader : IDisposable
       {
         int totalIn = 0;
         MemoryStream body = new MemoryStream();
-        byte[] chunk = new byte[Math.Min(size, 4096)];
+        byte[] chunk = new byte[System.Math.Min(size, 4096)];
         int lastIn;
         do
         {
-          lastIn = iStream.Read(chunk, 0, Math.Min(chunk.Length, size - totalIn));
+          lastIn = iStream.Read(chunk, 0, System.Math.Min(chunk.Length, size - totalIn));
           body.Write(chunk, 0, lastIn);
           hash.TransformBlock(chunk, 0, lastIn, null, 0);
           totalIn += lastIn;

@@ -1,4 +1,3 @@
-using Zaldefen.Common.Converters;
 
 namespace Zaldefen.Common.Net.SimpleIpc;
 

@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 
 namespace Zaldefen.Mvvm.Services.Dialog
 {

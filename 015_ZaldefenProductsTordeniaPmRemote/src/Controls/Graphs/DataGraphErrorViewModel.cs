@@ -1,7 +1,7 @@
 /*
  * Holds a fixed notice message for the error view and always reports itself as an error.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using System;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs;

@@ -7,8 +7,8 @@
  * which tracker text is used, on all three models at once. ViewMode is the shared state behind the
  * two commands and the IsAbsoluteMode/IsPercentageMode flags.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 using OxyPlot;
 using OxyPlot.Axes;
 using OxyPlot.Series;

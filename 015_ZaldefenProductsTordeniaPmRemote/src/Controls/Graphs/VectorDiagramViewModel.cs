@@ -7,7 +7,7 @@
  * parallel, and the same index always selects the same vector in both.
  */
 using Avalonia.Media;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using OxyPlot;
 using OxyPlot.Annotations;
 using OxyPlot.Axes;

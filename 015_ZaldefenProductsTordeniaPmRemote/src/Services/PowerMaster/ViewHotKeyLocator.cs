@@ -58,8 +58,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster
             return passThrough ? null : new TextBlock { Text = "Cannot find view model for type:  " + toBuild.FullName };
         }
 
-        public bool Match(object data) => data is Microsoft.Toolkit.Mvvm.ComponentModel.ObservableObject;
-        private readonly Type viewModelBase = typeof(Microsoft.Toolkit.Mvvm.ComponentModel.ObservableObject);
+        public bool Match(object data) => data is CommunityToolkit.Mvvm.ComponentModel.ObservableObject;
+        private readonly Type viewModelBase = typeof(CommunityToolkit.Mvvm.ComponentModel.ObservableObject);
 
     }        
 }

@@ -20,7 +20,7 @@ using System.Text.Json.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Tordenia.Comm;
 using Tordenia.Zera;
 using Zaldefen.Avalonia.Util;

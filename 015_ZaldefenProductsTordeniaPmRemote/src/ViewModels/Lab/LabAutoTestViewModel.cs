@@ -12,7 +12,7 @@
 using Avalonia.Collections;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Tordenia.Barcodes;
 using Tordenia.Comm;
 using Tordenia.Comm.Serial;

@@ -12,7 +12,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 using Zaldefen.Products.Tordenia.PmRemote.Services;

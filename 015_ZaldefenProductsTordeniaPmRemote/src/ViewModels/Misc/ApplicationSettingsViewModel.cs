@@ -8,7 +8,7 @@
  */
 using Avalonia;
 using Avalonia.Controls;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -7,7 +7,7 @@
  * LicenseKeyInfoViewModel gets a delegate back into DeactivateLicense, and that delegate is the
  * only link between the two types.
  */
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Tordenia.Comm.Http;
 using System;
 using System.Collections.ObjectModel;

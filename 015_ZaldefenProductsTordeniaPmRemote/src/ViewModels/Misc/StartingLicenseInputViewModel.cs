@@ -4,7 +4,7 @@
  * service message or exception text is then shown, and Close runs only after that message call has
  * been awaited.
  */
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Tordenia.Comm.Http;
 using System;
 using System.Threading.Tasks;

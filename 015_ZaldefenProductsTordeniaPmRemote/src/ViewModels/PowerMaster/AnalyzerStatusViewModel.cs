@@ -15,7 +15,7 @@ using System.Windows.Input;
 
 using Avalonia.Media;
 
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 
 using Zaldefen.Avalonia.Services;
 using Zaldefen.Mvvm.Services.Dialog;

@@ -8,7 +8,7 @@
  * modified entity id with the loaded record and, on a match, reload the site in the background.
  */
 using Avalonia.Collections;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -6,7 +6,7 @@
  */
 using Avalonia.Data;
 
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Common.Net.Discovery;

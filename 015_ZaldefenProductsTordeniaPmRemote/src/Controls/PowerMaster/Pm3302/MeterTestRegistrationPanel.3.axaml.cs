@@ -7,7 +7,7 @@
  */
 using Avalonia;
 using Avalonia.Controls;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using ObveDex.Commission.Mtr3302;
 using ObveDex.Data.Sql.Connection;
 using ObveDex.Drawing.VectorDiagram;

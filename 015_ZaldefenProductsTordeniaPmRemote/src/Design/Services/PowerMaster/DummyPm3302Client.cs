@@ -19,7 +19,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Avalonia.Controls;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using Zaldefen.Common.Math;
 using Zaldefen.Common.Util;
 using ObveDex.Data.Common;

@@ -7,7 +7,7 @@
  * zeroes the measurement values.
  */
 using System;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using Zaldefen.Common.Math;
 using ObveDex.Model;
 using ObveDex.Mvvm.Model;

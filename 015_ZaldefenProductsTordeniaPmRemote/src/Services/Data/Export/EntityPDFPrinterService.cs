@@ -10,7 +10,7 @@ using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports;
 using Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData.Reports;
 using Avalonia;
 using Avalonia.Controls;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using ObveDex.Data.Entities;
 using System;
 using System.Collections.Generic;

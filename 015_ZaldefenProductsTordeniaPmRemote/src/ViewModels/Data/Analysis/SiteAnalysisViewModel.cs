@@ -18,7 +18,7 @@ using OxyPlot;
 using OxyPlot.Series;
 
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Sites;

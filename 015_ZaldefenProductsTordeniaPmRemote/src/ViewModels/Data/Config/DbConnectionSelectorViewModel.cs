@@ -1,5 +1,5 @@
 using System.Data.SqlClient;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;

@@ -12,7 +12,7 @@ using System.Collections;
 using System.Diagnostics;
 using System.Windows.Input;
 using Avalonia.Controls;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Avalonia;
 using Zaldefen.Avalonia.Design;
 using Zaldefen.Avalonia.Services;

@@ -15,7 +15,7 @@ using Zaldefen.Mvvm.ViewModel;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Validation;
 using ObveDex.Data.Integrity;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System.Windows.Input;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Integrity

@@ -4,7 +4,7 @@
  * after construction. Every method except ShowAnalyzerTransferManagement uses a null-conditional
  * call, so it does nothing while MainVM is unset.
  */
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System.Threading.Tasks;
 using System.Windows.Input;
 

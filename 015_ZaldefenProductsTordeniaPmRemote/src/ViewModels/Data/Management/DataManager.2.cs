@@ -12,7 +12,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Mvvm.Observables;
 using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;

@@ -6,8 +6,8 @@
  * when the sender holds focus. A confirm with a non-negative id from an EntityEditViewModel raises
  * EntityModified before the list is reloaded and focus returns to the list.
  */
-using Microsoft.Toolkit.Mvvm.Messaging;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Resources;
 using System.Threading.Tasks;

@@ -7,7 +7,7 @@
  * that manager still holds it. Outside subscribers listen to the six Modified events rather than
  * to the individual managers.
  */
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Input;

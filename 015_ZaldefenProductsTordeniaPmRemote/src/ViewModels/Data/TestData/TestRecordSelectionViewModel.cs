@@ -7,8 +7,8 @@
  * because SaveComment chooses its target by whether TestRecord is null.
  */
 using System.Threading.Tasks;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Avalonia.ViewModel;
 using Zaldefen.Avalonia.Design;
 using Zaldefen.Mvvm.Commands;

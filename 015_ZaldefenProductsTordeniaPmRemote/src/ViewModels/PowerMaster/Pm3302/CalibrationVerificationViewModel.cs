@@ -6,7 +6,7 @@
  * status dialog while the provider is told to stop. The parameterless constructor wires in dummy
  * services.
  */
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -5,8 +5,8 @@
  * only LoadDmmData writes to it. The constructor registers that handler, and each message then
  * overwrites all eleven sets at once.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Messaging;
 using Zaldefen.Common.Math;
 using ObveDex.Model;
 using ObveDex.Mvvm.Model;

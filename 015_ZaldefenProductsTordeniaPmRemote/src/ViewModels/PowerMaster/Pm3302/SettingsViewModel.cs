@@ -15,7 +15,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Common.Math;
 using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.Services.Dialog;
@@ -396,10 +396,10 @@ public SettingsViewModel(IDialogService dialogService, IPm3302Client pmConfig)
         // Loading goes through AsyncRelayCommand, so the instrument read runs through LoadAsync
         // instead of the calling thread. The presets are plain RelayCommands because they only set
         // six selections.
-        this.LoadSettingsCommand = new Microsoft.Toolkit.Mvvm.Input.AsyncRelayCommand(LoadAsync);
-        this.PresetTimeDomainCommand = new Microsoft.Toolkit.Mvvm.Input.RelayCommand(PresetTimeDomain);
-        this.PresetFrequencyDomainCommand = new Microsoft.Toolkit.Mvvm.Input.RelayCommand(PresetFrequencyDomain);
-        this.PresetFundamentalCommand = new Microsoft.Toolkit.Mvvm.Input.RelayCommand(PresetFundamental);
+        this.LoadSettingsCommand = new CommunityToolkit.Mvvm.Input.AsyncRelayCommand(LoadAsync);
+        this.PresetTimeDomainCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(PresetTimeDomain);
+        this.PresetFrequencyDomainCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(PresetFrequencyDomain);
+        this.PresetFundamentalCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(PresetFundamental);
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ using System.Windows.Input;
 using CsvHelper;
 using CsvHelper.Configuration.Attributes;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Avalonia.Design;
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Common.Math;

@@ -6,7 +6,7 @@
  * through ExitTestAsync and DoExitAsync. Each change of TestStatus raises IsRunning and, on the UI
  * thread, re-evaluates navigation and every command registered for refresh.
  */
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -1,4 +1,4 @@
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using Zaldefen.Common.Math;
 using Zaldefen.Mvvm.Math;
 using ObveDex.Products.LoadBox.Apps.Configurator.ViewModels.Wfg.Options;

@@ -1,4 +1,4 @@
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using ObveDex.Products.LoadBox.Model.Wfg.Options;
 
 namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels.Wfg.Options;

@@ -8,7 +8,7 @@
  */
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Input;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Common.Services;
 using Zaldefen.Common.Util;
 using ObveDex.Data.Entities.Tests;

@@ -9,7 +9,7 @@
  */
 using CsvHelper;
 
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@
  * an .xlsx destination and returns the chosen file, or null when no file comes back, without
  * writing the records.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using Zaldefen.Common.Services;
 using System.IO;
 using System.Threading.Tasks;

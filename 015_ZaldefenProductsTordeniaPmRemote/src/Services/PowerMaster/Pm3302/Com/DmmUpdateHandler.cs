@@ -11,7 +11,7 @@ using Zaldefen.Common.Math;
 using Zaldefen.Common.Net.SimpleIpc;
 using ObveDex.Model;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 {

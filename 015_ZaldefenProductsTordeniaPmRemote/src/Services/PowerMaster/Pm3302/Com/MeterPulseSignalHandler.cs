@@ -5,7 +5,7 @@
  */
 using Zaldefen.Common.Net.SimpleIpc;
 using ZaldefenPulseDetectUpdateMessage = Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Messaging.Pm3302.Tests.MeterPulseDetectUpdateMessage;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 {

@@ -15,7 +15,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Threading;
 using System.Threading.Tasks;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using Zaldefen.Common.IO;
 using Zaldefen.Common.Math;
 using Zaldefen.Common.Net.SimpleIpc;

@@ -8,7 +8,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Data.Common;
 using System.Windows.Input;
 
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;

@@ -5,7 +5,7 @@
  * an IQueryable for the IEntityFilter contract. The date bounds and their on/off flags come from
  * the DateRangeFilter held in TestDate.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using System.Collections.Generic;
 using System.Linq;
 using ObveDex.Data.Entities.Componants;

@@ -6,7 +6,7 @@
  * notifications. Copy takes only the live values from another instance.
  */
 using System;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Filters;
 

@@ -4,7 +4,7 @@
  * the source rows first and applies every condition in memory. Text matches here are plain .NET
  * comparisons rather than LIKE patterns, so * and ? are taken literally.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,7 +6,7 @@
  * except ShowHidden. The bound properties raise change notifications, so the view can re-run the
  * filter when they change.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.EntityFrameworkCore;
 using System.Collections.Generic;
 using System.Linq;

@@ -7,7 +7,7 @@
  */
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Input;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using ObveDex.Model;
 using ObveDex.Data.Entities.Tests.Setups;
 

@@ -3,8 +3,8 @@
  * its creation time as the test date, hands the measure to the base loader, and then loads
  * transformer details from its master test record, which the override sends to LoadCtInfo.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Common.Drawing;
 using Zaldefen.Drawing.Svg.Charts;
 using ObveDex.Data.Entities.Sites;

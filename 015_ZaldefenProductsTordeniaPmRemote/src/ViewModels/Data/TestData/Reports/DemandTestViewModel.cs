@@ -7,7 +7,7 @@
  * rows after the interval rows. Every row is an observable object, so a bound table updates as
  * values are set.
  */
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;

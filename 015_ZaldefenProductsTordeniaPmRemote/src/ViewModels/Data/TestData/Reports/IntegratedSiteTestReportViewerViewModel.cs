@@ -4,7 +4,7 @@
  */
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.Entities.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Services;

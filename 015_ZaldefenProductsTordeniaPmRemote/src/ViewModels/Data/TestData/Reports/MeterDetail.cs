@@ -5,7 +5,7 @@
  * component's latest version and the record's serial number.
  */
 using System.ComponentModel.DataAnnotations;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using ObveDex.Data.Entities.Componants;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;

@@ -9,7 +9,7 @@
  * with the neutral and system rows last.
  */
 using Avalonia.Collections;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using System;
 using System.IO;
 using System.Linq;

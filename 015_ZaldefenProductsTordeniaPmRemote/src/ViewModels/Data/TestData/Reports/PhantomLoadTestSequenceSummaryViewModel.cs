@@ -8,7 +8,7 @@
  * instance adds rows after the earlier ones instead of replacing them.
  */
 using System.Collections.ObjectModel;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using ObveDex.Data.Entities.Tests.MeterTests;
 using ObveDex.Mvvm.Model;
 

@@ -8,7 +8,7 @@
  */
 using System;
 
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 
 using System.Collections.ObjectModel;
 

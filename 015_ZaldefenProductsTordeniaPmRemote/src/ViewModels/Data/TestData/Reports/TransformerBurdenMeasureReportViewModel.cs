@@ -8,7 +8,7 @@
 using System;
 using System.Collections.ObjectModel;
 
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 
 using Zaldefen.Mvvm;
 using ObveDex.Data.Entities.Tests.TransformerTests;

@@ -9,7 +9,7 @@
 using OxyPlot;
 using System;
 using System.Collections.Generic;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using ObveDex.Data.Entities;
 
 using ObveDex.Data.Entities.Tests.TransformerTests;

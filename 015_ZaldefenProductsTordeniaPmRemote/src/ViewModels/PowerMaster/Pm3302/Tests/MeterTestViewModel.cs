@@ -15,7 +15,7 @@ using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Tests;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.ComponentModel;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Mvvm.Model;
 

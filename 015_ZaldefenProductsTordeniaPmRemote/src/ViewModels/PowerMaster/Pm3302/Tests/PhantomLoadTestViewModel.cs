@@ -43,7 +43,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             /// Kept as the concrete relay command so the view model can call
             /// NotifyCanExecuteChanged on it when the test status changes.
             /// </summary>
-            internal readonly Microsoft.Toolkit.Mvvm.Input.IRelayCommand retestCommand;
+            internal readonly CommunityToolkit.Mvvm.Input.IRelayCommand retestCommand;
             private readonly Func<int, Task> retestFunc;
             private string label;
             private ObveDex.Model.PhaseSet phases;
@@ -128,7 +128,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             public PhantomLoadTestResult(Func<int, Task> retest, Func<bool> canRetest) 
             {
                 retestFunc = retest;
-                retestCommand = new Microsoft.Toolkit.Mvvm.Input.RelayCommand(Retest, canRetest);
+                retestCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(Retest, canRetest);
             }
 
             /// <summary>

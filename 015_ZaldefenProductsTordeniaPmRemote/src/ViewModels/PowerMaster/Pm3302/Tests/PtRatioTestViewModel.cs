@@ -11,7 +11,7 @@ using System;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Common.Util;
 using ObveDex.Data.Entities.TORDENIA_7_3.Pm3302;
 using ObveDex.Data.Entities.Sites.Components;

@@ -6,8 +6,8 @@
  * all three slots along with the base state.
  */
 using System;
-using Microsoft.Toolkit.Mvvm.Input;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
 using Zaldefen.Common.Util;
 using ObveDex.Data.Entities.TORDENIA_7_3;
 using ObveDex.Data.Entities.Sites.Components;

@@ -10,8 +10,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Microsoft.Toolkit.Mvvm.Input;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
 using Zaldefen.Common.Util;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302.Tests;

@@ -6,7 +6,7 @@
  * ShowProbeConnectScreen from RunTestSequence, handles its Confirmed event to continue, and
  * supplies the probe detector.
  */
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using System;
 using System.Diagnostics;
 using System.Threading.Tasks;

@@ -10,7 +10,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Markup.Xaml;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Pm3302.Settings;

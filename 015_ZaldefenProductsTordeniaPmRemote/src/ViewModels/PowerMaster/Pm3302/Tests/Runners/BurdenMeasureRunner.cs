@@ -10,7 +10,7 @@ using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using Avalonia.Threading;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Common.Logging;
 using Zaldefen.Common.Util;

@@ -4,7 +4,7 @@
  * and simultaneous choice captured from setup into the CT test view model.
  */
 using Avalonia.Threading;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;

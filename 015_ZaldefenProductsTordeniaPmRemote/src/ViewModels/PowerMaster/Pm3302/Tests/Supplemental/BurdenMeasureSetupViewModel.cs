@@ -5,7 +5,7 @@
  * flags are only stored here; this class copies no values between phases.
  */
 using Zaldefen.Mvvm.ViewModel;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using ObveDex.Model;
 using Zaldefen.Products.Tordenia.PmRemote.Controls.Validation;
 using System.ComponentModel.DataAnnotations;

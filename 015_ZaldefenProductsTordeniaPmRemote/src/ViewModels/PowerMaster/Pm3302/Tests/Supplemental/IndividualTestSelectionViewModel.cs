@@ -15,7 +15,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 
 using Zaldefen.Common.Collections;
 using Zaldefen.Common.Util;

@@ -10,8 +10,8 @@ using System.Threading.Tasks;
 using System.Diagnostics;
 
 
-using Microsoft.Toolkit.Mvvm.Input;
-using Microsoft.Toolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
 
 using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.Extensions;

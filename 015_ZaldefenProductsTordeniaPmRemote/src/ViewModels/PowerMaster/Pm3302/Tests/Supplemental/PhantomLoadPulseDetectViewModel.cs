@@ -12,8 +12,8 @@ using System.Threading.Tasks;
 
 using Avalonia.Threading;
 
-using Microsoft.Toolkit.Mvvm.Messaging;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Input;
 
 using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.Services.Dialog;

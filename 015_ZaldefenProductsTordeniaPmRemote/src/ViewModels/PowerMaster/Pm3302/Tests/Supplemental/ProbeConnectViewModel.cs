@@ -11,7 +11,7 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Avalonia.Threading;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Common.Types;
 using Zaldefen.Common.Util;

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Input;
 using Avalonia.Threading;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Common.Types;
 using Zaldefen.Common.Util;

@@ -1,0 +1,15 @@
+using System.Text;
+using Tordenia.CRC16;
+
+namespace Tests.Base;
+
+public class CrcTests
+{
+    [Fact]
+    public void Crc8Maxim_GivesTheStandardCheckValue_AndBothFormsAgree()
+    {
+        var data = Encoding.ASCII.GetBytes("123456789");
+        Assert.Equal(0xA1, CrcCalculator.Calculate8BitCRC(data));
+        Assert.Equal(0xA1, CrcCalculator.CalculateCrc8(data, data.Length));
+    }
+}
