@@ -134,6 +134,14 @@ namespace Tordenia.Drawing.VectorDiagram
 			}
 		}
 
+		public byte[] DrawVectorToByteArray(ObveDex.Model.IPhaseValueSet<Zaldefen.Common.Math.MagPhase> voltage, ObveDex.Model.IPhaseValueSet<Zaldefen.Common.Math.MagPhase> current, ObveDex.Model.IPhaseValueSet<bool> voltageEnabled, ObveDex.Model.IPhaseValueSet<bool> currentEnabled)
+		{
+			// Each phasor goes in as (phase in degrees, magnitude); the voltage radius fills the image less its border.
+			Vector2 ToVec(Zaldefen.Common.Math.MagPhase v) => new Vector2((float)v.Phase, (float)v.Magnitude);
+			return DrawVectorToByteArray(ToVec(voltage.Phase1), ToVec(voltage.Phase2), ToVec(voltage.Phase3), ToVec(current.Phase1), ToVec(current.Phase2), ToVec(current.Phase3),
+				Math.Min(Width, Height) / 2f - 5, voltageEnabled.Phase1, voltageEnabled.Phase2, voltageEnabled.Phase3, currentEnabled.Phase1, currentEnabled.Phase2, currentEnabled.Phase3);
+		}
+
 		private class VectorDrawer
 		{
 			private SKBitmap? Image { get; set; }

@@ -11,10 +11,10 @@ namespace Tordenia.Licensing
         private const string PRIVATE_KEY_CONSTANT = "<PRIVATE-KEY-PLACEHOLDER>";
 
         // Must have 16 bytes
-        private static readonly byte[] Key = UTF8.GetBytes("<AES-KEY-PLACEHOLDER>").Concat(new byte[16]).Take(16).ToArray();
+        private static readonly byte[] Key = UTF8.GetBytes(LicensingSettings.AesKey).Concat(new byte[16]).Take(16).ToArray();
 
         // Must have 16 bytes
-        private static readonly byte[] IV = UTF8.GetBytes("<AES-IV-PLACEHOLDER>").Take(16).ToArray();
+        private static readonly byte[] IV = UTF8.GetBytes(LicensingSettings.AesIV).Take(16).ToArray();
 
         public string Encrypt(string toEncrpyt)
         {

@@ -4,7 +4,7 @@ namespace Tordenia.Licensing
 {
     public class BasicLicenseSystem : ILicenseSystem
     {
-        public const string SecretAddon = "<LICENSE-SECRET-SUFFIX>";
+        public static readonly string SecretAddon = LicensingSettings.SecretSuffix;
 
         private ICryptographySystem CryptographySystem { get; set; } = new BasicCryptographySystem();
 

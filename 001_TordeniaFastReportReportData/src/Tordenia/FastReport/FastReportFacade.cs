@@ -24,21 +24,20 @@ namespace Tordenia.FastReport
         /// </summary>
         private const string DATA_CONTEXT_NAME = "TestSource";
         /// <summary>
-        /// Paths are relative, so they resolve against the process working directory rather than
-        /// the assembly folder.
+        /// Templates are read from the Resources folder beside the program's assemblies.
         /// </summary>
         Dictionary<Type, string> TemplateNames { get; set; } = new Dictionary<Type, string>
         {
-            { typeof(CustomerLoad_ReportData), ".\\Resources\\CustomerLoadTemplate.frx" },
-            { typeof(PhantomLoad_ReportData),  ".\\Resources\\PhantomLoadTemplate.frx" } ,
-            { typeof(PTRatio_ReportData), ".\\Resources\\PTRatioTest.frx"},
-            { typeof(CTRatio_ReportData), ".\\Resources\\CTRatioTest.frx"}, //New CT Ratio
-            { typeof(CTRatioComponent_ReportData), ".\\Resources\\CTRatioTest_NoSite.frx" }, //Component CT ratio
-            { typeof(MeterComponent_ReportData), ".\\Resources\\PhantomLoadTemplate_NoSite.frx"}, //Meter Component
-            { typeof(Summary_ReportData), ".\\Resources\\Summary_Report.frx"}, //Summary Report
-            { typeof(DemandTest_ReportData), ".\\Resources\\DemandInterval_Report.frx"}, //Demand Report
-            { typeof(BasicTestData_ReportData), ".\\Resources\\BasicTestData_Report.frx"},
-            { typeof(MasterTestRecord_ReportData), ".\\Resources\\MasterTestRecord_Report.frx"}
+            { typeof(CustomerLoad_ReportData), Path.Combine(AppContext.BaseDirectory, "Resources", "CustomerLoadTemplate.frx") },
+            { typeof(PhantomLoad_ReportData),  Path.Combine(AppContext.BaseDirectory, "Resources", "PhantomLoadTemplate.frx") } ,
+            { typeof(PTRatio_ReportData), Path.Combine(AppContext.BaseDirectory, "Resources", "PTRatioTest.frx")},
+            { typeof(CTRatio_ReportData), Path.Combine(AppContext.BaseDirectory, "Resources", "CTRatioTest.frx")}, //New CT Ratio
+            { typeof(CTRatioComponent_ReportData), Path.Combine(AppContext.BaseDirectory, "Resources", "CTRatioTest_NoSite.frx") }, //Component CT ratio
+            { typeof(MeterComponent_ReportData), Path.Combine(AppContext.BaseDirectory, "Resources", "PhantomLoadTemplate_NoSite.frx")}, //Meter Component
+            { typeof(Summary_ReportData), Path.Combine(AppContext.BaseDirectory, "Resources", "Summary_Report.frx")}, //Summary Report
+            { typeof(DemandTest_ReportData), Path.Combine(AppContext.BaseDirectory, "Resources", "DemandInterval_Report.frx")}, //Demand Report
+            { typeof(BasicTestData_ReportData), Path.Combine(AppContext.BaseDirectory, "Resources", "BasicTestData_Report.frx")},
+            { typeof(MasterTestRecord_ReportData), Path.Combine(AppContext.BaseDirectory, "Resources", "MasterTestRecord_Report.frx")}
         };
 
 

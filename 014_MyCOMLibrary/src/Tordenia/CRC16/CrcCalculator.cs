@@ -10,7 +10,8 @@ namespace Tordenia.CRC16
 		/// </summary>
 		public enum Crc8BitType : byte
 		{
-			Maxim = 0x8C
+			Maxim = 0x8C,
+			DallasMaxim = 0x8C
 		}
 
 		public enum Crc16BitType : ushort
