@@ -5,12 +5,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ObveDex.Data.Common;
-using ObveDex.Data.Componants;
+using ObveDex.Data.Entities.Componants;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.TransformerTests;
-using ObveDex.Drawing.VectorDiagram;
 using ObveDex.Model;
-using ObveDex.Zera;
 
 namespace Tordenia.FastReport.ReportData
 {
@@ -39,15 +37,15 @@ namespace Tordenia.FastReport.ReportData
             // Takes the first test of each phase within the group, or null when the phase has
             // none. A null testGroupID matches only tests whose TestGroupId is also null.
             var phaseDataMapping = new PhaseValueSet<CtRatioTestMaster> { Phase1 = (source.Any(c => c.Phase == PhaseIndex.Phase1)) ? (source.First(c => c.Phase == PhaseIndex.Phase1)) : null, Phase2 = (source.Any(c => c.Phase == PhaseIndex.Phase2)) ? (source.First(c => c.Phase == PhaseIndex.Phase2)) : null, Phase3 = (source.Any(c => c.Phase == PhaseIndex.Phase3)) ? (source.First(c => c.Phase == PhaseIndex.Phase3)) : null };
-            if (toCreateFrom.SiteVersion.PotentialTransformers[PhaseIndex.Phase1] != null)
+            if (toCreateFrom.SiteVersion.CurrentTransformers[PhaseIndex.Phase1] != null)
             {
                 Transformer_A = new TransformerData(phaseDataMapping[PhaseIndex.Phase1], PhaseIndex.Phase1);
             }
-            if (toCreateFrom.SiteVersion.PotentialTransformers[PhaseIndex.Phase2] != null)
+            if (toCreateFrom.SiteVersion.CurrentTransformers[PhaseIndex.Phase2] != null)
             {
                 Transformer_B = new TransformerData(phaseDataMapping[PhaseIndex.Phase2], PhaseIndex.Phase2);
             }
-            if (toCreateFrom.SiteVersion.PotentialTransformers[PhaseIndex.Phase3] != null)
+            if (toCreateFrom.SiteVersion.CurrentTransformers[PhaseIndex.Phase3] != null)
             {
                 Transformer_C = new TransformerData(phaseDataMapping[PhaseIndex.Phase3], PhaseIndex.Phase3);
             }

@@ -39,17 +39,17 @@ namespace Tordenia.FastReport.ReportData
                 Phase3 = breaker.Any(c => c.Phase == PhaseIndex.C_Phase) ? breaker.First(c => c.Phase == PhaseIndex.C_Phase) : null
 
             };
-            // Transformer data follows the site's potential transformers, not the tests found, so
+            // Transformer data follows the site's current transformers, not the tests found, so
             // the phase record passed in here may be null.
-            if (toCreateFrom.SiteVersion.PotentialTransformers[PhaseIndex.A_Phase] != null)
+            if (toCreateFrom.SiteVersion.CurrentTransformers[PhaseIndex.A_Phase] != null)
             {
                 Transformer_A = new TransformerData(toProcess[PhaseIndex.A_Phase], PhaseIndex.A_Phase);
             }
-            if (toCreateFrom.SiteVersion.PotentialTransformers[PhaseIndex.B_Phase] != null)
+            if (toCreateFrom.SiteVersion.CurrentTransformers[PhaseIndex.B_Phase] != null)
             {
                 Transformer_B = new TransformerData(toProcess[PhaseIndex.B_Phase], PhaseIndex.B_Phase);
             }
-            if (toCreateFrom.SiteVersion.PotentialTransformers[PhaseIndex.C_Phase] != null)
+            if (toCreateFrom.SiteVersion.CurrentTransformers[PhaseIndex.C_Phase] != null)
             {
                 Transformer_C = new TransformerData(toProcess[PhaseIndex.C_Phase], PhaseIndex.C_Phase);
             }

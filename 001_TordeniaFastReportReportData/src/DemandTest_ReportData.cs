@@ -3,6 +3,7 @@ using System.Linq;
 using Tordenia.Drawing.VectorDiagram;
 using ObveDex.Data.Entities.Tests.MeterTests;
 using ObveDex.Extensions;
+using Tordenia.FastReport.ReportData.DataContainers;
 
 namespace Tordenia.FastReport.ReportData {
 

@@ -1,6 +1,7 @@
 using Tordenia.LegacyCommission.Serial;
 using Tordenia.LegacyCommission.UDP.Discovery;
 using Tordenia.LegacyCommission.UDP.TFTP;
+using Tordenia.LegacyCommission.UDP.EDBG;
 using FendaDor.UDP.Discovery;
 using System;
 using System.Collections.Generic;
@@ -19,6 +20,9 @@ namespace Tordenia.LegacyCommission
 
         private System.IO.FileInfo Bin_File { get; set; }
         private EDBG_SerialProvider eshell_provider { get; set; }
+        // UDP ports: the local BOOTME listener, and the device's command and data ports.
+        private int Command_Port { get; }
+        private int Data_Port { get; }
         public BOOTME_DiscoveryService BOOTME_Service { get; set; }
 
         public Action<bool> OnFinishCallback { get; set; }
@@ -43,17 +47,21 @@ namespace Tordenia.LegacyCommission
 
         /// <summary>
         /// readLimit is the number of serial characters allowed without seeing a menu prompt before
-        /// OnWrongBaudDetected fires.
+        /// OnWrongBaudDetected fires. bootmePort is the local UDP port the BOOTME is awaited on;
+        /// commandPort and dataPort are the device's UDP ports for the request/jump and the data.
         /// </summary>
-        public LegacyComissionFacade(string comPort, int baudRate, System.IO.FileInfo fInfo, Action<bool> onFinishCallback = null, Action<object> onStatusChange = null, int readLimit = 650)
+        public LegacyComissionFacade(string comPort, int baudRate, System.IO.FileInfo fInfo, Action<bool> onFinishCallback = null, Action<object> onStatusChange = null, int readLimit = 650,
+            int bootmePort = EDBG_CommandHandler.CMD_PORT, int commandPort = EDBG_CommandHandler.CMD_PORT, int dataPort = TFTP_Server.DEFAULT_DATA_PORT)
         {
+            Command_Port = commandPort;
+            Data_Port = dataPort;
             this.Bin_File = fInfo;
 
             eshell_provider = new EDBG_SerialProvider(comPort, baudRate, readLimit);
             eshell_provider.OnStatusChangeEvent += OnSerialStatusChanged;
-            // Binding port 980 here means the constructor throws if another socket already holds
+            // Binding the BOOTME port (980 unless set) here means the constructor throws if another socket already holds
             // that port.
-            BOOTME_Service = new BOOTME_DiscoveryService(980);
+            BOOTME_Service = new BOOTME_DiscoveryService(bootmePort);
 
             this.OnStatusUpdateCallback += onStatusChange;
             this.OnFinishCallback += onFinishCallback;
@@ -117,7 +125,7 @@ namespace Tordenia.LegacyCommission
         {
             try
             {
-                TFTP_Server server = new TFTP_Server(device.IP_Address.ToString());
+                TFTP_Server server = new TFTP_Server(device.IP_Address.ToString(), Command_Port, Data_Port);
                 if (!await server.SendFileAsync(this.Bin_File))
                 {
                     DoFinish("ERROR: Issues sending the BSP down to the analyzer...", false);

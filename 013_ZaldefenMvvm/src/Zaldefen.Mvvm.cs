@@ -162,10 +162,26 @@ namespace Zaldefen.Mvvm.ViewModel
 
         private void CheckEnableSelectionViewModel_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
+            // Items are watched while they are in the list, so a check box ticked in the view
+            // changes the selection too.
+            if (e.OldItems != null)
+                foreach (C item in e.OldItems) item.IsCheckedChanged -= Item_IsCheckedChanged;
+            if (e.NewItems != null)
+                foreach (C item in e.NewItems) item.IsCheckedChanged += Item_IsCheckedChanged;
+            OnSelectionChanged();
         }
 
         private void Item_IsCheckedChanged(object sender, bool e)
         {
+            // With MultipleChecked off, checking one item unchecks the others.
+            if (e && !MultipleChecked)
+            {
+                foreach (var item in this)
+                {
+                    if (!ReferenceEquals(item, sender)) item.IsChecked = false;
+                }
+            }
+            OnSelectionChanged();
         }
         protected void OnSelectionChanged()
         {

@@ -103,24 +103,24 @@ namespace ObveDex.Mvvm.Model
         {
             get => phaseIdx switch
             {
-                PhaseIndex.Phase1 => Phase1,
-                PhaseIndex.Phase2 => Phase2,
-                PhaseIndex.Phase3 => Phase3,
+                PhaseIndex.A => Phase1,
+                PhaseIndex.B => Phase2,
+                PhaseIndex.C => Phase3,
                 _ => throw new IndexOutOfRangeException()
             };
             set
             {
                 switch (phaseIdx)
                 {
-                    case PhaseIndex.Phase1:
+                    case PhaseIndex.A:
                         Phase1 = value;
                         break;
 
-                    case PhaseIndex.Phase2:
+                    case PhaseIndex.B:
                         Phase2 = value;
                         break;
 
-                    case PhaseIndex.Phase3:
+                    case PhaseIndex.C:
                         Phase3 = value;
                         break;
 
@@ -133,7 +133,7 @@ namespace ObveDex.Mvvm.Model
         }
 
 
-        public event EventHandler<PhaseIndex, T>? PhaseValueChanged;
+        public event Zaldefen.Common.Util.EventHandler<PhaseIndex, T>? PhaseValueChanged;
         public event EventHandler<PhaseIndex, T, T>? PhaseValueChanging;
 
         private T p1;

@@ -240,7 +240,7 @@ namespace ObveDex.Products.LoadBox.Pm335V
                     DefaultFrequency = resp.Headers.GetDouble("HZ.DEFAULT"),
                     Minimum = resp.Headers.GetDouble("HZ.MINIMUM"),
                     Maximum = resp.Headers.GetDouble("HZ.MAXIMUM"),
-                    NcoFrequencyMhz = resp.Headers.GetDouble( "FREQ_NCO" )
+                    NcoFrequencyMhz = resp.Headers.GetDouble( "HZ.FREQ_NCO" )
                 };
 
                 var vmodecnt = resp.Headers.GetInt32("V_MODES");
@@ -353,7 +353,7 @@ namespace ObveDex.Products.LoadBox.Pm335V
             return new ChannelCalibration
             {
                 Limits = DecodeWfgChanLimits( chandex, headers ),
-                Point = new Common.Math.Phasor
+                Point = new Zaldefen.Common.Math.Phasor
                 {
                     Magnitude = headers.GetDouble( chandex + ".SCALE" ),
                     Phase = headers.GetDouble( chandex + ".SHIFT" )

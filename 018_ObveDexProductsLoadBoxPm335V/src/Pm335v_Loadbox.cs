@@ -80,10 +80,10 @@ public class Pm335v_Loadbox : LoadboxBase
         // voltage.
         Client.WfgStart( freq,
                          false,
-                         phasorCount: null,
-                         phasor2enable: instructedVoltPhases,
-                         vrmEnables: null,
-                         iCtrlEnables: instructedCurrentPhases );
+                         vmode: null,
+                         vPhases: instructedVoltPhases,
+                         imode: null,
+                         iPhases: instructedCurrentPhases );
 
         var voltageValues = new PhaseValueSet< IMagPhase >
                             {
@@ -101,7 +101,7 @@ public class Pm335v_Loadbox : LoadboxBase
 
 
         // Amplitudes are sent only after the start call has enabled the phases.
-        Client.WfgSet( voltageValue: voltageValues, currentValues: currentValues );
+        Client.WfgSet( voltage: voltageValues, current: currentValues );
     }
 
 
@@ -126,7 +126,7 @@ public class Pm335v_Loadbox : LoadboxBase
                             };
 
 
-        Client.WfgSet( voltageValue: voltageValues, currentValues: currentValues );
+        Client.WfgSet( voltage: voltageValues, current: currentValues );
     }
 
 

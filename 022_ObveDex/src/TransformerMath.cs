@@ -24,7 +24,7 @@ namespace ObveDex
       public static bool RatioValid(double ratioError, double ratedAccuracy, double transformerErrorLimits)
       {
          // The limit is symmetric, so an error exactly on the limit still passes.
-         if (Math.Abs(ratioError) > GetRatioErrorLimitAccuracy(ratedAccuracy, transformerErrorLimits))
+         if (System.Math.Abs(ratioError) > GetRatioErrorLimitAccuracy(ratedAccuracy, transformerErrorLimits))
             return false;
 
          return true;

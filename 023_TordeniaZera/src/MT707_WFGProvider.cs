@@ -258,11 +258,11 @@ namespace Tordenia.Zera
 
                 //Send the command. Either receive a response that indicates failure, or none, which also indicates failure, try again after.
                 var response = CommandHandler.SendCommand(stopCommand);
-                // A null reply means a timeout or a cancellation. The call then repeats itself
-                // with no limit, so a drive that never answers recurses until the stack overflows.
-                if (response == null)
+                // A null reply means a timeout or a cancellation. The command is then sent once
+                // more, and a second silence throws (it used to recurse without end).
+                if (response == null && CommandHandler.SendCommand(stopCommand) == null)
                 {
-                    StopWFG();
+                    throw new Exception("Cannot Communicate with Loadbox...");
                 }
 
             }

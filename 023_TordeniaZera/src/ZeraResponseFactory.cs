@@ -5,8 +5,8 @@ namespace Tordenia.Zera
     public static class ZeraResponseFactory
     {
         /// <summary>
-        /// Only SUI gets the drive-data response type. AME and every other ID get the base
-        /// ZeraResponse.
+        /// AME gets the drive-data response type and SUI the phase-enable response, which checks
+        /// for "SOKUI". Every other ID gets the base ZeraResponse.
         /// </summary>
         public static ZeraResponse CreateResponse(ZeraCommand command)
         {
@@ -14,11 +14,11 @@ namespace Tordenia.Zera
             {
                 case ZeraCommandID.AME:
                     {
-                        return new ZeraResponse();
+                        return new ZeraGetDriveDataResponse();
                     }
                 case ZeraCommandID.SUI:
                     {
-                        return new ZeraGetDriveDataResponse();
+                        return new ZeraPhaseEnableResposne();
                     }
                 default:
                     {

@@ -7,18 +7,10 @@ namespace ObveDex.Data.Legacy {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("PmLegacyDataSet")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
     public partial class PmLegacyDataSet : global::System.Data.DataSet {
         /// <summary>
         ///Represents the strongly named DataTable class.
         ///</summary>
-        [global::System.Serializable()]
-        [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class SiteDescriptionDataTable : global::System.Data.TypedTableBase<SiteDescriptionRow> {
             private global::System.Data.DataColumn columnSiteID;
             private global::System.Data.DataColumn columnSiteDescription_Key;
@@ -210,7 +202,7 @@ namespace ObveDex.Data.Legacy {
                 }
 
                 if (!site.Address.AreEqual(oldSite)) {
-                    site.Address = new Common.Model.Address() {
+                    site.Address = new Zaldefen.Common.Model.Address() {
                         Line1 = oldSite.IsAddress1Null() ? string.Empty : oldSite.Address1,
                         Line2 = oldSite.IsAddress2Null() ? string.Empty : oldSite.Address2,
                         City = oldSite.IsCityNull() ? string.Empty : oldSite.City,

@@ -9,13 +9,11 @@ namespace ObveDex.Data.Legacy
     using ObveDex.Data.EfCore;
     using ObveDex.Data.Entities.Sites.Services;
     using ObveDex.Data.Entities.Tests.MeterTests;
-    using ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest;
-    using ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTestGroup;
     using ObveDex.Data.Entities.Tests.Setups;
-    using ObveDex.Data.Entities.Tests.TransformerTests.PtBurdenMeasure;
+    using ObveDex.Data.Entities.Tests.TransformerTests;
     using ObveDex.Data.Legacy.Exceptions;
     using ObveDex.Model;
-    using ObveDex.Model.Units;
+    using static ObveDex.Model.Units;
 
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
@@ -51,7 +49,7 @@ namespace ObveDex.Data.Legacy
                     xTest.EnergyMode = (EnergyMode)xTestLegacy.EnergyTestMode;
                     xTest.PulsesActual = xTestLegacy.PulseCount;
                     // Kt is rounded to five decimals, so a value of 1.2345678 becomes 1.23457.
-                    xTest.Kt = Math.Round(xTestLegacy.Kt, 5);
+                    xTest.Kt = System.Math.Round(xTestLegacy.Kt, 5);
                     xTest.ExternalPulseCount = xTestLegacy.ExternalPulseCount;
                     xTest.UseInternalPulser = xTestLegacy.UseInternalPulser != 0;
                     // The test details: interval test / phantom load / polyphase / and customer load
@@ -235,7 +233,7 @@ namespace ObveDex.Data.Legacy
                         xTest.TestTime = TimeSpan.FromSeconds(xTestLegacy.TestSeconds);
                         xTest.EnergyMode = (EnergyMode)xTestLegacy.EnergyTestMode;
                         xTest.PulsesActual = xTestLegacy.PulseCount;
-                        xTest.Kt = Math.Round(xTestLegacy.Kt, 5);
+                        xTest.Kt = System.Math.Round(xTestLegacy.Kt, 5);
                         xTest.ExternalPulseCount = xTestLegacy.ExternalPulseCount;
                         xTest.UseInternalPulser = xTestLegacy.UseInternalPulser != 0;
 

@@ -277,12 +277,12 @@ namespace ObveDex.Data.Legacy {
                     masterBuilder.SecondaryProbe.Serial = tesMasterItem.SecondaryProbeSN;
                     masterBuilder.SecondaryProbe.Asset = tesMasterItem.SecondaryProbe;
                     foreach (var d in tesMasterItem.GetCTTestDetailRows()) {
-                        var detail = new Entities.Tests.TransformerTests.CtRatioTestDetail();
-                        detail.Burden = Math.Round(d.Burden, 4);
-                        detail.Primary = d.PrimaryAmps;
-                        detail.Secondary = d.SecondaryAmps;
-                        detail.PhaseShift = d.PhaseShift;
-                        detail.Ohms = 0;
+                        var detail = new Entities.Tests.TransformerTests.CtRatioTestDetail {
+                        Burden = System.Math.Round(d.Burden, 4),
+                        Primary = d.PrimaryAmps,
+                        Secondary = d.SecondaryAmps,
+                        PhaseShift = d.PhaseShift,
+                        Ohms = 0 };
                         masterBuilder.Details.Add(detail);
                     }
                     to.Add(master);
@@ -306,7 +306,7 @@ namespace ObveDex.Data.Legacy {
                         test.TestTime = TimeSpan.FromSeconds(mtm.TestSeconds);
                         test.EnergyMode = (Model.EnergyMode)mtm.EnergyTestMode;
                         test.PulsesActual = mtm.PulseCount;
-                        test.Kt = Math.Round(mtm.Kt, 5);
+                        test.Kt = System.Math.Round(mtm.Kt, 5);
                         test.ExternalPulseCount = mtm.ExternalPulseCount;
                         test.UseInternalPulser = mtm.UseInternalPulser != 0;
                         dr.CopyTo(test);

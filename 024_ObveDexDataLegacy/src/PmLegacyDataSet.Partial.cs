@@ -144,8 +144,8 @@ namespace ObveDex.Data.Legacy
                 this.EnforceConstraints = true;
 
                 var meters = sites.Select(x => x.Meter.Asset).WhereNotNull();
-                var cts = sites.SelectMany(x => x.ServiceTypes.WhereNotNull().Where(y => y.Key == "S" || y.Key[..1] == "T").Select(y => y.Value.Asset)).WhereNotNull();
-                var pts = sites.SelectMany(x => x.ServiceTypes.WhereNotNull().Where(y => y.Key == "S" || y.Key[..1] == "P").Select(y => y.Value.Asset)).WhereNotNull();
+                var cts = sites.SelectMany(x => new[] { x.CurrentTransformers.Phase1, x.CurrentTransformers.Phase2, x.CurrentTransformers.Phase3 }.Select(y => y.Asset)).WhereNotNull();
+                var pts = sites.SelectMany(x => new[] { x.PotentialTransformers.Phase1, x.PotentialTransformers.Phase2, x.PotentialTransformers.Phase3 }.Select(y => y.Asset)).WhereNotNull();
 
                 this.CopyFrom(meters);
                 this.CopyFrom(cts);

@@ -46,7 +46,7 @@ namespace ObveDex.Data.Legacy
         /// clause is seperated by a singel whitespace char.
         /// </summary>
         /// <param name="clauseList">Array of clauses to append to the builder.</param>
-        public QueryStringBuilder(string[] clauseList)
+        public QueryStringBuilder(params string[] clauseList)
         {
             // Each array element becomes its own clause, joined by single spaces in array order.
             Append(clauseList);

@@ -14,7 +14,7 @@ namespace Tordenia.Vsw.Service
     {
         private const int VSW_BAUD_RATE = 9600;
         private const int VSW_DATA_BITS = 8;
-        private const string JSON_FILE_LOCATION = $@"Configs\Zif_Definitions.json";
+        private const string JSON_FILE_LOCATION = $@"Configs/Zif_Definitions.json";
         private const string DEFAULT_JSON_RESOUECE_NAME = $@"Tordenia.Vsw.Resources.ZifDefs.json";
 
         public static string VSWComPort { get; set; } = "COM1";
@@ -80,11 +80,11 @@ namespace Tordenia.Vsw.Service
 
         public static void SetMeterform(string meterform, string serviceType)
         {
+            if (EmulateData) { return; }
             if (!Configurations.Any(c => c.MeterForm == meterform))
             {
                 throw new Exception($"ERROR: MeterForm {meterform} does not exist in configurations...");
             }
-            if (EmulateData) { return; }
 
             var sockcets = Configurations.Where(c => c.MeterForm == meterform);
             var actualServiceType = serviceType.Split(" ")[0];

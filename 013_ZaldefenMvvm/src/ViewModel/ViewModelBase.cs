@@ -145,6 +145,16 @@ namespace Zaldefen.Mvvm.ViewModel
         }
 
         /// <summary>
+        /// Sets the field and raises PropertyChanged like SetProperty, then runs onChanged, only when the value changed.
+        /// </summary>
+        protected bool SetProperty<T>(ref T field, T newValue, Action onChanged, [CallerMemberName] string? propertyName = null)
+        {
+            if (!SetProperty(ref field, newValue, propertyName)) return false;
+            onChanged?.Invoke();
+            return true;
+        }
+
+        /// <summary>
         /// Performs cleanup operations of a short-term nature, that don't carry the same import as Dispose.
         /// As an example, it attempts to cancel any ongoing operations, though probably can't guarentee success.
         /// Default is to do nothing.

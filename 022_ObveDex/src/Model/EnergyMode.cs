@@ -9,6 +9,30 @@ namespace ObveDex.Model
         VAh,
         Wh,
         I2h,
-        V2h
+        V2h,
+        // Names the MT707 bench code (023) and the PM335V load box (018) use; appended so the values above stay.
+        Watt,
+        Va,
+        Var,
+        Unbalanced,
+        PhaseNeutral,
+        PhasePhaseUnbalanced,
+        NoLoad,
+        Reserved,
+        // Names PmRemote (015) and its data model (016) use.
+        Normal,
+        Creep,
+        FourQuad,
+        Auto,
+        Active,
+        Reactive,
+        Apparent,
+        PositiveWattHour,
+        ReverseWattHour,
+        Qhao,
+        Forward,
+        Metrology,
+        Californian,
+        SampledRms
     }
 }

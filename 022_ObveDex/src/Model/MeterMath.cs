@@ -8,7 +8,7 @@ namespace ObveDex.Model
         {
             // Absolute registration minus 100, e.g. 98 % registration gives -2 and -98 % gives -2
             // as well.
-            return Math.Abs(PercentRegistration(reported, measured)) - 100.0;
+            return System.Math.Abs(PercentRegistration(reported, measured)) - 100.0;
         }
         public static double PercentRegistration(double reported, double measured)
         {

@@ -213,10 +213,10 @@ public static class PowerPhaseUtilities
     }
 
     [MethodImpl(AggressiveInlining)]
-    public static IPhaseValueSet<Common.Math.Phasor> CalcPairs(this IReadOnlyPhaseValueSet<MeteredPhase> labels, IReadOnlyPhaseValueSet<Common.Math.Phasor> values) => labels.CalcPairs<PhaseValueSet<Common.Math.Phasor>>(values);
+    public static IPhaseValueSet<Zaldefen.Common.Math.Phasor> CalcPairs(this IReadOnlyPhaseValueSet<MeteredPhase> labels, IReadOnlyPhaseValueSet<Zaldefen.Common.Math.Phasor> values) => labels.CalcPairs<PhaseValueSet<Zaldefen.Common.Math.Phasor>>(values);
 
     [MethodImpl(AggressiveInlining)]
-    public static T CalcPairs<T>(this IReadOnlyPhaseValueSet<MeteredPhase> labels, IReadOnlyPhaseValueSet<Common.Math.Phasor> values) where T : IPhaseValueSet<Common.Math.Phasor>, new()
+    public static T CalcPairs<T>(this IReadOnlyPhaseValueSet<MeteredPhase> labels, IReadOnlyPhaseValueSet<Zaldefen.Common.Math.Phasor> values) where T : IPhaseValueSet<Zaldefen.Common.Math.Phasor>, new()
     {
         var ret = new T();
         labels.CalcPairs(values, ret);
@@ -228,12 +228,12 @@ public static class PowerPhaseUtilities
     /// Phase1, Phase2 and Phase3 are phases A, B and C.
     /// </summary>
     [MethodImpl(AggressiveInlining)]
-    public static void CalcPairs(this IReadOnlyPhaseValueSet<MeteredPhase> labels, IReadOnlyPhaseValueSet<Common.Math.Phasor> input, IPhaseValueSet<Common.Math.Phasor> output)
+    public static void CalcPairs(this IReadOnlyPhaseValueSet<MeteredPhase> labels, IReadOnlyPhaseValueSet<Zaldefen.Common.Math.Phasor> input, IPhaseValueSet<Zaldefen.Common.Math.Phasor> output)
     {
         foreach (var phase in Enum.GetValues<PhaseIndex>())
         {
             // A label with no case below, including None, writes the default phasor.
-            Common.Math.Phasor result = default;
+            Zaldefen.Common.Math.Phasor result = default;
 
             switch (labels[phase])
             {
@@ -320,12 +320,12 @@ public static class PowerPhaseUtilities
     }
 
     [MethodImpl(AggressiveInlining)]
-    public static IPhaseValueSet<Common.Math.Phasor> CalcPairs(this IReadOnlyPhaseValueSet<PhaseDesignator> labels, IReadOnlyPhaseValueSet<Common.Math.Phasor> values)
-        => labels.CalcPairs<PhaseValueSet<Common.Math.Phasor>>(values);
+    public static IPhaseValueSet<Zaldefen.Common.Math.Phasor> CalcPairs(this IReadOnlyPhaseValueSet<PhaseDesignator> labels, IReadOnlyPhaseValueSet<Zaldefen.Common.Math.Phasor> values)
+        => labels.CalcPairs<PhaseValueSet<Zaldefen.Common.Math.Phasor>>(values);
 
     [MethodImpl(AggressiveInlining)]
-    public static T CalcPairs<T>(this IReadOnlyPhaseValueSet<PhaseDesignator> labels, IReadOnlyPhaseValueSet<Common.Math.Phasor> values)
-        where T : IPhaseValueSet<Common.Math.Phasor>, new()
+    public static T CalcPairs<T>(this IReadOnlyPhaseValueSet<PhaseDesignator> labels, IReadOnlyPhaseValueSet<Zaldefen.Common.Math.Phasor> values)
+        where T : IPhaseValueSet<Zaldefen.Common.Math.Phasor>, new()
     {
         var ret = new T();
         labels.CalcPairs(values, ret);
@@ -337,11 +337,11 @@ public static class PowerPhaseUtilities
     /// current do not affect the result.
     /// </summary>
     [MethodImpl(AggressiveInlining)]
-    public static void CalcPairs(this IReadOnlyPhaseValueSet<PhaseDesignator> labels, IReadOnlyPhaseValueSet<Common.Math.Phasor> input, IPhaseValueSet<Common.Math.Phasor> output)
+    public static void CalcPairs(this IReadOnlyPhaseValueSet<PhaseDesignator> labels, IReadOnlyPhaseValueSet<Zaldefen.Common.Math.Phasor> input, IPhaseValueSet<Zaldefen.Common.Math.Phasor> output)
     {
         foreach (var phase in Enum.GetValues<PhaseIndex>())
         {
-            Common.Math.Phasor result = default;
+            Zaldefen.Common.Math.Phasor result = default;
 
             switch (labels[phase].Phase)
             {

@@ -193,8 +193,8 @@ namespace Tordenia.Zera.Hardware
         }
         /// <summary>
         /// Reads the fault flags from fixed character positions in the raw reply: 8 for voltage, 13
-        /// and 14 for current. Each position must hold one decimal digit. A shorter reply throws
-        /// IndexOutOfRangeException, and a non-digit throws FormatException.
+        /// and 14 for current. Each position holds one hex digit, read as MT707_WFGProvider reads it.
+        /// A shorter reply throws IndexOutOfRangeException, and a non-hex character throws FormatException.
         /// </summary>
         protected override ILoadboxError ActualGetErrorData()
         {
@@ -214,9 +214,9 @@ namespace Tordenia.Zera.Hardware
             char errChar2 = rawResponse[8];
             char errChar3 = rawResponse[13];
             char errChar4 = rawResponse[14];
-            byte err2 = (byte)int.Parse(errChar2.ToString());
-            byte err3 = (byte)int.Parse(errChar3.ToString());
-            byte err4 = (byte)int.Parse(errChar4.ToString());
+            byte err2 = (byte)int.Parse(errChar2.ToString(), System.Globalization.NumberStyles.HexNumber);
+            byte err3 = (byte)int.Parse(errChar3.ToString(), System.Globalization.NumberStyles.HexNumber);
+            byte err4 = (byte)int.Parse(errChar4.ToString(), System.Globalization.NumberStyles.HexNumber);
             return new ErrorData()
             {
                 Phase_Error_VA = ((err2 >> zera_err_VA) & 1) == 1,
@@ -365,10 +365,11 @@ namespace Tordenia.Zera.Hardware
             {
                 ZeraCommand stopCmd = new ZeraResetDriveCommand();
 
-                // The base StopWFG is called only when the reset gets no response at all.
-                if (CommandHandler.SendCommand(stopCmd) == null)
+                // A reset that gets no response at all is sent once more; a second silence throws
+                // (base.StopWFG, called here before, came back to this method without end).
+                if (CommandHandler.SendCommand(stopCmd) == null && CommandHandler.SendCommand(stopCmd) == null)
                 {
-                    base.StopWFG();
+                    throw new Exception("Cannot Communicate with Loadbox...");
                 }
             }
             catch (Exception ex)

@@ -6,7 +6,6 @@ using OxyPlot.Series;
 
 using System.Windows.Input;
 
-using Zaldefen.Mvvm.Commands;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.Model;
 

@@ -105,7 +105,7 @@ namespace Tordenia.Comm
 
         public override void DisconnectClient(ushort clientID)
         {
-            FileSystemPacket psend = new FileSystemPacket(FileSystemPacket.FileServerPacketType.BYE);
+            FileSystemPacket psend = new FileSystemPacket(FileSystemPacket.FileServerPacketType.DIS);
             psend.Init(psend.PacketType, null, 0);
             SendPacket(clientID, psend);
 

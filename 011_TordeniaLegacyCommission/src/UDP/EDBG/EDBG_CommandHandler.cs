@@ -18,9 +18,9 @@ namespace Tordenia.LegacyCommission.UDP.EDBG
         private IPEndPoint IP_EndPoint_CMD { get; }
         public UdpClient Client { get; }
 
-        public EDBG_CommandHandler(UdpClient client, string ipAddress)
+        public EDBG_CommandHandler(UdpClient client, string ipAddress, int commandPort = CMD_PORT)
         {
-            IP_EndPoint_CMD = new IPEndPoint(IPAddress.Parse(ipAddress), CMD_PORT);
+            IP_EndPoint_CMD = new IPEndPoint(IPAddress.Parse(ipAddress), commandPort);
             Client = client;
         }
 

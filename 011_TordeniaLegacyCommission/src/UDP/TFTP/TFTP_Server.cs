@@ -26,16 +26,16 @@ namespace Tordenia.LegacyCommission.UDP.TFTP
         public const int ACK_RECIEVE_ATTEMPTS = 3;
 
 
-        public TFTP_Server(string ipAddress)
+        public TFTP_Server(string ipAddress, int commandPort = EDBG_CommandHandler.CMD_PORT, int dataPort = DEFAULT_DATA_PORT)
         {
             IP_Address = ipAddress;
-            IP_Endpoint_Data = new IPEndPoint(IPAddress.Parse(ipAddress), DEFAULT_DATA_PORT);
+            IP_Endpoint_Data = new IPEndPoint(IPAddress.Parse(ipAddress), dataPort);
             Client = new UdpClient();
             // This 3 s timeout, combined with ACK_RECIEVE_ATTEMPTS, means a block waits at most
             // about 9 s for its ACK.
             Client.Client.ReceiveTimeout = 3000;
 
-            CommandHandler = new EDBG_CommandHandler(Client, ipAddress);
+            CommandHandler = new EDBG_CommandHandler(Client, ipAddress, commandPort);
         }
 
         /// <summary>

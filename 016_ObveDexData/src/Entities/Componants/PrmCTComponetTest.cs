@@ -4,7 +4,7 @@ using Zaldefen.Common;
 using ObveDex.Data.Common;
 using ObveDex.Data.Entities.Tests.TransformerTests;
 using ObveDex.Model;
-using ObveDex.Model.Units;
+using static ObveDex.Model.Units;
 
 namespace ObveDex.Data.Entities.Componants
 {

@@ -6,7 +6,7 @@ using ObveDex.Data.Common;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Sites.Services;
 using ObveDex.Data.Services.Remap;
-using ObveDex.Math.MeasurementMode;
+using static ObveDex.Math.MeasurementMode;
 using ObveDex.Model;
 
 namespace ObveDex.Data.Entities.Componants;

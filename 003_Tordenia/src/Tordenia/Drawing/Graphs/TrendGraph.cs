@@ -31,9 +31,8 @@ namespace Tordenia.Drawing.Graphs
                 StringFormat = y_axis_format
             };
 
-            // Only the x axis is added; OxyPlot supplies a default vertical axis when the model is
-            // rendered.
             Model.Axes.Add(xAxis);
+            Model.Axes.Add(yAxis);
 
         }
 

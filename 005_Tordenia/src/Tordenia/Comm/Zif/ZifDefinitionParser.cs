@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Zaldefen.Common.State;
 using Zaldefen.Common.IO;
 using Zaldefen.Common;
 

@@ -46,10 +46,10 @@ namespace Zaldefen.Common.IO
             int length = data.Length;
             if (length > SpaceLeft)
             {
-                Resize(Math.Max(Capacity * 2, count + length)); // Resize buffer if needed
+                Resize(System.Math.Max(Capacity * 2, count + length)); // Resize buffer if needed
             }
 
-            int firstPartLength = Math.Min(length, Capacity - tail);
+            int firstPartLength = System.Math.Min(length, Capacity - tail);
             Array.Copy(data, 0, buffer, tail, firstPartLength);
             Array.Copy(data, firstPartLength, buffer, 0, length - firstPartLength);
 
@@ -78,7 +78,7 @@ namespace Zaldefen.Common.IO
                 throw new InvalidOperationException("Not enough data in the buffer");
             }
 
-            int firstPartLength = Math.Min(count, this.buffer.Length - this.head);
+            int firstPartLength = System.Math.Min(count, this.buffer.Length - this.head);
 
             Array.Copy(this.buffer, this.head, buffer, offset, firstPartLength);
             Array.Copy(this.buffer, 0, buffer, offset + firstPartLength, count - firstPartLength);

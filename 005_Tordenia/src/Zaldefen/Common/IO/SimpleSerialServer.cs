@@ -75,7 +75,7 @@ namespace Zaldefen.Common.IO
         {
             LogFileService.EasyLog(this, method);
             BaseStream.ReadTimeout = Timeout.InfiniteTimeSpan != timeout
-                                            ? (int)Math.Round(timeout.TotalMilliseconds)
+                                            ? (int)System.Math.Round(timeout.TotalMilliseconds)
                                             : int.MaxValue;
             
             //if NO_TIMEOUT are passed, then we also allow max int milliseconds...

@@ -22,7 +22,7 @@ using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Math;
 using ObveDex.Model;
-using ObveDex.Model.Units;
+using static ObveDex.Model.Units;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;

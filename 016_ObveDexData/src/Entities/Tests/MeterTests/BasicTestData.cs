@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;
 using ObveDex.Data.Common;
 using ObveDex.Data.EfCore.Merge;
-using ObveDex.Math.MeasurementMode;
+using static ObveDex.Math.MeasurementMode;
 
 namespace ObveDex.Data.Entities.Tests.MeterTests
 {

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using System.ComponentModel.DataAnnotations;
 using ObveDex.Data.EfCore.Merge;
-using ObveDex.Math.MeasurementMode;
+using static ObveDex.Math.MeasurementMode;
 
 namespace ObveDex.Data.Entities.Tests.MeterTests
 {

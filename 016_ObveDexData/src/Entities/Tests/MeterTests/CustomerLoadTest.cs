@@ -2,7 +2,7 @@ using System.ComponentModel.DataAnnotations;
 using ObveDex.Data.EfCore.Merge;
 using ObveDex.Model;
 using ObveDex.Math;
-using ObveDex.Math.MeasurementMode;
+using static ObveDex.Math.MeasurementMode;
 using ObveDex.Data.Common;
 using ObveDex.Data.Entities.Tests.Files;
 

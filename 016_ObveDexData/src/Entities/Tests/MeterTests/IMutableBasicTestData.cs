@@ -1,5 +1,5 @@
 using ObveDex.Data.Common;
-using ObveDex.Math.MeasurementMode;
+using static ObveDex.Math.MeasurementMode;
 
 namespace ObveDex.Data.Entities.Tests.MeterTests;
 

@@ -6,7 +6,7 @@ using ObveDex.Data.Entities.Tests.Files;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using ObveDex.Model;
-using ObveDex.Math.MeasurementMode;
+using static ObveDex.Math.MeasurementMode;
 
 namespace ObveDex.Data.Entities.Tests.MeterTests
 {

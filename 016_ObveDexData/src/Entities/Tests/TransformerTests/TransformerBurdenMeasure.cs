@@ -2,7 +2,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 using ObveDex.Data.Common;
 using ObveDex.Data.Services.Remap;
-using ObveDex.Model.Units;
+using static ObveDex.Model.Units;
 
 namespace ObveDex.Data.Entities.Tests.TransformerTests;
 

@@ -20,7 +20,7 @@ namespace Zaldefen.Avalonia.Controls
         public static IControlTemplate StackTemplate { get; } =
             new FuncControlTemplate<GroupBox>((owner, scope) => BuildStack());
 
-        private static IControl BuildGrid()
+        private static Control BuildGrid()
         {
             // Row 0 is sized to the header's content; row 1 gets the remaining space.
             var grid = new Grid { RowDefinitions = new RowDefinitions("Auto,*") };
@@ -41,7 +41,7 @@ namespace Zaldefen.Avalonia.Controls
             return grid;
         }
 
-        private static IControl BuildStack()
+        private static Control BuildStack()
         {
             // A StackPanel measures children with unbounded height, so the framed area only grows
             // to its content rather than filling the control.
@@ -67,7 +67,7 @@ namespace Zaldefen.Avalonia.Controls
             var header = new ContentPresenter();
             // Set as an attached inherited property so any text inside the header content renders
             // bold.
-            TextBlock.SetFontWeight(header, FontWeight.Bold);
+            TextElement.SetFontWeight(header, FontWeight.Bold);
             header.Bind(ContentPresenter.ContentProperty, new TemplateBinding(HeaderedContentControl.HeaderProperty));
             return header;
         }

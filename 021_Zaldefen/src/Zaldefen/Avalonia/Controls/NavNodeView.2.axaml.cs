@@ -17,7 +17,7 @@ public class NavNodeView : ContentControl
     public static readonly StyledProperty<object?> ChildProperty =
         AvaloniaProperty.Register<NavNodeView, object?>(nameof(Child));
 
-    protected override bool RegisterContentPresenter(IContentPresenter presenter)
+    protected override bool RegisterContentPresenter(ContentPresenter presenter)
     {
         var newChildRegistered = !ReferenceEquals(Content, Child);
         base.RegisterContentPresenter(presenter);

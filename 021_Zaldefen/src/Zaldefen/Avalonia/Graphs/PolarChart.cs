@@ -394,8 +394,8 @@ public class PolarChart : TemplatedControl, ICollection<PolarSeries>
         // Scale converts data units to pixels, for example the radius divided by the chart
         // maximum.
         distance *= scale;
-        double x = distance * AngleUtils.Cos(AngleUnit.Degrees, angle);
-        double y = distance * AngleUtils.Sin(AngleUnit.Degrees, angle);
+        double x = distance * AngleUtils.Cos(AngleUnit.Degree, angle);
+        double y = distance * AngleUtils.Sin(AngleUnit.Degree, angle);
         return new(relativeTo.X + x, relativeTo.Y + y);
     }
 

@@ -24,7 +24,7 @@ public static class ThreadingUtils
     public static void SafeInvoke(this Action method) => SafeInvoke(Dispatcher.UIThread, method);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static Task SafeInvokeAsync(this IDispatcher dispatcher, Func<Task> method)
+    public static Task SafeInvokeAsync(this Dispatcher dispatcher, Func<Task> method)
     {
         if (dispatcher.CheckAccess())
             return method?.Invoke();
@@ -39,7 +39,7 @@ public static class ThreadingUtils
     public static Task SafeInvokeAsync(this Func<Task> method) => SafeInvokeAsync(Dispatcher.UIThread, method);
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    public static Task<T> SafeInvokeAsync<T>(this IDispatcher dispatcher, Func<Task<T>> method)
+    public static Task<T> SafeInvokeAsync<T>(this Dispatcher dispatcher, Func<Task<T>> method)
     {
         if (dispatcher.CheckAccess())
             return method?.Invoke();

@@ -452,7 +452,7 @@ namespace Zaldefen.Avalonia.Controls.Graphs
                 AvaloniaXamlLoader.Load(this);
             }
 
-            PlotView = (this as IControl).FindNameScope()?.Find<PlotView>("PlotView");
+            PlotView = this.FindNameScope()?.Find<PlotView>("PlotView");
         }
     }
 }

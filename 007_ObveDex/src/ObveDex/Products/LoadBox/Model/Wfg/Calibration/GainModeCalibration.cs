@@ -1,4 +1,3 @@
-using Zaldefen.Common.Interfaces;
 using ObveDex.Model;
 using ObveDex.Products.LoadBox.Model.Wfg.Options;
 

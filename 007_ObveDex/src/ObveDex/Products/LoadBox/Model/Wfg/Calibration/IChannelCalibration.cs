@@ -1,4 +1,3 @@
-using Zaldefen.Common.Interfaces;
 using Zaldefen.Common.Math;
 using ObveDex.Products.LoadBox.Model.Wfg.Options;
 

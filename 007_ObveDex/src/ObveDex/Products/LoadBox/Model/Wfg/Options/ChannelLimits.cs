@@ -1,4 +1,3 @@
-using Zaldefen.Common.Interfaces;
 
 namespace ObveDex.Products.LoadBox.Model.Wfg.Options
 {

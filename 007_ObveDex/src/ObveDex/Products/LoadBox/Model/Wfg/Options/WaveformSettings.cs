@@ -1,10 +1,6 @@
 using Tordenia.Products.LoadBox.Model.Wfg.Options;
-using Zaldefen.Common.Extensions;
-using Zaldefen.Common.Interfaces;
 using ObveDex.Model;
 using ObveDex.Products.LoadBox.Model.Wfg.Calibration;
-using ObveDex.Products.Tables.Resources;
-using ObveDex.Products.Tables.Resources.Waveforms;
 
 namespace ObveDex.Products.LoadBox.Model.Wfg.Options
 {

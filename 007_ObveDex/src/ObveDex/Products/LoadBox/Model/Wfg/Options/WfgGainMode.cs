@@ -1,8 +1,6 @@
 using System.Data.Common;
 
 using Tordenia.Products.LoadBox.Model.Wfg.Options;
-using Zaldefen.Common.Extensions;
-using Zaldefen.Common.Interfaces;
 using Zaldefen.Common.Math;
 using ObveDex.Model;
 

@@ -1,0 +1,188 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using ObveDex.Products.LoadBox.Pm335V;
+using Tordenia.Comm.TCP;
+using Zaldefen.Common.IO;
+using Zaldefen.Common.Net.Discovery;
+using Zaldefen.Common.Net.SimpleIpc;
+
+namespace Tests.Comm;
+
+/* J31: the comm library (005) and the SIPC/discovery parts of 006 it works with. */
+public class CommTests
+{
+    static readonly TimeSpan Limit = TimeSpan.FromSeconds(10);
+
+    /// <summary>Both ends of one TCP connection on 127.0.0.1.</summary>
+    static (NetworkStream host, NetworkStream device) LoopbackPair()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var host = new TcpClient();
+        host.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+        var device = listener.AcceptTcpClient();
+        listener.Stop();
+        return (host.GetStream(), device.GetStream());
+    }
+
+    static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    [Fact]
+    public void Sipc_SimpleSerialServer_SendsRequest_AndReturnsDeviceResponse()
+    {
+        var (host, device) = LoopbackPair();
+        // The analyzer's side: read one request, answer it under the same tag.
+        var answered = Task.Run(() =>
+        {
+            var req = new LineMessageReader(device).GetNextRequest();
+            var rsp = new SipcResponse(0) { Headers = { { "ECHO", req.Method + ":" + req.Headers["KT"] } } };
+            new LineMessageWriter(device).WriteResponse(rsp, req.Tag);
+        });
+
+        var server = new SimpleSerialServer(host);
+        server.Start();
+        var resp = server.PrepareRequest("CALIBRATION_VERIFICATION.START_TEST")
+                         .WithParameters(new Dictionary<string, string> { { "KT", "1.8" } })
+                         .WithTimeout(5000)
+                         .Send();
+
+        Assert.True(answered.Wait(Limit));
+        Assert.Equal((0, "CALIBRATION_VERIFICATION.START_TEST:1.8"), (resp.Code, resp.Headers["ECHO"]));
+    }
+
+    [Fact]
+    public void Discovery_Pm335vLocator_FindsAdvertisedDevice_Once()
+    {
+        var locator = new Pm335vNetLocator { Port = FreePort() };
+        var found = new TaskCompletionSource<NetworkDeviceAdvertisement>();
+        locator.NewDeviceDiscovered += (_, d) => found.TrySetResult(d);
+        var advert = new NetworkDeviceAdvertisement
+        {
+            SerialNumber = "335V-0042", SoftwareVersion = new Version(1, 2, 3), ProductCode = 7,
+            ApiVersion = new Version(2, 1), IpAddress = IPAddress.Loopback, Port = 4545
+        };
+        var datagram = new MemoryStream();
+        using (var w = new BinaryWriter(datagram, Encoding.UTF8, true))
+        {
+            w.Write(new byte[] { 0x80, 0x12, 0x80, 0x77, 0x88, 0x67 });   // noise, then the magic number
+            advert.StoreBinaryStream(w);
+        }
+
+        locator.StartSearch();
+        try
+        {
+            using var sender = new UdpClient();
+            var until = DateTime.Now + Limit;
+            // Repeat until the locator's socket is up; repeats of one advert count as one device.
+            while (!found.Task.IsCompleted && DateTime.Now < until)
+            {
+                sender.Send(datagram.ToArray(), (int)datagram.Length, new IPEndPoint(IPAddress.Loopback, locator.Port));
+                found.Task.Wait(100);
+            }
+            sender.Send(datagram.ToArray(), (int)datagram.Length, new IPEndPoint(IPAddress.Loopback, locator.Port));
+            Thread.Sleep(200);
+
+            Assert.True(found.Task.IsCompleted);
+            var got = found.Task.Result;
+            Assert.Equal(advert, got);
+            Assert.Equal((IPAddress.Loopback, (ushort)4545), (got.IpAddress, got.Port));
+            Assert.Single(locator.Devices);
+        }
+        finally
+        {
+            locator.StopSearch();
+        }
+    }
+
+    [Fact]
+    public void ReliableStream_CarriesDataBothWays()
+    {
+        var (a, b) = LoopbackPair();
+        using var left = new LightWeightReliableStream(a);
+        using var right = new LightWeightReliableStream(b);
+
+        static byte[] Receive(Stream s, int n) { var buf = new byte[n]; s.Read(buf, 0, n); return buf; }
+
+        var r1 = Task.Run(() => Receive(right, 11));
+        left.Write(Encoding.ASCII.GetBytes("hello world"), 0, 11);   // returns once the other end ACKs
+        Assert.True(r1.Wait(Limit));
+        Assert.Equal("hello world", Encoding.ASCII.GetString(r1.Result));
+
+        var r2 = Task.Run(() => Receive(left, 3));
+        right.Write(new byte[] { 9, 8, 7 }, 0, 3);
+        Assert.True(r2.Wait(Limit));
+        Assert.Equal(new byte[] { 9, 8, 7 }, r2.Result);
+    }
+
+    [Fact]
+    public void ReliableStream_NaksCorruptFrame_AndAcceptsTheResend()
+    {
+        var (raw, b) = LoopbackPair();
+        raw.ReadTimeout = 5000;
+        using var reliable = new LightWeightReliableStream(b);
+        byte[] payload = Encoding.ASCII.GetBytes("PMXREQ");
+        byte[] Frame(ushort crc) => [.. BitConverter.GetBytes(crc), .. BitConverter.GetBytes(payload.Length), .. payload];
+        ushort good = reliable.ComputeChecksumFromByteArray(payload, 0, payload.Length);
+
+        var read = Task.Run(() => { var buf = new byte[payload.Length]; reliable.Read(buf, 0, buf.Length); return buf; });
+        raw.Write(Frame((ushort)(good ^ 0x0101)));
+        Assert.Equal(new[] { 0x40, 0xA5 }, new[] { raw.ReadByte(), raw.ReadByte() });   // NAK, bad CRC
+        raw.Write(Frame(good));
+        Assert.Equal(0x20, raw.ReadByte());                                              // ACK
+        Assert.True(read.Wait(Limit));
+        Assert.Equal(payload, read.Result);
+    }
+
+    // The analyzer's side (TCPFileClient) runs a thread that never ends; keeping the server referenced keeps
+    // its connection open, so that thread stays blocked in a read rather than spinning on a closed socket.
+    static readonly List<TCPFileServer> fileServers = [];
+
+    [Fact]
+    public void FileTransfer_ListsGetsAndSendsFiles_OverTcp()
+    {
+        var dir = Directory.CreateTempSubdirectory("fs").FullName;
+        var remote = Directory.CreateDirectory(Path.Combine(dir, "analyzer")).FullName;
+        var data = Enumerable.Range(0, 5000).Select(i => (byte)(i * 7)).ToArray();   // several 1 KiB packets
+        File.WriteAllBytes(Path.Combine(remote, "db.sdf"), data);
+
+        int port = FreePort();
+        var server = new TCPFileServer(port);
+        fileServers.Add(server);
+        var connected = new TaskCompletionSource<ushort>();
+        server.OnClientConnectEvt += (_, id) => connected.TrySetResult(id);
+        server.StartServer();
+        new TCPFileClient().Connect("127.0.0.1", port);
+        Assert.True(connected.Task.Wait(Limit));
+        ushort client = connected.Task.Result;
+
+        // The order PmRemote's NetworkedDbLocator uses: list and fetch, then send back.
+        var work = Task.Run(() =>
+        {
+            var names = server.GetFileNames(client, remote);
+            server.GetFile(client, Path.Combine(dir, "pulled.sdf"), Path.Combine(remote, "db.sdf"));
+            server.SendFile(client, Path.Combine(dir, "pulled.sdf"), Path.Combine(remote, "pushed.sdf"));
+            return names;
+        });
+        Assert.True(work.Wait(Limit));
+
+        Assert.Equal(new[] { Path.Combine(remote, "db.sdf") }, work.Result);
+        Assert.Equal(data, File.ReadAllBytes(Path.Combine(dir, "pulled.sdf")));
+        // SendFile returns at the client's first ACK; the client writes the file once all packets are in.
+        var until = DateTime.Now + Limit;
+        byte[] pushed = [];
+        while (pushed.Length != data.Length && DateTime.Now < until)
+        {
+            try { pushed = File.ReadAllBytes(Path.Combine(remote, "pushed.sdf")); } catch (IOException) { }
+            Thread.Sleep(20);
+        }
+        Assert.Equal(data, pushed);
+    }
+}

@@ -1,0 +1,40 @@
+using Stubs.LegacyBootLoader;
+using Tordenia.LegacyCommission;
+
+namespace Tests.Devices;
+
+[Collection("Devices")]
+public class LegacyCommissionTests
+{
+    // J20: boot-loader menu over serial, BOOTME, upload, jump; against the boot-loader stand-in.
+    [Fact]
+    public async Task Commissioning_sets_up_boot_loader_uploads_image_and_jumps()
+    {
+        using var pty = new PtyPair();
+        var bin = new byte[1300];
+        new Random(7).NextBytes(bin);
+        var file = Path.Combine(Path.GetTempPath(), $"boot-{Guid.NewGuid():N}.bin");
+        File.WriteAllBytes(file, bin);
+        int bootme = PtyPair.FreeUdpPort(), cmd = PtyPair.FreeUdpPort(), data = PtyPair.FreeUdpPort();
+        var finished = new TaskCompletionSource<bool>();
+        var device = new LegacyBootLoader { BootmePort = bootme, CommandPort = cmd, DataPort = data };
+        using var facade = new LegacyComissionFacade(pty.Host, 38400, new FileInfo(file), ok => finished.TrySetResult(ok),
+            null, 650, bootme, cmd, data);
+        device.Start(pty.Device);
+        try
+        {
+            Assert.True(await finished.Task.WaitAsync(TimeSpan.FromSeconds(30)));
+            Assert.Equal(bin, device.Image);
+            Assert.True(device.ImageComplete);
+            Assert.False(device.Dhcp);
+            Assert.True(device.CopyToFlash);
+            Assert.Equal("169.254.85.100", device.IpAddress);
+            Assert.Equal("255.255.0.0", device.SubnetMask);
+        }
+        finally
+        {
+            device.Stop();
+            File.Delete(file);
+        }
+    }
+}
