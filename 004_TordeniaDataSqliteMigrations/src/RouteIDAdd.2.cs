@@ -6,8 +6,6 @@ using Tordenia.Data.Sqlite;
 
 namespace Tordenia.Data.Sqlite.Migrations
 {
-    [DbContext(typeof(SqliteDbContext))]
-    [Migration("20240717130818_RouteIDAdd")]
     public partial class RouteIDAdd : Migration
     {
         /// <inheritdoc />

@@ -11,5 +11,8 @@ namespace Tordenia.Data.Sqlite.Migrations
     [DbContext(typeof(SqliteDbContext))]
     internal partial class SqliteDbContextModelSnapshot : ModelSnapshot
     {
+        protected override void BuildModel(ModelBuilder modelBuilder)
+        {
+        }
     }
 }

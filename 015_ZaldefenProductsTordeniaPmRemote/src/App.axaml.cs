@@ -125,7 +125,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote
                 && d.MainWindow == null)
             {                
                 d.MainWindow = Settings.Default.IsOldStyle 
-                    ? new MainWindow()
+                    ? new MainApplicationMenu()
                     : new ExampleWindow();
 
                 d.MainWindow.WindowState = WindowState.Maximized;

@@ -11,8 +11,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote
     internal static class Program
     {
         [STAThread]
-        public static int Main(string[] args) =>
-            BuildAvaloniaApp().StartWithClassicDesktopLifetime(args);
+        public static int Main(string[] args)
+        {
+            // The user settings are saved under the local application data folder, which must
+            // exist before settings are first read (~/.local/share may be missing on Linux).
+            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
+            return BuildAvaloniaApp().StartWithClassicDesktopLifetime(args);
+        }
 
         public static AppBuilder BuildAvaloniaApp() =>
             AppBuilder.Configure<App>()

@@ -643,15 +643,15 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
         // IsOpenChanged from firing a second time.
         if (!disposedValue)
         {
+            // Set before IsOpenChanged is raised, so a handler that reads IsOpen already sees
+            // false, and before the client is disposed, whose Disposed event calls back here.
+            disposedValue = true;
             if (disposing)
             {
                 // The SIPC client is disposed only on an explicit Dispose, not from a finalizer
                 // path.
                 this.client.Dispose();
             }
-            // Set before IsOpenChanged is raised, so a handler that reads IsOpen already sees
-            // false.
-            disposedValue = true;
 
 
             IsOpenChanged?.Invoke(this, false);

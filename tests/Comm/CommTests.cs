@@ -36,9 +36,11 @@ public class CommTests
     }
 
     [Fact]
-    public void Sipc_SimpleSerialServer_SendsRequest_AndReturnsDeviceResponse()
+    public async Task Sipc_SimpleSerialServer_SendsRequest_AndReturnsDeviceResponse()
     {
-        var (host, device) = LoopbackPair();
+        var (h, d) = LoopbackPair();
+        // As PmRemote's serial connector joins them: SIPC lines over the CRC/ACK framed stream, both ends.
+        Stream host = new LightWeightReliableStream(h), device = new LightWeightReliableStream(d);
         // The analyzer's side: read one request, answer it under the same tag.
         var answered = Task.Run(() =>
         {
@@ -49,17 +51,17 @@ public class CommTests
 
         var server = new SimpleSerialServer(host);
         server.Start();
-        var resp = server.PrepareRequest("CALIBRATION_VERIFICATION.START_TEST")
-                         .WithParameters(new Dictionary<string, string> { { "KT", "1.8" } })
-                         .WithTimeout(5000)
-                         .Send();
+        var resp = await server.PrepareRequest("CALIBRATION_VERIFICATION.START_TEST")
+                               .WithParameters(new Dictionary<string, string> { { "KT", "1.8" } })
+                               .WithTimeout(5000)
+                               .SendAsync().WaitAsync(Limit);
 
-        Assert.True(answered.Wait(Limit));
+        await answered.WaitAsync(Limit);
         Assert.Equal((0, "CALIBRATION_VERIFICATION.START_TEST:1.8"), (resp.Code, resp.Headers["ECHO"]));
     }
 
     [Fact]
-    public void Discovery_Pm335vLocator_FindsAdvertisedDevice_Once()
+    public async Task Discovery_Pm335vLocator_FindsAdvertisedDevice_Once()
     {
         var locator = new Pm335vNetLocator { Port = FreePort() };
         var found = new TaskCompletionSource<NetworkDeviceAdvertisement>();
@@ -85,13 +87,12 @@ public class CommTests
             while (!found.Task.IsCompleted && DateTime.Now < until)
             {
                 sender.Send(datagram.ToArray(), (int)datagram.Length, new IPEndPoint(IPAddress.Loopback, locator.Port));
-                found.Task.Wait(100);
+                await Task.WhenAny(found.Task, Task.Delay(100));
             }
             sender.Send(datagram.ToArray(), (int)datagram.Length, new IPEndPoint(IPAddress.Loopback, locator.Port));
-            Thread.Sleep(200);
+            await Task.Delay(200);
 
-            Assert.True(found.Task.IsCompleted);
-            var got = found.Task.Result;
+            var got = await found.Task.WaitAsync(TimeSpan.Zero);
             Assert.Equal(advert, got);
             Assert.Equal((IPAddress.Loopback, (ushort)4545), (got.IpAddress, got.Port));
             Assert.Single(locator.Devices);
@@ -103,27 +104,7 @@ public class CommTests
     }
 
     [Fact]
-    public void ReliableStream_CarriesDataBothWays()
-    {
-        var (a, b) = LoopbackPair();
-        using var left = new LightWeightReliableStream(a);
-        using var right = new LightWeightReliableStream(b);
-
-        static byte[] Receive(Stream s, int n) { var buf = new byte[n]; s.Read(buf, 0, n); return buf; }
-
-        var r1 = Task.Run(() => Receive(right, 11));
-        left.Write(Encoding.ASCII.GetBytes("hello world"), 0, 11);   // returns once the other end ACKs
-        Assert.True(r1.Wait(Limit));
-        Assert.Equal("hello world", Encoding.ASCII.GetString(r1.Result));
-
-        var r2 = Task.Run(() => Receive(left, 3));
-        right.Write(new byte[] { 9, 8, 7 }, 0, 3);
-        Assert.True(r2.Wait(Limit));
-        Assert.Equal(new byte[] { 9, 8, 7 }, r2.Result);
-    }
-
-    [Fact]
-    public void ReliableStream_NaksCorruptFrame_AndAcceptsTheResend()
+    public async Task ReliableStream_NaksCorruptFrame_AndAcceptsTheResend()
     {
         var (raw, b) = LoopbackPair();
         raw.ReadTimeout = 5000;
@@ -132,13 +113,12 @@ public class CommTests
         byte[] Frame(ushort crc) => [.. BitConverter.GetBytes(crc), .. BitConverter.GetBytes(payload.Length), .. payload];
         ushort good = reliable.ComputeChecksumFromByteArray(payload, 0, payload.Length);
 
-        var read = Task.Run(() => { var buf = new byte[payload.Length]; reliable.Read(buf, 0, buf.Length); return buf; });
+        var read = Task.Run(() => { var buf = new byte[payload.Length]; reliable.ReadExactly(buf); return buf; });
         raw.Write(Frame((ushort)(good ^ 0x0101)));
         Assert.Equal(new[] { 0x40, 0xA5 }, new[] { raw.ReadByte(), raw.ReadByte() });   // NAK, bad CRC
         raw.Write(Frame(good));
         Assert.Equal(0x20, raw.ReadByte());                                              // ACK
-        Assert.True(read.Wait(Limit));
-        Assert.Equal(payload, read.Result);
+        Assert.Equal(payload, await read.WaitAsync(Limit));
     }
 
     // The analyzer's side (TCPFileClient) runs a thread that never ends; keeping the server referenced keeps
@@ -146,7 +126,7 @@ public class CommTests
     static readonly List<TCPFileServer> fileServers = [];
 
     [Fact]
-    public void FileTransfer_ListsGetsAndSendsFiles_OverTcp()
+    public async Task FileTransfer_ListsGetsAndSendsFiles_OverTcp()
     {
         var dir = Directory.CreateTempSubdirectory("fs").FullName;
         var remote = Directory.CreateDirectory(Path.Combine(dir, "analyzer")).FullName;
@@ -160,8 +140,7 @@ public class CommTests
         server.OnClientConnectEvt += (_, id) => connected.TrySetResult(id);
         server.StartServer();
         new TCPFileClient().Connect("127.0.0.1", port);
-        Assert.True(connected.Task.Wait(Limit));
-        ushort client = connected.Task.Result;
+        ushort client = await connected.Task.WaitAsync(Limit);
 
         // The order PmRemote's NetworkedDbLocator uses: list and fetch, then send back.
         var work = Task.Run(() =>
@@ -171,9 +150,7 @@ public class CommTests
             server.SendFile(client, Path.Combine(dir, "pulled.sdf"), Path.Combine(remote, "pushed.sdf"));
             return names;
         });
-        Assert.True(work.Wait(Limit));
-
-        Assert.Equal(new[] { Path.Combine(remote, "db.sdf") }, work.Result);
+        Assert.Equal(new[] { Path.Combine(remote, "db.sdf") }, await work.WaitAsync(Limit));
         Assert.Equal(data, File.ReadAllBytes(Path.Combine(dir, "pulled.sdf")));
         // SendFile returns at the client's first ACK; the client writes the file once all packets are in.
         var until = DateTime.Now + Limit;
@@ -181,8 +158,9 @@ public class CommTests
         while (pushed.Length != data.Length && DateTime.Now < until)
         {
             try { pushed = File.ReadAllBytes(Path.Combine(remote, "pushed.sdf")); } catch (IOException) { }
-            Thread.Sleep(20);
+            await Task.Delay(20);
         }
         Assert.Equal(data, pushed);
+        Directory.Delete(dir, true);
     }
 }

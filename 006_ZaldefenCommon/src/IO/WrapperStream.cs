@@ -1,7 +1,8 @@
 /*
  * A stream that forwards every call to the stream it wraps (BaseStream). Subclasses override
  * the members they change and call base for the rest. Disposing closes BaseStream unless the
- * wrapper was made with leaveOpen.
+ * wrapper was made with leaveOpen. ReadByte/WriteByte stay Stream's own (they go through Read/Write),
+ * so a subclass that frames Read/Write (LightWeightReliableStream) frames single bytes too.
  */
 namespace Zaldefen.Common.IO;
 
@@ -45,9 +46,7 @@ public class WrapperStream : Stream
 
     public override void Flush() => BaseStream.Flush();
     public override int Read(byte[] buffer, int offset, int count) => BaseStream.Read(buffer, offset, count);
-    public override int ReadByte() => BaseStream.ReadByte();
     public override void Write(byte[] buffer, int offset, int count) => BaseStream.Write(buffer, offset, count);
-    public override void WriteByte(byte value) => BaseStream.WriteByte(value);
     public override long Seek(long offset, SeekOrigin origin) => BaseStream.Seek(offset, origin);
     public override void SetLength(long value) => BaseStream.SetLength(value);
 

@@ -1,3 +1,5 @@
+#nullable disable
+
 namespace Zaldefen.Common.Model;
 
 public class Address : IAddress

@@ -45,8 +45,10 @@ namespace Zaldefen.Mvvm.ViewModel
 
         private void ItemSelectViewModel_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // The selection stays where it is while its item is still at the selected index.
-            if (selectedIndex >= 0 && selectedIndex < Count && EqualityComparer<T>.Default.Equals(this[selectedIndex], selectedItem))
+            // The selection stays where it is while its item is still at the selected index. A
+            // replace is left alone too: Swap replaces items and sets the index itself.
+            if (e.Action == NotifyCollectionChangedAction.Replace ||
+                (selectedIndex >= 0 && selectedIndex < Count && EqualityComparer<T>.Default.Equals(this[selectedIndex], selectedItem)))
             {
                 RefreshReorderCommands();
                 return;
@@ -65,8 +67,7 @@ namespace Zaldefen.Mvvm.ViewModel
             }
             else
             {
-                // Added, moved or replaced while the selected item is not in the list (mid-Swap it
-                // briefly is not; Swap puts it back and sets the index itself): left as it is.
+                // Added or moved while the selected item is not in the list: left as it is.
                 RefreshReorderCommands();
             }
         }

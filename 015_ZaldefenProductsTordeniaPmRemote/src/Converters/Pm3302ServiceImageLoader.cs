@@ -43,15 +43,14 @@ public class Pm3302ServiceImageLoader : IValueConverter
                     uri = new Uri($"avares://{assyName}/Resources/PowerMaster/Pm3302/Services/{svalue}.png");
                 }
 
-                var assets = AvaloniaLocator.Current.GetService<IAssetLoader>();
                 // Checking first means an unknown name shows no image instead of throwing when the
                 // stream is opened.
-                if (!assets.Exists(uri))
+                if (!AssetLoader.Exists(uri))
                 {
                     return null;
                 }
                 return new Avalonia.Media.Imaging.Bitmap(
-                    assets.Open(uri));
+                    AssetLoader.Open(uri));
             }
         }
 

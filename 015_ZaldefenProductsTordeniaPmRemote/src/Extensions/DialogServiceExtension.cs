@@ -1,7 +1,8 @@
 /*
  * Adds an input-dialog helper to any IDialogService. It fills a request view model with the text,
  * button label and default input, waits for the dialog, and returns whatever Input holds
- * afterward, which is still the default if nothing changed it.
+ * afterward, which is still the default if nothing changed it. ShowError(exception) shows the
+ * exception's message under the standard error title.
  */
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Misc;
@@ -23,5 +24,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Extensions
 
             return vm.Input;
         }
+
+        public static Task ShowError(this IDialogService diaServ, Exception error) =>
+            diaServ.ShowError(error, Properties.Strings.DlgTitle_Error);
     }
 }

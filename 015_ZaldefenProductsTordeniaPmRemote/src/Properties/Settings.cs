@@ -1,7 +1,7 @@
 /*
- * The application's user settings (Options screen, field and lab tests, reports), typed as their
- * readers use them. Each value is user-scoped with the default shown; Save writes the changed
- * values to user.config under the user's local application data folder (~/.local/share on Linux).
+ * The application's user settings (Options screen, field and lab tests, reports, licence server),
+ * typed as their readers use them. Each value is user-scoped with the default shown; Save writes the
+ * changed values to user.config under the user's local application data folder (~/.local/share on Linux).
  */
 using System.Configuration;
 
@@ -100,6 +100,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Properties
 
         [UserScopedSetting]
         public global::System.Collections.Specialized.StringCollection KeySites { get => (global::System.Collections.Specialized.StringCollection)this[nameof(KeySites)]; set => this[nameof(KeySites)] = value; }
+
+        [UserScopedSetting, DefaultSettingValue("http://127.0.0.1:8095/license/")]
+        public string LicenseServer_Url { get => (string)this[nameof(LicenseServer_Url)]; set => this[nameof(LicenseServer_Url)] = value; }
 
         [UserScopedSetting, DefaultSettingValue("2")]
         public double Lab_Stabilization_Time { get => (double)this[nameof(Lab_Stabilization_Time)]; set => this[nameof(Lab_Stabilization_Time)] = value; }

@@ -6,7 +6,6 @@
  * view, or an AutoWindow hosting it, into a 96 DPI RenderTargetBitmap and writes the result to a
  * byte array or a file.
  */
-using Zaldefen.Avalonia.Services.NavigationService;
 using Zaldefen.Avalonia.Views;
 using Zaldefen.Mvvm.Services.Dialog;
 
@@ -17,7 +16,6 @@ using System.Threading.Tasks;
 using Zaldefen.Mvvm.Services;
 using ObveDex.Data.Entities.Tests;
 using Avalonia.Controls;
-using MtrSelectorViewModel = Zaldefen.Products.Tordenia.PmRemote.ViewModels.Test.Dialogs.MtrSelectorViewModel;
 using Avalonia;
 using Avalonia.Controls.Templates;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Tests;
@@ -40,7 +38,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
     {
         public bool SupportsRecycling => false;
 
-        public IControl Build(object data)
+        public Control Build(object data)
         {
             var type = data.GetType();
             // The original runtime type is kept for the dialog fallbacks and the placeholder

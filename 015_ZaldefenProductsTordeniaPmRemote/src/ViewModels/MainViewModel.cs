@@ -37,6 +37,7 @@ using ObveDex.Data.MsSql.Management;
 using ObveDex.Data.MsSql.Services;
 using ObveDex.Products.LoadBox.Pm335V;
 using Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs;
+using Zaldefen.Products.Tordenia.PmRemote.Extensions;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export;

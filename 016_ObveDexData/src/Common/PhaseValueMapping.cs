@@ -16,7 +16,7 @@ namespace ObveDex.Data.Common
     /// <typeparam name="T"></typeparam>
     /// <seealso cref="IReadOnlyPhaseValueSet{T}"/>
     [Owned]
-    public class PhaseValueMapping<T> : Model.IReadOnlyPhaseValueSet<T>, IEquatable<PhaseValueMapping<T>>
+    public class PhaseValueMapping<T> : ObveDex.Model.IReadOnlyPhaseValueSet<T>, IEquatable<PhaseValueMapping<T>>
     {
         /// <summary>
         /// Phase values are set only by constructors or the mutable subclass, because the setters

@@ -502,6 +502,10 @@ namespace ObveDex.Data.EfCore
                         .HasDefaultValue(string.Empty);
                 });
             });
+            // The phase holders have no column of their own, so they are required to always be
+            // created with their row.
+            svb.Navigation(x => x.CurrentTransformers).IsRequired();
+            svb.Navigation(x => x.PotentialTransformers).IsRequired();
         }
 
         private static void SeedServices(ModelBuilder modelBuilder)
@@ -585,7 +589,7 @@ namespace ObveDex.Data.EfCore
                         // the same entity type.
                         st.HasData(new ServiceType(id: svc.Id,
                                                     meterForm: form.Id,
-                                                    standards: Model.StandardsBody.ANSI,
+                                                    standards: ObveDex.Model.StandardsBody.ANSI,
                                                     name: svc.Name,
                                                     description: string.Empty));
                     }
@@ -598,7 +602,7 @@ namespace ObveDex.Data.EfCore
                     {
                         st.HasData(new ServiceType(id: svc.Id,
                                                     meterForm: form.Id,
-                                                    standards: Model.StandardsBody.IEC,
+                                                    standards: ObveDex.Model.StandardsBody.IEC,
                                                     name: svc.Name,
                                                     description: string.Empty));
                     }
@@ -640,42 +644,42 @@ namespace ObveDex.Data.EfCore
                         // meter labels
                         b.OwnsOne(x => x.MeterVoltageLabels).HasData(new
                         {
-                            ServiceId = id,
+                            ServiceDescriptionId = id,
                             Phase1 = svc.MeterVoltageLabels.Phase1,
                             Phase2 = svc.MeterVoltageLabels.Phase2,
                             Phase3 = svc.MeterVoltageLabels.Phase3
                         });
                         b.OwnsOne(x => x.MeterCurrentLabels).HasData(new
                         {
-                            ServiceId = id,
+                            ServiceDescriptionId = id,
                             Phase1 = svc.MeterCurrentLabels.Phase1,
                             Phase2 = svc.MeterCurrentLabels.Phase2,
                             Phase3 = svc.MeterCurrentLabels.Phase3
                         });
                         b.OwnsOne(x => x.CtPrimaryLabels).HasData(new
                         {
-                            ServiceId = id,
+                            ServiceDescriptionId = id,
                             Phase1 = svc.CtPrimaryLabels.Phase1,
                             Phase2 = svc.CtPrimaryLabels.Phase2,
                             Phase3 = svc.CtPrimaryLabels.Phase3
                         });
                         b.OwnsOne(x => x.CtSecondaryLabels).HasData(new
                         {
-                            ServiceId = id,
+                            ServiceDescriptionId = id,
                             Phase1 = svc.CtSecondaryLabels.Phase1,
                             Phase2 = svc.CtSecondaryLabels.Phase2,
                             Phase3 = svc.CtSecondaryLabels.Phase3
                         });
                         b.OwnsOne(x => x.PtPrimaryLabels).HasData(new
                         {
-                            ServiceId = id,
+                            ServiceDescriptionId = id,
                             Phase1 = svc.PtPrimaryLabels.Phase1,
                             Phase2 = svc.PtPrimaryLabels.Phase2,
                             Phase3 = svc.PtPrimaryLabels.Phase3
                         });
                         b.OwnsOne(x => x.PtSecondaryLabels).HasData(new
                         {
-                            ServiceId = id,
+                            ServiceDescriptionId = id,
                             Phase1 = svc.PtSecondaryLabels.Phase1,
                             Phase2 = svc.PtSecondaryLabels.Phase2,
                             Phase3 = svc.PtSecondaryLabels.Phase3
@@ -683,22 +687,22 @@ namespace ObveDex.Data.EfCore
 
                         // init meter voltage
                         var mtrVltTbl = b.OwnsOne(x => x.MeterVoltage);
-                        mtrVltTbl.HasData(new { Id = id });
+                        mtrVltTbl.HasData(new { ServiceDescriptionId = id });
                         mtrVltTbl.OwnsOne(x => x.Phase1).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.MeterVoltage.Phase1.Magnitude,
                             Phase = svc.MeterVoltage.Phase1.Phase,
                         });
                         mtrVltTbl.OwnsOne(x => x.Phase2).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.MeterVoltage.Phase2.Magnitude,
                             Phase = svc.MeterVoltage.Phase2.Phase,
                         });
                         mtrVltTbl.OwnsOne(x => x.Phase3).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.MeterVoltage.Phase3.Magnitude,
                             Phase = svc.MeterVoltage.Phase3.Phase,
                         });
@@ -707,22 +711,22 @@ namespace ObveDex.Data.EfCore
                         var mtrAmpTbl = b.OwnsOne(x => x.MeterCurrent);
                         // The meter current follows the same pattern: a parent owned row first,
                         // then one row per phase, all keyed by the service id.
-                        mtrAmpTbl.HasData(new { Id = id });
+                        mtrAmpTbl.HasData(new { ServiceDescriptionId = id });
                         mtrAmpTbl.OwnsOne(x => x.Phase1).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.MeterCurrent.Phase1.Magnitude,
                             Phase = svc.MeterCurrent.Phase1.Phase,
                         });
                         mtrAmpTbl.OwnsOne(x => x.Phase2).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.MeterCurrent.Phase2.Magnitude,
                             Phase = svc.MeterCurrent.Phase2.Phase,
                         });
                         mtrAmpTbl.OwnsOne(x => x.Phase3).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.MeterCurrent.Phase3.Magnitude,
                             Phase = svc.MeterCurrent.Phase3.Phase,
                         });
@@ -731,44 +735,44 @@ namespace ObveDex.Data.EfCore
                         var drvVltTbl = b.OwnsOne(x => x.DriveVoltage);
                         // Drive values are seeded from the JSON the same way as the meter values,
                         // but they are stored in separate owned columns.
-                        drvVltTbl.HasData(new { Id = id });
+                        drvVltTbl.HasData(new { ServiceDescriptionId = id });
                         drvVltTbl.OwnsOne(x => x.Phase1).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.DriveVoltage.Phase1.Magnitude,
                             Phase = svc.DriveVoltage.Phase1.Phase,
                         });
                         drvVltTbl.OwnsOne(x => x.Phase2).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.DriveVoltage.Phase2.Magnitude,
                             Phase = svc.DriveVoltage.Phase2.Phase,
                         });
                         drvVltTbl.OwnsOne(x => x.Phase3).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.DriveVoltage.Phase3.Magnitude,
                             Phase = svc.DriveVoltage.Phase3.Phase,
                         });
 
                         // init drive current
                         var drvAmpTbl = b.OwnsOne(x => x.DriveCurrent);
-                        drvAmpTbl.HasData(new { Id = id });
+                        drvAmpTbl.HasData(new { ServiceDescriptionId = id });
                         drvAmpTbl.OwnsOne(x => x.Phase1).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.DriveCurrent.Phase1.Magnitude,
                             Phase = svc.DriveCurrent.Phase1.Phase,
                         });
                         drvAmpTbl.OwnsOne(x => x.Phase2).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.DriveCurrent.Phase2.Magnitude,
                             Phase = svc.DriveCurrent.Phase2.Phase,
                         });
                         drvAmpTbl.OwnsOne(x => x.Phase3).HasData(new
                         {
-                            Id = id,
+                            PhaseVectorMappingServiceDescriptionId = id,
                             Magnitude = svc.DriveCurrent.Phase3.Magnitude,
                             Phase = svc.DriveCurrent.Phase3.Phase,
                         });
@@ -790,7 +794,7 @@ namespace ObveDex.Data.EfCore
                             // types are reached through IecServiceType instead.
                             lnk.HasData(new
                             {
-                                ServiceTypeId = serviceDescriptions[defn],
+                                AnsiServiceDescriptionsId = serviceDescriptions[defn],
                                 AnsiServiceTypesId = svc.Id
                             });
                         }
@@ -850,7 +854,7 @@ namespace ObveDex.Data.EfCore
                         // add the zta service
                         st.HasData(new ServiceType(id: svcTypeId,
                                                     meterForm: svcDef.MeterForm,
-                                                    standards: Model.StandardsBody.ANSI,
+                                                    standards: ObveDex.Model.StandardsBody.ANSI,
                                                     name: "MTA15Z",
                                                     description: string.Empty));
                     });
@@ -864,7 +868,7 @@ namespace ObveDex.Data.EfCore
                 {
                     // Every MTA15Z description is linked to the MTA15Z type for its form, even
                     // when that type was seeded by an earlier file.
-                    lnk.HasData(new { ServiceTypeId = svc.Value, AnsiServiceTypesId = svcTypeId });
+                    lnk.HasData(new { AnsiServiceDescriptionsId = svc.Value, AnsiServiceTypesId = svcTypeId });
                 });
             }
         }
@@ -891,131 +895,131 @@ namespace ObveDex.Data.EfCore
                 // meter labels
                 b.OwnsOne(x => x.MeterVoltageLabels).HasData(new
                 {
-                    ServiceId = id,
-                    Phase1 = svc.DefinedPowerPairs[Model.PhaseIndex.Phase1]?.Voltage.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase2 = svc.DefinedPowerPairs[Model.PhaseIndex.Phase2]?.Voltage.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase3 = svc.DefinedPowerPairs[Model.PhaseIndex.Phase3]?.Voltage.MeteredPhases ?? Model.MeteredPhase.NONE
+                    ServiceDescriptionId = id,
+                    Phase1 = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.A]?.Voltage.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase2 = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.B]?.Voltage.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase3 = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.C]?.Voltage.MeteredPhases ?? ObveDex.Model.MeteredPhase.None
                 });
                 b.OwnsOne(x => x.MeterCurrentLabels).HasData(new
                 {
-                    ServiceId = id,
-                    Phase1 = svc.DefinedPowerPairs[Model.PhaseIndex.Phase1]?.Current.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase2 = svc.DefinedPowerPairs[Model.PhaseIndex.Phase2]?.Current.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase3 = svc.DefinedPowerPairs[Model.PhaseIndex.Phase3]?.Current.MeteredPhases ?? Model.MeteredPhase.NONE
+                    ServiceDescriptionId = id,
+                    Phase1 = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.A]?.Current.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase2 = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.B]?.Current.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase3 = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.C]?.Current.MeteredPhases ?? ObveDex.Model.MeteredPhase.None
                 });
                 b.OwnsOne(x => x.CtPrimaryLabels).HasData(new
                 {
-                    ServiceId = id,
-                    Phase1 = svc.CtTable[Model.PhaseIndex.Phase1]?.PrimaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase2 = svc.CtTable[Model.PhaseIndex.Phase2]?.PrimaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase3 = svc.CtTable[Model.PhaseIndex.Phase3]?.PrimaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE
+                    ServiceDescriptionId = id,
+                    Phase1 = svc.CtTable[ObveDex.Model.PhaseIndex.A]?.PrimaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase2 = svc.CtTable[ObveDex.Model.PhaseIndex.B]?.PrimaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase3 = svc.CtTable[ObveDex.Model.PhaseIndex.C]?.PrimaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None
                 });
                 b.OwnsOne(x => x.CtSecondaryLabels).HasData(new
                 {
-                    ServiceId = id,
-                    Phase1 = svc.CtTable[Model.PhaseIndex.Phase1]?.SecondaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase2 = svc.CtTable[Model.PhaseIndex.Phase2]?.SecondaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase3 = svc.CtTable[Model.PhaseIndex.Phase3]?.SecondaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE
+                    ServiceDescriptionId = id,
+                    Phase1 = svc.CtTable[ObveDex.Model.PhaseIndex.A]?.SecondaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase2 = svc.CtTable[ObveDex.Model.PhaseIndex.B]?.SecondaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase3 = svc.CtTable[ObveDex.Model.PhaseIndex.C]?.SecondaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None
                 });
                 b.OwnsOne(x => x.PtPrimaryLabels).HasData(new
                 {
-                    ServiceId = id,
-                    Phase1 = svc.PtTable[Model.PhaseIndex.Phase1]?.PrimaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase2 = svc.PtTable[Model.PhaseIndex.Phase2]?.PrimaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase3 = svc.PtTable[Model.PhaseIndex.Phase3]?.PrimaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE
+                    ServiceDescriptionId = id,
+                    Phase1 = svc.PtTable[ObveDex.Model.PhaseIndex.A]?.PrimaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase2 = svc.PtTable[ObveDex.Model.PhaseIndex.B]?.PrimaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase3 = svc.PtTable[ObveDex.Model.PhaseIndex.C]?.PrimaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None
                 });
                 b.OwnsOne(x => x.PtSecondaryLabels).HasData(new
                 {
-                    ServiceId = id,
-                    Phase1 = svc.PtTable[Model.PhaseIndex.Phase1]?.SecondaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase2 = svc.PtTable[Model.PhaseIndex.Phase2]?.SecondaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE,
-                    Phase3 = svc.PtTable[Model.PhaseIndex.Phase3]?.SecondaryInputLabel.MeteredPhases ?? Model.MeteredPhase.NONE
+                    ServiceDescriptionId = id,
+                    Phase1 = svc.PtTable[ObveDex.Model.PhaseIndex.A]?.SecondaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase2 = svc.PtTable[ObveDex.Model.PhaseIndex.B]?.SecondaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None,
+                    Phase3 = svc.PtTable[ObveDex.Model.PhaseIndex.C]?.SecondaryInputLabel.MeteredPhases ?? ObveDex.Model.MeteredPhase.None
                 });
 
                 // meter analog values
                 var mtrVltTbl = b.OwnsOne(x => x.MeterVoltage);
-                mtrVltTbl.HasData(new { Id = id });
+                mtrVltTbl.HasData(new { ServiceDescriptionId = id });
 
                 var mtrAmpTbl = b.OwnsOne(x => x.MeterCurrent);
-                mtrAmpTbl.HasData(new { Id = id });
+                mtrAmpTbl.HasData(new { ServiceDescriptionId = id });
 
                 mtrVltTbl.OwnsOne(x => x.Phase1).HasData(new
                 {
-                    Id = id,
-                    Magnitude = svc.DefinedPowerPairs[Model.PhaseIndex.Phase1]?.VoltageValue ?? 0,
-                    Phase = svc.DefinedPowerPairs[Model.PhaseIndex.Phase1]?.VoltageAngle ?? 0,
+                    PhaseVectorMappingServiceDescriptionId = id,
+                    Magnitude = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.A]?.VoltageValue ?? 0,
+                    Phase = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.A]?.VoltageAngle ?? 0,
                 });
                 mtrVltTbl.OwnsOne(x => x.Phase2).HasData(new
                 {
-                    Id = id,
-                    Magnitude = svc.DefinedPowerPairs[Model.PhaseIndex.Phase2]?.VoltageValue ?? 0,
-                    Phase = svc.DefinedPowerPairs[Model.PhaseIndex.Phase2]?.VoltageAngle ?? 0,
+                    PhaseVectorMappingServiceDescriptionId = id,
+                    Magnitude = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.B]?.VoltageValue ?? 0,
+                    Phase = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.B]?.VoltageAngle ?? 0,
                 });
                 mtrVltTbl.OwnsOne(x => x.Phase3).HasData(new
                 {
-                    Id = id,
-                    Magnitude = svc.DefinedPowerPairs[Model.PhaseIndex.Phase3]?.VoltageValue ?? 0,
-                    Phase = svc.DefinedPowerPairs[Model.PhaseIndex.Phase3]?.VoltageAngle ?? 0,
+                    PhaseVectorMappingServiceDescriptionId = id,
+                    Magnitude = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.C]?.VoltageValue ?? 0,
+                    Phase = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.C]?.VoltageAngle ?? 0,
                 });
                 mtrAmpTbl.OwnsOne(x => x.Phase1).HasData(new
                 {
-                    Id = id,
-                    Magnitude = svc.DefinedPowerPairs[Model.PhaseIndex.Phase1]?.CurrentValue ?? 0,
-                    Phase = svc.DefinedPowerPairs[Model.PhaseIndex.Phase1]?.CurrentAngle ?? 0,
+                    PhaseVectorMappingServiceDescriptionId = id,
+                    Magnitude = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.A]?.CurrentValue ?? 0,
+                    Phase = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.A]?.CurrentAngle ?? 0,
                 });
                 mtrAmpTbl.OwnsOne(x => x.Phase2).HasData(new
                 {
-                    Id = id,
-                    Magnitude = svc.DefinedPowerPairs[Model.PhaseIndex.Phase2]?.CurrentValue ?? 0,
-                    Phase = svc.DefinedPowerPairs[Model.PhaseIndex.Phase2]?.CurrentAngle ?? 0,
+                    PhaseVectorMappingServiceDescriptionId = id,
+                    Magnitude = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.B]?.CurrentValue ?? 0,
+                    Phase = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.B]?.CurrentAngle ?? 0,
                 });
                 mtrAmpTbl.OwnsOne(x => x.Phase3).HasData(new
                 {
-                    Id = id,
-                    Magnitude = svc.DefinedPowerPairs[Model.PhaseIndex.Phase3]?.CurrentValue ?? 0,
-                    Phase = svc.DefinedPowerPairs[Model.PhaseIndex.Phase3]?.CurrentAngle ?? 0,
+                    PhaseVectorMappingServiceDescriptionId = id,
+                    Magnitude = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.C]?.CurrentValue ?? 0,
+                    Phase = svc.DefinedPowerPairs[ObveDex.Model.PhaseIndex.C]?.CurrentAngle ?? 0,
                 });
 
                 // init drive voltage
                 var drvVltTbl = b.OwnsOne(x => x.DriveVoltage);
-                drvVltTbl.HasData(new { Id = id });
+                drvVltTbl.HasData(new { ServiceDescriptionId = id });
                 drvVltTbl.OwnsOne(x => x.Phase1).HasData(new
                 {
-                    Id = id,
+                    PhaseVectorMappingServiceDescriptionId = id,
                     Magnitude = svc.LoadBoxSetup.Voltages.Phase1.Magnitude,
                     Phase = svc.LoadBoxSetup.Voltages.Phase1.Phase,
                 });
                 drvVltTbl.OwnsOne(x => x.Phase2).HasData(new
                 {
-                    Id = id,
+                    PhaseVectorMappingServiceDescriptionId = id,
                     Magnitude = svc.LoadBoxSetup.Voltages.Phase2.Magnitude,
                     Phase = svc.LoadBoxSetup.Voltages.Phase2.Phase,
                 });
                 drvVltTbl.OwnsOne(x => x.Phase3).HasData(new
                 {
-                    Id = id,
+                    PhaseVectorMappingServiceDescriptionId = id,
                     Magnitude = svc.LoadBoxSetup.Voltages.Phase3.Magnitude,
                     Phase = svc.LoadBoxSetup.Voltages.Phase3.Phase,
                 });
 
                 // init drive current
                 var drvAmpTbl = b.OwnsOne(x => x.DriveCurrent);
-                drvAmpTbl.HasData(new { Id = id });
+                drvAmpTbl.HasData(new { ServiceDescriptionId = id });
                 drvAmpTbl.OwnsOne(x => x.Phase1).HasData(new
                 {
-                    Id = id,
+                    PhaseVectorMappingServiceDescriptionId = id,
                     Magnitude = svc.LoadBoxSetup.Currents.Phase1.Magnitude,
                     Phase = svc.LoadBoxSetup.Currents.Phase1.Phase,
                 });
                 drvAmpTbl.OwnsOne(x => x.Phase2).HasData(new
                 {
-                    Id = id,
+                    PhaseVectorMappingServiceDescriptionId = id,
                     Magnitude = svc.LoadBoxSetup.Currents.Phase2.Magnitude,
                     Phase = svc.LoadBoxSetup.Currents.Phase2.Phase,
                 });
                 drvAmpTbl.OwnsOne(x => x.Phase3).HasData(new
                 {
-                    Id = id,
+                    PhaseVectorMappingServiceDescriptionId = id,
                     Magnitude = svc.LoadBoxSetup.Currents.Phase3.Magnitude,
                     Phase = svc.LoadBoxSetup.Currents.Phase3.Phase,
                 });
@@ -1033,53 +1037,53 @@ namespace ObveDex.Data.EfCore
                 b.HasData(new
                 {
                     Id = IntegratedSiteTestSetup.DEFAULT,
-                    TimeCreated = cTime, 
+                    Created = cTime, 
                     Name = "Default 1", 
-                    SourceIntegrationEnabled = true, 
-                    EnergyIntegrationEnabled = true, 
-                    ReactiveIntegrationEnabled = true, 
-                    Duration = TimeSpan.FromSeconds(30), 
-                    EnergyModeSamplesPerSecond = 3, 
-                    EnergyMode = Model.EnergyMode.SampledRms, 
-                    Auto4QEnabled = false, 
-                    Auto4QDuration = TimeSpan.FromMinutes(15), 
-                    AutoWaveformEnabled = false, 
-                    AutoHarmonicsEnabled = false, 
-                    AutoMeterDataEnabled = true, 
-                    MtrRatioMode = Model.TransformerTestMode.MtrAndCt, 
-                    MtrRatio = 0.0, 
-                    Doyle = false, 
-                    CtRatioMode = Model.TransformerTestMode.MtrAndCt, 
-                    CtRatio = 0.0, 
-                    CtBurden = false, 
-                    PtRatio = false, 
-                    PtBurden = false
+                    IsFactory = true,
+                    IsEnabled = true,
+                    DoCustomerLoadTest = true, 
+                    TestTime = TimeSpan.FromSeconds(30), 
+                    TestRevs = 0,
+                    EnergyTestMode = ObveDex.Model.EnergyMode.Wh, 
+                    DoDemandTest = false, 
+                    DemandInterval = TimeSpan.FromMinutes(15), 
+                    SyncToTimeClock = false, 
+                    DoOverallTest = true, 
+                    CtTestMode = ObveDex.Model.TransformerTestMode.BurdenPlusRatio, 
+                    CtMaxBurden = 0.0, 
+                    DoCtRatioTest = true, 
+                    PtTestMode = ObveDex.Model.TransformerTestMode.BurdenPlusRatio, 
+                    PtMaxBurden = 0.0, 
+                    DoCtBurdenMeasure = false, 
+                    DoPtRatioTest = false, 
+                    DoPtBurdenMeasure = false,
+                    DoPhantomLoadTest = false
                 
                 },
                 new
                 {
                     Id = IntegratedSiteTestSetup.DEFAULT2,
-                    TimeCreated = cTime,
+                    Created = cTime,
                     Name = "Default 2",
-                    SourceIntegrationEnabled = true,
-                    EnergyIntegrationEnabled = true,
-                    ReactiveIntegrationEnabled = true,
-                    Duration = TimeSpan.FromSeconds(30),
-                    EnergyModeSamplesPerSecond = 3,
-                    EnergyMode = Model.EnergyMode.SampledRms,
-                    Auto4QEnabled = false,
-                    Auto4QDuration = TimeSpan.FromMinutes(15),
-                    AutoWaveformEnabled = false,
-                    AutoHarmonicsEnabled = false,
-                    AutoMeterDataEnabled = true,
-                    MtrRatioMode = Model.TransformerTestMode.MtrAndCt,
-                    MtrRatio = 0.0,
-                    Doyle = false,
-                    CtRatio = 0.0,
-                    CtRatioMode = Model.TransformerTestMode.MtrAndCt,
-                    CtBurden = true,
-                    PtRatio = false,
-                    PtBurden = false
+                    IsFactory = true,
+                    IsEnabled = true,
+                    DoCustomerLoadTest = true,
+                    TestTime = TimeSpan.FromSeconds(30),
+                    TestRevs = 0,
+                    EnergyTestMode = ObveDex.Model.EnergyMode.Wh,
+                    DoDemandTest = false,
+                    DemandInterval = TimeSpan.FromMinutes(15),
+                    SyncToTimeClock = false,
+                    DoOverallTest = true,
+                    CtTestMode = ObveDex.Model.TransformerTestMode.BurdenPlusRatio,
+                    CtMaxBurden = 0.0,
+                    DoCtRatioTest = true,
+                    PtTestMode = ObveDex.Model.TransformerTestMode.BurdenPlusRatio,
+                    PtMaxBurden = 0.0,
+                    DoCtBurdenMeasure = true,
+                    DoPtRatioTest = false,
+                    DoPtBurdenMeasure = false,
+                    DoPhantomLoadTest = false
                 });
             });
         }
@@ -1102,59 +1106,59 @@ namespace ObveDex.Data.EfCore
                     .HasData(new 
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_2A,
-                        Index = 1,
-                        Phases = Model.PhaseSet.All,
-                        Name = "FL",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_2A,
+                        TestIndex = 1,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "FL",
                         Voltage = 120.0,
                         Current = 2.5,
                         PowerFactor = 1.0,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     },
                     new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_2A,
-                        Index = 2,
-                        Phases = Model.PhaseSet.All,
-                        Name = "FL PF",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_2A,
+                        TestIndex = 2,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "FL PF",
                         Voltage = 120.0,
                         Current = 2.5,
                         PowerFactor = 0.5,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     },
                     new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_2A,
-                        Index = 3,
-                        Phases = Model.PhaseSet.All,
-                        Name = "LL",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_2A,
+                        TestIndex = 3,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "LL",
                         Voltage = 120.0,
                         Current = 0.25,
                         PowerFactor = 1.0,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     }
                 );
 
@@ -1167,59 +1171,59 @@ namespace ObveDex.Data.EfCore
                     .HasData(new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_5A,
-                        Index = 1,
-                        Phases = Model.PhaseSet.All,
-                        Name = "FL",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_5A,
+                        TestIndex = 1,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "FL",
                         Voltage = 120.0,
                         Current = 5.0,
                         PowerFactor = 1.0,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     },
                     new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_5A,
-                        Index = 2,
-                        Phases = Model.PhaseSet.All,
-                        Name = "FL PF",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_5A,
+                        TestIndex = 2,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "FL PF",
                         Voltage = 120.0,
                         Current = 5.0,
                         PowerFactor = 0.5,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     },
                     new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_5A,
-                        Index = 3,
-                        Phases = Model.PhaseSet.All,
-                        Name = "LL",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_5A,
+                        TestIndex = 3,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "LL",
                         Voltage = 120.0,
                         Current = 0.5,
                         PowerFactor = 1.0,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     }
                 );
 
@@ -1233,59 +1237,59 @@ namespace ObveDex.Data.EfCore
                     .HasData(new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_30A,
-                        Index = 1,
-                        Phases = Model.PhaseSet.All,
-                        Name = "FL",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_30A,
+                        TestIndex = 1,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "FL",
                         Voltage = 120.0,
                         Current = 30.0,
                         PowerFactor = 1.0,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     },
                     new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_30A,
-                        Index = 2,
-                        Phases = Model.PhaseSet.All,
-                        Name = "FL PF",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_30A,
+                        TestIndex = 2,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "FL PF",
                         Voltage = 120.0,
                         Current = 30.0,
                         PowerFactor = 0.5,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     },
                     new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_30A,
-                        Index = 3,
-                        Phases = Model.PhaseSet.All,
-                        Name = "LL",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_30A,
+                        TestIndex = 3,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "LL",
                         Voltage = 120.0,
                         Current = 3.0,
                         PowerFactor = 1.0,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     }
                 );
 
@@ -1298,59 +1302,59 @@ namespace ObveDex.Data.EfCore
                     .HasData(new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_50A,
-                        Index = 1,
-                        Phases = Model.PhaseSet.All,
-                        Name = "FL",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_50A,
+                        TestIndex = 1,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "FL",
                         Voltage = 120.0,
                         Current = 50.0,
                         PowerFactor = 1.0,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     },
                     new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_50A,
-                        Index = 2,
-                        Phases = Model.PhaseSet.All,
-                        Name = "FL PF",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_50A,
+                        TestIndex = 2,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "FL PF",
                         Voltage = 120.0,
                         Current = 50.0,
                         PowerFactor = 0.5,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     },
                     new
                     {
                         Id = testId++,
-                        SetupId = PhantomLoadSetup.DEFAULT_50A,
-                        Index = 3,
-                        Phases = Model.PhaseSet.All,
-                        Name = "LL",
+                        PhantomLoadSetupId = PhantomLoadSetup.DEFAULT_50A,
+                        TestIndex = 3,
+                        Phases = ObveDex.Model.PhaseSet.All,
+                        Label = "LL",
                         Voltage = 120.0,
                         Current = 5.0,
                         PowerFactor = 1.0,
-                        PowerFactorLagging = false,
-                        Cycles = 10,
-                        TestTime = TimeSpan.FromSeconds(30),
-                        PhaseRotation = Model.PhaseRotation.Forward,
-                        Mode = Model.EnergyMode.SampledRms,
-                        UseBmtConstant = true,
-                        BmtIa = 1.0,
-                        BmtIr = 1.0
+                        PfLead = false,
+                        Pulses = 10,
+                        Time = TimeSpan.FromSeconds(30),
+                        Rotation = ObveDex.Model.PhaseRotation.ABC,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
+                        Deliver = true,
+                        WeightValue = 1.0,
+                        MeterTestErrorLimits = 1.0
                     }
                 );
             });

@@ -5,7 +5,6 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
-using ObveDex.Data.Migrations.Sdf;
 
 namespace ObveDex.Data.Integrity
 {

@@ -189,7 +189,7 @@ internal class HarmonicData : IHarmonicDataSource
 			{
 				// Example: fundamental 100, 3rd harmonic 3 and 5th harmonic 4 give
 				// sqrt(9+16)*100/100 = 5 percent.
-				thd[i] = (float)(Math.Sqrt(sumHarm[i]) * 100d / harmonics[i, 1]);
+				thd[i] = (float)(System.Math.Sqrt(sumHarm[i]) * 100d / harmonics[i, 1]);
 			}
 			else
 			{

@@ -215,7 +215,7 @@ internal class WaveformTestData : IWaveformDataSource
 		double cycle = 1;
 		double phase = 45;
 
-		double result = amplitude * Math.Sin(2 * Math.PI * frequency * time * cycle + phase * Math.PI / 180);
+		double result = amplitude * System.Math.Sin(2 * System.Math.PI * frequency * time * cycle + phase * System.Math.PI / 180);
 
 		Console.WriteLine($"Result: {result}");
 		return result;

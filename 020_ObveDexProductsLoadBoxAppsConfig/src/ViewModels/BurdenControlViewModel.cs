@@ -119,11 +119,11 @@ public class BurdenControlViewModel : ViewModelBase
         BurdenChannel channel;
 
         if (SelectChannelA)
-            channel = BurdenChannel.Highway;
+            channel = BurdenChannel.IA;
         else if (SelectChannelB)
-            channel = BurdenChannel.County;
+            channel = BurdenChannel.IB;
         else if (SelectChannelC)
-            channel = BurdenChannel.Custom;
+            channel = BurdenChannel.IC;
         else
             return;
 

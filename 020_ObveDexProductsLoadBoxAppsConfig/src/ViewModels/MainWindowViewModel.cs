@@ -87,10 +87,15 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
             // observed here, and the view takes focus before the data arrives.
             Task.Run(newNav.InitializeDataAsync);
 
+            // Confirm runs on the thread pool; Focus is shown by the window, so it changes on the UI
+            // thread.
+            ThreadingUtils.SafeInvoke(this, () =>
+            {
             SetFocus(newNav);
             // The handler is attached after SetFocus, so a release raised during SetFocus would be
             // missed.
             newNav.ReleaseFocus += P335v_ReleaseFocus;
+            });
         }
 
         private void P335v_ReleaseFocus(object sender, EventArgs e)
@@ -99,7 +104,8 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
             {
                 return;
             }
-            GoToConnect();
+            // A lost link is reported on the connection's thread.
+            ThreadingUtils.SafeInvoke(this, GoToConnect);
         }
 
         private void GoToConnect()

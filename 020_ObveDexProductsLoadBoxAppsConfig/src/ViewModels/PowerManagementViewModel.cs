@@ -129,7 +129,7 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
 
         public double Current
         {
-            get => Math.Abs(current);
+            get => System.Math.Abs(current);
             protected set
             {
                 // Discharging is derived from current, so it is raised only when the raw value
@@ -143,7 +143,7 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
 
         public double CurrentAverage
         {
-            get => Math.Abs(currentAverage);
+            get => System.Math.Abs(currentAverage);
             protected set => SetProperty(ref currentAverage, value);
         }
 

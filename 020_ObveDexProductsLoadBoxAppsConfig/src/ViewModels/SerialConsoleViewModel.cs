@@ -7,6 +7,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Input;
 using Zaldefen.Avalonia.Services;
+using Zaldefen.Avalonia.Util;
 using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
@@ -224,6 +225,9 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
         /// </summary>
         private void AddLine(string line, MessageType input)
         {
+            // DisplayText is shown by the view, so it is changed on the UI thread.
+            this.SafeInvoke(() =>
+            {
             lock(DisplayText)
             {
                 DisplayText.Add(Tuple.Create(input, line));
@@ -234,6 +238,7 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
                     DisplayText.RemoveAt(0);
                 }
             }
+            });
         }
     }
 }

@@ -4,7 +4,6 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Runtime;
-using Tordenia.Mvvm.BasicControls;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.TordeniaDebug;
 

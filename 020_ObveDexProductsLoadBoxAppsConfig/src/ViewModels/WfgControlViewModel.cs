@@ -25,7 +25,6 @@ using ObveDex.Mvvm.Model;
 using Zaldefen.Avalonia.Services;
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Mvvm.Math;
-using Zaldefen.Mvvm.ViewModel.Extensions;
 using ObveDex.Model;
 using Zaldefen.Common.Math.Accumulators;
 using Zaldefen.Avalonia.Design;
@@ -321,6 +320,11 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
         {
             IWfgOptions opts = client.GetWfgLimits();
 
+            // The mode and waveform lists are bound to the view, so they are rebuilt on the UI
+            // thread.
+            this.SafeInvoke(() =>
+            {
+
             // The lists are rebuilt from scratch each time. "Default" always comes first with
             // index -1, followed by the advanced modes numbered from 0.
             VoltageModes.Clear();
@@ -349,6 +353,7 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
 
             UpdateVoltageWaveforms(opts.VoltageWaveforms);
             UpdateCurrentWaveforms(opts.CurrentWaveforms);
+            });
         }
 
         /// <summary>

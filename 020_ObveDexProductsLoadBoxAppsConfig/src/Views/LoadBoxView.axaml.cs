@@ -8,5 +8,7 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.Views
         {
             InitializeComponent();
         }
+
+        private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
     }
 }

@@ -8,4 +8,6 @@ public partial class PowerStatusView : UserControl
     {
         InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

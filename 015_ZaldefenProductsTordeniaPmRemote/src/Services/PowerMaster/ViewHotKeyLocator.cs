@@ -17,11 +17,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster
     {
         public bool SupportsRecycling => false;
 
-        public IControl Build(object data)
+        public Control Build(object data)
         {
             return Build(data, false);
         }
-        public IControl Build(object data, bool passThrough)
+        public Control Build(object data, bool passThrough)
         {
             // A node that focuses itself is excluded, which stops the recursion from looping on
             // the same node.

@@ -12,6 +12,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Sounds
     {
         public void PlaySound(SoundType soundToPlay)
         {
+            if (!System.OperatingSystem.IsWindows()) return; // SoundPlayer and SystemSounds play only on Windows: silent elsewhere.
             if (soundToPlay == SoundType.Error) { SystemSounds.Hand.Play(); return; }
             // Test_Complete plays TestComplete, Sub_Test_Complete plays PingTone, and every other
             // type, Pulse_Beep and Disconnect included, plays Beep_Sound.

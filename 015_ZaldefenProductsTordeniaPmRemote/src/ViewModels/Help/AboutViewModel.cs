@@ -30,11 +30,6 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Help
     public class AboutViewModel : ObservableObject, IModal
     {
         /// <summary>
-        /// The assets loader used for loading assets from the app bundle.
-        /// </summary>
-        private static IAssetLoader assets = AvaloniaLocator.Current.GetService<IAssetLoader>();
-        
-        /// <summary>
         /// The basename of this assembly.
         /// This is used for loading app assets.
         /// </summary>
@@ -60,9 +55,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Help
             var licensePath = $"avares://{thisAssembly}/Resources/Licenses/{assemblyName}.txt";
             var license = new Uri(licensePath);
             var licenseText = string.Empty;
-            if(assets.Exists(license))
+            if(AssetLoader.Exists(license))
             {
-                using(var stream = new StreamReader(assets.Open(license)))
+                using(var stream = new StreamReader(AssetLoader.Open(license)))
                 {
                     licenseText = stream.ReadToEnd();
                 }

@@ -1028,19 +1028,19 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
 
         switch (PhantomLoadSetup.Tests.ToList()[testIndex].EnergyMode)
         {
-            case EnergyMode.Energy_Va:
+            case EnergyMode.Apparent:
                 LabTestResults[testIndex].VaSystem = energyReading;
                 LabTestResults[testIndex].VarSystem = LabTestResults[testIndex].VarSystem;
                 LabTestResults[testIndex].WSystem = LabTestResults[testIndex].WSystem;
                 break;
 
-            case EnergyMode.Energy_W:
+            case EnergyMode.Active:
                 LabTestResults[testIndex].VaSystem = LabTestResults[testIndex].VaSystem;
                 LabTestResults[testIndex].VarSystem = LabTestResults[testIndex].VarSystem;
                 LabTestResults[testIndex].WSystem = energyReading;
                 break;
 
-            case EnergyMode.Energy_Var:
+            case EnergyMode.Reactive:
                 LabTestResults[testIndex].VaSystem = LabTestResults[testIndex].VaSystem;
                 LabTestResults[testIndex].VarSystem = energyReading;
                 LabTestResults[testIndex].WSystem = LabTestResults[testIndex].WSystem;

@@ -168,6 +168,25 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster
 
         public static PowerMasterRemoteViewModel Instance { get; set; }
 
+        /// <summary>
+        /// The open test session's record, or null. A new value raises MasterTestRecordChanged and
+        /// re-queries the two commands that need a record.
+        /// </summary>
+        public OpenMasterTestRecord MasterTestRecord
+        {
+            get => masterTestRecord;
+            set
+            {
+                if (!SetProperty(ref masterTestRecord, value)) return;
+                MasterTestRecordChanged?.Invoke(this, value);
+                ThreadingUtils.SafeInvoke(this, () =>
+                {
+                    gotoTestSummaryCommand.NotifyCanExecuteChanged();
+                    gotoSiteTestSelectionCommand.NotifyCanExecuteChanged();
+                });
+            }
+        }
+
         //Events--------------------------------------------------------------------------
         public event EventHandler<MasterTestRecord> MasterTestRecordChanged;
 

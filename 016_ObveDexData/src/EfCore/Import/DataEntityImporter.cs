@@ -2,9 +2,7 @@ using ObveDex.Data.Entities;
 using ObveDex.Data.Entities.Sites.Services;
 
 
-using ObveDex.Data.Entities.Sites.Services.Basic;
 
-using ObveDex.Data.Entities.Sites.Result.SubReadings;
 
 using Microsoft.VisualBasic;
 using CsvHelper.Configuration;

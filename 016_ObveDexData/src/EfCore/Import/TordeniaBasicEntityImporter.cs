@@ -173,7 +173,7 @@ namespace ObveDex.Data.EfCore.Import
                     Entities.Sites.Components.ComponentManufacturer manf = new Entities.Sites.Components.ComponentManufacturer()
                     {
                         Name = d.Manufacturer_Name,
-                        Address = new Common.Model.Address(),
+                        Address = new Zaldefen.Common.Model.Address(),
                         IsEnabled = true,
                         
 

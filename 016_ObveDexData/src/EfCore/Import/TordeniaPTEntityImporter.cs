@@ -1,4 +1,3 @@
-using Zaldefen.Common.Extensions;
 using ObveDex.Data;
 using ObveDex.Data.Entities.Sites.Components;
 using Microsoft.EntityFrameworkCore;
@@ -65,7 +64,7 @@ public class TordeniaPTEntityImporter : TordeniaManufaturedEntityImporter<Potent
             newBuilder.RatedVoltage = point.RatedVoltage;
             // The Standard column read from the file is not used here; every version is set to
             // ANSI.
-            newBuilder.Standard = Model.StandardsBody.ANSI;
+            newBuilder.Standard = ObveDex.Model.StandardsBody.ANSI;
             Builders.Add(newBuilder);
 
             msrsToAdd.Add(msr);

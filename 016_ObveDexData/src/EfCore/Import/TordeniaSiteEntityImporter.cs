@@ -238,7 +238,7 @@ public class TordeniaSiteEntityImporter : ITordeniaEntityImporter, IDisposable
     {
         // This reads through a new CSV importer rather than the FileImporter passed to the
         // constructor.
-        List<SiteImportData> importedData = new TordeniaCsvFileImporter<SiteImportData>().ImportDataFromFile(filePath).ToList();
+        List<SiteImportData> importedData = new TordeniaCsvFileImporter<SiteImportData>().Import(filePath).ToList();
 
         Data = importedData;
 

@@ -498,8 +498,8 @@ public class TordeniaBulkCopy : IDatabaseMerger
 
     public void Merge(string sourceConString, string destConString)
     {
-        // The arguments are swapped: data flows from the second parameter into the first.
-        FastMerge(destConString, sourceConString);
+        // Data flows from the source into the destination.
+        FastMerge(sourceConString, destConString);
     }
 
     public void PartialMerge(string sourceConString, string destConString, List<string> tables)

@@ -10,7 +10,6 @@ using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.Setups;
 using ObveDex.Data.Entities.Tests.TransformerTests;
-using ObveDex.Data.Entities.Users;
 
 namespace ObveDex.Data.EfCore.Merge
 {

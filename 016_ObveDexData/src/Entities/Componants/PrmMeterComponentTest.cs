@@ -37,7 +37,7 @@ public class PrmMeterComponentTest : PrmComponentTest, IPrintableTest
     /// <summary>
     /// Exported as TestLabel rather than Label.
     /// </summary>
-    [JsonProperty] [PropertyMap(exportName: "TestLabel")] public string Label { get; internal set; }
+    [JsonProperty] [PropertyMap(mapTo: "TestLabel")] public string Label { get; internal set; }
 
     [JsonProperty] public double? DriveVoltage { get; internal set; }
 
@@ -242,19 +242,19 @@ public class PrmMeterComponentTest : PrmComponentTest, IPrintableTest
         /// The builder defaults to secondary quantities and these modes; the entity's own defaults
         /// are the enum zero values, so records made without the builder can differ.
         /// </summary>
-        [JsonProperty] public Domain VMode { get; set; } = Domain.Secondary;
+        [JsonProperty] public Domain VMode { get; set; } = Domain.TDrms;
 
-        [JsonProperty] public Domain IMode { get; set; } = Domain.Secondary;
+        [JsonProperty] public Domain IMode { get; set; } = Domain.TDrms;
 
-        [JsonProperty] public Watt WattMode { get; set; } = Watt.MaximumDemand;
+        [JsonProperty] public Watt WattMode { get; set; } = Watt.Pa;
 
-        [JsonProperty] public Va VaMode { get; set; } = global::ObveDex.Math.MeasurementMode.Va.NetSigned;
+        [JsonProperty] public Va VaMode { get; set; } = global::ObveDex.Math.MeasurementMode.Va.Sa;
 
-        [JsonProperty] public Var VarMode { get; set; } = global::ObveDex.Math.MeasurementMode.Var.MaximumDemand;
+        [JsonProperty] public Var VarMode { get; set; } = global::ObveDex.Math.MeasurementMode.Var.Qa;
 
-        [JsonProperty] public VarSys VarSysMode { get; set; } = global::ObveDex.Math.MeasurementMode.VarSys.NetSigned;
+        [JsonProperty] public VarSys VarSysMode { get; set; } = global::ObveDex.Math.MeasurementMode.VarSys.Qa;
 
-        [JsonProperty] public PowerFactor PFMode { get; set; } = global::ObveDex.Math.MeasurementMode.PowerFactor.LaggingLeading;
+        [JsonProperty] public PowerFactor PFMode { get; set; } = global::ObveDex.Math.MeasurementMode.PowerFactor.PFa;
 
         [JsonProperty] public double Weight { get; set; }
 

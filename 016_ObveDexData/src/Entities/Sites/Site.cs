@@ -12,16 +12,10 @@ using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Services;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;
-using ObveDex.Data.Entities.Tests.Components;
 using ObveDex.Data.EfCore.Merge;
 using ObveDex.Data.EfCore;
-using ObveDex.Data.EfCore.Exceptions;
-using ObveDex.Data.EfCore.Merge.SimpleObject;
-using ObveDex.Data.EfCore.Merge.Substitution;
-using ObveDex.Data.EfCore.Merge.TordeniaContext;
 using ObveDex.Data.Model;
 using ObveDex.Data.Common;
-using ObveDex.Data.EfCore.Collections;
 using ObveDex.Data.Entities.Tests.Setups;
 
 

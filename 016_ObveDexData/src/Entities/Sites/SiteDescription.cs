@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Services;
 using ObveDex.Data.Entities.Sites.Components;
-using ObveDex.Data.Entities.Sites.ServiceEntryDevices;
 using ObveDex.Data.Common;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Tests;

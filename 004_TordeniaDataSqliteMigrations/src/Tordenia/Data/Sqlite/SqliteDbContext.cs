@@ -8,13 +8,14 @@ namespace Tordenia.Data.Sqlite
     {
         private readonly string connString;
 
-        private readonly bool seed;
+        // Every constructor seeds (as MsSqlDbContext does): the migrations carry the seed data, so
+        // a model without it would differ from them.
+        private readonly bool seed = true;
 
         public SqliteDbContext()
             : this(GetDefaultConnectionString())
         {
-            // Only the parameterless constructor seeds. This runs after the chained constructor
-            // has stored the default connection string.
+            // This runs after the chained constructor has stored the default connection string.
             this.seed = true;
         }
 

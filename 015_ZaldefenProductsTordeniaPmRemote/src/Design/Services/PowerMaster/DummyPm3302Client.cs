@@ -54,7 +54,7 @@ using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Connection;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;
 
-public class DummyPm3302Client : PmClientBase, IPm3302Client
+public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBlock
 {
     /// <summary>
     /// Folder name that the static constructor joins to the Documents path. Both the configuration
@@ -97,9 +97,13 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client
     public static bool? LoadBoxIsCharging { get; set; } = true;
     public static double? LoadBoxBatteryChargePercent { get; set; } = 13;
 
+    /// <summary>
+    /// Returned through CtBurdens: empty (no burden add) unless the EnableVirtualCtBurdenAdd
+    /// option copies CtBurdenDefaults into it.
+    /// </summary>
     public static IReadOnlyList<double> CtBurdenOptions { get; set; } = Array.Empty<double>();
     /// <summary>
-    /// Returned through CtBurdens. StartCtRatioTest produces one simulated result per value that
+    /// The burdens the virtual burden add offers. StartCtRatioTest produces one simulated result per value that
     /// does not exceed the requested maximum burden.
     /// </summary>
     public static IReadOnlyList<double> CtBurdenDefaults { get; set; } = new[] { 0, 0.1, 0.3, 0.5, 1, 2 };
@@ -267,6 +271,15 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client
     }
 
     public void ExitCalibrationVerification()
+    {
+        CloseMeterTestDataAquisitionHandle();
+    }
+
+    /// <summary>
+    /// Leaving a meter test releases its acquisition handle, as leaving calibration verification
+    /// does.
+    /// </summary>
+    public void ExitMeterTest()
     {
         CloseMeterTestDataAquisitionHandle();
     }
@@ -813,7 +826,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client
         };
     }
 
-    public IReadOnlyList<double> CtBurdens => CtBurdenDefaults;
+    public IReadOnlyList<double> CtBurdens => CtBurdenOptions;
 
     public IProbeChannelList ReconcileCtRatioTestProbes()
     {

@@ -4,7 +4,6 @@
  * yellow for the unused status.
  */
 using ObveDex.Data.Entities.Tests.Setups;
-using ObveDex.Drawing.VectorDiagram;
 using ObveDex.Model;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;

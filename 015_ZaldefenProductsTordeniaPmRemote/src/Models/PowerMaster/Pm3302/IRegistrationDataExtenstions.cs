@@ -74,8 +74,8 @@ public static class IRegistrationDataExtenstions
         var accumulatedEnergy = mode switch
         {
             EnergyMode.Wh => data.WhSystem,
-            EnergyMode.Vah => data.VahSystem,
-            EnergyMode.Varh => data.VarhSystem,
+            EnergyMode.VAh => data.VahSystem,
+            EnergyMode.VARh => data.VarhSystem,
             EnergyMode.I2h => data.I2hSystem,
             EnergyMode.V2h => data.V2hSystem,
             _ => throw new ArgumentOutOfRangeException()

@@ -2,7 +2,6 @@
  * Settings for a CT ratio test: a maximum burden, a wrap count defaulting to one, and a test mode
  * defaulting to auto-range.
  */
-using ObveDex.Data.Context;
 using ObveDex.Data.Entities.Tests.Setups;
 using ObveDex.Model;
 
@@ -12,5 +11,5 @@ public class CtRatioTestSetup : ICtRatioTestSetup
 {
     public double MaxBurden { get; set; } 
     public int Wraps { get; set; } = 1;
-    public TransformerTestMode TestMode { get; set; } = TransformerTestMode.AutoRange;
+    public TransformerTestMode TestMode { get; set; } = TransformerTestMode.BurdenPlusRatio;
 }

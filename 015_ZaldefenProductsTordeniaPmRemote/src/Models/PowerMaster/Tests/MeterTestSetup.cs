@@ -4,7 +4,6 @@
  * sync and internal pulser all off.
  */
 using System;
-using ObveDex.Data.Context;
 using ObveDex.Model;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Tests;

@@ -12,7 +12,7 @@ using System.Reflection;
 namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export {
 	public class ITestDataExportConfigPanelViewLocator : IDataTemplate {
 
-		public IControl Build(object param) {
+		public Control Build(object param) {
 			var viewMod = param.GetType().GetCustomAttributes(true).OfType<ConfigurationPanelLocatorAttribute>().FirstOrDefault();
 			if (viewMod != null) {
 				return (Control)Activator.CreateInstance(viewMod.ViewType);

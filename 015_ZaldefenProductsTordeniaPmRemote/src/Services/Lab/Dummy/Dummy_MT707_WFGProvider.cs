@@ -56,7 +56,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Lab.Dummy
             // Blocks the calling thread for the stabilization time, given in seconds, before
             // setting the status; 2.5 becomes 2500 ms.
             Thread.Sleep((int)Math.Round(stabilization_time * 1000));
-            this.Status = WFG_Status.Ramping;
+            this.Status = WFG_Status.Active;
         }
 
         public void StopWFG()
@@ -64,7 +64,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Lab.Dummy
             this.Voltage = new WaveformPhaseMapping();
             this.Current = new WaveformPhaseMapping();
             this.Frequency = 0;
-            this.Status = WFG_Status.Off;
+            this.Status = WFG_Status.Inactive;
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Lab.Dummy
             this.Voltage = voltageMapping;
             this.Current = currentMapping;
             this.Frequency = freq;
-            this.Status = WFG_Status.Ramping;
+            this.Status = WFG_Status.Active;
         }
 
         public ErrorData GetErrorData()

@@ -1,6 +1,6 @@
 /*
  * Declares the CT and PT ratio test operations: reconcile the probe channels, then start a test
- * for one phase. The shorter StartCtRatioTest overloads fill in TransformerTestMode.PrimaryBurden
+ * for one phase. The shorter StartCtRatioTest overloads fill in TransformerTestMode.RatioOnly
  * and a maximum burden of 0. Synchronous members do the work, and the async ones wrap them in
  * Task.Run. CheckResults turns primary and secondary readings into TransformerTestResult flags,
  * and GetLocalizedErrors turns those flags into display strings.
@@ -78,7 +78,7 @@ public interface I3302TransformerTestProvider
     /// Begins a CT ratio test.
     /// </summary>
     ICtRatioTestResults StartCtRatioTest(PhaseIndex phaseIndex, int ctWraps)
-        => StartCtRatioTest(phaseIndex, ctWraps, testMode: TransformerTestMode.PrimaryBurden, 0);
+        => StartCtRatioTest(phaseIndex, ctWraps, testMode: TransformerTestMode.RatioOnly, 0);
 
     /// <summary>
     /// Begins a CT ratio test.
@@ -89,7 +89,7 @@ public interface I3302TransformerTestProvider
     /// Begins a CT ratio test.
     /// </summary>
     Task<ICtRatioTestResults> StartCtRatioTestAsync(PhaseIndex phaseIndex, int ctWraps) 
-        => StartCtRatioTestAsync(phaseIndex, ctWraps, TransformerTestMode.PrimaryBurden, 0);
+        => StartCtRatioTestAsync(phaseIndex, ctWraps, TransformerTestMode.RatioOnly, 0);
 
     /// <summary>
     /// Begins a CT ratio test.

@@ -24,12 +24,12 @@ public class DataAquisitionViewModel : ObservableObject
     public IPhaseArray<MeteredPhase> PhaseDefinitions => phaseDefinitions;
     private readonly ObservableThreePhaseArray<MeteredPhase> phaseDefinitions = new ObservableThreePhaseArray<MeteredPhase>
     {
-        V1 = MeteredPhase.V1,
-        V2 = MeteredPhase.V2,
-        V3 = MeteredPhase.V3,
-        I1 = MeteredPhase.V1,
-        I2 = MeteredPhase.V2,
-        I3 = MeteredPhase.V3
+        V1 = MeteredPhase.A,
+        V2 = MeteredPhase.B,
+        V3 = MeteredPhase.C,
+        I1 = MeteredPhase.A,
+        I2 = MeteredPhase.B,
+        I3 = MeteredPhase.C
     };
     
     /// <summary>

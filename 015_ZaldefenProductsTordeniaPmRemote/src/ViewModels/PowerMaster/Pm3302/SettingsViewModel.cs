@@ -409,12 +409,12 @@ public SettingsViewModel(IDialogService dialogService, IPm3302Client pmConfig)
     {
         // Every one of the six modes takes its member named Time. Only the view model changes; the
         // instrument sees the new modes at the next confirm.
-        this.MeasureModeV.Selection = MeasurementMode.Domain.Time;
-        this.MeasureModeI.Selection = MeasurementMode.Domain.Time;
-        this.MeasureModeP.Selection = MeasurementMode.Watt.Time;
-        this.MeasureModeQ.Selection = MeasurementMode.Var.Time;
-        this.MeasureModeS.Selection = MeasurementMode.Va.Time;
-        this.MeasureModePF.Selection = MeasurementMode.PowerFactor.Time;
+        this.MeasureModeV.Selection = MeasurementMode.Domain.TDrms;
+        this.MeasureModeI.Selection = MeasurementMode.Domain.TDrms;
+        this.MeasureModeP.Selection = MeasurementMode.Watt.Pa;
+        this.MeasureModeQ.Selection = MeasurementMode.Var.Qa;
+        this.MeasureModeS.Selection = MeasurementMode.Va.Sa;
+        this.MeasureModePF.Selection = MeasurementMode.PowerFactor.PFa;
     }
 
     /// <summary>
@@ -425,12 +425,12 @@ public SettingsViewModel(IDialogService dialogService, IPm3302Client pmConfig)
         // Voltage and current take Domain.Frequency, but for P, Q, S and PF this preset picks the
         // member named Domain of each power enum. Renaming any of these members changes the text
         // saved to the instrument, because DoConfirm stores member names.
-        this.MeasureModeV.Selection = MeasurementMode.Domain.Frequency;
-        this.MeasureModeI.Selection = MeasurementMode.Domain.Frequency;
-        this.MeasureModeP.Selection = MeasurementMode.Watt.Domain;
-        this.MeasureModeQ.Selection = MeasurementMode.Var.Domain;
-        this.MeasureModeS.Selection = MeasurementMode.Va.Domain;
-        this.MeasureModePF.Selection = MeasurementMode.PowerFactor.Domain;
+        this.MeasureModeV.Selection = MeasurementMode.Domain.FDrms;
+        this.MeasureModeI.Selection = MeasurementMode.Domain.FDrms;
+        this.MeasureModeP.Selection = MeasurementMode.Watt.P1;
+        this.MeasureModeQ.Selection = MeasurementMode.Var.Q1;
+        this.MeasureModeS.Selection = MeasurementMode.Va.S1pq;
+        this.MeasureModePF.Selection = MeasurementMode.PowerFactor.PF1;
     }
 
     /// <summary>
@@ -440,12 +440,12 @@ public SettingsViewModel(IDialogService dialogService, IPm3302Client pmConfig)
     {
         // Each of the six enums has a member named Fundamental, and all six selections are set to
         // it.
-        this.MeasureModeV.Selection = MeasurementMode.Domain.Fundamental;
-        this.MeasureModeI.Selection = MeasurementMode.Domain.Fundamental;
-        this.MeasureModeP.Selection = MeasurementMode.Watt.Fundamental;
-        this.MeasureModeQ.Selection = MeasurementMode.Var.Fundamental;
-        this.MeasureModeS.Selection = MeasurementMode.Va.Fundamental;
-        this.MeasureModePF.Selection = MeasurementMode.PowerFactor.Fundamental;
+        this.MeasureModeV.Selection = MeasurementMode.Domain.Fund;
+        this.MeasureModeI.Selection = MeasurementMode.Domain.Fund;
+        this.MeasureModeP.Selection = MeasurementMode.Watt.Pt;
+        this.MeasureModeQ.Selection = MeasurementMode.Var.Qt;
+        this.MeasureModeS.Selection = MeasurementMode.Va.St;
+        this.MeasureModePF.Selection = MeasurementMode.PowerFactor.PFt;
     }
 
 

@@ -230,10 +230,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing
             section2Values.Phase2 = new Phasor(5.0, 120);
             section2Values.Phase3 = new Phasor(5.0, 240);
             // Marks every phase of all four probe sets as present before channels are computed.
-            SetOptions(PhaseSet.Phase1 | PhaseSet.Phase2 | PhaseSet.Phase3,
-                PhaseSet.Phase1 | PhaseSet.Phase2 | PhaseSet.Phase3,
-                PhaseSet.Phase1 | PhaseSet.Phase2 | PhaseSet.Phase3,
-                PhaseSet.Phase1 | PhaseSet.Phase2 | PhaseSet.Phase3);
+            SetOptions(PhaseSet.A | PhaseSet.B | PhaseSet.C,
+                PhaseSet.A | PhaseSet.B | PhaseSet.C,
+                PhaseSet.A | PhaseSet.B | PhaseSet.C,
+                PhaseSet.A | PhaseSet.B | PhaseSet.C);
         }
 
         public LiveDataViewModel(TordeniaDbContext dbCtx, IDialogService dialogProvider, I3302MeterTestProvider provider)
@@ -742,7 +742,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing
 
             // Walks the three phases in fixed order, and a phase shows null values wherever its
             // label does not exist.
-            foreach (var idx in new[] { PhaseIndex.First, PhaseIndex.Second, PhaseIndex.Third })
+            foreach (var idx in new[] { PhaseIndex.A, PhaseIndex.B, PhaseIndex.C })
             {
                 section1Values[idx] = section1Labels[idx].Exists ? voltages[idx] : null;
                 section2Values[idx] = section2Labels[idx].Exists ? currents[idx] : null;

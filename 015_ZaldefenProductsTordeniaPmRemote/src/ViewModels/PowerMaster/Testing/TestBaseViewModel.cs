@@ -192,7 +192,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing
 
         protected abstract Task RunTestAsync();
 
-        protected abstract Task DoExitAsync();
+        /// <summary>
+        /// Stops the running test on the device; screens with nothing to stop keep this default.
+        /// </summary>
+        protected virtual Task DoExitAsync() => Task.CompletedTask;
 
 
         /// <summary>

@@ -31,4 +31,17 @@ public class CtAccuracyClass: ComponentAccuracyClass
 	#endregion
 	public LowCurrent LowCurrentRange { get; internal set; }
 	#endregion
+
+	protected internal CtAccuracyClass() { }
+
+	/// <summary>
+	/// Seed constructor; id is the seed's running number only, the label is the key.
+	/// </summary>
+	internal CtAccuracyClass(int id, string label, double variance, double loVariance, LowCurrent lowCurrentRange)
+	{
+		Label = label;
+		Variance = variance;
+		LoVariance = loVariance;
+		LowCurrentRange = lowCurrentRange;
+	}
 }

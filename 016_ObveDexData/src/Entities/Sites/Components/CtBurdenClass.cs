@@ -16,7 +16,35 @@ public class CtBurdenClass: ITordeniaEntity
 	/// </summary>
 	[Key, Required, JsonProperty, MaxLength(8)]
 	public string Label { get; internal set; }
+
+	/// <summary>
+	/// Burden impedance in ohms
+	/// </summary>
+	[JsonProperty]
+	public double Impedance { get; internal set; }
+
+	/// <summary>
+	/// In Volt Amperes
+	/// </summary>
+	[JsonProperty]
+	public double VoltAmps { get; internal set; }
+
+	[JsonProperty]
+	public double PowerFactor { get; internal set; }
 	#endregion
+
+	protected internal CtBurdenClass() { }
+
+	/// <summary>
+	/// Seed constructor.
+	/// </summary>
+	internal CtBurdenClass(string label, double impedance, double voltAmps, double powerFactor)
+	{
+		Label = label;
+		Impedance = impedance;
+		VoltAmps = voltAmps;
+		PowerFactor = powerFactor;
+	}
 	public override string ToString()
 	{
 		return Label;

@@ -33,6 +33,20 @@ public class PtBurdenClass : ITordeniaEntity
     [Required, JsonProperty]
     public double PowerFactor { get; internal set; }
 
+    protected internal PtBurdenClass() { }
+
+    /// <summary>
+    /// Seed constructor; id is the seed's running number only, the label is the key.
+    /// </summary>
+    internal PtBurdenClass(int id, string label, double voltAmps, double powerFactor, double hiVoltageImpedance, double loVoltageImpedance)
+    {
+        Label = label;
+        VoltAmps = voltAmps;
+        PowerFactor = powerFactor;
+        HiVoltageImpedance = hiVoltageImpedance;
+        LoVoltageImpedance = loVoltageImpedance;
+    }
+
     public override string ToString()
     {
         // For example, label "W" with 12.5 VA gives "W 12.5 VA".

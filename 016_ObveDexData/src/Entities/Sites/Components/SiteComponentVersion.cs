@@ -39,7 +39,7 @@ public abstract class SiteComponentVersion<TComponent> : ConcurentEntityBase, IT
     /// The DefaultValue attributes give the defaults for serialization and metadata; they do not
     /// set the property value.
     /// </summary>
-    [Required, JsonProperty, DefaultValue(StandardsBody.Ieee)]
+    [Required, JsonProperty, DefaultValue(StandardsBody.ANSI)]
     public StandardsBody Standard { get; internal set; }
 
     [Required, JsonProperty, DefaultValue(60.0)]

@@ -33,6 +33,16 @@ public class MeterForm : ITordeniaEntity
     protected internal MeterForm() { }
 
     /// <summary>
+    /// Seed constructor.
+    /// </summary>
+    internal MeterForm(long id, bool supportsIec, bool supportsAnsi)
+    {
+        Id = id;
+        SupportsIec = supportsIec;
+        SupportsAnsi = supportsAnsi;
+    }
+
+    /// <summary>
     /// Equality depends only on CustomName, never on Id. Two forms that both have no CustomName
     /// compare as equal even when their Ids differ.
     /// </summary>

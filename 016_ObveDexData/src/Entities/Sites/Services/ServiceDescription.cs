@@ -36,6 +36,12 @@ public class ServiceDescription: ITordeniaEntity
 	[JsonProperty]
 	public virtual ServiceType IecServiceType { get; internal set; }
 
+	/// <summary>
+	/// Key of <see cref="IecServiceType"/>.
+	/// </summary>
+	[JsonIgnore]
+	public long? IecServiceTypeId { get; internal set; }
+
 	#region MetaData
 
 	[Required, JsonProperty]
@@ -50,15 +56,15 @@ public class ServiceDescription: ITordeniaEntity
 	{
 		get {
 			if (!IsTransformerRated)
-				return PhaseSet.NONE;
+				return PhaseSet.None;
 
-			PhaseSet set = PhaseSet.NONE;
-			if (PtPrimaryLabels.Phase1 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE1;
-			if (PtPrimaryLabels.Phase2 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE2;
-			if (PtPrimaryLabels.Phase3 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE3;
+			PhaseSet set = PhaseSet.None;
+			if (PtPrimaryLabels.Phase1 != MeteredPhase.None)
+				set |= PhaseSet.A;
+			if (PtPrimaryLabels.Phase2 != MeteredPhase.None)
+				set |= PhaseSet.B;
+			if (PtPrimaryLabels.Phase3 != MeteredPhase.None)
+				set |= PhaseSet.C;
 			return set;
 		}
 	}
@@ -71,15 +77,15 @@ public class ServiceDescription: ITordeniaEntity
 	{
 		get {
 			if (!IsTransformerRated)
-				return PhaseSet.NONE;
+				return PhaseSet.None;
 
-			PhaseSet set = PhaseSet.NONE;
-			if (PtSecondaryLabels.Phase1 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE1;
-			if (PtSecondaryLabels.Phase2 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE2;
-			if (PtSecondaryLabels.Phase3 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE3;
+			PhaseSet set = PhaseSet.None;
+			if (PtSecondaryLabels.Phase1 != MeteredPhase.None)
+				set |= PhaseSet.A;
+			if (PtSecondaryLabels.Phase2 != MeteredPhase.None)
+				set |= PhaseSet.B;
+			if (PtSecondaryLabels.Phase3 != MeteredPhase.None)
+				set |= PhaseSet.C;
 			return set;
 		}
 	}
@@ -93,15 +99,15 @@ public class ServiceDescription: ITordeniaEntity
 	{
 		get {
 			if (!IsTransformerRated)
-				return PhaseSet.NONE;
+				return PhaseSet.None;
 
-			PhaseSet set = PhaseSet.NONE;
-			if (CtPrimaryLabels.Phase1 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE1;
-			if (CtPrimaryLabels.Phase2 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE2;
-			if (CtPrimaryLabels.Phase3 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE3;
+			PhaseSet set = PhaseSet.None;
+			if (CtPrimaryLabels.Phase1 != MeteredPhase.None)
+				set |= PhaseSet.A;
+			if (CtPrimaryLabels.Phase2 != MeteredPhase.None)
+				set |= PhaseSet.B;
+			if (CtPrimaryLabels.Phase3 != MeteredPhase.None)
+				set |= PhaseSet.C;
 			return set;
 		}
 	}
@@ -114,15 +120,15 @@ public class ServiceDescription: ITordeniaEntity
 	{
 		get {
 			if (!IsTransformerRated)
-				return PhaseSet.NONE;
+				return PhaseSet.None;
 
-			PhaseSet set = PhaseSet.NONE;
-			if (CtSecondaryLabels.Phase1 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE1;
-			if (CtSecondaryLabels.Phase2 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE2;
-			if (CtSecondaryLabels.Phase3 != MeteredPhase.NONE)
-				set |= PhaseSet.PHASE3;
+			PhaseSet set = PhaseSet.None;
+			if (CtSecondaryLabels.Phase1 != MeteredPhase.None)
+				set |= PhaseSet.A;
+			if (CtSecondaryLabels.Phase2 != MeteredPhase.None)
+				set |= PhaseSet.B;
+			if (CtSecondaryLabels.Phase3 != MeteredPhase.None)
+				set |= PhaseSet.C;
 			return set;
 		}
 	}
@@ -178,7 +184,7 @@ public class ServiceDescription: ITordeniaEntity
 
 	/// <summary>
 	/// The three labels are ORed as integers, so any phase with a non-zero label counts as a CT;
-	/// this relies on MeteredPhase.NONE being zero.
+	/// this relies on MeteredPhase.None being zero.
 	/// </summary>
 	[NotMapped, JsonIgnore]
 	public bool HasCts => IsTransformerRated &&
@@ -198,5 +204,20 @@ public class ServiceDescription: ITordeniaEntity
 	/// </summary>
 	protected internal ServiceDescription()
 	{
+	}
+
+	/// <summary>
+	/// Seed constructor, also the one the services.json reader uses.
+	/// </summary>
+	public ServiceDescription(long id, string legacyId, string name, bool isTransformerRated, long? iecId = null)
+	{
+		Id = id;
+		LegacyId = legacyId;
+		Name = name;
+		IsTransformerRated = isTransformerRated;
+		IecServiceTypeId = iecId;
+		// The owned labels and vectors are seeded (or read) apart from the row itself.
+		MeterVoltageLabels = MeterCurrentLabels = CtPrimaryLabels = CtSecondaryLabels = PtPrimaryLabels = PtSecondaryLabels = null;
+		MeterVoltage = MeterCurrent = DriveVoltage = DriveCurrent = null;
 	}
 }

@@ -20,6 +20,12 @@ public class ServiceType : ITordeniaEntity
 	[Required, JsonProperty]
 	public virtual MeterForm MeterForm { get; internal set; }
 
+	/// <summary>
+	/// Key of <see cref="MeterForm"/>.
+	/// </summary>
+	[JsonIgnore]
+	public long MeterFormId { get; internal set; }
+
 	[JsonProperty]
 	public StandardsBody Standard { get; internal set; }
 
@@ -40,6 +46,18 @@ public class ServiceType : ITordeniaEntity
 
 	protected internal ServiceType()
 	{
+	}
+
+	/// <summary>
+	/// Seed constructor; the description becomes the custom name.
+	/// </summary>
+	internal ServiceType(long id, long meterForm, StandardsBody standards, string name, string description)
+	{
+		Id = id;
+		MeterFormId = meterForm;
+		Standard = standards;
+		AnsiName = name;
+		CustomName = description;
 	}
 
 	public override String ToString()

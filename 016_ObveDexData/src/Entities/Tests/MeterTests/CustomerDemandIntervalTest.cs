@@ -42,9 +42,11 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
     /// A group of interval tests. Tests is IEnumerable but starts as a List, which the builder
     /// casts back in order to add.
     /// </summary>
-    public class CustomerDemandIntervalTestGroup : TestBase
+    public class CustomerDemandIntervalTestGroup : TestBase, ICopyable<CustomerDemandIntervalTestGroup>
     {
         virtual public IEnumerable<CustomerDemandIntervalTest> Tests { get; internal set; } = new List<CustomerDemandIntervalTest>();
+
+        public CustomerDemandIntervalTestGroup CreateCopy() => ((ICopyable<CustomerDemandIntervalTestGroup>)this).AutoCreateCopy();
 
         public CustomerDemandIntervalTestGroup() : base()
         {

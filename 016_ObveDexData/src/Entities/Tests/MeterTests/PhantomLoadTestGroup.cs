@@ -14,6 +14,8 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
 
         public virtual IEnumerable<PhantomLoadTest> Tests { get; internal set; } = new List<PhantomLoadTest>();
 
+        public PhantomLoadTestGroup CreateCopy() => ((ICopyable<PhantomLoadTestGroup>)this).AutoCreateCopy();
+
         public class Builder : TestBase.Builder<PhantomLoadTestGroup>
         {
             public PhantomLoadSetup Setup { get; set; }

@@ -55,12 +55,12 @@ namespace ObveDex.Data.Entities.Tests.Setups
         [JsonProperty]
         public bool DoPhantomLoadTest { get; set; }
         /// <summary>
-        /// The CT and PT test modes default to Demand when not set.
+        /// The CT and PT test modes default to burden plus ratio when not set.
         /// </summary>
         [JsonProperty]
-        public TransformerTestMode CtTestMode { get; set; } = TransformerTestMode.Demand;
+        public TransformerTestMode CtTestMode { get; set; } = TransformerTestMode.BurdenPlusRatio;
         [JsonProperty]
-        public TransformerTestMode PtTestMode { get; set; } = TransformerTestMode.Demand;
+        public TransformerTestMode PtTestMode { get; set; } = TransformerTestMode.BurdenPlusRatio;
         [JsonProperty]
         public virtual PhantomLoadSetup PhantomLoadSetup { get; set; }
         [JsonProperty]

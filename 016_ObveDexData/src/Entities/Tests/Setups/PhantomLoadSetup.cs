@@ -34,6 +34,16 @@ namespace ObveDex.Data.Entities.Tests.Setups
         public PhantomLoadSetup(long id, DateTimeOffset created) : base(id, created) { }
 
         /// <summary>
+        /// Seed constructor.
+        /// </summary>
+        internal PhantomLoadSetup(long id, DateTimeOffset created, string name, bool isFactory, bool isEnabled) : base(id, created)
+        {
+            Name = name;
+            IsFactory = isFactory;
+            IsEnabled = isEnabled;
+        }
+
+        /// <summary>
         /// Each test setting is copied through its own CreateCopy, so the settings get fresh Ids
         /// while the setup keeps this Id. IsFactory is not carried over.
         /// </summary>

@@ -67,7 +67,7 @@ namespace Zaldefen.Avalonia.Controls
             var header = new ContentPresenter();
             // Set as an attached inherited property so any text inside the header content renders
             // bold.
-            TextElement.SetFontWeight(header, FontWeight.Bold);
+            global::Avalonia.Controls.Documents.TextElement.SetFontWeight(header, FontWeight.Bold);
             header.Bind(ContentPresenter.ContentProperty, new TemplateBinding(HeaderedContentControl.HeaderProperty));
             return header;
         }

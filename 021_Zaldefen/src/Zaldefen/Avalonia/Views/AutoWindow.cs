@@ -2,6 +2,7 @@
  * A window that shows its DataContext as its content (through the app's data templates) and sizes
  * itself to it. Content set directly takes precedence.
  */
+using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Data;
 

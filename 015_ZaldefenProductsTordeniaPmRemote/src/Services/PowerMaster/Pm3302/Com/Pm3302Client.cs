@@ -604,7 +604,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 
 			StartDataPoll();
 			// REMAINING_INTERVALS defaults to 1 when the host omits it.
-			return new I3302MeterTestProvider.CustomerLoadTestStartParams(resp.Headers.GetInt32(headerKey: "METER_TEST.REMAINING_INTERVALS", defaultValue: 1));
+			return new I3302MeterTestProvider.CustomerLoadTestStartParams(resp.Headers.GetInt32(key: "METER_TEST.REMAINING_INTERVALS", defaultValue: 1));
 		}
 
 		public IProbeChannelList ReconcileCustomerDemandTestProbes()
@@ -643,7 +643,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 				.Send();
 
 			StartDataPoll();
-			return new I3302MeterTestProvider.CustomerDemandTestStartParams(resp.Headers.GetInt32(headerKey: "METER_TEST.REMAINING_INTERVALS", defaultValue: 1));
+			return new I3302MeterTestProvider.CustomerDemandTestStartParams(resp.Headers.GetInt32(key: "METER_TEST.REMAINING_INTERVALS", defaultValue: 1));
 		}
 
 		public IProbeChannelList ReconcileOverallTestProbes()
@@ -698,7 +698,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 
 			StartDataPoll();
 
-			var _ = new I3302MeterTestProvider.CustomerLoadTestStartParams(headers.Headers.GetInt32(headerKey: "METER_TEST.REMAINING_INTERVALS", defaultValue: 1));
+			var _ = new I3302MeterTestProvider.CustomerLoadTestStartParams(headers.Headers.GetInt32(key: "METER_TEST.REMAINING_INTERVALS", defaultValue: 1));
 		}
 
 		public IProbeChannelList GetHotscreenProbes()
@@ -1290,7 +1290,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 
 				// PT tests always run in single mode with one wrap and no added burden, and only
 				// the first phase result is returned, so the host must report at least one.
-				var m = StartTransformerTest(false, TransformerTestMode.SINGLE, phaseIndex, 1, 0.0);
+				var m = StartTransformerTest(false, TransformerTestMode.RatioOnly, phaseIndex, 1, 0.0);
 				return new PtRatioTestResults()
 				{
 					Flags = m.Flags,

@@ -174,7 +174,7 @@ public class SiteEditorViewModel : SelectionViewModel
         var meterForm = e;
         // A null meter form or a null ServiceTypes gives an empty list, and only ANSI types are
         // kept.
-        var types = meterForm?.ServiceTypes?.Where(x => x.Standard == StandardsBody.Ansi) ?? Array.Empty<ServiceType>();
+        var types = meterForm?.ServiceTypes?.Where(x => x.Standard == StandardsBody.ANSI) ?? Array.Empty<ServiceType>();
         ServiceTypes.Init(types);
     }
 

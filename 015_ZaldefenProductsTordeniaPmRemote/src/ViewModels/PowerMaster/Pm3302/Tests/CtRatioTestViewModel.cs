@@ -88,13 +88,13 @@ public class CtRatioTestViewModel : TransformerTestViewModel<IEnumerable<Transfo
         {
             switch (p)
             {
-                case PhaseIndex.Phase1:
+                case PhaseIndex.A:
                     simul &= probes.PiaStatus.Detected && probes.SiaStatus.Detected;
                     break;
-                case PhaseIndex.Phase2:
+                case PhaseIndex.B:
                     simul &= probes.PibStatus.Detected && probes.SibStatus.Detected;
                     break;
-                case PhaseIndex.Phase3:
+                case PhaseIndex.C:
                     simul &= probes.PicStatus.Detected && probes.SicStatus.Detected;
                     break;
             }

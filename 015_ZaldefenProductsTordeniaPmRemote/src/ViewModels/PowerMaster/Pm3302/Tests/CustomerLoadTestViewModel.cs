@@ -36,7 +36,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using ObveDex.Math;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Messaging.Pm3302.Tests;
-using Zaldefen.Products.Tordenia.PmRemote.Services.ResourceLocator;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Sounds;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
@@ -126,7 +125,7 @@ public class CustomerLoadTestViewModel : MeterTestViewModel
             // one.
             if (Settings.Default.AudioFeedbackEnabled)
             {
-                SoundManager.PlaySound(SoundType.Pulse_Beep);
+                ResourceLocator.SoundManager.PlaySound(SoundType.Pulse_Beep);
             }
         };
 

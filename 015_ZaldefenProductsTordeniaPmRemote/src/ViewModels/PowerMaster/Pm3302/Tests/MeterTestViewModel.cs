@@ -296,17 +296,17 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 
         public IReadOnlyPhaseArray<MeteredPhase> PhaseDefinitions { get => phaseDefinitions; }
         /// <summary>
-        /// Placeholder definitions: each current starts with the same Springfield value as its
+        /// Placeholder definitions: each current starts with the same phase as its
         /// matching voltage, until the site's definitions are copied in.
         /// </summary>
         protected readonly ObservableThreePhaseArray<MeteredPhase> phaseDefinitions = new ObservableThreePhaseArray<MeteredPhase>()
         {
-            V1 = MeteredPhase.Springfield_V1,
-            V2 = MeteredPhase.Springfield_V2,
-            V3 = MeteredPhase.Springfield_V3,
-            I1 = MeteredPhase.Springfield_V1,
-            I2 = MeteredPhase.Springfield_V2,
-            I3 = MeteredPhase.Springfield_V3
+            V1 = MeteredPhase.A,
+            V2 = MeteredPhase.B,
+            V3 = MeteredPhase.C,
+            I1 = MeteredPhase.A,
+            I2 = MeteredPhase.B,
+            I3 = MeteredPhase.C
         };
 
         public IReadOnlyPhaseValueSet<bool> HasPhase { get => hasPhase; }

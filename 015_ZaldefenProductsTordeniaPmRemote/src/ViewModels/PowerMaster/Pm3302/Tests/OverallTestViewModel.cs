@@ -97,16 +97,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             currentLabels.Copy(sd.CtPrimaryLabels, PhaseDesignator.GetPrimaryCurrent);
             //
             // Setup sample phase labels
-            if (sd.CtPrimaryLabels.Phase1 != MeteredPhase.none) phaseLabels.I1 = sd.CtPrimaryLabels.Phase1.GetAnsiCurrentLabel(true);
+            if (sd.CtPrimaryLabels.Phase1 != MeteredPhase.None) phaseLabels.I1 = sd.CtPrimaryLabels.Phase1.GetAnsiCurrentLabel(true);
             // A phase whose metered phase is none keeps whatever label it already had, so
             // unmetered phases are never relabelled.
-            if (sd.CtPrimaryLabels.Phase2 != MeteredPhase.none) phaseLabels.I2 = sd.CtPrimaryLabels.Phase2.GetAnsiCurrentLabel(true);
-            if (sd.CtPrimaryLabels.Phase3 != MeteredPhase.none) phaseLabels.I3 = sd.CtPrimaryLabels.Phase3.GetAnsiCurrentLabel(true);
+            if (sd.CtPrimaryLabels.Phase2 != MeteredPhase.None) phaseLabels.I2 = sd.CtPrimaryLabels.Phase2.GetAnsiCurrentLabel(true);
+            if (sd.CtPrimaryLabels.Phase3 != MeteredPhase.None) phaseLabels.I3 = sd.CtPrimaryLabels.Phase3.GetAnsiCurrentLabel(true);
             // Voltage labels are only assigned when the PT primary phase is metered, but the label
             // text comes from the matching PT secondary phase.
-            if (sd.PtPrimaryLabels.Phase1 != MeteredPhase.none) phaseLabels.V1 = sd.PtSecondaryLabels.Phase1.GetAnsiVoltageLabel(false);
-            if (sd.PtPrimaryLabels.Phase2 != MeteredPhase.none) phaseLabels.V2 = sd.PtSecondaryLabels.Phase2.GetAnsiVoltageLabel(false);
-            if (sd.PtPrimaryLabels.Phase3 != MeteredPhase.none) phaseLabels.V3 = sd.PtSecondaryLabels.Phase3.GetAnsiVoltageLabel(false);
+            if (sd.PtPrimaryLabels.Phase1 != MeteredPhase.None) phaseLabels.V1 = sd.PtSecondaryLabels.Phase1.GetAnsiVoltageLabel(false);
+            if (sd.PtPrimaryLabels.Phase2 != MeteredPhase.None) phaseLabels.V2 = sd.PtSecondaryLabels.Phase2.GetAnsiVoltageLabel(false);
+            if (sd.PtPrimaryLabels.Phase3 != MeteredPhase.None) phaseLabels.V3 = sd.PtSecondaryLabels.Phase3.GetAnsiVoltageLabel(false);
         }
 
 

@@ -102,7 +102,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                 double factor = 0;
                 switch (Phases)
                 {
-                    case ObveDex.Model.PhaseSet.Sys:
+                    case ObveDex.Model.PhaseSet.ABC:
                         return RmsValues.ISys;
                     case ObveDex.Model.PhaseSet.A:
                         return RmsValues.I1.Magnitude;

@@ -36,7 +36,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Client.Model;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
 using ObveDex.Mvvm.Model;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
-using Zaldefen.Products.Tordenia.PmRemote.Services.ResourceLocator;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Sounds;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests
@@ -88,11 +87,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             {
                 switch (phase)
                 {
-                    case PhaseIndex.Phase1:
+                    case PhaseIndex.A:
                         valid &= probes.PvaStatus.Detected && probes.SvaStatus.Detected; break;
-                    case PhaseIndex.Phase2:
+                    case PhaseIndex.B:
                         valid &= probes.PvbStatus.Detected && probes.SvbStatus.Detected; break;
-                    case PhaseIndex.Phase3:
+                    case PhaseIndex.C:
                         valid &= probes.PvcStatus.Detected && probes.SvcStatus.Detected; break;
                 }
             }

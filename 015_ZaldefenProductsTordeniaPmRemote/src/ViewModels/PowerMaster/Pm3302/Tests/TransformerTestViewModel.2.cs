@@ -22,7 +22,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Client.Model;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
-using Zaldefen.Products.Tordenia.PmRemote.Services.ResourceLocator;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing;
 using Zaldefen.Products.Tordenia.PmRemote;
 using ObveDex.Model.Specifications;
@@ -106,7 +105,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                 {
                     try
                     {
-                        await this.TestPhaseAsync(PhaseIndex.Phase1);
+                        await this.TestPhaseAsync(PhaseIndex.A);
                     }
                     catch
                     {
@@ -119,7 +118,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                 {
                     try
                     {
-                        await this.TestPhaseAsync(PhaseIndex.Phase2);
+                        await this.TestPhaseAsync(PhaseIndex.B);
                     }
                     catch
                     {
@@ -132,7 +131,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                 {
                     try
                     {
-                        await this.TestPhaseAsync(PhaseIndex.Phase3);
+                        await this.TestPhaseAsync(PhaseIndex.C);
                     }
                     catch
                     {
@@ -169,11 +168,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
         {
             switch (phase)
             {
-                case PhaseIndex.Phase1:
+                case PhaseIndex.A:
                     this.PhaseResult1 = data; break;
-                case PhaseIndex.Phase2:
+                case PhaseIndex.B:
                     this.PhaseResult2 = data; break;
-                case PhaseIndex.Phase3:
+                case PhaseIndex.C:
                     this.PhaseResult3 = data; break;
             }
         }

@@ -17,7 +17,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Models;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
-using Zaldefen.Products.Tordenia.PmRemote.Services.ResourceLocator;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Sounds;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing;
 using Zaldefen.Products.Tordenia.PmRemote.Messaging.Test;
@@ -129,14 +128,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                 {
                     inProgress[phase] = true;
                 }
-                await DoTestAsync(PhaseIndex.Phase1);
+                await DoTestAsync(PhaseIndex.A);
                 foreach (PhaseIndex phase in this.TestPhases)
                 {
                     inProgress[phase] = false;
                 }
                 if (Properties.Settings.Default.AudioFeedbackEnabled)
                 {
-                    SoundManager.PlaySound(SoundType.Pulse_Beep);
+                    ResourceLocator.SoundManager.PlaySound(SoundType.Pulse_Beep);
                 }
             }
             else
@@ -158,15 +157,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             List<PhaseIndex> phases = new List<PhaseIndex>();
             if(hasPhase.Phase1)
             {
-                phases.Add(PhaseIndex.Phase1);
+                phases.Add(PhaseIndex.A);
             }
             if (hasPhase.Phase2)
             {
-                phases.Add(PhaseIndex.Phase2);
+                phases.Add(PhaseIndex.B);
             }
             if (hasPhase.Phase3)
             {
-                phases.Add(PhaseIndex.Phase3);
+                phases.Add(PhaseIndex.C);
             }
             TestPhases = phases;
         }
@@ -198,7 +197,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                 await DoTestAsync(phaseIdx);
                 if (Properties.Settings.Default.AudioFeedbackEnabled)
                 {
-                    SoundManager.PlaySound(SoundType.Pulse_Beep);
+                    ResourceLocator.SoundManager.PlaySound(SoundType.Pulse_Beep);
                 }
                 this.TestStatus = ogStatus;
             }

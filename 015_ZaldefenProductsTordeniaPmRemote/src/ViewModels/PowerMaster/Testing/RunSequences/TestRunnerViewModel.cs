@@ -39,13 +39,18 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.Run
         private bool isIntegratedTest;
 
         /// <summary>
-        /// Not assigned here. RaiseNavigationChange dereferences it, so a subclass must set it
-        /// before that method runs.
+        /// The command behind RunTestCommand; RaiseNavigationChange refreshes it.
         /// </summary>
         protected IRelayCommand startTestCommand;
 
         public TestRunnerViewModel(IViewModelLocator vmLocator, IDialogService dialogService)
-            => (this.vmLocator, this.dialogService) = (vmLocator, dialogService);
+        {
+            (this.vmLocator, this.dialogService) = (vmLocator, dialogService);
+            // Start runs the sequence while CanStartTest allows it; Back releases focus to the
+            // screen that opened this runner.
+            RunTestCommand = startTestCommand = new AsyncRelayCommand(RunTestSequence, CanStartTest);
+            ReleaseFocusCommand = new RelayCommand(RaiseReleaseFocus, CanReleaseFocus);
+        }
 
 
         /// <summary>
@@ -208,9 +213,25 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.Run
             }
         }
 
-        protected abstract void ProbeConnectScreen_NavigateForward(object sender, IProbeChannelList e);
+        /// <summary>
+        /// Resolves a new test screen of type T and hands it the master test record, when one is
+        /// set; runners override it to pass their settings on.
+        /// </summary>
+        protected virtual T GetTestViewModel()
+        {
+            var vm = vmLocator.ResolveViewModel<T>();
+            if (MasterTestRecord != null)
+                vm.SetMasterTestRecord(MasterTestRecord);
+            return vm;
+        }
+
+        /// <summary>
+        /// Runners that show the probe-connect screen override this and the detector below.
+        /// </summary>
+        protected virtual void ProbeConnectScreen_NavigateForward(object sender, IProbeChannelList e)
+        { }
 
 
-        protected abstract Func<IProbeChannelList> GetProbeChannelDetector();
+        protected virtual Func<IProbeChannelList> GetProbeChannelDetector() => null;
     }
 }

@@ -3,7 +3,7 @@
  * count, test mode and maximum burden, and the test screen reads these back through
  * ICtRatioTestSetup. The constructor fills Burdens from the transformer test provider's CtBurdens
  * and records whether any exist. Each new master test record then takes MaxBurden and TestMode
- * from the site's stored setup, or forces 0 and WiringTest when no burdens were offered.
+ * from the site's stored setup, or forces 0 and RatioOnly when no burdens were offered.
  * GetTestViewModel hands this runner itself to the view model as its setup, so the screen sees the
  * values as they currently stand.
  */
@@ -63,7 +63,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
         /// Default mode until OnMasterTestRecordChange replaces it from the site setup or resets
         /// it.
         /// </summary>
-        private TransformerTestMode testMode = TransformerTestMode.WiringTest;
+        private TransformerTestMode testMode = TransformerTestMode.RatioOnly;
         /// <summary>
         /// Set only by the constructor: true when the provider supplied at least one CT burden.
         /// </summary>
@@ -278,10 +278,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             else
             {
                 // Without offered burdens the site setup is ignored: burden is 0 and the mode is
-                // WiringTest whatever the site stores.
+                // RatioOnly whatever the site stores.
                 MaxBurden = 0;
                 // Set the mode (if needed).
-                TestMode = TransformerTestMode.WiringTest;
+                TestMode = TransformerTestMode.RatioOnly;
             }
 
         } // end method OnMasterTestRecordChange

@@ -260,7 +260,7 @@ public class IntegratedSiteTestSetupViewModel : SelectionViewModel<SiteTestParam
         DemandTestTime.Selection = (int) setup.DemandInterval.TotalMinutes;
         DoCtRatioTest = IsTransformerRated && setup.DoCtRatioTest;
         // Without selectable burdens, the saved mode is ignored and full burden is forced.
-        CtTestMode.Selection = CanBurdenAdd ? setup.CtTestMode : TransformerTestMode.FullBurden;
+        CtTestMode.Selection = CanBurdenAdd ? setup.CtTestMode : TransformerTestMode.RatioOnly;
         MaxBurden.Selection = CanBurdenAdd ? MaxBurden.LastOrDefault(x => x <= setup.CtMaxBurden) : 0;
         DoPtRatioTest = IsTransformerRated && setup.DoPtRatioTest;
         DoCtBurdenMeasure = CanBurdenMeasure && IsTransformerRated && setup.DoCtBurdenMeasure;

@@ -301,14 +301,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 			// Clearing first and then adding phases 1 to 3 keeps the rows in phase order and free
 			// of duplicates.
 			CtSummary.Clear();
-			AddCtRatioSummary(PhaseIndex.Phase1);
-			AddCtRatioSummary(PhaseIndex.Phase2);
-			AddCtRatioSummary(PhaseIndex.Phase3);
+			AddCtRatioSummary(PhaseIndex.A);
+			AddCtRatioSummary(PhaseIndex.B);
+			AddCtRatioSummary(PhaseIndex.C);
 
 			PtSummary.Clear();
-			AddPtRatioSummary(PhaseIndex.Phase1);
-			AddPtRatioSummary(PhaseIndex.Phase2);
-			AddPtRatioSummary(PhaseIndex.Phase3);
+			AddPtRatioSummary(PhaseIndex.A);
+			AddPtRatioSummary(PhaseIndex.B);
+			AddPtRatioSummary(PhaseIndex.C);
 
 
 			// Phantom load test data

@@ -162,7 +162,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 		/// </summary>
 		[DesignConstructor]
 		public IntegratedSiteTestViewModel()
-			: this(ResourceLocator.Instance, DummyDialogService.Instance, DummyPm3302Client.Instance)
+			: this(Singleton<ResourceLocator>.Instance, Singleton<DummyDialogService>.Instance, Singleton<DummyPm3302Client>.Instance)
 		{
 			this.EnsureDesignMode();
 		}

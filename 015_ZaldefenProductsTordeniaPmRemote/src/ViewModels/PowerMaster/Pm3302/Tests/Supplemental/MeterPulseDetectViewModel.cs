@@ -52,7 +52,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 		/// Design-Time Ctor
 		/// </summary>
 		public MeterPulseDetectViewModel()
-			: this(DummyPm3302Client.Instance)
+			: this(Singleton<DummyPm3302Client>.Instance)
 		{ }
 
 		/// <summary>

@@ -114,7 +114,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 		/// Design-Time Ctor
 		/// </summary>
 		public PhantomLoadPulseDetectViewModel()
-			: this(DummyPm3302Client.Instance, DummyPm3302Client.Instance)
+			: this(Singleton<DummyPm3302Client>.Instance, Singleton<DummyPm3302Client>.Instance)
 		{ }
 #pragma warning restore CS8618
 

@@ -25,7 +25,7 @@ public partial class IntegratedSiteTestSummaryView : UserControl
     /// <summary>
     /// Holds the grid looked up by name, so the print handler can hide it.
     /// </summary>
-    private readonly IControl hotkeys;
+    private readonly Control hotkeys;
 
     #endregion
 

@@ -26,14 +26,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
                 var fileName = "ObveDex.Data.Resources.SeedManufacturers.txt";
                 using(var reader = new StreamReader(assembly.GetManifestResourceStream(fileName))) {
                     b.HasData(
-                        new { IsCommitted = false, Name = "ZALDEFEN", ComponentManufacturerKey = (long)1 }
+                        new { IsEnabled = true, Name = "ZALDEFEN", Id = (long)1 }
                     );
                     var line = reader.ReadLine();
                     long index = 2;
                     while(line != null) {
                         if(!string.IsNullOrWhiteSpace(line)) {
                             b.HasData(
-                            new { IsCommitted = true, Name = line, ComponentManufacturerKey = index }
+                            new { IsEnabled = true, Name = line, Id = index }
                             );
                             index++;
                         }
@@ -47,11 +47,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
             builder.Entity<Meter>(b => {
                 b.HasData(
                     new {
-                        IsCommitted = true,
-                        IsReference = true,
-                        ComponentKey = BASE_ASSET_KEY,
-                        SiteKey = 1L,
-                        CreateTime = cTime
+                        IsEnabled = true,
+                        IsFactory = true,
+                        Id = BASE_ASSET_KEY,
+                        ManufacturerId = 1L,
+                        LatestVersionId = BASE_ASSET_KEY,
+                        Created = cTime
                     }
                 );
             });
@@ -59,20 +60,21 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
             builder.Entity<MeterVersion>(b => {
                 b.HasData(
                     new {
-                        ComponentKey = BASE_ASSET_KEY,//pk
-                        ComponentRevision = BASE_ASSET_KEY,//pk
-                        CreateTime = cTime,
-                        ComponentSerialNumber = "",
-                        ComponentName = "",
-                        StandardsBody = StandardsBody.IEC_62053,
+                        ComponentId = BASE_ASSET_KEY,
+                        Id = BASE_ASSET_KEY,//pk
+                        Created = cTime,
+                        CatalogNumber = "",
+                        Model = "",
+                        Standard = StandardsBody.IEC,
                         Frequency = 60d,
-                        Class = "2",
-                        AveragingPeriod = TimeSpan.FromMinutes(15d),
-                        NumberOfDials = 9L,
-                        Kh = 1.8,
-                        IsReactive = true,
-                        StartCurrent = 120d,
-                        TestAmperage = 20
+                        AccuracyClassLabel = "2",
+                        DemandPeriod = TimeSpan.FromMinutes(15d),
+                        MeterFormId = 9L,
+                        Base = "S",
+                        Kt = 1.8,
+                        IsTransformerRated = true,
+                        Voltage = 120d,
+                        Class = 20
                     }
                 );
             });
@@ -82,11 +84,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
             builder.Entity<CurrentTransformer>(b => {
                 b.HasData(
                     new {
-                        IsCommitted = true,
-                        IsReference = true,
-                        ComponentKey = BASE_ASSET_KEY,
-                        SiteKey = 1L,
-                        CreateTime = cTime
+                        IsEnabled = true,
+                        IsFactory = true,
+                        Id = BASE_ASSET_KEY,
+                        ManufacturerId = 1L,
+                        LatestVersionId = BASE_ASSET_KEY,
+                        Created = cTime
                     }
                 );
             });
@@ -94,17 +97,17 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
             builder.Entity<CurrentTransformerVersion>(b => {
                 b.HasData(
                     new {
-                        ComponentKey = BASE_ASSET_KEY,//pk
-                        ComponentRevision = BASE_ASSET_KEY,//pk
-                        CreateTime = cTime,
-                        ComponentSerialNumber = "",
-                        ComponentName = "",
-                        StandardsBody = StandardsBody.IEC_62053,
+                        ComponentId = BASE_ASSET_KEY,
+                        Id = BASE_ASSET_KEY,//pk
+                        Created = cTime,
+                        CatalogNumber = "",
+                        Model = "",
+                        Standard = StandardsBody.IEC,
                         Frequency = 60d,
-                        Class = "0.3",
-                        Ratio = "0.2",
-                        SecondaryRating = 3.0,
-                        PrimaryRating = 200.0
+                        AccuracyClassLabel = "0.3",
+                        BurdenClassLabel = "0.2",
+                        RatingFactor = 3.0,
+                        NameplateRatio = 200.0 / 5.0
                     }
                 );
             });
@@ -114,11 +117,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
             builder.Entity<PotentialTransformer>(b => {
                 b.HasData(
                     new {
-                        IsCommitted = true,
-                        IsReference = true,
-                        ComponentKey = BASE_ASSET_KEY,
-                        SiteKey = 1L,
-                        CreateTime = cTime
+                        IsEnabled = true,
+                        IsFactory = true,
+                        Id = BASE_ASSET_KEY,
+                        ManufacturerId = 1L,
+                        LatestVersionId = BASE_ASSET_KEY,
+                        Created = cTime
                     }
                 );
             });
@@ -126,17 +130,17 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
             builder.Entity<PotentialTransformerVersion>(b => {
                 b.HasData(
                     new {
-                        ComponentKey = BASE_ASSET_KEY,//pk
-                        ComponentRevision = BASE_ASSET_KEY,//pk
-                        CreateTime = cTime,
-                        ComponentSerialNumber = "",
-                        ComponentName = "",
-                        StandardsBody = StandardsBody.IEC_62053,
+                        ComponentId = BASE_ASSET_KEY,
+                        Id = BASE_ASSET_KEY,//pk
+                        Created = cTime,
+                        CatalogNumber = "",
+                        Model = "",
+                        Standard = StandardsBody.IEC,
                         Frequency = 60d,
-                        Class = "0.3",
-                        Ratio = "W",
-                        SecondaryRating = 2d,
-                        PrimaryRating = 240d
+                        AccuracyClassLabel = "0.3",
+                        BurdenClassLabel = "W",
+                        NameplateRatio = 2d,
+                        RatedVoltage = 240d
                     }
                 );
             });
@@ -146,11 +150,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
             builder.Entity<Site>(b => {
                 b.HasData(
                     new {
-                        IsCommitted = true,
-                        SiteKey = 1L,
+                        IsEnabled = true,
+                        Id = 1L,
                         Name = "ZALDEFEN",
-                        CurrentSiteDescriptionKey = IntegratedSiteTestSetup.DEFAULT,
-                        CreateTime = cTime
+                        SetupId = IntegratedSiteTestSetup.DEFAULT,
+                        LatestVersionId = 1L,
+                        Created = cTime
                     }
                 );
             });
@@ -158,18 +163,17 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
             builder.Entity<SiteDescription>(b => {
                 b.HasData(
                     new {
-                        SiteKey = 1L,
-                        SiteDescriptionKey = 1L,
-                        CreateTime = cTime,
-                        LocationName = string.Empty,
-                        LocationAddress = string.Empty,
-                        GPSCoordinates = string.Empty,
-                        LocationTimeOffsetHours = 1.0,
-                        DefaultMeterInfo_AveragingPeriod = 9L,
-                        DefaultMeterInfo_VaWConstant = 1026L,
-                        MeteringConfiguration = (long)ObveDex.Model.ConnectionType.WyeThreeElement,
-                        Kh = 1.8,
-                        StationName = string.Empty
+                        SiteId = 1L,
+                        Id = 1L,
+                        Created = cTime,
+                        Customer = string.Empty,
+                        Telephone = string.Empty,
+                        AccountNumber = string.Empty,
+                        MeterNumber = string.Empty,
+                        BillingMultiplier = 1.0,
+                        MeterFormId = 9L,
+                        ServiceTypeId = 1009L,
+                        ServiceDescriptionId = 9L
                     }
                 );
             });

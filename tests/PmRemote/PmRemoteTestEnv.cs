@@ -1,0 +1,64 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using Avalonia;
+using Avalonia.Threading;
+using Zaldefen.Products.Tordenia.PmRemote.Properties;
+using Zaldefen.Products.Tordenia.PmRemote.Services;
+
+namespace Tests.PmRemote;
+
+/// <summary>
+/// PmRemote as its App builds it: the settings and app data go to a temp folder, the database to a
+/// temp SQLite file, and the ResourceLocator is the application's "ResourceLocator" resource.
+/// </summary>
+internal static class PmRemoteTestEnv
+{
+    public static readonly string Root = Path.Combine(Path.GetTempPath(), "pmremote-tests-" + Environment.ProcessId);
+
+    // The user settings (user.config) and the app data folder live under the local application
+    // data folder: point it at the temp folder before any settings class is first used.
+    [ModuleInitializer]
+    internal static void UseTempAppData()
+    {
+        Directory.CreateDirectory(Root);
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Root);
+    }
+
+    public static string TempFile(string name) => Path.Combine(Root, Guid.NewGuid().ToString("N") + "-" + name);
+
+    /// <summary>
+    /// The default provider (SQLite) on a new database file, as App starts it.
+    /// </summary>
+    public static ResourceLocator Locator(string dbFile)
+    {
+        DbSettings.Default.Reset();
+        DbSettings.Default.SqliteDataseLocation = dbFile;
+        var locator = new ResourceLocator();
+        Application.Current!.Resources["ResourceLocator"] = locator;
+        return locator;
+    }
+
+    public static int FreePort()
+    {
+        var l = new TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        var port = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return port;
+    }
+
+    /// <summary>
+    /// Runs the UI jobs until the condition holds (5 s at most).
+    /// </summary>
+    public static bool WaitFor(Func<bool> condition)
+    {
+        var until = DateTime.UtcNow.AddSeconds(5);
+        while (!condition() && DateTime.UtcNow < until)
+        {
+            Dispatcher.UIThread.RunJobs();
+            Thread.Sleep(10);
+        }
+        return condition();
+    }
+}
