@@ -237,8 +237,8 @@ namespace ObveDex.Data.Legacy {
                     builder.Id = item.CTBurdenMeasureMaster_Key;
                     builder.Created = item.DateTime;
                     builder.TestGroupId = item.DateTime.ToFileTimeUtc();
-                    builder.WireLengthUnits = (Model.Units.WireLength)item.WireLengthUnits;
-                    builder.WireDiameterUnits = (Model.Units.WireDiameter)item.WireDiameterUnits;
+                    builder.WireLengthUnits = (ObveDex.Model.Units.WireLength)item.WireLengthUnits;
+                    builder.WireDiameterUnits = (ObveDex.Model.Units.WireDiameter)item.WireDiameterUnits;
 
                     var cbmBuilder = builder;
                     cbmBuilder.Voltage.Phase1 = item.VoltageA;
@@ -270,7 +270,7 @@ namespace ObveDex.Data.Legacy {
                     master.Id = tesMasterItem.CTTestMaster_Key;
                     master.Created = tesMasterItem.DateTime;
                     master.TestGroupId = tesMasterItem.DateTime.ToFileTimeUtc();
-                    master.Phase = Enum.Parse<Model.PhaseIndex>(tesMasterItem.Phase.Trim());
+                    master.Phase = Enum.Parse<ObveDex.Model.PhaseIndex>(tesMasterItem.Phase.Trim());
                     var masterBuilder = master;
                     masterBuilder.PrimaryProbe.Serial = tesMasterItem.PrimaryProbeSN;
                     masterBuilder.PrimaryProbe.Asset = tesMasterItem.PrimaryProbe;
@@ -304,7 +304,7 @@ namespace ObveDex.Data.Legacy {
                         test.Created = mtm.TimeTestBegan;
                         test.Finished = mtm.TimeTestSaved;
                         test.TestTime = TimeSpan.FromSeconds(mtm.TestSeconds);
-                        test.EnergyMode = (Model.EnergyMode)mtm.EnergyTestMode;
+                        test.EnergyMode = (ObveDex.Model.EnergyMode)mtm.EnergyTestMode;
                         test.PulsesActual = mtm.PulseCount;
                         test.Kt = System.Math.Round(mtm.Kt, 5);
                         test.ExternalPulseCount = mtm.ExternalPulseCount;

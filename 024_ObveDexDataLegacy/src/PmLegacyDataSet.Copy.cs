@@ -9,6 +9,7 @@
 using System.Data;
 using System.Globalization;
 using System.Text.RegularExpressions;
+using ObveDex.Data.Common;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Sites.Services;

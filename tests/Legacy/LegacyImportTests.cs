@@ -1,23 +1,11 @@
 using Microsoft.EntityFrameworkCore;
-using ObveDex.Data.EfCore;
 using ObveDex.Data.Legacy;
+using Tordenia.Data.Sqlite;
 
 namespace Tests.Legacy;
 
 public class LegacyImportTests
 {
-    /// <summary>The EF model on a temp SQLite file, created and seeded as PmRemote's own database is.</summary>
-    private sealed class SeededDb(string file) : TordeniaDbContext
-    {
-        protected override void OnConfiguring(DbContextOptionsBuilder options) => options.UseSqlite($"Data Source={file};Pooling=False");
-
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
-        {
-            base.OnModelCreating(modelBuilder);
-            SeedData(modelBuilder);
-        }
-    }
-
     private static readonly DateTime T0 = new(2023, 3, 4, 5, 6, 7);
 
     /// <summary>A legacy data set with one site, its meter and CT, its setups and one test record.</summary>
@@ -89,12 +77,12 @@ public class LegacyImportTests
         var file = Path.Combine(Path.GetTempPath(), $"legacy-ef-{Guid.NewGuid():N}.db");
         try
         {
-            using (var db = new SeededDb(file))
+            using (var db = new SqliteDbContext($"Data Source={file};Pooling=False"))
             {
-                db.Database.EnsureCreated();
+                db.Database.Migrate();
                 LegacySite().CopyTo(db);
             }
-            using (var db = new SeededDb(file))
+            using (var db = new SqliteDbContext($"Data Source={file};Pooling=False"))
             {
                 var site = db.Sites.Include(x => x.LatestVersion).ThenInclude(x => x.Meter.Asset).Single(x => x.Name == "Legacy Site");
                 Assert.Equal(800, site.Setup.Id);

@@ -1,4 +1,3 @@
-using ObveDex.Data.MsSql.Data;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 

@@ -1398,6 +1398,10 @@ namespace ObveDex.Data.EfCore
             // discriminate the component test
             modelBuilder.Entity<PrmComponentTest>()
                         .HasDiscriminator<string>("ComponenetTestType");
+            // The voltage and current phasors have no column of their own, so they are required
+            // to always be created with their row.
+            modelBuilder.Entity<PrmMeterComponentTest>().Navigation(x => x.Voltage).IsRequired();
+            modelBuilder.Entity<PrmMeterComponentTest>().Navigation(x => x.Current).IsRequired();
 
 
 

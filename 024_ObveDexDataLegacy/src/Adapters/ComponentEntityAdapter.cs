@@ -41,7 +41,7 @@ public static class ComponentEntityAdapter
                 // record's own key.
                 tests = dbSet.MeterTestMaster.Where(c => (c.MasterTestRecord_Key == toAdapt.ComponentTestRecord_Key));
                 break;
-            case ComponentTypes.CurrentTransformer:
+            case ComponentTypes.CT:
                 tests = dbSet.CTTestMaster.Where(c => (c.MasterTestRecord_Key == toAdapt.ComponentTestRecord_Key));
                 break;
         }
@@ -96,7 +96,7 @@ public static class ComponentEntityAdapter
         {
             case ComponentTypes.Meter:
                 return HandleMeterCompTestCreation(toAdapt, dbSet, dbCtx, groups);
-            case ComponentTypes.CurrentTransformer:
+            case ComponentTypes.CT:
                 return HandleCTCompTestCreation(toAdapt, dbSet, dbCtx, groups);
             default:
                 throw new Exception ("Error: " + compType.ToString () + " is currently not supported.");
@@ -161,7 +161,7 @@ public static class ComponentEntityAdapter
             DrivePowerFactor = (double)actDet.PF,
             DrivePfLead = true,
             DriveDeliver = true,
-            Phases = PhaseSet.ALL,
+            Phases = PhaseSet.All,
             PercentRegistration = (double)actDet.PercentRegistration,
             Created = typedToAdapt.TimeTestBegan,
             Passed = actDet.Passed == 1,
@@ -173,7 +173,7 @@ public static class ComponentEntityAdapter
             PulsesExpected = typedToAdapt.ExternalPulseCount,
 
             Kt = (double)typedToAdapt.Kt,
-            ExternalPulseCount = (long)typedToAdapt.ExternalPulseCount,
+            ExternalPulseCount = (int)typedToAdapt.ExternalPulseCount,
             UseInternalPulser = typedToAdapt.UseInternalPulser == 1,
 
             Voltage = new PhaseValueMapping<DbMagPhase>(

@@ -89,7 +89,7 @@ public class LineMessageWriter : IDisposable
     sndBuf.Seek(0, SeekOrigin.Begin);
     lock (oStream)
     {
-      int save = -1;
+      int save = oStream.CanTimeout ? oStream.ReadTimeout : -1;
       try
       {
         sndBuf.CopyTo(oStream);

@@ -5,9 +5,7 @@
  */
 using Zaldefen.Common.Net.SimpleIpc;
 using System;
-using Zaldefen.Common.Net.SimpleIpc.Json;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
-using Zaldefen.Common.Net.SimpleIpc.MessageSegment;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Connection;
 
 

@@ -6,10 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
-using ObveDex.Services.PowerMaster;
 using Zaldefen.Common.Net.SimpleIpc;
-using Zaldefen.Common.Net.SimpleIpc.Json;
-using Zaldefen.Common.Net.SimpleIpc.MessageSegment;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
 

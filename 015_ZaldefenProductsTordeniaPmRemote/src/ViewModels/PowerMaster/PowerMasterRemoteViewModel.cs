@@ -19,7 +19,6 @@ using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Model;
-using Zaldefen.Products.Tordenia.PmRemote.Messages;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Test;

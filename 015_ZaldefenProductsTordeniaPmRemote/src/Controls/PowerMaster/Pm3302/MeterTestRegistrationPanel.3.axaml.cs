@@ -8,16 +8,8 @@
 using Avalonia;
 using Avalonia.Controls;
 using CommunityToolkit.Mvvm.ComponentModel;
-using ObveDex.Commission.Mtr3302;
 using ObveDex.Data.Sql.Connection;
-using ObveDex.Drawing.VectorDiagram;
 using ObveDex.Mvvm.Model;
-using ObveDex.Mvvm.UseCase;
-using ObveDex.Mvvm.Validation;
-using ObveDex.Products.TestBoard;
-using ObveDex.Products.TestBoard.UseCase;
-using ObveDex.Reporting;
-using ObveDex.TestResults.Config;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Controls.PowerMaster.Pm3302
 {

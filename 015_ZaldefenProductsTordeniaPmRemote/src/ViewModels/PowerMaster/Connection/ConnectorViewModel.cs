@@ -30,7 +30,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using System.Security.Cryptography;
 using Zaldefen.Common.Net.Discovery;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com;
-using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Wifi;
 using Zaldefen.Common.IO;
 using System.IO.Ports;
 using System.IO;

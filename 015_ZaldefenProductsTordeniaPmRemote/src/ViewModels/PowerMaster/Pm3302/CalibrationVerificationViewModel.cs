@@ -14,7 +14,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Zaldefen.Common.Util;
-using Zaldefen.Mvvm.Command;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.EfCore;

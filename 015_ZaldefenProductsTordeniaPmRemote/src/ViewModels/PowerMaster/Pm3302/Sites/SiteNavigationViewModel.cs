@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using Zaldefen.Common;
 using Zaldefen.Common.Collections;
 using Zaldefen.Common.Util;
-using Zaldefen.Common.Util.Linq;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.EfCore;

@@ -13,21 +13,16 @@ using System.Threading.Tasks;
 using Avalonia.Threading;
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Common.Util;
-using Zaldefen.Common.Util.Linq;
-using Zaldefen.Common.Util.Validations;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
-using Zaldefen.Mvvm.ViewModel.Validations;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;
-using Zaldefen.Products.Tordenia.PmRemote.Model;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
-using KeyDialogViewModel = Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Support.KeyDialogViewModel;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Sites;
 

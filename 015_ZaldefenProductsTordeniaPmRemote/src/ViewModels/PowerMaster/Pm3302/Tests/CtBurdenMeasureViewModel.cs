@@ -13,7 +13,6 @@ using ObveDex.Data.Entities.Tests.TransformerTests;
 using ObveDex.Data.EfCore;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Model;
-using ObveDex.Mvvm.Validation;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;

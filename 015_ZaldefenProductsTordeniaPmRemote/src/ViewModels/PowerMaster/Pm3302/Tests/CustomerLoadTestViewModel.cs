@@ -15,7 +15,6 @@ using ObveDex.Data.EfCore;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Model;
 using ObveDex.Mvvm.Model;
-using ObveDex.Mvvm.Validation;
 using OxyPlot;
 
 using ObveDex.Data.Entities.Tests.MeterTests.Design;

@@ -17,7 +17,6 @@ using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;
-using Zaldefen.Products.Tordenia.PmRemote.Messaging;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Tests;
@@ -187,7 +186,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
         /// <summary>
         /// Bindable list for the view; AddTestResults fills it from testResults.
         /// </summary>
-        public Avalonia.Collections.AvaloniaList<IMeterTestData> TestResults { get; } = new();
+        public global::Avalonia.Collections.AvaloniaList<IMeterTestData> TestResults { get; } = new();
         /// <summary>
         /// Indexed by the zero-based test index that RunTest uses; it stays empty until rows are
         /// assigned.

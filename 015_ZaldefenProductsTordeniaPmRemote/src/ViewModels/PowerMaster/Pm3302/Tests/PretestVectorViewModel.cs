@@ -5,7 +5,6 @@
  * update arrives after leaving. They then start stopping the hot screen, navigate at once, and
  * only afterwards await the stop.
  */
-using Zaldefen.Avalonia.Services.Resources.Localization;
 using Zaldefen.Avalonia.Design;
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Common.Util;
@@ -16,7 +15,6 @@ using ObveDex.Data.Entities.Tests.MeterTests;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;
-using Zaldefen.Products.Tordenia.PmRemote.Messaging;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;

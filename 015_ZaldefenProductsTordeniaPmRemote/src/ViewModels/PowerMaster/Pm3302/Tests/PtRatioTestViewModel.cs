@@ -17,7 +17,6 @@ using ObveDex.Data.Entities.TORDENIA_7_3.Pm3302;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.EfCore;
-using ObveDex.Drawing;
 using ObveDex.Model;
 using Zaldefen.Mvvm.Services.Dialog;
 using 

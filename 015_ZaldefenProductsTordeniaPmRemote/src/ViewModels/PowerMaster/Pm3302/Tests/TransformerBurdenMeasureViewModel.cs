@@ -16,7 +16,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing;
-using Zaldefen.Products.Tordenia.PmRemote.Views.Text;
 using ObveDex.Data.Entities.Tests.TransformerTests;
 using ObveDex.Data.EfCore;
 using ObveDex.Model;

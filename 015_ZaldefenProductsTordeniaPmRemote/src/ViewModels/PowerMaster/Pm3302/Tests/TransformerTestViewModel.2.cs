@@ -16,7 +16,6 @@ using ObveDex.Data.EfCore;
 using ObveDex.Model;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
-using Zaldefen.Products.Tordenia.PmRemote.Messaging.Test;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
@@ -24,7 +23,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Client.Model;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing;
 using Zaldefen.Products.Tordenia.PmRemote;
-using ObveDex.Model.Specifications;
 using ObveDex.Mvvm.Model;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests

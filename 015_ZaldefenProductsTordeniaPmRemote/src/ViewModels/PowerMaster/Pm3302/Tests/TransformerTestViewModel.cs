@@ -14,17 +14,16 @@ using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Zaldefen.Common.Util;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
+using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Sounds;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing;
-using Zaldefen.Products.Tordenia.PmRemote.Messaging.Test;
 using ObveDex.Data.EfCore;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Mvvm.Model;
 using ObveDex.Model;
-using ObveDex.Model.Specifications;
 using Microsoft.EntityFrameworkCore;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests

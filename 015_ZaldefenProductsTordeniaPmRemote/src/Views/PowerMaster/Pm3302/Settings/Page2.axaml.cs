@@ -6,12 +6,12 @@
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Pm3302.Settings
 {
-    using Avalonia;
-    using Avalonia.Controls;
-    using Avalonia.Data;
-    using Avalonia.Markup.Xaml.MarkupExtensions;
-    using Avalonia.Markup.Xaml.Styling;
-    using Avalonia.Styling;
+    using global::Avalonia;
+    using global::Avalonia.Controls;
+    using global::Avalonia.Data;
+    using global::Avalonia.Markup.Xaml.MarkupExtensions;
+    using global::Avalonia.Markup.Xaml.Styling;
+    using global::Avalonia.Styling;
 
     public class Page2 : global::Avalonia.Controls.UserControl
     {

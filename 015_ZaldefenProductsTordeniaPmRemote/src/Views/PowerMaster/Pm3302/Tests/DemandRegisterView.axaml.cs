@@ -7,7 +7,7 @@ using Avalonia.Markup.Xaml;
 
 namespace  Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Pm3302.Tests
 {
-    public class DemandRegisterView : Avalonia.Controls.UserControl
+    public class DemandRegisterView : global::Avalonia.Controls.UserControl
     {
         public DemandRegisterView()
         {

@@ -15,31 +15,17 @@ using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Services;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Model;
-using Zaldefen.Products.Tordenia.PmRemote.Designer.Services.Shell;
-using Zaldefen.Products.Tordenia.PmRemote.Employee;
-using Zaldefen.Products.Tordenia.PmRemote.Filters;
-using Zaldefen.Products.Tordenia.PmRemote.FormOption;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
-using Zaldefen.Products.Tordenia.PmRemote.Options;
-using Zaldefen.Products.Tordenia.PmRemote.Printing;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
-using Zaldefen.Products.Tordenia.PmRemote.Services.History.PowerMaster;
-using Zaldefen.Products.Tordenia.PmRemote.Services.History.PowerMaster.Pm3302;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Hardware.Devices.Watchdog;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Hardware.Devices.PowerMaster;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Hardware.Devices.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Sounds;
-using Zaldefen.Products.Tordenia.PmRemote.Services.UnitTesting;
-using Zaldefen.Products.Tordenia.PmRemote.Selection;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Supplemental;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.RunSequences;
 using Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster;
-using Zaldefen.Products.Tordenia.PmRemote.Util;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Runners
 {

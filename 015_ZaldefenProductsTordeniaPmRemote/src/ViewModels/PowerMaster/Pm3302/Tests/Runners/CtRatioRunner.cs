@@ -19,20 +19,14 @@ using ObveDex.Data.Entities.Sites.EquipmentAssets;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.Setups;
 using ObveDex.Model;
-using Zaldefen.Products.Tordenia.GuiSkeleton.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;
 using Zaldefen.Products.Tordenia.PmRemote.Extensions;
-using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.PowerFactor;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
-using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.CtRatio;
-using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Setup;
-using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.PowerFactor;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.RunSequences;
-using Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Pm3302.Tests.Setup;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Runners

@@ -18,6 +18,7 @@ using ObveDex.Model;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
+using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Runners

@@ -15,7 +15,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
-using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Setup;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Supplemental;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.RunSequences;
 

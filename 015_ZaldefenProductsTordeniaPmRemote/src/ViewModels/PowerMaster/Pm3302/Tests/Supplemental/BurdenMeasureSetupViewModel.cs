@@ -7,9 +7,7 @@
 using Zaldefen.Mvvm.ViewModel;
 using CommunityToolkit.Mvvm.Input;
 using ObveDex.Model;
-using Zaldefen.Products.Tordenia.PmRemote.Controls.Validation;
 using System.ComponentModel.DataAnnotations;
-using Zaldefen.Products.Tordenia.PmRemote.Validation;
 using ObveDex.Mvvm.Model;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Supplemental

@@ -16,12 +16,10 @@ using System.Threading.Tasks;
 using Unity;
 
 using Zaldefen.Common.Util;
-using Zaldefen.Mvvm.Extensions;
 using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 using Zaldefen.Avalonia.Design;
-using Zaldefen.Avalonia.Messaging;
 using Zaldefen.Avalonia.Util;
 using ObveDex.Data.Entities.Tests;
 
@@ -32,7 +30,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
-using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Utils.StatefulRunner;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Sites;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Runners;

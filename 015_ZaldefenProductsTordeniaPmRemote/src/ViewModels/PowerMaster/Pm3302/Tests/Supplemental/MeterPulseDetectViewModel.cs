@@ -14,7 +14,6 @@ using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 
 using Zaldefen.Common.Util;
-using Zaldefen.Mvvm.Extensions;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Avalonia.Services;
 

@@ -17,7 +17,6 @@ using CommunityToolkit.Mvvm.Input;
 
 using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.Services.Dialog;
-using Zaldefen.Mvvm.Extensions;
 using Zaldefen.Avalonia.Services;
 using Zaldefen.Avalonia.Util;
 using ObveDex.Data.Entities.Tests.Setups;

@@ -11,7 +11,6 @@ using System.Windows.Input;
 using Avalonia.Threading;
 using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Avalonia.Util;
-using Zaldefen.Common.Types;
 using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
@@ -21,7 +20,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Sounds;
-using Zaldefen.Products.Tordenia.PmRemote.Util;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Supplemental
 {

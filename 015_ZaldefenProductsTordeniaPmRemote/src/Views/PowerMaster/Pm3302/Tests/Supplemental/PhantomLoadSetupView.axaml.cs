@@ -3,7 +3,7 @@
  * supply every shown value.
  */
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Pm3302.Tests.Supplemental {
-    using Avalonia.Markup.Xaml;
+    using global::Avalonia.Markup.Xaml;
 
     public class PhantomLoadSetupView : global::Avalonia.Controls.UserControl {
         public PhantomLoadSetupView() {

@@ -8,7 +8,6 @@ using Avalonia.Data;
 using Avalonia.Interactivity;
 using Avalonia.Media;
 using Avalonia.Markup.Xaml.MarkupExtensions;
-using Zaldefen.Avalonia.CustomProperties;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 #nullable enable
 
