@@ -22,9 +22,11 @@ namespace Tordenia.Data.Sqlite.Migrations
 
             migrationBuilder.UpdateData(
                 table: "SiteDescriptions",
-                keyColumn: "Id",
-                keyValue: 1L,
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 1L },
                 columns: new[] { "AccountNumber", "Customer", "MeterNumber", "Telephone" },
+                columnTypes: new[] { "TEXT", "TEXT", "TEXT", "TEXT" },
                 values: new object[] { "", "", "", "" });
         }
 
@@ -37,9 +39,11 @@ namespace Tordenia.Data.Sqlite.Migrations
 
             migrationBuilder.UpdateData(
                 table: "SiteDescriptions",
-                keyColumn: "Id",
-                keyValue: 1L,
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 1L },
                 columns: new[] { "AccountNumber", "Customer", "Telephone" },
+                columnTypes: new[] { "TEXT", "TEXT", "TEXT" },
                 values: new object[] { null, null, null });
         }
     }

@@ -62,16 +62,20 @@ namespace Tordenia.Data.Sqlite.Migrations
             // DoPtBurdenMeasure; rows are matched by Id, so a missing Id updates nothing.
             migrationBuilder.UpdateData(
                 table: "TestSetups",
-                keyColumn: "Id",
-                keyValue: 1L,
-                column: "DoPtRatioTest",
-                value: true);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 1L },
+                columns: new[] { "DoPtRatioTest" },
+                columnTypes: new[] { "INTEGER" },
+                values: new object[] { true });
 
             migrationBuilder.UpdateData(
                 table: "TestSetups",
-                keyColumn: "Id",
-                keyValue: 2L,
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 2L },
                 columns: new[] { "DoPtBurdenMeasure", "DoPtRatioTest" },
+                columnTypes: new[] { "INTEGER", "INTEGER" },
                 values: new object[] { true, true });
         }
     }

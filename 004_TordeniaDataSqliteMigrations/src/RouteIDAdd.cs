@@ -266,103 +266,131 @@ namespace Tordenia.Data.Sqlite.Migrations
             // with that Id is missing, the update touches nothing.
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 1L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 1L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 2L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 2L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 3L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 3L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 4L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 4L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 5L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 5L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 6L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 6L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 7L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 7L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 8L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 8L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 9L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 9L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 10L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 10L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 11L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 11L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             migrationBuilder.UpdateData(
                 table: "PhantomLoadTestSettings",
-                keyColumn: "Id",
-                keyValue: 12L,
-                column: "WeightValue",
-                value: 1.0);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 12L },
+                columns: new[] { "WeightValue" },
+                columnTypes: new[] { "REAL" },
+                values: new object[] { 1.0 });
 
             // Brings seeded TestSetups rows in line with the model's seed data. Row 1 gets only
             // DoPtRatioTest set to false. Row 2 gets both DoPtBurdenMeasure and DoPtRatioTest set
             // to false.
             migrationBuilder.UpdateData(
                 table: "TestSetups",
-                keyColumn: "Id",
-                keyValue: 1L,
-                column: "DoPtRatioTest",
-                value: false);
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 1L },
+                columns: new[] { "DoPtRatioTest" },
+                columnTypes: new[] { "INTEGER" },
+                values: new object[] { false });
 
             migrationBuilder.UpdateData(
                 table: "TestSetups",
-                keyColumn: "Id",
-                keyValue: 2L,
+                keyColumns: new[] { "Id" },
+                keyColumnTypes: new[] { "INTEGER" },
+                keyValues: new object[] { 2L },
                 columns: new[] { "DoPtBurdenMeasure", "DoPtRatioTest" },
+                columnTypes: new[] { "INTEGER", "INTEGER" },
                 values: new object[] { false, false });
 
             // These indexes must come after the CreateTable calls for their tables. EF Core does

@@ -79,7 +79,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote
 
                             Trace.WriteLine($"DB Connection Status:  {connected},  Provider:  {dbService.GetType()}");
 
-                            if (connected == IDbProivderFactory.DbConnectionStatus.Ok)
+                            if (connected == IDbProivderFactory.DbConnectionStatus.Success)
                             {
                                 dlgCtx.Status1 = Zaldefen.Products.Tordenia.PmRemote.Properties.Strings.Status_DbConnectSuccess;
                             }
@@ -96,7 +96,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote
                         // the settings window is now MainWindow or the app is shutting down.
                         switch (dbStatus)
                         {
-                            case IDbProivderFactory.DbConnectionStatus.OpenFailed:
+                            case IDbProivderFactory.DbConnectionStatus.Failure:
                                 if (!await OnDbConnectFailure(desktop))
                                     desktop?.Shutdown();
 

@@ -1,3 +1,10 @@
+/*
+ * Loads a DataSet from a database and writes its changes back: each DataTable is filled from
+ * the table of the same name (tables the database lacks are skipped), and Update sends one
+ * INSERT, UPDATE or DELETE per changed row, built by the derived class (named parameters or
+ * literal SQL), inside one transaction. The connection is opened on first use and closed on
+ * Dispose, which raises Disposed.
+ */
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -7,13 +14,6 @@ using System.Threading.Tasks;
 
 namespace Zaldefen.Common.Data
 {
-    /*
-     * Loads a DataSet from a database and writes its changes back: each DataTable is filled from
-     * the table of the same name (tables the database lacks are skipped), and Update sends one
-     * INSERT, UPDATE or DELETE per changed row, built by the derived class (named parameters or
-     * literal SQL), inside one transaction. The connection is opened on first use and closed on
-     * Dispose, which raises Disposed.
-     */
     public abstract class DataSetManager<TConn, TCmd> : IDisposable
         where TConn : DbConnection
         where TCmd : DbCommand

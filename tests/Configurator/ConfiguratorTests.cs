@@ -193,10 +193,6 @@ public class ConfiguratorTests
     public async Task J25_BurdenAndWfgStartSetStop_WithReadback()
     {
         var (dev, admin, box, main, _) = await Open();
-        var home = Environment.GetEnvironmentVariable("HOME");
-        var dir = Directory.CreateTempSubdirectory();
-        // VcControlViewModel logs WFG start/stop under the documents folder (HOME here).
-        Environment.SetEnvironmentVariable("HOME", dir.FullName);
         try
         {
             var vc = box.VcControl;
@@ -232,11 +228,9 @@ public class ConfiguratorTests
         }
         finally
         {
-            Environment.SetEnvironmentVariable("HOME", home);
             main.Close();
             box.Dispose();
             dev.Dispose();
-            dir.Delete(true);
         }
     }
 

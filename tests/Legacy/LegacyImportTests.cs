@@ -84,7 +84,7 @@ public class LegacyImportTests
             }
             using (var db = new SqliteDbContext($"Data Source={file};Pooling=False"))
             {
-                var site = db.Sites.Include(x => x.LatestVersion).ThenInclude(x => x.Meter.Asset).Single(x => x.Name == "Legacy Site");
+                var site = db.Sites.Include(x => x.Setup).Include(x => x.LatestVersion).ThenInclude(x => x.Meter.Asset).ThenInclude(x => x.Component).Include(x => x.LatestVersion.MeterForm).Single(x => x.Name == "Legacy Site");
                 Assert.Equal(800, site.Setup.Id);
                 Assert.Equal("1 Main St", site.Address.Line1);
                 var version = site.LatestVersion;
@@ -93,9 +93,9 @@ public class LegacyImportTests
                 Assert.Equal("MSN1", version.Meter.Serial);
                 Assert.Equal(9, version.MeterForm.Id);
                 Assert.Equal(1.8, version.ManualKt);
-                Assert.Equal(601, db.SiteDescriptions.Include(x => x.CurrentTransformers.Phase1.Asset).Single(x => x.Id == 900).CurrentTransformers.Phase1.Asset.Component.Id);
+                Assert.Equal(601, db.SiteDescriptions.Include(x => x.CurrentTransformers.Phase1.Asset).ThenInclude(x => x.Component).Single(x => x.Id == 900).CurrentTransformers.Phase1.Asset.Component.Id);
 
-                var record = db.MasterTestRecords.Include(x => x.MeterTests).Include(x => x.CtRatioTests).Single(x => x.Id == 1000);
+                var record = db.MasterTestRecords.Include(x => x.MeterTests).Include(x => x.CtRatioTests).ThenInclude(x => x.Details).Single(x => x.Id == 1000);
                 Assert.True(record.IsLegacy);
                 Assert.Equal("Ann", record.Technician1);
                 var load = Assert.Single(record.MeterTests);

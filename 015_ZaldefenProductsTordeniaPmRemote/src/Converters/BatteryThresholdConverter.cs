@@ -10,9 +10,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Converters;
 
 public class BatteryThresholdConverter : IValueConverter
 {
-    public SolidColorBrush Good { get; } = new SolidColorBrush(Avalonia.Media.Colors.Black);
-    public SolidColorBrush Warning { get; } = new SolidColorBrush(Avalonia.Media.Colors.Goldenrod);
-    public SolidColorBrush Error { get; } = new SolidColorBrush(Avalonia.Media.Colors.DarkRed);
+    public SolidColorBrush Good { get; } = new SolidColorBrush(global::Avalonia.Media.Colors.Black);
+    public SolidColorBrush Warning { get; } = new SolidColorBrush(global::Avalonia.Media.Colors.Goldenrod);
+    public SolidColorBrush Error { get; } = new SolidColorBrush(global::Avalonia.Media.Colors.DarkRed);
 
     public double WarningThreshold { get; } = 30;
     public double ErrorThreshold { get; } = 15;

@@ -28,7 +28,7 @@ public class Pm3302ServiceImageLoader : IValueConverter
         {
             // Only a target that accepts a Bitmap is served; a string bound to any other target
             // falls through to the exception below.
-            if (targetType.IsAssignableFrom(typeof(Avalonia.Media.Imaging.Bitmap)))
+            if (targetType.IsAssignableFrom(typeof(global::Avalonia.Media.Imaging.Bitmap)))
             {
                 Uri uri;
 
@@ -49,7 +49,7 @@ public class Pm3302ServiceImageLoader : IValueConverter
                 {
                     return null;
                 }
-                return new Avalonia.Media.Imaging.Bitmap(
+                return new global::Avalonia.Media.Imaging.Bitmap(
                     AssetLoader.Open(uri));
             }
         }

@@ -9,7 +9,6 @@ using Avalonia.Media;
 using CommunityToolkit.Mvvm.Input;
 using Tordenia.Zera;
 using System.Windows.Input;
-using Zaldefen.Common.Extensions.Logging;
 using Zaldefen.Common.Math;
 using ObveDex.Model;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;

@@ -17,7 +17,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Properties
         [UserScopedSetting, DefaultSettingValue("True")]
         public bool AudioFeedbackEnabled { get => (bool)this[nameof(AudioFeedbackEnabled)]; set => this[nameof(AudioFeedbackEnabled)] = value; }
 
-        [UserScopedSetting, DefaultSettingValue("115200")]
+        [UserScopedSetting, DefaultSettingValue("38400")]
         public int Comissioning_Baud { get => (int)this[nameof(Comissioning_Baud)]; set => this[nameof(Comissioning_Baud)] = value; }
 
         [UserScopedSetting, DefaultSettingValue("")]
@@ -28,6 +28,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Properties
 
         [UserScopedSetting, DefaultSettingValue("1024")]
         public int Comissioning_ReadLimit { get => (int)this[nameof(Comissioning_ReadLimit)]; set => this[nameof(Comissioning_ReadLimit)] = value; }
+
+        [UserScopedSetting, DefaultSettingValue("980")]
+        public int Comissioning_BootmePort { get => (int)this[nameof(Comissioning_BootmePort)]; set => this[nameof(Comissioning_BootmePort)] = value; }
+
+        [UserScopedSetting, DefaultSettingValue("980")]
+        public int Comissioning_CmdPort { get => (int)this[nameof(Comissioning_CmdPort)]; set => this[nameof(Comissioning_CmdPort)] = value; }
+
+        [UserScopedSetting, DefaultSettingValue("1024")]
+        public int Comissioning_DataPort { get => (int)this[nameof(Comissioning_DataPort)]; set => this[nameof(Comissioning_DataPort)] = value; }
 
         [UserScopedSetting, DefaultSettingValue("1")]
         public double CtErrorLimits { get => (double)this[nameof(CtErrorLimits)]; set => this[nameof(CtErrorLimits)] = value; }

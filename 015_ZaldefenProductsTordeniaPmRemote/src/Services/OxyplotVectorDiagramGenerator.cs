@@ -55,11 +55,11 @@ public class OxyplotVectorDiagramGenerator : IVectorDiagramGenerator
 		// Voltages take the even slots 0, 2 and 4 and currents the odd slots 1, 3 and 5, so the
 		// six vectors interleave as Va, Ia, Vb, Ib, Vc, Ic and never overwrite each other.
 		model.SetVectorRange(voltage, voltageEnabled,
-			new() { Phase1 = "Va", Phase2 = "Vb", Phase3 = "Vc" },
-			index: new() { Phase1 = 0, Phase2 = 2, Phase3 = 4 });
+			new PhaseValueSet<string>() { Phase1 = "Va", Phase2 = "Vb", Phase3 = "Vc" },
+			index: new PhaseValueSet<int>() { Phase1 = 0, Phase2 = 2, Phase3 = 4 });
 		model.SetVectorRange(current, currentEnabled,
-			new() { Phase1 = "Ia", Phase2 = "Ib", Phase3 = "Ic" },
-			index: new() { Phase1 = 1, Phase2 = 3, Phase3 = 5 });
+			new PhaseValueSet<string>() { Phase1 = "Ia", Phase2 = "Ib", Phase3 = "Ic" },
+			index: new PhaseValueSet<int>() { Phase1 = 1, Phase2 = 3, Phase3 = 5 });
 		// The exported image is always 400 by 400.
 		return OxyplotExportService.ExportBytes(model.Graph, width: 400, height: 400);
 	}

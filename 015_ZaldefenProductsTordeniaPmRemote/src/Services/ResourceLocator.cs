@@ -16,6 +16,7 @@ using CommandLine;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 
+using Zaldefen.Avalonia.Util;
 using Zaldefen.Common;
 using Zaldefen.Common.Services;
 using Zaldefen.Common.Util;

@@ -368,6 +368,7 @@ public class MainViewModel : NavigableViewModel
         AdminGenerateIdealSchemaCommand = new AsyncRelayCommand(GenerateIdealJsonFile);
         GenerateLicenseKeyCommand = new AsyncRelayCommand(GenerateLicenseKey);
         ViewLabAutoTestScreenCommand = new RelayCommand(GoToAutoTest);
+        ViewLabDriveScreenCommand = new RelayCommand(ShowLoadboxDriveScreen);
         SyncLegacyAnalyzerDbCommand = new AsyncRelayCommand(SyncLegacyAnalyzerDbAsync);
         SyncFromLegacyAnalyzerDbCommand = new AsyncRelayCommand(SyncFromLegacyAnalyzerDbAsync);
         SyncToLegacyAnalyzerDbCommand = new AsyncRelayCommand(SyncToLegacyAnalyzerDbAsync);

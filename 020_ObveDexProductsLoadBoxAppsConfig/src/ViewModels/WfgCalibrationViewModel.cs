@@ -296,7 +296,9 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
         /// </summary>
         private void Copy(IWfgCalibrationTable other)
         {
-            FrequencyCalibration.Copy(other.FrequencyCalibration);
+            // The frequency limits bound to the view clip one another, so they are set on the UI
+            // thread too, in order.
+            this.SafeInvoke(() => FrequencyCalibration.Copy(other.FrequencyCalibration));
             // Changes to the lists go through SafeInvoke because Copy can run off the UI thread,
             // for example during a load.
             this.SafeInvoke(() =>

@@ -389,6 +389,14 @@ public class BidiSipcClient : IDisposable
             
         }
 
+        public bool HasMessage(string name)
+        {
+            lock (waitHandles)
+            {
+                return responseQueue.ContainsKey(name);
+            }
+        }
+
         public ISipcResponse? GetMessage(string name)
         {
             lock (waitHandles)
@@ -610,7 +618,10 @@ public class BidiSipcClient : IDisposable
 
                             var t2 = DateTime.UtcNow;
 
-                            if (!wait.WaitOne(timeout))
+                            // The acknowledgement and the response may both have arrived
+                            // before the first wait, their two Sets collapsing into one; the
+                            // response is then already queued.
+                            if (!responseQueue.HasMessage(tag) && !wait.WaitOne(timeout))
                             {
                                 throw new SipcRequestTimeoutException(method, tag, timeout, true, attempts + 1, maxRetries + 1);
                             }

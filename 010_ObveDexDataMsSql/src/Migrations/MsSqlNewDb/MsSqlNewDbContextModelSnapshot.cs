@@ -10,5 +10,6 @@ namespace ObveDex.Data.MsSql.Migrations.MsSqlNewDb
     [DbContext(typeof(MsSqlNewDbContext))]
     partial class MsSqlNewDbContextModelSnapshot : ModelSnapshot
     {
+        protected override void BuildModel(ModelBuilder modelBuilder) => MsSqlDbContextModelSnapshot.Build(modelBuilder);
     }
 }

@@ -12,9 +12,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs
     using System;
     using System.Collections.Generic;
 
-    using Avalonia;
-    using Avalonia.Controls;
-    using Avalonia.Media;
+    using global::Avalonia;
+    using global::Avalonia.Controls;
+    using global::Avalonia.Media;
 
     using OxyPlot;
     using OxyPlot.Annotations;

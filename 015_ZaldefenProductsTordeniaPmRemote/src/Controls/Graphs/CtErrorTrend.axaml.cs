@@ -16,7 +16,6 @@ using Avalonia.Interactivity;
 using OxyPlot;
 using OxyPlot.Axes;
 using OxyPlot.Series;
-using Zaldefen.Avalonia.Extensions.AvaloniaPropertyExtensions;
 using ObveDex.Model;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 

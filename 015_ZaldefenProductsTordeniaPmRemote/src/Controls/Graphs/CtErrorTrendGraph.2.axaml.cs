@@ -18,9 +18,6 @@ using OxyPlot.Avalonia;
 using OxyPlot.Series;
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using Zaldefen.Products.Tordenia.PmRemote.Lib;
-using Point = Avalonia.Point;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs
 {

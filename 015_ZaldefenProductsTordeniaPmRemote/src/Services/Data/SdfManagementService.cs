@@ -14,7 +14,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Zaldefen.Mvvm.AvaloniaUi;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Legacy;
@@ -56,7 +55,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data
 
         public static void LoadCurrentDatabaseIntoSDF(FileInfo dbFile)
         {
-            var sites = ResourceLocator.StaticResolve<TordeniaDbContext>().Sites;
+            IQueryable<ObveDex.Data.Entities.Sites.Site> sites = ResourceLocator.StaticResolve<TordeniaDbContext>().Sites;
             // With no key sites configured, the query stays unfiltered and every site is exported.
             // Each stored entry must parse as a long, or long.Parse throws before anything is
             // written; e.g. entries "12" and "40" export only sites 12 and 40.

@@ -47,6 +47,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Hardware
             AvalibleLoadBoxes.Clear();
 
             InitilizeMT707BaseLoadBoxes();
+            Initilize_335V();
         }
 
         private void InitilizeMT707BaseLoadBoxes()

@@ -21,7 +21,7 @@ public static class LabMeterTestDriveDefaultService
 
 	public const string DEFAULT_CSV_RESOUECE_NAME = @"Zaldefen.Products.Tordenia.PmRemote.Resources.DriveSettings.csv";
 
-	public static string FileLocation { get; set; } = @"Configs\DriveSettings.csv";
+	public static string FileLocation { get; set; } = @"Configs/DriveSettings.csv";
 	public static string CsvDelimiter { get; set; } = ",";
 
     private static List<MeterTestDriveData> _csv_data;

@@ -12,7 +12,6 @@ using Zaldefen.Mvvm.ViewModel;
 
 using CsvHelper.Configuration.Attributes;
 
-using Zaldefen.Common.CalculationHelpers;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Services.Lab
 {

@@ -597,7 +597,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                 var loader = new JsonSaveSystem<AutoCalState>();
                 // The JSON loader reports failure through its return value; in that case the
                 // method returns before touching TestVectors, so the current setup survives.
-                bool WasSuccessful = loader.Load(out var state, HiddenFileLocationService.GetAppDataFolder(fileToLoad));
+                bool WasSuccessful = loader.Load(out AutoCalState state, HiddenFileLocationService.GetAppDataFolder(fileToLoad));
                 if (!WasSuccessful)
                 {
                     return WasSuccessful;

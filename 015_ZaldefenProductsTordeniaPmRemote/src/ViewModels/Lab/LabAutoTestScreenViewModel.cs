@@ -30,9 +30,6 @@ using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Tests.Setups;
 using ObveDex.Data.Entities;
 using ObveDex.Model;
-using Zaldefen.Products.Tordenia.PmRemote.Contracts.Datasource;
-using Zaldefen.Products.Tordenia.PmRemote.Contracts.Datasource.Lab;
-using Zaldefen.Products.Tordenia.PmRemote.Contracts.Datasource.Nav;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Lab;
@@ -432,7 +429,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 MeterComponent = SelectedMeter,
                 OverallKt = TestKt,
                 TestDate = DateTime.Now,
-                ComponentType = ComponentTypes.PRM
+                ComponentType = ComponentTypes.Meter
             }.Build();
             dbCtx.ComponentMasterTestRecords.Add(record);
             dbCtx.SaveChanges();
@@ -487,7 +484,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 DrivePowerFactor = labTest.PowerFactorSystem,
                 DrivePfLead = true,
                 DriveDeliver = true,
-                Phases = PhaseSet.Abc,
+                Phases = PhaseSet.ABC,
                 PercentRegistration = labTest.Registration,
                 MeterVersion = SelectedMeter.LatestVersion,
                 ServiceType = SelectedMeter.LatestVersion.MeterForm.ServiceTypes.First(c => c.AnsiName == SelectedServiceType),
@@ -606,15 +603,15 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
             voltageCount++;
         }
         var currentCount = 0.0;
-        if (testDrive.Ia > 0 && singleTestSetup.Phases.HasFlag(PhaseSet.Apply1))
+        if (testDrive.Ia > 0 && singleTestSetup.Phases.HasFlag(PhaseSet.A))
         {
             currentCount++;
         }
-        if (testDrive.Ib > 0 && singleTestSetup.Phases.HasFlag(PhaseSet.Apply2))
+        if (testDrive.Ib > 0 && singleTestSetup.Phases.HasFlag(PhaseSet.B))
         {
             currentCount++;
         }
-        if (testDrive.Ic > 0 && singleTestSetup.Phases.HasFlag(PhaseSet.Apply3))
+        if (testDrive.Ic > 0 && singleTestSetup.Phases.HasFlag(PhaseSet.C))
         {
             currentCount++;
         }
@@ -671,7 +668,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
 
         // Phases not applied in this test are replaced with zero and inactive, whatever the
         // adjustments produced.
-        if (!singleTestSetup.Phases.HasFlag(PhaseSet.Apply1))
+        if (!singleTestSetup.Phases.HasFlag(PhaseSet.A))
         {
             def1Current = new()
             {
@@ -680,7 +677,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 Active = false,
             };
         }
-        if (!singleTestSetup.Phases.HasFlag(PhaseSet.Apply2))
+        if (!singleTestSetup.Phases.HasFlag(PhaseSet.B))
         {
             def2Current = new()
             {
@@ -689,7 +686,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 Active = false,
             };
         }
-        if (!singleTestSetup.Phases.HasFlag(PhaseSet.Apply3))
+        if (!singleTestSetup.Phases.HasFlag(PhaseSet.C))
         {
             def3Current = new()
             {
@@ -705,7 +702,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
         // were.
         switch (PhantomLoadSetup.Tests.ToList()[testIndex].Rotation)
         {
-            case PhaseRotation.Abc:
+            case PhaseRotation.ABC:
                 _voltMap = new WaveformPhaseMapping()
                 {
                     A_Phase = def1Voltage,
@@ -722,7 +719,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 };
                 break;
 
-            case PhaseRotation.Acb:
+            case PhaseRotation.ACB:
                 _voltMap = new WaveformPhaseMapping()
                 {
                     A_Phase = def1Voltage,
@@ -739,7 +736,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 };
                 break;
 
-            case PhaseRotation.Bca:
+            case PhaseRotation.BCA:
                 _voltMap = new WaveformPhaseMapping()
                 {
                     A_Phase = def2Voltage,
@@ -756,7 +753,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 };
                 break;
 
-            case PhaseRotation.Bac:
+            case PhaseRotation.BAC:
                 _voltMap = new WaveformPhaseMapping()
                 {
                     A_Phase = def2Voltage,
@@ -773,7 +770,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 };
                 break;
 
-            case PhaseRotation.Cab:
+            case PhaseRotation.CAB:
                 _voltMap = new WaveformPhaseMapping()
                 {
                     A_Phase = def3Voltage,
@@ -790,7 +787,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 };
                 break;
 
-            case PhaseRotation.Cba:
+            case PhaseRotation.CBA:
                 _voltMap = new WaveformPhaseMapping()
                 {
                     A_Phase = def3Voltage,

@@ -16,8 +16,8 @@ using System.Diagnostics.CodeAnalysis;
 
 using Zaldefen.Common.IO;
 using Zaldefen.Common.StateMachine;
+using Zaldefen.Common;
 using Zaldefen.Common.Util;
-using Zaldefen.Avalonia.Devices.SerialPortFactory;
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
@@ -26,7 +26,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Models;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Lab;
 using Zaldefen.Products.Tordenia.PmRemote.Lab.MeterTest.StateMachine;
-using Zaldefen.Products.Tordenia.PmRemote.Lab.Math;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Lab;
 using Avalonia.Collections;
@@ -37,7 +36,6 @@ using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Sites.Services;
 using ObveDex.Data.Entities.Tests.Setups;
 using ObveDex.Data.EfCore;
-using ObveDex.Data.EfCore.Components;
 using ObveDex.Model;
 using Tordenia.Zera;
 using Tordenia.Comm;
@@ -326,7 +324,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                     DrivePowerFactor = coreTestResult.PowerFactorSystem,
                     DrivePfLead = true,
                     DriveDeliver = true,
-                    Phases = PhaseSet.Any,
+                    Phases = PhaseSet.All,
                     PercentRegistration = coreTestResult.Registration,
                     Passed = true,
                     Finished = DateTime.Now + coreTestResult.TimeElapsed,

@@ -20,8 +20,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Services.Hardware;
 using ObveDex.Data.Entities.Sites.Services;
 using ObveDex.Data.EfCore;
 using ObveDex.Hardware;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Dispatch;
-using Zaldefen.Products.Tordenia.PmRemote.Services.VectorDiagram;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.LoadBox
 {
@@ -135,7 +133,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.LoadBox
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (LoadBoxSelectionVM.Selection.Status == LoadboxStatus.WfgOn)
+            if (LoadBoxSelectionVM.Selection.Status == LoadboxStatus.On)
             { LoadBoxSelectionVM.Selection.StopWFG(); }
             LoadboxService.Dispose();
             base.Dispose(disposing);

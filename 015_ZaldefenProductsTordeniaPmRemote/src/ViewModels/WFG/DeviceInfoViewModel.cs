@@ -33,6 +33,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.WFG {
 
 		readonly ILoadBoxAdminClient client;
 
+		/// <summary>
+		/// The application's dialog service (the main window's), as the other PmRemote screens use.
+		/// </summary>
+		readonly IDialogService dialogService = ResourceLocator.StaticResolve<IDialogService>();
+
 		public event EventHandler Canceled;
 
 		public ICommand SetMfgDateTodayCommand { get; }

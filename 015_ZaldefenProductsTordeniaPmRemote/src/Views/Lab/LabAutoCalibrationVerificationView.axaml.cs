@@ -9,7 +9,6 @@ using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
 using Avalonia.Threading;
 using Zaldefen.Avalonia;
-using Zaldefen.Products.Tordenia.PmRemote.Models.Lab.AutoCalibration;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Lab
@@ -28,5 +27,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Lab
             // binding is used.
             InitializeComponent();
         }
+
+        private void InitializeComponent() => AvaloniaXamlLoader.Load(this);
     }
 }

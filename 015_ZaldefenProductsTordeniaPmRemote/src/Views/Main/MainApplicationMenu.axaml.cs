@@ -11,4 +11,6 @@ public partial class MainApplicationMenu : Window
     {
         InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

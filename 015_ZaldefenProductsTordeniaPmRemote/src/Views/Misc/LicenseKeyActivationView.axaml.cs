@@ -13,4 +13,6 @@ public partial class LicenseKeyActivationView : UserControl
         // Creates the controls declared in the markup; without it the view is empty.
         InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

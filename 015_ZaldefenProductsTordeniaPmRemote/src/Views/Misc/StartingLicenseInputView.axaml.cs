@@ -3,7 +3,6 @@
  * DataContext.
  */
 using Avalonia.Controls;
-using Zaldefen.Mvvm.Regions;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Misc;
 
@@ -13,4 +12,6 @@ public partial class StartingLicenseInputView : UserControl
     {
         InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

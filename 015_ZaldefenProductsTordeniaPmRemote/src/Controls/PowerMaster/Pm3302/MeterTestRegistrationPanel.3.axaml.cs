@@ -8,7 +8,6 @@
 using Avalonia;
 using Avalonia.Controls;
 using CommunityToolkit.Mvvm.ComponentModel;
-using ObveDex.Data.Sql.Connection;
 using ObveDex.Mvvm.Model;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Controls.PowerMaster.Pm3302

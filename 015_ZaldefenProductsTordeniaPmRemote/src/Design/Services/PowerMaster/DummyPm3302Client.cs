@@ -530,10 +530,10 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         // replaced by its metered voltage and current labels.
         if (alocation is not null)
             vphap.Copy(alocation.MeterVoltageLabels,
-                meteredPhase => meteredPhase.GetSecondaryVoltage());
+                PhaseDesignator.GetSecondaryVoltage);
         if (alocation is not null)
             iphap.Copy(alocation.MeterCurrentLabels,
-                meteredPhase => meteredPhase.GetSecondaryCurrent());
+                PhaseDesignator.GetSecondaryCurrent);
 
         if (pp1 == PowerSet.PI || pp1 == PowerSet.SI)
             vtemp = alocation?.MeterCurrent;
@@ -585,9 +585,9 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         var pf = pfr;
         // Each phase's power factor is the cosine of its voltage angle minus its current angle in
         // degrees. Equal angles give a power factor of 1.
-        pf.Phase1 = AngleUtils.Cos(AngleUnit.Degrees, avg.V1.Phase - avg.I1.Phase);
-        pf.Phase2 = AngleUtils.Cos(AngleUnit.Degrees, avg.V2.Phase - avg.I2.Phase);
-        pf.Phase3 = AngleUtils.Cos(AngleUnit.Degrees, avg.V3.Phase - avg.I3.Phase);
+        pf.Phase1 = AngleUtils.Cos(AngleUnit.Degree, avg.V1.Phase - avg.I1.Phase);
+        pf.Phase2 = AngleUtils.Cos(AngleUnit.Degree, avg.V2.Phase - avg.I2.Phase);
+        pf.Phase3 = AngleUtils.Cos(AngleUnit.Degree, avg.V3.Phase - avg.I3.Phase);
 
         // Per-phase VA is the product of the magnitudes, and watts are VA times power factor. For
         // example, 120 V and 5 A at matching angles give 600 VA and about 600 W.

@@ -7,7 +7,6 @@
  */
 using Tordenia.Vsw.Service;
 using Tordenia.Zera;
-using Zaldefen.Common.Extensions.Logging;
 using Zaldefen.Common.StateMachine.Async;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests.Setups;

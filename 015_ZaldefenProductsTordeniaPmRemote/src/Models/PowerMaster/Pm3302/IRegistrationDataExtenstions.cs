@@ -66,6 +66,14 @@ public static class IRegistrationDataExtenstions
     }
     
     /// <summary>
+    /// The same copy for callers that pass a builder without type arguments; T is taken from the
+    /// builder's base type.
+    /// </summary>
+    public static void CopyToRecord<T>(this IMeterTestData data, MeterTest.Builder<T> record)
+        where T : MeterTest
+        => data.CopyToRecord<T, MeterTest.Builder<T>>(record);
+
+    /// <summary>
     /// Do a 'calc reg'<br/>
     /// Compare the number of pulses expected to be received by the number actually recieved within the test timeframe
     /// </summary>

@@ -331,13 +331,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302
 
             // Each voltage and current phasor is replaced by a new one built from 0, while VSys
             // and ISys are plain numbers set directly.
-            RmsValues.V1 = new(0);
-            RmsValues.V2 = new(0);
-            RmsValues.V3 = new(0);
+            RmsValues.V1 = new(0, 0);
+            RmsValues.V2 = new(0, 0);
+            RmsValues.V3 = new(0, 0);
             RmsValues.VSys = 0;
-            RmsValues.I1 = new(0);
-            RmsValues.I2 = new(0);
-            RmsValues.I3 = new(0);
+            RmsValues.I1 = new(0, 0);
+            RmsValues.I2 = new(0, 0);
+            RmsValues.I3 = new(0, 0);
             RmsValues.ISys = 0;
 
 

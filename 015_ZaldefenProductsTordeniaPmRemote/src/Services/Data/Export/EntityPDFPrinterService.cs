@@ -5,7 +5,6 @@
  * whole test group back from the database, so each group is printed only once. The calling thread
  * blocks until each print call returns.
  */
-using Zaldefen.Common.Extensions;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports;
 using Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData.Reports;
 using Avalonia;
@@ -16,16 +15,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zaldefen.Avalonia.Util;
-using Zaldefen.Mvvm.Input;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Data.EfCore;
-using ObveDex.Data.Entities.Sites.Components.TestSetups;
-using ObveDex.Data.Entities.Sites.Components.TestSetups.Commonly;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.MeterTests;
 using ObveDex.Data.Entities.Tests.TransformerTests;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData;
-using Zaldefen.Products.Tordenia.PmRemote.ViewModels.TestManagers;
 using ObveDex.Data.Entities.Sites.Components;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
@@ -61,7 +56,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
             // The window is created and printed on the Avalonia UI thread, and Wait blocks the
             // caller until that work ends. The empty catch swallows any exception, so a failed
             // print returns normally.
-            ThreadingUtils.SafeInvokeAsync(Avalonia.Threading.Dispatcher.UIThread, async () => {
+            ThreadingUtils.SafeInvokeAsync(global::Avalonia.Threading.Dispatcher.UIThread, async () => {
                 try
                 {
                     display = new ReportPrinterWindow();

@@ -13,18 +13,15 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Avalonia.Controls.Templates;
 using ObveDex.Data.Entities.Tests;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Formats.Hioki;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Formats.Tordenia;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Formats.Teriffic;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Avalonia.Controls;
 using ObveDex.Data.Entities.Componants;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Tabular;
 using System.Linq;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export {
+#if OLD_EXPORT_API // the live form of this interface is ITestDataExportService.2.cs
 	/// <summary>
 	/// Results are typed as FileSystemInfo so one result can describe either a single written file
 	/// or a directory of files.
@@ -105,6 +102,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export {
 		/// </summary>
 		event EventHandler<IConfigurable> ShowConfigurable;
 	}
+
+#endif
 
 	/// <summary>
 	/// Places an attribute on a ConfigurationPanelViewModel for the locator (IView) 

@@ -7,7 +7,6 @@
 using System;
 using System.Diagnostics;
 using System.Threading.Tasks;
-using Zaldefen.Mvvm.AvaloniaUi;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Legacy;

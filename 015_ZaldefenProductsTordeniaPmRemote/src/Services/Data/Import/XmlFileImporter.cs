@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using Avalonia.Controls;
 using Zaldefen.Avalonia.Services;
 using ObveDex.Data.Legacy;
-using Zaldefen.Products.Tordenia.PmRemote.Commands;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using ObveDex.Data.Services;
 using Zaldefen.Mvvm.Services.Dialog;

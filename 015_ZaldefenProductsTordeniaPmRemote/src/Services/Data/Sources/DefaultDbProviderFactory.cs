@@ -45,9 +45,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Sources
                 catch (Exception ex)
                 {
                     Trace.TraceError(ex.Message);
-                    return IDbProivderFactory.DbConnectionStatus.ConnectionFailed;
+                    return IDbProivderFactory.DbConnectionStatus.Failure;
                 }
-                return testDb.Database.CanConnect() ? IDbProivderFactory.DbConnectionStatus.Success : IDbProivderFactory.DbConnectionStatus.ConnectionFailed;
+                return testDb.Database.CanConnect() ? IDbProivderFactory.DbConnectionStatus.Success : IDbProivderFactory.DbConnectionStatus.Failure;
             }
         }
     }

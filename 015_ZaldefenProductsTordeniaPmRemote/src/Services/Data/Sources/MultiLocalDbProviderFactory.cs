@@ -48,9 +48,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Sources
                     // Any migration failure, including an unreachable server, is traced by message
                     // only and reported as ConnectionFailed.
                     Trace.TraceError(ex.Message);
-                    return IDbProivderFactory.DbConnectionStatus.ConnectionFailed;
+                    return IDbProivderFactory.DbConnectionStatus.Failure;
                 }
-                return testDb.Database.CanConnect() ? IDbProivderFactory.DbConnectionStatus.Success : IDbProivderFactory.DbConnectionStatus.ConnectionFailed;
+                return testDb.Database.CanConnect() ? IDbProivderFactory.DbConnectionStatus.Success : IDbProivderFactory.DbConnectionStatus.Failure;
             }
         }
     }

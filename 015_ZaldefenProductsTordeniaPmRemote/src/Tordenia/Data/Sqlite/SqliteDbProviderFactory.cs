@@ -1,7 +1,7 @@
 /*
  * Builds SQLite database contexts that all point at one database file, taken from a saved setting
  * or a default location. The connection check first applies pending migrations and then asks
- * whether the database can be reached. Either failure is reported as a changed connection. Backups
+ * whether the database can be reached. Either failure is reported as Failure. Backups
  * copy the file into its own folder under a UTC timestamped name.
  */
 using System;
@@ -54,11 +54,11 @@ public class SqliteDbProviderFactory : ObveDex.Data.Services.AbstractDbProviderF
         {
             Trace.TraceError( x.Message );
             // Migration errors are traced and returned as a status rather than thrown.
-            return IDbProivderFactory.DbConnectionStatus.CONNECTION_CHANGED;
+            return IDbProivderFactory.DbConnectionStatus.Failure;
         }
         return c.Database.CanConnect()
-            ? IDbProivderFactory.DbConnectionStatus.SUCCESS
-            : IDbProivderFactory.DbConnectionStatus.CONNECTION_CHANGED; ;
+            ? IDbProivderFactory.DbConnectionStatus.Success
+            : IDbProivderFactory.DbConnectionStatus.Failure; ;
     }
 
     protected override TordeniaDbContext GetConnection(string cStr)

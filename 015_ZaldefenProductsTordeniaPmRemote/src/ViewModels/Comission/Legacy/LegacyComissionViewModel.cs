@@ -17,7 +17,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using Tordenia.LegacyCommission;
-using Tordenia.LegacyCommission.License;
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
@@ -145,7 +144,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy
             Status = Strings.commision_stepTwo;
             // Constructing the facade is the whole start step here; results come back through
             // OnFinishedCallback and OnStatusChangeCallback.
-            Facade = new LegacyComissionFacade(Settings.Default.Comissioning_COM, BaudRates.Selection, Bin_File, OnFinishedCallback, OnStatusChangeCallback, Settings.Default.Comissioning_ReadLimit);
+            Facade = new LegacyComissionFacade(Settings.Default.Comissioning_COM, BaudRates.Selection, Bin_File, OnFinishedCallback, OnStatusChangeCallback, Settings.Default.Comissioning_ReadLimit,
+                Settings.Default.Comissioning_BootmePort, Settings.Default.Comissioning_CmdPort, Settings.Default.Comissioning_DataPort);
             // The handler is attached after construction, so it catches only events the facade
             // raises from this point on.
             Facade.OnWrongBaudDetected += WrongBaudDeteted;
@@ -185,7 +185,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy
         private void OnFinishedCallback(bool obj)
         {
             
-            SoundManager.PlaySound(obj ? SoundType.SuccessUNComplete : SoundType.CurrentEntryRequiredHighPitch);
+            SoundManager.PlaySound(obj ? SoundType.Test_Complete : SoundType.Error);
 
             // The message is awaited on a background task so the stop below is not held up by the
             // dialog.

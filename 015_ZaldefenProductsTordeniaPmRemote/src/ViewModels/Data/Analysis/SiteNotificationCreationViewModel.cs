@@ -11,7 +11,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Input;
 using Zaldefen.Mvvm.Services.Dialog;
-using ObveDex.Data.Entities.Sites.Areas;
 using ObveDex.Data.Entities.Tests.MeterTests;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis

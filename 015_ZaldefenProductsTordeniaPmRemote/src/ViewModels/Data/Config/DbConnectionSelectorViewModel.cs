@@ -57,7 +57,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
 
         protected override bool CanConfirm()
         {
-            return Options.Selection?.ConnectionStatus == IDbProivderFactory.DbConnectionStatus.ConnectionSuccessful;
+            return Options.Selection?.ConnectionStatus == IDbProivderFactory.DbConnectionStatus.Success;
         }
 
         protected override EventArgs DoConfirm()

@@ -173,11 +173,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
             // Show the messages for status of sync
             if (result)
             {
-                var resultDialogResult = await Singleton<PopupWindowDialogService>.Instance.ShowMessage(Strings.Db_Sync_Success, Strings.DlgTitle_Success);
+                await Singleton<PopupWindowDialogService>.Instance.ShowMessage(Strings.Db_Sync_Success, Strings.DlgTitle_Success);
             }
             else
             {
-                var resultDialogResult = await Singleton<PopupWindowDialogService>.Instance.ShowMessage(Strings.Db_Sync_Failed + " " + err, Strings.DlgTitle_Error);
+                await Singleton<PopupWindowDialogService>.Instance.ShowMessage(Strings.Db_Sync_Failed + " " + err, Strings.DlgTitle_Error);
             }
 
             // Save and update last merge time

@@ -28,6 +28,7 @@ using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Csv;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Json;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor;
+using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Xlsl;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Filters;
 using ObveDex.Data.Entities.Componants;
 using ObveDex.Data.Entities.Sites;
@@ -178,7 +179,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export
         /// view can be previewed.
         /// </summary>
         public TestDataExportViewModel()
-            : this(DummyTestDb.Instance, DummyDialogService.Instance, new TestDataExportServiceLocator())
+            : this(Singleton<DummyTestDb>.Instance, Singleton<DummyDialogService>.Instance, new TestDataExportServiceLocator())
         {
             this.EnsureDesignMode();
         }
@@ -255,6 +256,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export
             // Same manual call as for the master list. It runs second, so its non-null selection
             // is what leaves ShowExportConfig set to true.
             MeterTestExporters_SelectionChanged(MeterTestExporters, MeterTestExporters.Selection);
+
+            // The CT records go to the component exporter that is not meter-specific.
+            CtTestExporters.Add(new ExcelTestExporterService());
+            CtTestExporters.Selection = CtTestExporters.First();
         }
 
         /// <summary>
@@ -321,8 +326,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export
         private void Exporters_SelectionChanged(object sender, ITestDataExportService e)
         {
             // Tell the exporter command that it's executable state has changed
-            if (this.ExportCommand is RelayCommand c)
-                SafeInvoke(c.NotifyCanExecuteChanged);
+            if (this.ExportCommand is IRelayCommand c)
+                ThreadingUtils.SafeInvoke(c.NotifyCanExecuteChanged);
 
             // Unhooking the previous exporter first stops it from reaching this view model and
             // stops a reselected exporter from being subscribed twice.
@@ -358,8 +363,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export
         private void MeterTestExporters_SelectionChanged(object? sender, IComponantTestDataExportService? e)
         {
             // Tell the exporter command that it's executable state has changed
-            if (this.ExportMeterTestCommand is RelayCommand c)
-                SafeInvoke(c.NotifyCanExecuteChanged);
+            if (this.ExportMeterTestCommand is IRelayCommand c)
+                ThreadingUtils.SafeInvoke(c.NotifyCanExecuteChanged);
 
             if (lastCompSvc != null)
             {
@@ -442,7 +447,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export
             records = records.OrderBy(x => x.Site.Name).ThenBy(x => x.Created);
 
             // Add the master test records
-            SafeInvoke(() =>
+            ThreadingUtils.SafeInvoke(() =>
             {
                 // Clear 
                 MasterTestRecords.Clear();
@@ -469,7 +474,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export
             records = MeterTestFilters.ApplyFilter(records);
 
             // Add the master test records
-            SafeInvoke(() =>
+            ThreadingUtils.SafeInvoke(() =>
             {
                 // Clear
                 MeterComponantMasterTestRecords.Clear();
@@ -486,7 +491,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export
             records = CtTestFilters.ApplyFilter(records);
 
             // Add the master test records
-            SafeInvoke(() =>
+            ThreadingUtils.SafeInvoke(() =>
             {
                 // Clear
                 CtComponantMasterTestRecords.Clear();
@@ -603,12 +608,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export
         /// <returns>The task responsible for doing this</returns>
         public async Task ExportCtTestDataFile()
         {
-            var exporter = MeterTestExporters.Selection;
+            var exporter = CtTestExporters.Selection;
             if (exporter == null) return;
 
             try
             {
-                var file = await exporter.ExportTestDataAsync(MeterComponantMasterTestRecords.SelectedItems, SelectSaveFileAsync, SelectSaveDirAsync);
+                var file = await exporter.ExportTestDataAsync(CtComponantMasterTestRecords.SelectedItems, SelectSaveFileAsync, SelectSaveDirAsync);
                 if (file != null)
                 {
                     await dialogService.ShowMessage(string.Format(FormatStrings.Status_TestExportSuccess, file), Strings.DlgTitle_Success);

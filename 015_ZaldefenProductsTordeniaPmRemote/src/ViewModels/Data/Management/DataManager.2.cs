@@ -13,7 +13,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 
 using CommunityToolkit.Mvvm.Input;
-using Zaldefen.Mvvm.Observables;
 using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Data.EfCore;
@@ -80,6 +79,15 @@ public abstract class DataManager<T> : DataManager
         RaiseCanEditItemChanged();
         SafeCommandNotify(HideItemsCommand);
         SafeCommandNotify(UnhideItemsCommand);
+    }
+
+    /// <summary>
+    /// Re-queries the guards of the edit and clone commands, which depend on the selection.
+    /// </summary>
+    protected void RaiseCanEditItemChanged()
+    {
+        SafeCommandNotify(EditItemCommand);
+        SafeCommandNotify(CloneItemCommand);
     }
 
     private bool CanHideItems(System.Collections.IList? items)

@@ -15,7 +15,6 @@ using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.Entities.Componants;
 using ObveDex.Data.EfCore;
-using ObveDex.Data.EfCore.Componants;
 using Zaldefen.Products.Tordenia.PmRemote.Design;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;

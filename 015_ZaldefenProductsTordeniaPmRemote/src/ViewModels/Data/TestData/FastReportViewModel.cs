@@ -21,7 +21,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
         /// <summary>
         /// The report image.
         /// </summary>
-        private IBitmap _reportImage;
+        private Bitmap _reportImage;
         /// <summary>
         /// Gets or sets the name of the test type.
         /// </summary>
@@ -55,7 +55,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
         /// <summary>
         /// Gets the report image to the bound view.
         /// </summary>
-        public IBitmap? Report
+        public Bitmap? Report
         {
             // Setting Report through SetProperty raises the change notification the bound view
             // needs in order to redraw.

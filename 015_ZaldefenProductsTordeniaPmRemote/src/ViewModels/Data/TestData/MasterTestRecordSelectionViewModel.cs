@@ -26,31 +26,17 @@ using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data;
 using ObveDex.Data.Entities;
 using ObveDex.Data.Entities.Componants;
-using ObveDex.Data.Entities.Meters;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.MeterTests;
 using ObveDex.Data.Entities.Tests.TransformerTests;
-using ObveDex.Data.Entities.Users;
 using ObveDex.Data.EntitySummary;
-using ObveDex.Data.EntitySummary.ReportModels;
-using ObveDex.Data.EntitySummary.ReportModels.Components;
-using ObveDex.Data.EntitySummary.ReportModels.Components.Load;
-using ObveDex.Data.EntitySummary.ReportModels.Components.PhantomLoad;
-using ObveDex.Data.EntitySummary.ReportModels.Components.Temperature;
-using ObveDex.Data.EntitySummary.ReportModels.Components.Voltage;
-using ObveDex.Data.EntitySummary.ReportModels.Meters;
-using ObveDex.Data.Period8;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Components;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Components.PhantomLoad;
 using Zaldefen.Products.Tordenia.PmRemote.Services.FastReport;
-using Zaldefen.Products.Tordenia.PmRemote.Services.SqliteDb;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Filters;
-using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Filters.Meter;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using ObveDex.Data.EfCore;
 
@@ -725,7 +711,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
         private void LoadMeterComponentTests()
         {
             this.MeterComponenetTests.Clear();
-            var meterTests = dbCtx.ComponentMasterTestRecords.Where(c => c.ComponentType == ComponentType.Meter);
+            var meterTests = dbCtx.ComponentMasterTestRecords.Where(c => c.ComponentType == ComponentTypes.Meter);
             meterTests = MeterFilters.ApplyFilter(meterTests);
 
             // Count and AddRange each enumerate the query, so the database is queried twice and
@@ -742,7 +728,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
         {
             this.CtComponenetTests.Clear();
             // Records without any ComponentTests are left out.
-            var cts = dbCtx.ComponentMasterTestRecords.Where(c => c.ComponentType == ComponentType.Transformer).Where(c => c.ComponentTests.Count() > 0);
+            var cts = dbCtx.ComponentMasterTestRecords.Where(c => c.ComponentType == ComponentTypes.CT).Where(c => c.ComponentTests.Count() > 0);
             CtComponenetTests.AddRange(cts.Select(c => new CtComponantTestSummary(c)));
 
         }

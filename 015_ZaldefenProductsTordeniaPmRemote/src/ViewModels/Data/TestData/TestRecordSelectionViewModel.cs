@@ -9,9 +9,7 @@
 using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Zaldefen.Avalonia.ViewModel;
 using Zaldefen.Avalonia.Design;
-using Zaldefen.Mvvm.Commands;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Data.Entities.Componants;
 using ObveDex.Data.Entities.Tests;
@@ -21,7 +19,6 @@ using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Windows.Input;
 using System.Linq;
-using Zaldefen.Common.Extensions;
 using ObveDex.Data.Entities.Tests.TransformerTests;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
@@ -214,7 +211,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
                 case ComponentTypes.Meter:
                     LoadComponenetMeterTest(rec);
                     break;
-                case ComponentTypes.Ct:
+                case ComponentTypes.CT:
                     LoadComponenetCtTest(rec);
                     break;
                 default:

@@ -10,23 +10,12 @@ using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 
 
-using ObveDex.Data.Entities.Transfer.Export;
-using ObveDex.Data.Entities.Transfer.Export.Meters;
-using ObveDex.Data.Entities.Transfer.Export.Tests;
-using ObveDex.Data.Reports.TestBoardReport.DTO;
 using ObveDex.Data.EfCore;
-using ObveDex.Data.EfCore.Transfer;
 using Zaldefen.Products.Tordenia.PmRemote.Design;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
-using Zaldefen.Products.Tordenia.PmRemote.Models.Database.Transfer;
-using Zaldefen.Products.Tordenia.PmRemote.Models.Database.Transfer.Export;
-using Zaldefen.Products.Tordenia.PmRemote.Models.Database.Transfer.Export.Sites;
-using Zaldefen.Products.Tordenia.PmRemote.Models.Database.Transfer.Export.Sites.Meter;
-using Zaldefen.Products.Tordenia.PmRemote.Models.Database.Transfer.Export.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Transfer;
 
 using Avalonia.Collections;
 using Microsoft.EntityFrameworkCore;

@@ -17,7 +17,6 @@ using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.EfCore;
-using ObveDex.Data.Entities.Meters;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;

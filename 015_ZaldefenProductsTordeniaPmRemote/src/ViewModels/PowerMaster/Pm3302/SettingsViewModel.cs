@@ -306,8 +306,8 @@ public class SettingsViewModel : SelectionViewModel
     /// WireLength before calling SetValue, and DoConfirm casts the selected value back to int.
     /// </summary>
     public KeyValueSelectViewModel<string, WireLength> BurdenMeasureLengthUnits { get; } = new KeyValueSelectViewModel<string, WireLength>(
-        new KeyValuePair<string, WireLength>(Strings.Unit_Feet, WireLength.FEET),
-        new KeyValuePair<string, WireLength>(Strings.Unit_Meters, WireLength.METER)
+        new KeyValuePair<string, WireLength>(Strings.Unit_Feet, WireLength.Feet),
+        new KeyValuePair<string, WireLength>(Strings.Unit_Meters, WireLength.Meters)
         );
 
     /// <summary>

@@ -18,7 +18,6 @@ using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.EfCore;
-using ObveDex.Data.Entities.Meters;
 using ObveDex.Data.Entities.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
@@ -190,7 +189,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing
             await DoExitAsync();
         }
 
-        protected abstract Task RunTestAsync();
+        /// <summary>
+        /// Runs the test; screens whose run is split in steps call this base after their own
+        /// part, which adds nothing.
+        /// </summary>
+        protected virtual Task RunTestAsync() => Task.CompletedTask;
 
         /// <summary>
         /// Stops the running test on the device; screens with nothing to stop keep this default.

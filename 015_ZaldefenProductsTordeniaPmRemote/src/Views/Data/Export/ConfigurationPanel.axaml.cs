@@ -13,4 +13,6 @@ public partial class ConfigurationPanel : UserControl
     {
         this.InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

@@ -12,4 +12,6 @@ public partial class TestDataExportView : UserControl
     {
         this.InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

@@ -12,4 +12,6 @@ public partial class LegacyImportView : UserControl
     {
         this.InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

@@ -13,4 +13,6 @@ public partial class SqlCompactEditionDataIntegrityView : UserControl
     {
         InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

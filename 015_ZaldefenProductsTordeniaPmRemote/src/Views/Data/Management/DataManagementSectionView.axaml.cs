@@ -15,5 +15,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Management
       {
          InitializeComponent();
       }
+
+      private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
    }
 }

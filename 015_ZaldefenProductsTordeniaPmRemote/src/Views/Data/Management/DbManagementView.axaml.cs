@@ -12,7 +12,7 @@ using Zaldefen.Avalonia.Controls;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Management;
 
-public partial class DbManagementView : Avalonia.Controls.UserControl {
+public partial class DbManagementView : global::Avalonia.Controls.UserControl {
 	public DbManagementView( ) {
 		// Without this call the view shows no child controls.
 		this.InitializeComponent( );

@@ -13,11 +13,14 @@ using Avalonia.Markup.Xaml;
 using System.Linq;
 using System.Threading.Tasks;
 using Zaldefen.Avalonia.Services;
+using Zaldefen.Mvvm.Services.Dialog;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData
 {
     public partial class TestRecordSelectionView : UserControl
     {
+        private TabControl tabReportViewer;
+
         public TestRecordSelectionView()
         {
             InitializeComponent();
@@ -111,10 +114,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData
                             // file is written and no error is shown.
                             switch (fr.MyCompTest.ComponentType)
                             {
-                                case ObveDex.Data.Entities.Componants.ComponentTypes.Meters:
+                                case ObveDex.Data.Entities.Componants.ComponentTypes.Meter:
                                     Services.FastReport.FastReportService.ExportPDF(path, fr.MyCompTest);
                                     break;
-                                case ObveDex.Data.Entities.Componants.ComponentTypes.CTs:
+                                case ObveDex.Data.Entities.Componants.ComponentTypes.CT:
                                     Services.FastReport.FastReportService.ExportPDF(path, fr.MTR, fr.GroupID, fr.IsCT);
                                     break;
                             }

@@ -7,4 +7,6 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Testing;
 
 public partial class LiveDataView : UserControl {
 	public LiveDataView () => InitializeComponent ();
+
+	private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

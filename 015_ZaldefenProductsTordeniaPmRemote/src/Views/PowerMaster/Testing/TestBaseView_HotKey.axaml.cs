@@ -8,4 +8,6 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Testing;
 
 public partial class TestBaseView_HotKey : UserControl {
 	public TestBaseView_HotKey () => InitializeComponent ();
+
+	private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

@@ -3,7 +3,6 @@
  * the selected meter and then handing off to the testing state.
  */
 using Tordenia.Vsw.Service;
-using Zaldefen.Common.Extensions.Logging;
 using Zaldefen.Common.StateMachine;
 using Zaldefen.Common.StateMachine.Async;
 using ObveDex.Data.Entities.Sites.Components;

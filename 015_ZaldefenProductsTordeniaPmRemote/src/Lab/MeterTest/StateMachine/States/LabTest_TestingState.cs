@@ -7,7 +7,6 @@
  */
 using Tordenia.Vsw.Service;
 using Tordenia.Zera;
-using Zaldefen.Common.Extensions.Logging;
 using Zaldefen.Common.Math;
 using Zaldefen.Common.StateMachine;
 using Zaldefen.Common.StateMachine.Async;

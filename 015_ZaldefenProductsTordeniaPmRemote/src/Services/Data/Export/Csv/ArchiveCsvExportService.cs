@@ -88,14 +88,14 @@ internal class ArchiveCsvExportService : CsvExportBase
         {
             var entry = zip.CreateEntry("CtBurden.csv");
             await using StreamWriter writer = new (entry.Open());
-            await CtRatioExporter.WriteDataAsync(writer, records.Collapse(x => x.CtBurdenMeasures));
+            await CtBurdenExporter.WriteDataAsync(writer, records.Collapse(x => x.CtBurdenMeasures));
         }
 
         if (ExportPtBurdenTests)
         {
             var entry = zip.CreateEntry("PtBurden.csv");
             await using StreamWriter writer = new (entry.Open());
-            await PtRatioExporter.WriteDataAsync(writer, records.Collapse(x => x.PtBurdenMeasures));
+            await PtBurdenExporter.WriteDataAsync(writer, records.Collapse(x => x.PtBurdenMeasures));
         }
         return file;
     }

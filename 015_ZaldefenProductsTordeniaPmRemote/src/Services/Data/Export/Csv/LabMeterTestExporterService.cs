@@ -409,7 +409,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Csv
             var testRecords = new List<LabMeterTestRecord>();
             // One row is produced per component test, and a record with no component tests yields
             // an empty list.
-            foreach (var x in record.ComponentTests)
+            foreach (PrmMeterComponentTest x in record.ComponentTests)
             {
                 // This uses the same mapping as the export method. For example, a record with
                 // three component tests gives three rows that share AnalyzerSerial,
@@ -488,7 +488,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Csv
             {
                 // Each record's tests are added right after the previous record's tests, with no
                 // separator or grouping row.
-                foreach (var x in record.ComponentTests)
+                foreach (PrmMeterComponentTest x in record.ComponentTests)
                 {
                     // The per-record values again repeat on every row, so rows from different
                     // records can be told apart by MeterSerialNumber and AnalyzerSerial.

@@ -27,7 +27,6 @@ using Zaldefen.Common.Services;
 using Zaldefen.Common.Util;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using ObveDex;
-using Zaldefen.Common.Util.IO;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.MeterTests;

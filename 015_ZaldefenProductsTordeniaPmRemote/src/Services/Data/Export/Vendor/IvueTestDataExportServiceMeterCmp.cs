@@ -24,18 +24,14 @@ using CsvHelper.Configuration;
 using CsvHelper.Configuration.Attributes;
 using Newtonsoft.Json.Linq;
 using Zaldefen.Common.Collections;
-using Zaldefen.Common.Enums.Extensions;
 using Zaldefen.Common.Services;
 using Zaldefen.Common.Util;
 using ObveDex.Data;
 using ObveDex.Data.Entities;
 using ObveDex.Data.Entities.Componants;
-using ObveDex.Data.Entities.Points;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Components;
-using ObveDex.Data.Entities.Templates;
 using ObveDex.Data.Entities.Tests;
-using ObveDex.Data.Enums.Componants;
 using ObveDex.Extensions;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 
@@ -329,6 +325,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor
             Trace.WriteLine($"Exported {count} records.");
             return fi;
         }
+
+        /// <summary>
+        /// This exporter takes component records only; site master records go to IvueTestDataExportService.
+        /// </summary>
+        public override Task<FileSystemInfo> ExportTestDataAsync(IEnumerable<MasterTestRecord> records, ITestDataExportService.FileSelector fileSelector, ITestDataExportService.DirectorySelector directorySelector) => throw new NotSupportedException();
 
         public event EventHandler<IComponantTestDataExportService.IConfigurable> ShowConfigurable;
 

@@ -3,7 +3,6 @@
  * columns first, then the nameplate details of all three installed transformers are added as phase
  * A, B and C columns.
  */
-using Zaldefen.Avalonia.Mvvm.ViewModel;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.Entities.Tests.TransformerTests;
 using Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData;

@@ -2,7 +2,6 @@
  * Exports phantom load meter tests, adding each test's drive settings and its place in its test
  * group to the shared meter columns.
  */
-using Zaldefen.Avalonia.Mvvm.ViewModel;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.Common;
 using ObveDex.Data.Entities.Tests.MeterTests;

@@ -11,10 +11,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export.Csv;
 
 using Models.Utils.Csv.Export.TestData;
 
-using Tordenia.Data.Entities.Sites.Components;
-using Tordenia.Data.Entities.Tests;
-using Tordenia.Data.Entities.Tests.MeterTests;
-using Tordenia.Data.Entities.Tests.TransformerTests;
+using ObveDex.Data.Entities.Sites.Components;
+using ObveDex.Data.Entities.Tests;
+using ObveDex.Data.Entities.Tests.MeterTests;
+using ObveDex.Data.Entities.Tests.TransformerTests;
 
 /// <summary>
 /// An export configuration with MasterTestRecord as the source and SiteVisitRecord as the row type;
@@ -144,9 +144,9 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
         // Seeding with the first test means the selection always has a value, even if no Created
         // time beats MinValue. The caller guarantees the collection is not empty; otherwise First
         // would throw.
-        Tordenia.Data.Entities.Tests.MeterTests.CustomerLoadTest test = tests.First();
+        ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest test = tests.First();
         DateTimeOffset lastDateTime = DateTimeOffset.MinValue;
-        foreach (Tordenia.Data.Entities.Tests.MeterTests.CustomerLoadTest item in tests)
+        foreach (ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest item in tests)
         {
             // The strict comparison keeps the earliest-seen test when times are equal. Example:
             // tests created at 10:00, 12:00 and 11:00 give 10:00, then 12:00, and 11:00 does not
@@ -621,17 +621,17 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
             // strictly newer. Example: B at 9:00, A at 10:00, A at 8:00, C at 11:00 gives A at
             // 10:00, B at 9:00 and C at 11:00. The A at 8:00 fails the A check and matches neither
             // B nor C.
-            if ((test.MasterTestRecord.Created.CompareTo(datePhase0) > 0) && (test.Phase == Model.PhaseIndex.A))
+            if ((test.MasterTestRecord.Created.CompareTo(datePhase0) > 0) && (test.Phase == ObveDex.Model.PhaseIndex.A))
             {
                 datePhase0 = test.MasterTestRecord.Created;
                 testPhase0 = test;
             }
-            else if ((test.MasterTestRecord.Created.CompareTo(datePhase1) > 0) && (test.Phase == Model.PhaseIndex.B))
+            else if ((test.MasterTestRecord.Created.CompareTo(datePhase1) > 0) && (test.Phase == ObveDex.Model.PhaseIndex.B))
             {
                 datePhase1 = test.MasterTestRecord.Created;
                 testPhase1 = test;
             }
-            else if ((test.MasterTestRecord.Created.CompareTo(datePhase2) > 0) && (test.Phase == Model.PhaseIndex.C))
+            else if ((test.MasterTestRecord.Created.CompareTo(datePhase2) > 0) && (test.Phase == ObveDex.Model.PhaseIndex.C))
             {
                 datePhase2 = test.MasterTestRecord.Created;
                 testPhase2 = test;
@@ -668,17 +668,17 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
         {
             // Strict newer-than check per phase, as in the CT version, so ties keep the earlier
             // test.
-            if ((test.MasterTestRecord.Created.CompareTo(datePhase0) > 0) && (test.Phase == Model.PhaseIndex.A))
+            if ((test.MasterTestRecord.Created.CompareTo(datePhase0) > 0) && (test.Phase == ObveDex.Model.PhaseIndex.A))
             {
                 datePhase0 = test.MasterTestRecord.Created;
                 testPhase0 = test;
             }
-            else if ((test.MasterTestRecord.Created.CompareTo(datePhase1) > 0) && (test.Phase == Model.PhaseIndex.B))
+            else if ((test.MasterTestRecord.Created.CompareTo(datePhase1) > 0) && (test.Phase == ObveDex.Model.PhaseIndex.B))
             {
                 datePhase1 = test.MasterTestRecord.Created;
                 testPhase1 = test;
             }
-            else if ((test.MasterTestRecord.Created.CompareTo(datePhase2) > 0) && (test.Phase == Model.PhaseIndex.C))
+            else if ((test.MasterTestRecord.Created.CompareTo(datePhase2) > 0) && (test.Phase == ObveDex.Model.PhaseIndex.C))
             {
                 datePhase2 = test.MasterTestRecord.Created;
                 testPhase2 = test;

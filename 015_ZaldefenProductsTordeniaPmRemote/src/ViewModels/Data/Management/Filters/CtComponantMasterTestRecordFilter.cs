@@ -13,7 +13,7 @@ using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Filters;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Filters;
 
-public class CtComponantMasterTestRecordFilter : ObservableObject, IEntityFilter<PrmComponentMasterTestRecord>
+public class CtComponantMasterTestRecordFilter : ObservableObject, IDbSetFilter<PrmComponentMasterTestRecord, PrmComponentMasterTestRecord>
 {
     private string catalogNumber = "";
     private string manufacturer = "";

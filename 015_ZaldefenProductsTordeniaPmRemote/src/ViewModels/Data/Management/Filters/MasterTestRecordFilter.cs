@@ -19,7 +19,7 @@ using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Filters;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Filters;
 
-public class MasterTestRecordFilter : ObservableObject, IEntityFilter<MasterTestRecord>
+public class MasterTestRecordFilter : ObservableObject, IDbSetFilter<MasterTestRecord, MasterTestRecord>
 {
     private string siteId = string.Empty;
     private string routeID = string.Empty;

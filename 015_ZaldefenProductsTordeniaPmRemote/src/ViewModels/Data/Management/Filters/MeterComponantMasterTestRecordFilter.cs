@@ -16,7 +16,7 @@ using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Filters;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Filters;
 
-public class MeterComponantMasterTestRecordFilter : ObservableObject, IEntityFilter<PrmComponentMasterTestRecord>
+public class MeterComponantMasterTestRecordFilter : ObservableObject, IDbSetFilter<PrmComponentMasterTestRecord, PrmComponentMasterTestRecord>
 {
     private string siteId = string.Empty;
     private string routeID = string.Empty;

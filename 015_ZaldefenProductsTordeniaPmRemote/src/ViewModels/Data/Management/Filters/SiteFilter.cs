@@ -18,7 +18,7 @@ using ObveDex.Data.Entities.Sites.Services;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Filters
 {
-    public class SiteFilter : ObservableObject, IEntityFilter<Site>
+    public class SiteFilter : ObservableObject, IDbSetFilter<Site, Site>
     {
         public SiteFilter() : this(false)
         {

@@ -10,6 +10,17 @@ using System.Windows.Input;
 using CommunityToolkit.Mvvm.Input;
 using ObveDex.Model;
 using ObveDex.Data.Entities.Tests.Setups;
+using Microsoft.EntityFrameworkCore;
+using Zaldefen.Avalonia.Design;
+using Zaldefen.Avalonia.Services;
+using Zaldefen.Common.Util;
+using Zaldefen.Mvvm.Services;
+using Zaldefen.Mvvm.Services.Dialog;
+using Zaldefen.Mvvm.ViewModel;
+using ObveDex.Data.EfCore;
+using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
+using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
+using Zaldefen.Products.Tordenia.PmRemote.Properties;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Setups;
 
@@ -31,8 +42,8 @@ public class IntegratedSiteTestEditor : UnversionedEntityEditViewModel<Integrate
     /// </summary>
     public IntegratedSiteTestEditor(IDialogService dialogService, TordeniaDbContext dbCtx): base(dialogService, dbCtx)
     {
-        CtTestMode.Selection = TransformerTestMode.TestRatioAtNameplateBurden;
-        PtTestMode.Selection = TransformerTestMode.TestRatioAtNameplateBurden;
+        CtTestMode.Selection = TransformerTestMode.RatioOnly;
+        PtTestMode.Selection = TransformerTestMode.RatioOnly;
         PhantomLoadSetup.Init(dbCtx.PhantomLoadSetups);
 
         // This command runs the validation in CheckCanCon before confirming.

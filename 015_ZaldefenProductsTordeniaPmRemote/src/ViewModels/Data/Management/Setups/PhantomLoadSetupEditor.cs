@@ -109,6 +109,26 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Setups
     public EventHandler<EnergyMode> OnEnergyModeChangeEvent { get; set; }
 
 
+    /// <summary>
+    /// A test point with every selector filled: all phase sets, lead (true) before lag (false),
+    /// the rotations, the active, reactive and apparent energy modes, and deliver (true) before
+    /// receive (false), as CopyFrom and CopyTo index them.
+    /// </summary>
+    public SubTestParameters()
+    {
+      Phases = new EnumSelectViewModel<PhaseSet>();
+      Phases.Selection = PhaseSet.A | PhaseSet.B | PhaseSet.C;
+      LeadLag = new KeyValueSelectViewModel<string, bool>(
+        new KeyValuePair<string, bool>(Properties.Strings.Label_Lead, true),
+        new KeyValuePair<string, bool>(Properties.Strings.Label_Lag, false));
+      Rotation = new EnumSelectViewModel<PhaseRotation>();
+      Direction = new KeyValueSelectViewModel<string, bool>(
+        new KeyValuePair<string, bool>(Properties.Strings.Label_Delivered, true),
+        new KeyValuePair<string, bool>(Properties.Strings.Label_Recieved, false));
+      EnergyMode = new EnumSelectViewModel<ObveDex.Model.EnergyMode>(ObveDex.Model.EnergyMode.Active, ObveDex.Model.EnergyMode.Reactive, ObveDex.Model.EnergyMode.Apparent);
+      this.EnergyMode.SelectionChanged += OnEnergyModeSelectionChanged;
+    }
+
     public SubTestParameters(EnergyMode[] eMode) : this()
     {
       // The selector offers only the energy modes passed in.
@@ -125,19 +145,19 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Setups
       // leaves the power factor unchanged.
       switch( e )
       {
-        case EnergyMode.Active:
+        case ObveDex.Model.EnergyMode.Active:
         {
           this.PowerFactor = 1;
             break;
           }
 
-        case EnergyMode.Reactive:
+        case ObveDex.Model.EnergyMode.Reactive:
         {
           this.PowerFactor = 0.5;
             break;
           }
 
-        case EnergyMode.Apparent:
+        case ObveDex.Model.EnergyMode.Apparent:
         {
           this.PowerFactor = 0;
             break;

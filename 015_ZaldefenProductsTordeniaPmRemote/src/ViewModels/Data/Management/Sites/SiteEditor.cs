@@ -363,7 +363,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites
 		private void MeterForms_SelectionChanged(object? sender, MeterForm e)
 		{
 			if (e == null) { return; }
-			ServiceTypes.Init(e.ServiceTypes.Where(x => x.Standard is ObveDex.Model.StandardsBody.None));
+			ServiceTypes.Init(e.ServiceTypes.Where(x => x.Standard is ObveDex.Model.StandardsBody.ANSI));
 		}
 
 		/// <summary>

@@ -18,22 +18,14 @@ using System.Linq.Expressions;
 using System.ComponentModel.DataAnnotations;
 using System.Windows.Input;
 using Zaldefen.Mvvm.ViewModel;
-using Zaldefen.Avalonia.Utilities;
-using Zaldefen.Common.Extensions;
 using Zaldefen.Common.Util;
-using Tordenia.Common.Test.Master;
-using Tordenia.Data.Enumerations;
-using Tordenia.Data.Product;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Filters;
-using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Views;
 using ObveDex.Data.Entities.Sites.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Common;
-using Zaldefen.Common.Controls;
 using Zaldefen.Mvvm;
-using Zaldefen.Mvvm.Events;
 using Tordenia.Data;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
@@ -46,10 +38,8 @@ using ObveDex.Data.Entities.Sites;
 using Zaldefen.Avalonia;
 using Zaldefen.Avalonia.Design;
 using Zaldefen.Mvvm.Services;
-using Zaldefen.Mvvm.ViewModel.Settings;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Tests.SitesFormService;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites;
 
@@ -82,7 +72,7 @@ public partial class SiteManager: DataManager<SiteManager.SiteSummary>
 
     public SiteManager(IDialogService dialogService, TordeniaDbContext dbCtx, IViewModelLocator vmLocator): base(dialogService, dbCtx, vmLocator)
     {
-        this.Filters = new(applyDefault: true);
+        this.Filters = new(enableShowHidden: true);
         
         // A missing setting gives an empty id list. Each stored entry must be a decimal id, as
         // UpdateKeySiteSettings writes it, because long.Parse reads it back.
@@ -100,7 +90,6 @@ public partial class SiteManager: DataManager<SiteManager.SiteSummary>
         ClearKeySiteCommand = new RelayCommand(ClearKeySite);
         MergeSiteCommand = new AsyncRelayCommand<IList>(MergeSitesAsync);
         ClearFilterAndApplyCommand = new AsyncRelayCommand(ClearFilterAndApply);
-        KeySites.SelectionChanged += dev;
     }
 
     public ICommand AddKeySiteCommand { get; }

@@ -5,8 +5,6 @@
  */
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using Zaldefen.Common.Drawing;
-using Zaldefen.Drawing.Svg.Charts;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;

@@ -17,7 +17,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 {
     /// <summary>
     /// Reports a component test through the inherited CT report members, always under the single
-    /// PhaseIndex.Seperate slot.
+    /// PhaseIndex.A slot.
     /// </summary>
     public class CtComponenetTestReportViewModel : CtTestReportViewModel
 	{
@@ -36,7 +36,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 			// Only RatioTrendTable is cleared here, while the other three tables get the Seperate
 			// row appended on each call.
 			RatioTrendTable.Clear();
-            PhaseIndex index = PhaseIndex.Seperate;
+            PhaseIndex index = PhaseIndex.A;
             HasPhase[index] = true;
             RatioTrendRows[index].PhaseRowTitle = index.ToString();
             ErrorTrendRows[index].PhaseRowTitle = index.ToString();
@@ -90,7 +90,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 				var det1 = details.FirstOrDefault();
 				burdenValues.Add(det1.Burden);
 				// Only one phase.
-				PhaseIndex phase = PhaseIndex.Seperate;
+				PhaseIndex phase = PhaseIndex.A;
 				// The ratio is scaled to a 5 A secondary; for example, Primary 100 and Secondary
 				// 2.5 give 100 / 2.5 * 5 = 200.
 				double measuredRatio = det1.Primary / det1.Secondary * 5;
@@ -137,7 +137,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 		protected void LoadRatioTrendTable(PrmComponentMasterTestRecord test)
         {
             // Only one.
-            PhaseIndex phase = PhaseIndex.Seperate;
+            PhaseIndex phase = PhaseIndex.A;
 			var testDetails = ((PrmCTComponetTest)test.ComponentTests.First()).Details;
 			if (test != null)
             {
@@ -154,7 +154,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
         protected void LoadErrorTrendTable(PrmComponentMasterTestRecord test)
         {
 
-            PhaseIndex phase = PhaseIndex.Seperate;
+            PhaseIndex phase = PhaseIndex.A;
             if (test != null)
             {
                 var row = ErrorTrendRows[phase];
@@ -174,7 +174,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 
         protected void LoadPhaseTrendTable(PrmComponentMasterTestRecord test)
         {
-            PhaseIndex phase = PhaseIndex.Seperate;
+            PhaseIndex phase = PhaseIndex.A;
             PrmCTComponetTest ret = (PrmCTComponetTest)test.ComponentTests.First();
             if (test != null)
             {
@@ -189,7 +189,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
         protected void LoadSecondaryDeltaTrendTable(PrmComponentMasterTestRecord test)
         {
 			//secondary amperage isn't dependent on phase;
-			PhaseIndex phase = PhaseIndex.Seperate;
+			PhaseIndex phase = PhaseIndex.A;
             PrmCTComponetTest ret = (PrmCTComponetTest)test.ComponentTests.First();
             if (test != null)
             {

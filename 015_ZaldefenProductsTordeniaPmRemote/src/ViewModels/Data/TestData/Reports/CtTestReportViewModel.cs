@@ -16,7 +16,6 @@ using System.Linq;
 using Zaldefen.Avalonia;
 using Zaldefen.Common.Math;
 using Zaldefen.Mvvm;
-using ObveDex.Data.Entities.EntityFramework;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;
@@ -180,9 +179,9 @@ public class CtTestReportViewModel : TransformerRatioTestReportViewModel
         List<CtRatioTestMaster> list = mtr.OrderByDescending((CtRatioTestMaster x) => x.Created).ToList();
         return new PhaseValueSet<CtRatioTestMaster>
         {
-            Phase1 = list.FirstOrDefault((CtRatioTestMaster x) => x.Phase == PhaseIndex.Phase1),
-            Phase2 = list.FirstOrDefault((CtRatioTestMaster x) => x.Phase == PhaseIndex.Phase2),
-            Phase3 = list.FirstOrDefault((CtRatioTestMaster x) => x.Phase == PhaseIndex.Phase3)
+            Phase1 = list.FirstOrDefault((CtRatioTestMaster x) => x.Phase == PhaseIndex.A),
+            Phase2 = list.FirstOrDefault((CtRatioTestMaster x) => x.Phase == PhaseIndex.B),
+            Phase3 = list.FirstOrDefault((CtRatioTestMaster x) => x.Phase == PhaseIndex.C)
         };
     }
 

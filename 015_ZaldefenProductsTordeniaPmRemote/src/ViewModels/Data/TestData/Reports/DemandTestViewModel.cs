@@ -11,7 +11,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Zaldefen.Avalonia.ViewModels;
 using ObveDex.Data;
 using ObveDex.Data.Entities.Tests.MeterTests;
 using ObveDex.Model;

@@ -393,16 +393,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
             CtSummary.Clear();
             // Calls run in a fixed order, so the rows appear as Phase1, Phase2, Phase3 with absent
             // phases skipped.
-            AddCtRatioSummary(PhaseIndex.Phase1);
-            AddCtRatioSummary(PhaseIndex.Phase2);
-            AddCtRatioSummary(PhaseIndex.Phase3);
+            AddCtRatioSummary(PhaseIndex.A);
+            AddCtRatioSummary(PhaseIndex.B);
+            AddCtRatioSummary(PhaseIndex.C);
 
 
             // PT ratio tests
             PtSummary.Clear();
-            AddPtRatioSummary(PhaseIndex.Phase1);
-            AddPtRatioSummary(PhaseIndex.Phase2);
-            AddPtRatioSummary(PhaseIndex.Phase3);
+            AddPtRatioSummary(PhaseIndex.A);
+            AddPtRatioSummary(PhaseIndex.B);
+            AddPtRatioSummary(PhaseIndex.C);
 
 			PlSummary.Clear();
 			// Only the newest phantom load test is reported. AddPlSummary reads plTest from the

@@ -21,7 +21,6 @@ using ObveDex.Data.Entities.Tests.MeterTests;
 using ObveDex.Data.Model;
 using ObveDex.Data.Services.Remap;
 using ObveDex.Model;
-using ObveDex.Stubs.PmRemote;
 using CT = ObveDex.Data.Entities.Sites.Components.CurrentTransformer;
 using Meter = ObveDex.Data.Entities.Sites.Components.Meter;
 
@@ -54,7 +53,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 
             double totalWeight = 0;
             double totalMeasured = 0;
-            foreach (var test in record.ComponentTests)
+            foreach (PrmMeterComponentTest test in record.ComponentTests)
             {
                 var vm=new MeterComonenetTestPointViewModel();
                 vm.LoadTestData(test);

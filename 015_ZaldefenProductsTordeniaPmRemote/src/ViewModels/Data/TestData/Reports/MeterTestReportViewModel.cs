@@ -251,7 +251,7 @@ public abstract class MeterTestReportViewModel : TestReportViewModel
             // Angle from voltage to current, taken as current phase minus voltage phase and
             // wrapped by AngleUtils.BoundToPlusMinusHalf in degrees, so two angles on either side
             // of zero, such as 5 and 355, don't give a difference near a full turn.
-            ThreePhasesBasicTestRow[phase].VIphase = Zaldefen.Common.Math.AngleUtils.BoundToPlusMinusHalf(Zaldefen.Common.Math.AngleUnit.Degrees, test.Current[phase].Phase - test.Voltage[phase].Phase);
+            ThreePhasesBasicTestRow[phase].VIphase = Zaldefen.Common.Math.AngleUtils.BoundToPlusMinusHalf(Zaldefen.Common.Math.AngleUnit.Degree, test.Current[phase].Phase - test.Voltage[phase].Phase);
             ThreePhasesBasicTestRow[phase].Pf = test.PowerFactor[phase];
             ThreePhasesBasicTestRow[phase].Vthd = test.Vthd[phase];
             ThreePhasesBasicTestRow[phase].Ithd = test.Ithd[phase];

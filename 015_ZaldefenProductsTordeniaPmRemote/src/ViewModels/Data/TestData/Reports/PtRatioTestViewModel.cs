@@ -93,9 +93,9 @@ public class PtRatioTestViewModel : TransformerRatioTestReportViewModel
         // the same Created time, the one earlier in the input wins.
         return new PhaseValueSet<PtRatioTestMaster?>
         {
-            Phase1 = testDataOrdered.FirstOrDefault(x => x.Phase == PhaseIndex.Phase1),
-            Phase2 = testDataOrdered.FirstOrDefault(x => x.Phase == PhaseIndex.Phase2),
-            Phase3 = testDataOrdered.FirstOrDefault(x => x.Phase == PhaseIndex.Phase3),
+            Phase1 = testDataOrdered.FirstOrDefault(x => x.Phase == PhaseIndex.A),
+            Phase2 = testDataOrdered.FirstOrDefault(x => x.Phase == PhaseIndex.B),
+            Phase3 = testDataOrdered.FirstOrDefault(x => x.Phase == PhaseIndex.C),
         };
     }
 

@@ -110,7 +110,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 		/// to null, so no row appears for it.
 		/// </summary>
 		protected void LoadCtInfo(PrmComponentMasterTestRecord ctTest) { 
-			PhaseIndex idx = PhaseIndex.Phase1;
+			PhaseIndex idx = PhaseIndex.A;
 			TransformerPhases[idx] = new TransformerInfoRow();
 			TransformerPhases[idx].PhaseTitle = MeteredPhase.A;
 			TransformerPhases[idx].SerialNo = ctTest.ComponentSN;

@@ -13,14 +13,9 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using ObveDex.Data.Entities;
 
 using ObveDex.Data.Entities.Tests.TransformerTests;
-using ObveDex.Data.Enums;
-using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Management;
-using Zaldefen.Products.Tordenia.PmRemote.Utils;
-using Zaldefen.Common.Extensions;
 using Zaldefen.Common.Util;
 
 using ObveDex.Mvvm.Model;
-using Zaldefen.Products.Tordenia.PmRemote.Converters.Data;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports;

@@ -14,7 +14,6 @@ using Zaldefen.Common.Collections;
 using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.EfCore;
-using ObveDex.Data.Entities.Factory.Mappers;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Services;
 using ObveDex.Data.Entities.Tests.Setups;

@@ -31,7 +31,6 @@ using Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Messaging.Database;
 using Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302;
-using LegacyUtils = ObveDex.Data.Entities.Sites.LegacyUtils;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 
@@ -143,7 +142,7 @@ public class SiteSelectionViewModel : SelectionViewModel<Site>
 
     private IQueryable<Site> GetSites()
     {
-        var sites = siteProvider.Sites;
+        IQueryable<Site> sites = siteProvider.Sites;
 
         #region User limiter
 

@@ -11,11 +11,9 @@ using Microsoft.EntityFrameworkCore;
 using OxyPlot;
 
 using Zaldefen.Common.Util;
-using ObveDex.Data.Constants;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.TransformerTests;
-using ObveDex.Data.Entities.Tests.TransformerTests.Design;
 using ObveDex.Data.EfCore;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Model;
@@ -150,7 +148,7 @@ public class CtRatioTestViewModel : TransformerTestViewModel<IEnumerable<Transfo
 
             // The warning dialog is awaited, so saving waits until the user dismisses it. The
             // record is still saved when flags are set.
-            if (data.Flags != PM3302TransformerTestError.None)
+            if (data.Flags != I3302TransformerTestProvider.TransformerTestResult.OK)
             {
                 //errors occurred, need to provide messages
                 var messages = String.Join("\n", data.Flags.GetLocalizedErrors());

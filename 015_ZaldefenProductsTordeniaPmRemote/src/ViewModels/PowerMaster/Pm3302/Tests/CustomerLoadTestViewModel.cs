@@ -7,7 +7,6 @@
  * either handler signals, then saves the record with its files; the handlers are always detached
  * in finally.
  */
-using ObveDex.Data.Entities.Comments;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.Files;
 using ObveDex.Data.Entities.Tests.MeterTests;
@@ -17,7 +16,6 @@ using ObveDex.Model;
 using ObveDex.Mvvm.Model;
 using OxyPlot;
 
-using ObveDex.Data.Entities.Tests.MeterTests.Design;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;

@@ -9,12 +9,8 @@
  */
 using Zaldefen.Common.Data;
 using Zaldefen.Common.Util;
-using ObveDex.Data.Entities.Devices;
-using ObveDex.Data.Entities.Devices.Meters;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Services;
-using ObveDex.Data.Entities.Sites.Samples;
-using ObveDex.Data.Entities.Sites.StandardsCalibrations;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.EfCore;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;

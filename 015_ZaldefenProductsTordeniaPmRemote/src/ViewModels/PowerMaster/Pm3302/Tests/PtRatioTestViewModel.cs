@@ -13,7 +13,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
 using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Common.Util;
-using ObveDex.Data.Entities.TORDENIA_7_3.Pm3302;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.EfCore;
@@ -25,6 +24,8 @@ using
         .Models
           .PowerMaster
             .Pm3302;
+using Zaldefen.Products.Tordenia.PmRemote.Models;
+using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
@@ -150,7 +151,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                     // the lines are shown under a heading as a single warning. The warning is
                     // awaited and saving continues afterwards, so a flagged result is still
                     // stored.
-                    if (data.Flags != TransformerTestErrors.None)
+                    if (data.Flags != I3302TransformerTestProvider.TransformerTestResult.OK)
                     {
                         string report = string.Join("\n", data.Flags.GetLocalizedErrors());
                         report = Strings.ErrStr_Trans + "\n" + report;

@@ -9,7 +9,6 @@ using System;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Zaldefen.Common.Util;
-using ObveDex.Data.Entities.TORDENIA_7_3;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.EfCore;

@@ -189,7 +189,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                 if (!SimultaneousMode)
                 {
                     // The message is awaited, so the test starts only after that call completes.
-                    await dialogProvider.ShowMessage(FormatStrings.Dlg_PtCtMoveProbe.FormatWith(PowerPhaseUtilities.GetPhaseName(phaseIdx)), Strings.DlgTitle_Alert);
+                    await dialogProvider.ShowMessage(FormatStrings.Dlg_PtCtMoveProbe.FormatWith(PowerPhaseUtilities.GetPhaseName(phaseIdx, StandardsBody.ANSI)), Strings.DlgTitle_Alert);
                 }
                 inProgress[phaseIdx] = true;
                 //Override in derived class running provider and adding records to db

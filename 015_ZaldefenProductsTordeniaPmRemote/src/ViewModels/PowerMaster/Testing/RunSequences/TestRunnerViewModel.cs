@@ -14,7 +14,6 @@ using System.Windows.Input;
 using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
-using ObveDex.Data.Entities.Meters;
 using ObveDex.Data.Entities.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;

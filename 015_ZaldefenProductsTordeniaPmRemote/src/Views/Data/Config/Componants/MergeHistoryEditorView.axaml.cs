@@ -15,5 +15,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Config.Componants
             // sets.
             this.InitializeComponent();
         }
+
+        private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
     }
 }

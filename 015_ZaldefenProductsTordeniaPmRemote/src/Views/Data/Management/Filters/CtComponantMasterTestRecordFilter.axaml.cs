@@ -12,4 +12,6 @@ public partial class CtComponantMasterTestRecordFilter : UserControl
         // Without this call the panel stays empty, because its layout comes from markup.
         InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

@@ -17,5 +17,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Management.Setups
             // nothing.
             InitializeComponent();
         }
+
+        private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
     }
 }

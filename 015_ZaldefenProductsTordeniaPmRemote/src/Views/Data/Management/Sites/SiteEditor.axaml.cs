@@ -8,9 +8,6 @@ using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Zaldefen.Avalonia;
 using Zaldefen.Mvvm;
-using Tordenia.Data.Zaldefen.Windows.Devices.Sites;
-using Zaldefen.Products.Tordenia.Data.Tordenia2;
-using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Infrastructure;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Management.Sites;
 
@@ -21,4 +18,6 @@ public partial class SiteEditor : UserControl
         // Loads the paired markup, so named controls are only available after this call returns.
         InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

@@ -5,9 +5,6 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
-using Tordenia.Data.Mapping;
-using Zaldefen.Products.Tordenia.PmRemote.App;
-using Zaldefen.Products.Tordenia.PmRemote.App.Functions;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Management.Sites;
 

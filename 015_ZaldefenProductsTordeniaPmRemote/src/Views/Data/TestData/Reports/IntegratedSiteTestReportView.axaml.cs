@@ -6,7 +6,7 @@ using Avalonia.Markup.Xaml;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData.Reports
 {
-    public class IntegratedSiteTestReportView : Avalonia.Controls.UserControl
+    public class IntegratedSiteTestReportView : global::Avalonia.Controls.UserControl
     {
         public IntegratedSiteTestReportView()
         {

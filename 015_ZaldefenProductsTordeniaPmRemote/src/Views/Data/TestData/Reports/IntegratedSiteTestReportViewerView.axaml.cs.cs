@@ -6,9 +6,9 @@ using Avalonia.Markup.Xaml;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData.Reports
 {
-    public class IntegratedSiteTestReportViewerView : Avalonia.Controls.UserControl
+    public class IntegratedSiteTestReportViewerView : global::Avalonia.Controls.UserControl
     {
-        internal Avalonia.Controls.Primitives.UniformGrid HotKeys;
+        internal global::Avalonia.Controls.Primitives.UniformGrid HotKeys;
 
         public IntegratedSiteTestReportViewerView()
         {
@@ -22,7 +22,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData.Reports
                 AvaloniaXamlLoader.Load(this);
             }
             var NameScopeVar = this.FindNameScope();
-            HotKeys = NameScopeVar?.Find<Avalonia.Controls.Primitives.UniformGrid>("HotKeys");
+            HotKeys = NameScopeVar?.Find<global::Avalonia.Controls.Primitives.UniformGrid>("HotKeys");
         }
     }
 }

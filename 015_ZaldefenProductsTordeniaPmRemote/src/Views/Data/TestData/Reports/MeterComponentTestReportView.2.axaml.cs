@@ -8,10 +8,7 @@ using Avalonia.Controls.Primitives;
 using Avalonia.Input;
 using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
-using Tordenia.Data.Ops.TestData.DataBaseOps;
 using Zaldefen.Avalonia;
-using Zaldefen.Avalonia.Reports.Rpt;
-using Zaldefen.Avalonia.Supports;
 using static Zaldefen.Products.Tordenia.PmRemote.Properties.Strings;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData.Reports

@@ -12,5 +12,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData.Reports
             // Loads the markup layout; without this call the control shows nothing.
             InitializeComponent();
         }
+
+        private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
     }
 }

@@ -20,6 +20,8 @@ public partial class ReportPrinterWindow : Window
         Report = this.FindControl<ContentControl>("contentViewer");
     }
 
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
+
     public void PrintToFile(string file)
     {
         // The cast picks the Action<bool> overload; a bare null would be ambiguous.

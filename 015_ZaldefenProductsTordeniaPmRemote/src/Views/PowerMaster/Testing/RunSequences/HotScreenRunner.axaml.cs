@@ -9,4 +9,6 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Testing.RunSeque
 
 public partial class HotScreenRunner : UserControl {
 	public HotScreenRunner () => InitializeComponent ();
+
+	private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

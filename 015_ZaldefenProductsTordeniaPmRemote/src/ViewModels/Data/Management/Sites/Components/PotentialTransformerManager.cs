@@ -5,6 +5,16 @@
  * editor resolved through the view-model locator, and for the id it uses to track the selection.
  */
 using ObveDex.Data.Entities.Sites.Components;
+using Microsoft.EntityFrameworkCore;
+using Zaldefen.Avalonia.Design;
+using Zaldefen.Common.Util;
+using Zaldefen.Mvvm.Services;
+using Zaldefen.Mvvm.Services.Dialog;
+using Zaldefen.Mvvm.ViewModel;
+using ObveDex.Data.EfCore;
+using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
+using Zaldefen.Products.Tordenia.PmRemote.Design.Services.Data;
+using Zaldefen.Products.Tordenia.PmRemote.Services;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.Components;
 

@@ -4,6 +4,10 @@
  * them into a builder, and each calls the base first so the inherited fields move as well.
  */
 using ObveDex.Data.Entities.Sites.Components;
+using Microsoft.EntityFrameworkCore;
+using Zaldefen.Mvvm.Services.Dialog;
+using Zaldefen.Mvvm.ViewModel;
+using ObveDex.Data.EfCore;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.Components;
 

@@ -16,7 +16,6 @@ using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
-using ObveDex.Data.Entities.PowerMaster;
 using ObveDex.Model;
 using ObveDex.Mvvm.Model;
 using ObveDex.Data.Entities.Sites;

@@ -10,7 +10,6 @@ using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services;
-using ObveDex.Data.Entities.PowerMaster;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Services;
 using ObveDex.Data.Entities.Tests;

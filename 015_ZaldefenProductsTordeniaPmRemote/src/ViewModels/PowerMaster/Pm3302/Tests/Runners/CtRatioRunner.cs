@@ -15,7 +15,6 @@ using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Mvvm.ViewModel;
 using ObveDex.Data.Entities.Sites;
-using ObveDex.Data.Entities.Sites.EquipmentAssets;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.Setups;
 using ObveDex.Model;

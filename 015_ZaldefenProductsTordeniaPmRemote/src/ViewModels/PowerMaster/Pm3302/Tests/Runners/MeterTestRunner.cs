@@ -19,7 +19,6 @@ using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Components;
-using ObveDex.Data.Entities.Sites.EquipmentAssets;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.Setups;
 using ObveDex.Model;

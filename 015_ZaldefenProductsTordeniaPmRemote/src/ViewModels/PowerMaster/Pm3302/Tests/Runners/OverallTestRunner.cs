@@ -13,10 +13,8 @@ using Zaldefen.Common.Util;
 using Zaldefen.Mvvm.Services;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Data;
-using ObveDex.Data.Entities.Helpers;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Components;
-using ObveDex.Data.Entities.Sites.EquipmentAssets;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Extensions;
 using ObveDex.Model;
@@ -33,7 +31,6 @@ using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Su
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.RunSequences;
 using Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Pm3302.Tests.Supplemental;
 
-using CommissionStrings = ObveDex.Resources.Strings.Common;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Runners
 {

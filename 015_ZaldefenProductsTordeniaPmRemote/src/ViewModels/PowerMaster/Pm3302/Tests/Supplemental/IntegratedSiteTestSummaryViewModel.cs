@@ -13,6 +13,7 @@ using System.Linq;
 using Avalonia.Markup.Xaml;
 using Zaldefen.Avalonia.Design;
 using Zaldefen.Mvvm.ViewModel;
+using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Adapters;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports;
 using ObveDex.Data.Entities.Sites.Components;
 using ObveDex.Data.Entities.Sites.Services;

@@ -30,10 +30,33 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
         public bool ContinueableError { get; set; }
 
         private bool hasError;
-        public bool HasError => hasError;
+        public bool HasError
+        {
+            get => hasError;
+            protected set
+            {
+                // Both forward navigation and the skip command read this flag.
+                if (SetProperty(ref hasError, value))
+                {
+                    Dispatcher.UIThread.SafeInvoke(RefreshNavigationAbility);
+                    RefreshSkipPulseCommand();
+                }
+            }
+        }
 
         private bool validSignal;
-        public bool ValidSignal => validSignal;
+        public bool ValidSignal
+        {
+            get => validSignal;
+            protected set
+            {
+                if (SetProperty(ref validSignal, value))
+                {
+                    Dispatcher.UIThread.SafeInvoke(RefreshNavigationAbility);
+                    RefreshSkipPulseCommand();
+                }
+            }
+        }
 
         private bool pulseDetected;
         public bool PulseDetected
@@ -76,7 +99,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
         }
 
         private string error = string.Empty;
-        public string StatusMessage => error;
+        public string StatusMessage
+        {
+            get => error;
+            protected set => SetProperty(ref error, value);
+        }
 
         public PulseDetectViewModel()
         {
@@ -89,6 +116,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             // bypassing the base check and every flag; for example, PulseDetected false with
             // ContinueableError true still returns true.
             return base.CanNavigateForward() && PulseDetected && ValidSignal && !HasError || ContinueableError;
+        }
+
+        /// <summary>
+        /// Re-queries the skip command on the UI thread after a flag it reads has changed.
+        /// </summary>
+        protected void RefreshSkipPulseCommand()
+        {
+            Dispatcher.UIThread.SafeInvoke(skipPulseDetectCommand.NotifyCanExecuteChanged);
         }
 
         protected virtual bool CanSkipPulsDetect()

@@ -9,7 +9,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Management.Sites.Compon
     /// <summary>
     /// Editor for TransformerReference when used for a potential transformer
     /// </summary>
-    public partial class PotentialTransformerEditor : Avalonia.Controls.UserControl
+    public partial class PotentialTransformerEditor : global::Avalonia.Controls.UserControl
     {
         public PotentialTransformerEditor()
         {

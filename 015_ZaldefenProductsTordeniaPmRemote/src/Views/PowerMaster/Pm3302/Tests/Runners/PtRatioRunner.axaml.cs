@@ -13,4 +13,6 @@ public partial class PtRatioRunner : UserControl
         // Builds the controls and bindings from the markup; skipping it leaves the screen empty.
         InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

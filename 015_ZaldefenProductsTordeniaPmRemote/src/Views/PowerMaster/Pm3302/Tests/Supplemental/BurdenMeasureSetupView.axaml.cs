@@ -83,4 +83,6 @@ public partial class BurdenMeasureSetupView : UserControl {
 			this.p3Len.Text = this.p1Len.Text;
 		}
     }
+
+	private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

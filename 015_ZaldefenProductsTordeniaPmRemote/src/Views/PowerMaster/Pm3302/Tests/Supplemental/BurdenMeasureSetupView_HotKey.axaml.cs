@@ -14,4 +14,6 @@ public partial class BurdenMeasureSetupView_HotKey : UserControl {
 	public BurdenMeasureSetupView_HotKey() {
 		InitializeComponent();
 	}
+
+	private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

@@ -11,4 +11,6 @@ public partial class CtRatioSetupView : UserControl {
 	public CtRatioSetupView() {
 		InitializeComponent();
 	}
+
+	private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

@@ -12,4 +12,6 @@ public partial class MeterPulseDetectView_HotKey : UserControl
     {
         InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

@@ -1,0 +1,241 @@
+using System.Net;
+using System.Net.Sockets;
+using Avalonia.Headless.XUnit;
+using Avalonia.Threading;
+using ObveDex.Data.EfCore;
+using ObveDex.Data.Entities.Componants;
+using ObveDex.Hardware;
+using Stubs.LegacyBootLoader;
+using Stubs.Mt707Device;
+using Stubs.Pm335vDevice;
+using Stubs.VswDevice;
+using Tests.Devices;
+using Tordenia.Vsw.Service;
+using Zaldefen.Products.Tordenia.PmRemote.Models;
+using Zaldefen.Products.Tordenia.PmRemote.Properties;
+using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Csv;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.LoadBox;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.WFG;
+using static Tests.PmRemote.PmRemoteTestEnv;
+
+namespace Tests.Lab;
+
+/// <summary>
+/// One after another and alone: the serial settings, the VSW service and the PM335V discovery port
+/// (9001, fixed in the code) are process-wide.
+/// </summary>
+[CollectionDefinition("Lab", DisableParallelization = true)]
+public class LabCollection { }
+
+/// <summary>
+/// PmRemote's lab, load box and commissioning jobs (J18-J20) from the main view model, against the
+/// MT707, VSW, PM335V and boot-loader stand-ins on pseudo terminals and loopback.
+/// </summary>
+[Collection("Lab")]
+public sealed class LabTests : IDisposable
+{
+    readonly PtyPair mtPty = new(), vswPty = new();
+    readonly Mt707Device mt = new() { MeterErrorPercent = -0.25 };
+    readonly VswDevice vsw = new();
+    readonly List<IDisposable> more = new();
+
+    public LabTests()
+    {
+        // The ZIF table and the drive defaults live under the roaming app data folder.
+        if (Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") is null)
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Directory.CreateTempSubdirectory("appdata").FullName);
+        mt.Start(mtPty.Device);
+        vsw.Start(vswPty.Device);
+        Settings.Default.TestBoard_MT_COM = mtPty.Host;
+        Settings.Default.TestBoard_VSW_COM = vswPty.Host;
+        Settings.Default.Lab_Stabilization_Time = 0;
+        VswControlService.VSWComPort = vswPty.Host;
+    }
+
+    public void Dispose()
+    {
+        mt.Stop();
+        vsw.Stop();
+        more.ForEach(d => d.Dispose());
+        mtPty.Dispose();
+        vswPty.Dispose();
+    }
+
+    static void Until(Func<bool> done, int seconds = 30)
+    {
+        var until = DateTime.UtcNow.AddSeconds(seconds);
+        while (!done())
+        {
+            if (DateTime.UtcNow > until) throw new TimeoutException();
+            Dispatcher.UIThread.RunJobs();
+            Thread.Sleep(20);
+        }
+        Dispatcher.UIThread.RunJobs();
+    }
+
+    /// <summary>The PM335V stand-in advertising on 9001, once the last locator has let the port go.</summary>
+    Pm335vDevice Pm335v()
+    {
+        Until(() => { try { new UdpClient(9001).Dispose(); return true; } catch (SocketException) { return false; } }, 10);
+        var dev = new Pm335vDevice();
+        dev.Start(0, 9001);
+        more.Add(dev);
+        return dev;
+    }
+
+    // J18: Lab → auto test: the seeded meter with its 2.5 A setup (three points, two pulses each) runs
+    // through the MT707 (the meter registers 0.25 % low) and the VSW socket; Save and Continue stores
+    // the record, and the lab CSV export writes it.
+    [AvaloniaFact]
+    public async Task LabAutoTest_RunsTheMeterToAResult_SavesAndExportsIt()
+    {
+        var locator = Locator(TempFile("lab.db"));
+        var main = locator.MainViewModel;
+        main.ViewLabAutoTestScreenCommand.Execute(null);
+        var lab = Assert.IsType<LabAutoTestViewModel>(main.PmRemoteControl.Focus);
+        Assert.Equal("4W-WYE", lab.SelectedServiceType);
+        lab.MeterSerialNumber = "SN-LAB-1";
+        lab.TestKt = 0.01;
+        foreach (var sub in lab.SubTests) sub.Pulses = 2;
+
+        lab.RunTestCommand.Execute(null);
+        var screen = Assert.IsType<LabAutoTestScreenViewModel>(lab.Focus);
+        Until(() => screen.TestStatus == TestStatus.Complete);
+        Assert.Equal(3, screen.TestResults.Count);
+        Assert.All(screen.TestResults, r => Assert.Equal(99.75, r.Registration, 1));
+        Assert.False(vsw.Active);
+        Assert.DoesNotContain(true, mt.Enabled);
+
+        screen.NavigateForwardCommand.Execute(null);
+        var record = Assert.Single(locator.Resolve<TordeniaDbContext>().ComponentMasterTestRecords.ToList());
+        Assert.Equal("SN-LAB-1", record.ComponentSN);
+        Assert.Equal(3, record.ComponentTests.Count());
+
+        var csv = TempFile("lab.csv");
+        await new LabMeterTestExporterService().ExportTestDataAsync(new[] { record }, (_, _) => Task.FromResult(new FileInfo(csv)), null);
+        var lines = File.ReadAllLines(csv);
+        Assert.Equal(4, lines.Length);
+        Assert.Contains("SN-LAB-1", lines[1]);
+        Assert.Contains("99.75", lines[1]);
+    }
+
+    // J18: Lab calibration verification through the 8121 board (form 9): one pulse vector, 20 pulses.
+    [AvaloniaFact]
+    public void CalibrationVerification_RunsAVectorToAResult()
+    {
+        var main = Locator(TempFile("cal.db")).MainViewModel;
+        main.Lab_GoToCalibrationVerificationCommand.Execute(null);
+        var cal = Assert.IsType<LabAutoCalibrationVerificationViewModel>(main.Focus);
+        var vector = Assert.Single(cal.TestVectors);
+        vector.TimeOrPulses = 20;
+
+        cal.StartCalibrationVerificationCommand.Execute(null);
+        Until(() => cal.CanSaveTest);
+        Assert.Equal(99.75, vector.ResultNumber, 1);
+        Assert.EndsWith("%", vector.Result);
+        Assert.DoesNotContain(true, mt.Enabled);
+    }
+
+    // J19: ADMIN → Loadbox Control (the lab drive screen): the list holds the MT707, the 8121 board and
+    // the PM335V found on the network; Start, Set and Stop drive the MT707.
+    [AvaloniaFact]
+    public void DriveScreen_StartsSetsAndStopsTheMt707()
+    {
+        Pm335v();
+        var main = Locator(TempFile("drive.db")).MainViewModel;
+        main.ViewLabDriveScreenCommand.Execute(null);
+        var drive = Assert.IsType<LoadboxDeviceControlViewModel>(main.Focus);
+        Assert.Equal(new[] { "MT707", "8121", "335V" }, drive.LoadBoxSelectionVM.Select(b => b.Name));
+
+        drive.LoadBoxSelectionVM.Selection = drive.LoadBoxSelectionVM.First(b => b.Name == "MT707");
+        drive.StartDriveCommand.Execute(null);
+        Until(() => drive.LoadBoxSelectionVM.Selection.Status == LoadboxStatus.On);
+        Assert.All(mt.Enabled, Assert.True);
+        Assert.Equal(120, mt.Amplitude[0], 1);
+        Assert.Equal(5, mt.Amplitude[3], 1);
+
+        drive.ControlVM.PhaseControls[0].CurrentAmplitude = 2.5;
+        drive.SetDriveCommand.Execute(null);
+        Until(() => Math.Abs(mt.Amplitude[3] - 2.5) < 0.01);
+
+        drive.StopDriveCommand.Execute(null);
+        Until(() => drive.LoadBoxSelectionVM.Selection.Status == LoadboxStatus.Off);
+        Assert.DoesNotContain(true, mt.Enabled);
+    }
+
+    // J19: the 8121 test board from the same screen: Start sets the ZIF socket for the chosen form and
+    // activates it with the drive; Stop releases both.
+    [AvaloniaFact]
+    public void DriveScreen_StartsAndStopsThe8121Board()
+    {
+        Pm335v();
+        var main = Locator(TempFile("board.db")).MainViewModel;
+        main.ShowLoadboxDriveScreenCommand.Execute(null);
+        var drive = Assert.IsType<LoadboxDeviceControlViewModel>(main.Focus);
+        drive.LoadBoxSelectionVM.Selection = drive.LoadBoxSelectionVM.First(b => b.Name == "8121");
+        drive.MeterFormSelectionVM.Selection = drive.MeterFormSelectionVM.First(f => f.Id == 16);
+
+        drive.StartDriveCommand.Execute(null);
+        Until(() => vsw.Active && mt.Enabled.Contains(true));
+        Assert.Equal(VswControlService.Configurations.First(c => c.MeterForm == "16").RelayDefs.Select(r => r.BitSet), vsw.Ports.Take(2));
+
+        drive.StopDriveCommand.Execute(null);
+        Until(() => !vsw.Active);
+        Assert.DoesNotContain(true, mt.Enabled);
+    }
+
+    // J19: ADMIN → 335V Update: the connector finds the stand-in, Connect opens the device screen with
+    // what the box reports.
+    [AvaloniaFact]
+    public void Pm335vUpdate_FindsTheBoxAndReadsItsDeviceInfo()
+    {
+        var dev = Pm335v();
+        var main = Locator(TempFile("335v.db")).MainViewModel;
+        main.AdminUpdate335VCommand.Execute(null);
+        var finder = Assert.IsType<LoadBoxConnectorViewModel>(main.Focus);
+        Until(() => finder.Devices.Count > 0, 10);
+        finder.Devices.Selection = finder.Devices[0];
+
+        finder.ConfirmCommand.Execute(null);
+        var info = Assert.IsType<DeviceInfoViewModel>(main.Focus);
+        Assert.Equal(dev.SerialNumber, info.SerialNumber);
+        Assert.Equal(dev.SoftwareVersion, info.SoftwareVersion);
+    }
+
+    // J20: Legacy analyzer commissioning: the boot-loader menu over the serial link, BOOTME and the
+    // upload to the ports the settings name, then the jump.
+    [AvaloniaFact]
+    public void Commissioning_UploadsTheFileToTheBootLoader()
+    {
+        using var pty = new PtyPair();
+        var bin = new byte[1500];
+        new Random(3).NextBytes(bin);
+        var file = TempFile("image.bin");
+        File.WriteAllBytes(file, bin);
+        int bootme = PtyPair.FreeUdpPort(), cmd = PtyPair.FreeUdpPort(), data = PtyPair.FreeUdpPort();
+        Settings.Default.Comissioning_COM = pty.Host;
+        Settings.Default.Comissioning_LastBSPFile = file;
+        (Settings.Default.Comissioning_BootmePort, Settings.Default.Comissioning_CmdPort, Settings.Default.Comissioning_DataPort) = (bootme, cmd, data);
+        var loader = new LegacyBootLoader { BootmePort = bootme, CommandPort = cmd, DataPort = data };
+
+        var main = Locator(TempFile("comm.db")).MainViewModel;
+        main.Admin_ComissionLegacyAnalyzerCommand.Execute(null);
+        var comm = Assert.IsType<LegacyComissionViewModel>(main.Focus);
+        comm.StartCommand.Execute(null);
+        Assert.True(comm.IsRunning);
+        loader.Start(pty.Device);
+        try
+        {
+            Until(() => !comm.IsRunning);
+            Assert.True(loader.ImageComplete);
+            Assert.Equal(bin, loader.Image);
+        }
+        finally
+        {
+            loader.Stop();
+        }
+    }
+}

@@ -1,0 +1,87 @@
+/*
+ * J5/J6 test reports: FastReportFacade turns one saved basic meter test into a report bitmap and a
+ * report PDF (through the FastReport stand-in and the .frx templates PmRemote ships), read back here.
+ */
+using Avalonia.Headless.XUnit;
+using Microsoft.EntityFrameworkCore;
+using ObveDex.Data.Entities.Sites;
+using ObveDex.Data.Entities.Tests;
+using ObveDex.Data.Entities.Tests.MeterTests;
+using SkiaSharp;
+using Tordenia.Data.Sqlite;
+using Tordenia.Drawing.VectorDiagram;
+using Tordenia.FastReport;
+
+namespace Tests.Reports;
+
+public class ReportTests
+{
+    /// <summary>A basic meter test (230 V / 5 A per phase) on a new site, saved to and read back from a new SQLite database.</summary>
+    private static BasicMeterTest SavedTest(string dbFile)
+    {
+        using (var db = new SqliteDbContext($"Data Source={dbFile};Pooling=False"))
+        {
+            db.Database.Migrate();
+            // Saved as the site editor does: the site first, then its version.
+            var site = new Site.Builder { Name = "Report Site" }.Build();
+            db.Sites.Add(site);
+            db.SaveChanges();
+            var version = site.GetNewVersion();
+            version.ServiceDescription = db.ServiceDescriptions.Include(x => x.AnsiServiceTypes).AsEnumerable().First(x => x.AnsiServiceTypes.Any());
+            version.ServiceType = version.ServiceDescription.AnsiServiceTypes.First();
+            version.MeterForm = db.MeterForms.First();
+            version.Customer = "Customer One";
+            var record = version.Build().CreateNewTestRecord();
+            record.Technician1 = "Ann";
+            record.AnalyzerSerial = "PM-7";
+            var open = record.Build();
+            var test = open.AddBasicMeterTest();
+            for (var p = 0; p < 3; p++)
+            {
+                var phase = (ObveDex.Model.PhaseIndex)p;
+                (test.Voltage[phase].Magnitude, test.Voltage[phase].Phase) = (230, 120 * p);
+                (test.Current[phase].Magnitude, test.Current[phase].Phase) = (5, 120 * p + 30);
+            }
+            test.PercentRegistration = 99.5;
+            test.Build();
+            db.MasterTestRecords.Add(open);
+            db.SaveChanges();
+        }
+        var ctx = new SqliteDbContext($"Data Source={dbFile};Pooling=False");
+        return ctx.MasterTestRecords.Include(x => x.MeterTests).Include(x => x.SiteVersion.Site)
+            .Include(x => x.SiteVersion.ServiceType).Include(x => x.SiteVersion.ServiceDescription)
+            .Single().MeterTests.OfType<BasicMeterTest>().Single();
+    }
+
+    [AvaloniaFact]
+    public void TestReportAsBitmapAndPdf()
+    {
+        var dir = Directory.CreateTempSubdirectory("reports-");
+        try
+        {
+            var test = SavedTest(Path.Combine(dir.FullName, "db.sqlite"));
+            var facade = new FastReportFacade(new VectorDiagramGenerator());
+
+            using (var bitmap = facade.GetReportBitmap(test))
+            using (var png = new MemoryStream())
+            {
+                bitmap.Save(png); File.WriteAllBytes("/tmp/h6rep.png", png.ToArray()); //DEBUG
+                png.Position = 0;
+                using var page = SKBitmap.Decode(png);
+                // Letter pages at 300 dpi, one under another.
+                Assert.Equal((2550, 0), (page.Width, page.Height % 3300));
+                Assert.Contains(SKColors.Red, page.Pixels);
+            }
+
+            var pdf = facade.ExportTest((TestBase)test, Path.Combine(dir.FullName, "report.pdf"));
+            var text = File.ReadAllText(pdf.FullName, System.Text.Encoding.Latin1);File.Copy(pdf.FullName, "/tmp/h6rep.pdf", true); //DEBUG
+            Assert.StartsWith("%PDF-", text);
+            Assert.Matches(@"/Type\s*/Page\b", text);
+        }
+        finally
+        {
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+            dir.Delete(true);
+        }
+    }
+}
