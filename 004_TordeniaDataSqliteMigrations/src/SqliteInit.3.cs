@@ -9,7 +9,6 @@ namespace Tordenia.Data.Sqlite.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            // GENERATED-A-BEGIN
             migrationBuilder.CreateTable(
                 name: "ComponentManufacturers",
                 columns: table => new
@@ -916,7 +915,6 @@ namespace Tordenia.Data.Sqlite.Migrations
                         principalTable: "TestSetups",
                         principalColumn: "Id");
                 });
-            // GENERATED-A-END
 
             // Creating this table needs ServiceDescription and ServiceType to exist already, since
             // both foreign keys point at their Id columns.
@@ -948,7 +946,6 @@ namespace Tordenia.Data.Sqlite.Migrations
                         onDelete: ReferentialAction.Cascade);
                 });
 
-            // GENERATED-B-BEGIN
             migrationBuilder.AddForeignKey(
                 name: "FK_CtBurdenMeasures_MasterTestRecords_MasterTestRecordId",
                 table: "CtBurdenMeasures",
@@ -1638,7 +1635,6 @@ namespace Tordenia.Data.Sqlite.Migrations
                 columns: new[] { "LatestVersionId" },
                 columnTypes: new[] { "INTEGER" },
                 values: new object[] { 1L });
-            // GENERATED-B-END
         }
     }
 }

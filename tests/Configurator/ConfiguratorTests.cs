@@ -5,15 +5,11 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless.XUnit;
-using Avalonia.Threading;
 using ObveDex.Products.LoadBox.Apps.Configurator.ViewModels;
 using ObveDex.Products.LoadBox.Model;
 using ObveDex.Products.LoadBox.Pm335V;
 using Stubs.Pm335vDevice;
-using Zaldefen.Avalonia.Util;
-using Zaldefen.Avalonia.Views;
 using Zaldefen.Common.Net.SimpleIpc;
-using Zaldefen.Mvvm;
 using Zaldefen.Mvvm.Services.Dialog;
 using RunMode = ObveDex.Products.LoadBox.Apps.Configurator.ViewModels.VcControlViewModel.RunMode;
 
@@ -42,7 +38,6 @@ public class ConfiguratorTests
     /// </summary>
     static async Task<(Pm335vDevice Dev, Pm335vAdminClient Admin, LoadBoxViewModel Box, Window Main, Func<Task<string>> NextMessage)> Open()
     {
-        DependencyUtils.ExecuteThreadsafe = x => ThreadingUtils.SafeInvoke(Dispatcher.UIThread, x);
         var (main, nextMessage) = MainWindowWithMessages();
         var dev = new Pm335vDevice();
         dev.Start(0, 0);
@@ -82,7 +77,6 @@ public class ConfiguratorTests
     [AvaloniaFact]
     public async Task J22_FindsTheBoxConnects_AndDisconnectOrLostLinkReturnsToTheFinder()
     {
-        DependencyUtils.ExecuteThreadsafe = x => ThreadingUtils.SafeInvoke(Dispatcher.UIThread, x);
         using var dev = new Pm335vDevice { SerialNumber = "P335V0777", AdvertInterval = TimeSpan.FromMilliseconds(200) };
         dev.Start();
         var main = new MainWindowViewModel();

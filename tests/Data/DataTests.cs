@@ -70,7 +70,14 @@ public class DataTests : IClassFixture<NewDatabase>
         Assert.Equal(0.002, ctx.MeterAccuracyClasses.Find("0.2")!.Variance);
         Assert.Equal(CtAccuracyClass.LowCurrent.FivePercent, ctx.CurrentTransformerAccuracyClasses.Find("0.3S")!.LowCurrentRange);
         Assert.Equal(4, ctx.PhantomLoadSetups.Count());
-        Assert.Equal(10000L, ctx.Meters.Single().LatestVersion.Id);
+        Assert.Equal(10000L, ctx.Meters.Find(10000L)!.LatestVersion.Id);
+    }
+
+    [Fact]
+    public void UnreachableDatabaseFileIsReportedAsFailure()
+    {
+        var factory = new SqliteDbProviderFactory(Path.Combine(db.Dir, "missing", "dir", "x.db"));
+        Assert.Equal(IDbProivderFactory.DbConnectionStatus.Failure, factory.TestConnection());
     }
 
     [Fact]

@@ -61,22 +61,24 @@ public class ReportTests
         {
             var test = SavedTest(Path.Combine(dir.FullName, "db.sqlite"));
             var facade = new FastReportFacade(new VectorDiagramGenerator());
+            int pages;
 
             using (var bitmap = facade.GetReportBitmap(test))
             using (var png = new MemoryStream())
             {
-                bitmap.Save(png); File.WriteAllBytes("/tmp/h6rep.png", png.ToArray()); //DEBUG
+                bitmap.Save(png);
                 png.Position = 0;
                 using var page = SKBitmap.Decode(png);
                 // Letter pages at 300 dpi, one under another.
                 Assert.Equal((2550, 0), (page.Width, page.Height % 3300));
                 Assert.Contains(SKColors.Red, page.Pixels);
+                pages = page.Height / 3300;
             }
 
             var pdf = facade.ExportTest((TestBase)test, Path.Combine(dir.FullName, "report.pdf"));
-            var text = File.ReadAllText(pdf.FullName, System.Text.Encoding.Latin1);File.Copy(pdf.FullName, "/tmp/h6rep.pdf", true); //DEBUG
+            var text = File.ReadAllText(pdf.FullName, System.Text.Encoding.Latin1);
             Assert.StartsWith("%PDF-", text);
-            Assert.Matches(@"/Type\s*/Page\b", text);
+            Assert.Equal(pages, System.Text.RegularExpressions.Regex.Matches(text, @"/Type\s*/Page\b").Count);
         }
         finally
         {

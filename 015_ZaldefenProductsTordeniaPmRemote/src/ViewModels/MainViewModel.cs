@@ -741,7 +741,7 @@ public class MainViewModel : NavigableViewModel
 
     public void ShowDbOptions()
     {
-        if (CheckFocusType<TestDataExportViewModel>())
+        if (CheckFocusType<DbConnectionSelectorViewModel>())
         {
             return;
         }

@@ -20,7 +20,7 @@ public abstract class AccuracyParallelogram<AClass> : AccuracyParallelogram
     /// binding supplies another factor.
     /// </summary>
     public static readonly StyledProperty<double> UserScaleFactorProperty =
-        AvaloniaProperty.Register<AccuracyParallelogram<AClass>, double>(nameof(UserScaleFactor),1.0, inherits: false, defaultBindingMode: Avalonia.Data.BindingMode.OneWay, notifying: (x, _) => (x as AccuracyParallelogram<AClass>)?.UpdateBounds());
+        AvaloniaProperty.Register<AccuracyParallelogram<AClass>, double>(nameof(UserScaleFactor),1.0, inherits: false, defaultBindingMode: global::Avalonia.Data.BindingMode.OneWay);
 
     /// <summary>
     /// The three selectable classes and the default class are direct properties backed by private
@@ -29,19 +29,19 @@ public abstract class AccuracyParallelogram<AClass> : AccuracyParallelogram
     /// </summary>
     public static readonly DirectProperty<AccuracyParallelogram<AClass>, AClass>
         AccuracyClass1Property =
-            AvaloniaProperty.RegisterDirect<AccuracyParallelogram<AClass>, AClass>(nameof(AccuracyClass1), o => o.AccuracyClass1, (o, v) => o.AccuracyClass1 = v, default(AClass), Avalonia.Data.BindingMode.OneWay,false);
+            AvaloniaProperty.RegisterDirect<AccuracyParallelogram<AClass>, AClass>(nameof(AccuracyClass1), o => o.AccuracyClass1, (o, v) => o.AccuracyClass1 = v, default(AClass), global::Avalonia.Data.BindingMode.OneWay,false);
 
     public static readonly DirectProperty<AccuracyParallelogram<AClass>, AClass>
         AccuracyClass2Property =
-            AvaloniaProperty.RegisterDirect<AccuracyParallelogram<AClass>, AClass>(nameof(AccuracyClass2), o => o.AccuracyClass2, (o, v) => o.AccuracyClass2 = v, default(AClass), Avalonia.Data.BindingMode.OneWay, false);
+            AvaloniaProperty.RegisterDirect<AccuracyParallelogram<AClass>, AClass>(nameof(AccuracyClass2), o => o.AccuracyClass2, (o, v) => o.AccuracyClass2 = v, default(AClass), global::Avalonia.Data.BindingMode.OneWay, false);
 
     public static readonly DirectProperty<AccuracyParallelogram<AClass>, AClass>
         AccuracyClass3Property =
-            AvaloniaProperty.RegisterDirect<AccuracyParallelogram<AClass>, AClass>(nameof(AccuracyClass3), o => o.AccuracyClass3, (o, v) => o.AccuracyClass3 = v, default(AClass), Avalonia.Data.BindingMode.OneWay, false);
+            AvaloniaProperty.RegisterDirect<AccuracyParallelogram<AClass>, AClass>(nameof(AccuracyClass3), o => o.AccuracyClass3, (o, v) => o.AccuracyClass3 = v, default(AClass), global::Avalonia.Data.BindingMode.OneWay, false);
 
     public static readonly DirectProperty<AccuracyParallelogram<AClass>, AClass>
         DefaultAccuracyClassProperty =
-            AvaloniaProperty.RegisterDirect<AccuracyParallelogram<AClass>, AClass>(nameof(DefaultAccuracyClass), o => o.DefaultAccuracyClass, (o, v) => o.DefaultAccuracyClass = v, default(AClass), Avalonia.Data.BindingMode.OneWay, false);
+            AvaloniaProperty.RegisterDirect<AccuracyParallelogram<AClass>, AClass>(nameof(DefaultAccuracyClass), o => o.DefaultAccuracyClass, (o, v) => o.DefaultAccuracyClass = v, default(AClass), global::Avalonia.Data.BindingMode.OneWay, false);
 
     public double UserScaleFactor
     {

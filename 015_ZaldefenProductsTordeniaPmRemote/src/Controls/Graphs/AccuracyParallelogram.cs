@@ -62,15 +62,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs
 
         /// <summary> Holds the value of the Phase 1 tension result data for display. </summary>
         public static readonly DirectProperty<AccuracyParallelogram, IEnumerable<DataPoint>> PhaseResults1Property =
-            AvaloniaProperty.RegisterDirect<AccuracyParallelogram, IEnumerable<DataPoint>>(nameof(PhaseResults1), p => p.__PhaseResults1, (p,v) => p.__PhaseResults1 = v);
+            AvaloniaProperty.RegisterDirect<AccuracyParallelogram, IEnumerable<DataPoint>>(nameof(PhaseResults1), p => p.__PhaseResults1, (p,v) => p.PhaseResults1 = v);
 
         /// <summary> Holds the value of the Phase 2 tension result data for display. </summary>
         public static readonly DirectProperty<AccuracyParallelogram, IEnumerable<DataPoint>> PhaseResults2Property =
-            AvaloniaProperty.RegisterDirect<AccuracyParallelogram, IEnumerable<DataPoint>>(nameof(PhaseResults2), p => p.__PhaseResults2, (p,v) => p.__PhaseResults2 = v);
+            AvaloniaProperty.RegisterDirect<AccuracyParallelogram, IEnumerable<DataPoint>>(nameof(PhaseResults2), p => p.__PhaseResults2, (p,v) => p.PhaseResults2 = v);
 
         /// <summary> Holds the value of the Phase 3 tension result data for display. </summary>
         public static readonly DirectProperty<AccuracyParallelogram, IEnumerable<DataPoint>> PhaseResults3Property =
-            AvaloniaProperty.RegisterDirect<AccuracyParallelogram, IEnumerable<DataPoint>>(nameof(PhaseResults3), p => p.__PhaseResults3, (p,v) => p.__PhaseResults3 = v);
+            AvaloniaProperty.RegisterDirect<AccuracyParallelogram, IEnumerable<DataPoint>>(nameof(PhaseResults3), p => p.__PhaseResults3, (p,v) => p.PhaseResults3 = v);
 
         /// <summary>
         /// The field starts null and stays null until PhaseResults1Property is written, so every
@@ -82,7 +82,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs
         private IEnumerable<DataPoint> __PhaseResults1;
         /// <summary>
         /// The field is private, so it is written only by code in this class, including the setter
-        /// lambda of PhaseResults2Property, which assigns straight into it. Each phase is stored
+        /// lambda of PhaseResults2Property, which goes through PhaseResults2 (SetAndRaise). Each phase is stored
         /// separately, so a null phase 2 says nothing about whether phase 1 or phase 3 has data.
         /// </summary>
         private IEnumerable<DataPoint> __PhaseResults2;
@@ -606,5 +606,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs
         protected abstract void UpdateBounds();
 
         #endregion // Protected Methods
+
+        /// <summary>
+        /// The start-up hook of the AccuracyParallelogram.2.cs copy (not built): new phase data
+        /// redraws its line, and either switch recomputes the bounds.
+        /// </summary>
+        static AccuracyParallelogram()
+        {
+            InitPhaseChangeHandlers();
+            ShowDefaultParallelogramProperty.Changed.AddClassHandler<AccuracyParallelogram>((x, e) => x.UpdateBounds());
+            ShowCustomParallelogramProperty.Changed.AddClassHandler<AccuracyParallelogram>((x, e) => x.UpdateBounds());
+        }
     }
 }

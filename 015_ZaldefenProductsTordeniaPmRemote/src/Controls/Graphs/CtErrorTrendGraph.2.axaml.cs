@@ -58,115 +58,115 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs
             // same names, types and order with only the digit changed, so a new option has to be
             // added to all three blocks to keep the phases configurable alike. This flag controls
             // whether the series gets a legend entry.
-            SeriesPhase1RenderInLegendProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, bool>("SeriesPhase1RenderInLegend", o => o.SeriesPhase1RenderInLegend, (o, val) => o.SeriesPhase1RenderInLegend = val);
+            SeriesPhase1RenderInLegendProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, bool>("SeriesPhase1RenderInLegend", o => o.SeriesPhase1RenderInLegend, (o, val) => o.SeriesPhase1RenderInLegend = val);
             // Series title as a string; in OxyPlot it is the text shown in the legend and the
             // value of the {0} placeholder in tracker text.
-            SeriesPhase1TitleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase1Title", o => o.SeriesPhase1Title, (o, val) => o.SeriesPhase1Title = val);
-            SeriesPhase1IsVisibleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, bool>("SeriesPhase1IsVisible", o => o.SeriesPhase1IsVisible, (o, val) => o.SeriesPhase1IsVisible = val);
+            SeriesPhase1TitleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase1Title", o => o.SeriesPhase1Title, (o, val) => o.SeriesPhase1Title = val);
+            SeriesPhase1IsVisibleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, bool>("SeriesPhase1IsVisible", o => o.SeriesPhase1IsVisible, (o, val) => o.SeriesPhase1IsVisible = val);
             // An OxyColor, OxyPlot's own ARGB colour type, not an Avalonia brush, so bound values
             // must already be OxyColor.
-            SeriesPhase1BackgroundProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase1Background", o => o.SeriesPhase1Background, (o, val) => o.SeriesPhase1Background = val);
+            SeriesPhase1BackgroundProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase1Background", o => o.SeriesPhase1Background, (o, val) => o.SeriesPhase1Background = val);
             // OxyPlot tracker text for this series. For a line series, {0} is the title, {2} the X
             // value and {4} the Y value; with title "L1" and Y 0.1234, the format "{0}: {4:0.00}"
             // shows "L1: 0.12".
-            SeriesPhase1TrackerFormatStringProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase1TrackerFormatString", o => o.SeriesPhase1TrackerFormatString, (o, val) => o.SeriesPhase1TrackerFormatString = val);
+            SeriesPhase1TrackerFormatStringProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase1TrackerFormatString", o => o.SeriesPhase1TrackerFormatString, (o, val) => o.SeriesPhase1TrackerFormatString = val);
             // In OxyPlot, a tracker key picks one of several tracker templates defined on the plot
             // view by matching key text.
-            SeriesPhase1TrackerKeyProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase1TrackerKey", o => o.SeriesPhase1TrackerKey, (o, val) => o.SeriesPhase1TrackerKey = val);
+            SeriesPhase1TrackerKeyProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase1TrackerKey", o => o.SeriesPhase1TrackerKey, (o, val) => o.SeriesPhase1TrackerKey = val);
             // OxyPlot LineJoin value choosing how segments meet at each point: mitred, rounded or
             // bevelled.
-            SeriesPhase1LineJoinProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineJoin>("SeriesPhase1LineJoin", o => o.SeriesPhase1LineJoin, (o, val) => o.SeriesPhase1LineJoin = val);
+            SeriesPhase1LineJoinProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineJoin>("SeriesPhase1LineJoin", o => o.SeriesPhase1LineJoin, (o, val) => o.SeriesPhase1LineJoin = val);
             // OxyPlot LineStyle for the series line itself. Values include Solid, Dash and Dot,
             // plus Automatic, which lets OxyPlot choose.
-            SeriesPhase1LineStyleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>("SeriesPhase1LineStyle", o => o.SeriesPhase1LineStyle, (o, val) => o.SeriesPhase1LineStyle = val);
+            SeriesPhase1LineStyleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>("SeriesPhase1LineStyle", o => o.SeriesPhase1LineStyle, (o, val) => o.SeriesPhase1LineStyle = val);
             // OxyPlot LineLegendPosition: None, Start or End, placing a text label at the first or
             // last point of the line instead of only in the legend box.
-            SeriesPhase1LineLegendPositionProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineLegendPosition>("SeriesPhase1LineLegendPosition", o => o.SeriesPhase1LineLegendPosition, (o, val) => o.SeriesPhase1LineLegendPosition = val);
-            SeriesPhase1MarkerFillProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase1MarkerFill", o => o.SeriesPhase1MarkerFill, (o, val) => o.SeriesPhase1MarkerFill = val);
+            SeriesPhase1LineLegendPositionProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineLegendPosition>("SeriesPhase1LineLegendPosition", o => o.SeriesPhase1LineLegendPosition, (o, val) => o.SeriesPhase1LineLegendPosition = val);
+            SeriesPhase1MarkerFillProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase1MarkerFill", o => o.SeriesPhase1MarkerFill, (o, val) => o.SeriesPhase1MarkerFill = val);
             // An int, unlike the other marker options. In OxyPlot it is the number of points used
             // to approximate round marker outlines, so higher values give smoother circles at more
             // drawing cost.
-            SeriesPhase1MarkerResolutionProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, int>("SeriesPhase1MarkerResolution", o => o.SeriesPhase1MarkerResolution, (o, val) => o.SeriesPhase1MarkerResolution = val);
+            SeriesPhase1MarkerResolutionProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, int>("SeriesPhase1MarkerResolution", o => o.SeriesPhase1MarkerResolution, (o, val) => o.SeriesPhase1MarkerResolution = val);
             // Marker size in OxyPlot's device-independent units; it only shows when the marker
             // type is something other than None.
-            SeriesPhase1MarkerSizeProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase1MarkerSize", o => o.SeriesPhase1MarkerSize, (o, val) => o.SeriesPhase1MarkerSize = val);
-            SeriesPhase1MarkerStrokeProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase1MarkerStroke", o => o.SeriesPhase1MarkerStroke, (o, val) => o.SeriesPhase1MarkerStroke = val);
-            SeriesPhase1MarkerStrokeThicknessProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase1MarkerStrokeThickness", o => o.SeriesPhase1MarkerStrokeThickness, (o, val) => o.SeriesPhase1MarkerStrokeThickness = val);
+            SeriesPhase1MarkerSizeProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase1MarkerSize", o => o.SeriesPhase1MarkerSize, (o, val) => o.SeriesPhase1MarkerSize = val);
+            SeriesPhase1MarkerStrokeProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase1MarkerStroke", o => o.SeriesPhase1MarkerStroke, (o, val) => o.SeriesPhase1MarkerStroke = val);
+            SeriesPhase1MarkerStrokeThicknessProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase1MarkerStrokeThickness", o => o.SeriesPhase1MarkerStrokeThickness, (o, val) => o.SeriesPhase1MarkerStrokeThickness = val);
             // OxyPlot MarkerType such as None, Circle, Square, Diamond or Triangle.
-            SeriesPhase1MarkerTypeProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, MarkerType>("SeriesPhase1MarkerType", o => o.SeriesPhase1MarkerType, (o, val) => o.SeriesPhase1MarkerType = val);
+            SeriesPhase1MarkerTypeProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, MarkerType>("SeriesPhase1MarkerType", o => o.SeriesPhase1MarkerType, (o, val) => o.SeriesPhase1MarkerType = val);
             // Thickness of the series line, separate from the marker outline thickness set just
             // above.
-            SeriesPhase1StrokeThicknessProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase1StrokeThickness", o => o.SeriesPhase1StrokeThickness, (o, val) => o.SeriesPhase1StrokeThickness = val);
-            SeriesPhase1LabelMarginProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase1LabelMargin", o => o.SeriesPhase1LabelMargin, (o, val) => o.SeriesPhase1LabelMargin = val);
+            SeriesPhase1StrokeThicknessProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase1StrokeThickness", o => o.SeriesPhase1StrokeThickness, (o, val) => o.SeriesPhase1StrokeThickness = val);
+            SeriesPhase1LabelMarginProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase1LabelMargin", o => o.SeriesPhase1LabelMargin, (o, val) => o.SeriesPhase1LabelMargin = val);
             // OxyPlot point label text. For a line series {0} is X and {1} is Y, so "{1:0.00}"
             // turns a Y of 0.1234 into the label "0.12".
-            SeriesPhase1LabelFormatStringProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase1LabelFormatString", o => o.SeriesPhase1LabelFormatString, (o, val) => o.SeriesPhase1LabelFormatString = val);
+            SeriesPhase1LabelFormatStringProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase1LabelFormatString", o => o.SeriesPhase1LabelFormatString, (o, val) => o.SeriesPhase1LabelFormatString = val);
             // In OxyPlot a broken line bridges gaps where points are undefined or NaN. These three
             // options set its thickness, style and colour, and at thickness 0 no bridging line is
             // drawn.
-            SeriesPhase1BrokenLineThicknessProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase1BrokenLineThickness", o => o.SeriesPhase1BrokenLineThickness, (o, val) => o.SeriesPhase1BrokenLineThickness = val);
-            SeriesPhase1BrokenLineStyleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>("SeriesPhase1BrokenLineStyle", o => o.SeriesPhase1BrokenLineStyle, (o, val) => o.SeriesPhase1BrokenLineStyle = val);
-            SeriesPhase1BrokenLineColorProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase1BrokenLineColor", o => o.SeriesPhase1BrokenLineColor, (o, val) => o.SeriesPhase1BrokenLineColor = val);
+            SeriesPhase1BrokenLineThicknessProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase1BrokenLineThickness", o => o.SeriesPhase1BrokenLineThickness, (o, val) => o.SeriesPhase1BrokenLineThickness = val);
+            SeriesPhase1BrokenLineStyleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>("SeriesPhase1BrokenLineStyle", o => o.SeriesPhase1BrokenLineStyle, (o, val) => o.SeriesPhase1BrokenLineStyle = val);
+            SeriesPhase1BrokenLineColorProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase1BrokenLineColor", o => o.SeriesPhase1BrokenLineColor, (o, val) => o.SeriesPhase1BrokenLineColor = val);
             // Main colour of the phase one line; the last of the 22 options in this block.
-            SeriesPhase1ColorProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase1Color", o => o.SeriesPhase1Color, (o, val) => o.SeriesPhase1Color = val);
+            SeriesPhase1ColorProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase1Color", o => o.SeriesPhase1Color, (o, val) => o.SeriesPhase1Color = val);
 
             // Phase two block: the same 22 options as phase one, in the same order, so the two
             // blocks can be compared line by line and a missing or mistyped option stands out.
-            SeriesPhase2RenderInLegendProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, bool>("SeriesPhase2RenderInLegend", o => o.SeriesPhase2RenderInLegend, (o, val) => o.SeriesPhase2RenderInLegend = val);
+            SeriesPhase2RenderInLegendProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, bool>("SeriesPhase2RenderInLegend", o => o.SeriesPhase2RenderInLegend, (o, val) => o.SeriesPhase2RenderInLegend = val);
             // Title of the phase two series, the text shown for it in the legend and in tracker
             // {0} placeholders.
-            SeriesPhase2TitleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase2Title", o => o.SeriesPhase2Title, (o, val) => o.SeriesPhase2Title = val);
-            SeriesPhase2IsVisibleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, bool>("SeriesPhase2IsVisible", o => o.SeriesPhase2IsVisible, (o, val) => o.SeriesPhase2IsVisible = val);
-            SeriesPhase2BackgroundProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase2Background", o => o.SeriesPhase2Background, (o, val) => o.SeriesPhase2Background = val);
-            SeriesPhase2TrackerFormatStringProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase2TrackerFormatString", o => o.SeriesPhase2TrackerFormatString, (o, val) => o.SeriesPhase2TrackerFormatString = val);
-            SeriesPhase2TrackerKeyProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase2TrackerKey", o => o.SeriesPhase2TrackerKey, (o, val) => o.SeriesPhase2TrackerKey = val);
-            SeriesPhase2LineJoinProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineJoin>("SeriesPhase2LineJoin", o => o.SeriesPhase2LineJoin, (o, val) => o.SeriesPhase2LineJoin = val);
-            SeriesPhase2LineStyleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>("SeriesPhase2LineStyle", o => o.SeriesPhase2LineStyle, (o, val) => o.SeriesPhase2LineStyle = val);
-            SeriesPhase2LineLegendPositionProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineLegendPosition>("SeriesPhase2LineLegendPosition", o => o.SeriesPhase2LineLegendPosition, (o, val) => o.SeriesPhase2LineLegendPosition = val);
+            SeriesPhase2TitleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase2Title", o => o.SeriesPhase2Title, (o, val) => o.SeriesPhase2Title = val);
+            SeriesPhase2IsVisibleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, bool>("SeriesPhase2IsVisible", o => o.SeriesPhase2IsVisible, (o, val) => o.SeriesPhase2IsVisible = val);
+            SeriesPhase2BackgroundProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase2Background", o => o.SeriesPhase2Background, (o, val) => o.SeriesPhase2Background = val);
+            SeriesPhase2TrackerFormatStringProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase2TrackerFormatString", o => o.SeriesPhase2TrackerFormatString, (o, val) => o.SeriesPhase2TrackerFormatString = val);
+            SeriesPhase2TrackerKeyProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase2TrackerKey", o => o.SeriesPhase2TrackerKey, (o, val) => o.SeriesPhase2TrackerKey = val);
+            SeriesPhase2LineJoinProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineJoin>("SeriesPhase2LineJoin", o => o.SeriesPhase2LineJoin, (o, val) => o.SeriesPhase2LineJoin = val);
+            SeriesPhase2LineStyleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>("SeriesPhase2LineStyle", o => o.SeriesPhase2LineStyle, (o, val) => o.SeriesPhase2LineStyle = val);
+            SeriesPhase2LineLegendPositionProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineLegendPosition>("SeriesPhase2LineLegendPosition", o => o.SeriesPhase2LineLegendPosition, (o, val) => o.SeriesPhase2LineLegendPosition = val);
             // Marker fill for phase two, an OxyColor like the other colour options here.
-            SeriesPhase2MarkerFillProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase2MarkerFill", o => o.SeriesPhase2MarkerFill, (o, val) => o.SeriesPhase2MarkerFill = val);
-            SeriesPhase2MarkerResolutionProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, int>("SeriesPhase2MarkerResolution", o => o.SeriesPhase2MarkerResolution, (o, val) => o.SeriesPhase2MarkerResolution = val);
-            SeriesPhase2MarkerSizeProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase2MarkerSize", o => o.SeriesPhase2MarkerSize, (o, val) => o.SeriesPhase2MarkerSize = val);
-            SeriesPhase2MarkerStrokeProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase2MarkerStroke", o => o.SeriesPhase2MarkerStroke, (o, val) => o.SeriesPhase2MarkerStroke = val);
-            SeriesPhase2MarkerStrokeThicknessProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase2MarkerStrokeThickness", o => o.SeriesPhase2MarkerStrokeThickness, (o, val) => o.SeriesPhase2MarkerStrokeThickness = val);
-            SeriesPhase2MarkerTypeProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, MarkerType>("SeriesPhase2MarkerType", o => o.SeriesPhase2MarkerType, (o, val) => o.SeriesPhase2MarkerType = val);
-            SeriesPhase2StrokeThicknessProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase2StrokeThickness", o => o.SeriesPhase2StrokeThickness, (o, val) => o.SeriesPhase2StrokeThickness = val);
-            SeriesPhase2LabelMarginProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase2LabelMargin", o => o.SeriesPhase2LabelMargin, (o, val) => o.SeriesPhase2LabelMargin = val);
-            SeriesPhase2LabelFormatStringProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase2LabelFormatString", o => o.SeriesPhase2LabelFormatString, (o, val) => o.SeriesPhase2LabelFormatString = val);
-            SeriesPhase2BrokenLineThicknessProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase2BrokenLineThickness", o => o.SeriesPhase2BrokenLineThickness, (o, val) => o.SeriesPhase2BrokenLineThickness = val);
-            SeriesPhase2BrokenLineStyleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>("SeriesPhase2BrokenLineStyle", o => o.SeriesPhase2BrokenLineStyle, (o, val) => o.SeriesPhase2BrokenLineStyle = val);
-            SeriesPhase2BrokenLineColorProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase2BrokenLineColor", o => o.SeriesPhase2BrokenLineColor, (o, val) => o.SeriesPhase2BrokenLineColor = val);
+            SeriesPhase2MarkerFillProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase2MarkerFill", o => o.SeriesPhase2MarkerFill, (o, val) => o.SeriesPhase2MarkerFill = val);
+            SeriesPhase2MarkerResolutionProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, int>("SeriesPhase2MarkerResolution", o => o.SeriesPhase2MarkerResolution, (o, val) => o.SeriesPhase2MarkerResolution = val);
+            SeriesPhase2MarkerSizeProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase2MarkerSize", o => o.SeriesPhase2MarkerSize, (o, val) => o.SeriesPhase2MarkerSize = val);
+            SeriesPhase2MarkerStrokeProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase2MarkerStroke", o => o.SeriesPhase2MarkerStroke, (o, val) => o.SeriesPhase2MarkerStroke = val);
+            SeriesPhase2MarkerStrokeThicknessProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase2MarkerStrokeThickness", o => o.SeriesPhase2MarkerStrokeThickness, (o, val) => o.SeriesPhase2MarkerStrokeThickness = val);
+            SeriesPhase2MarkerTypeProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, MarkerType>("SeriesPhase2MarkerType", o => o.SeriesPhase2MarkerType, (o, val) => o.SeriesPhase2MarkerType = val);
+            SeriesPhase2StrokeThicknessProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase2StrokeThickness", o => o.SeriesPhase2StrokeThickness, (o, val) => o.SeriesPhase2StrokeThickness = val);
+            SeriesPhase2LabelMarginProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase2LabelMargin", o => o.SeriesPhase2LabelMargin, (o, val) => o.SeriesPhase2LabelMargin = val);
+            SeriesPhase2LabelFormatStringProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase2LabelFormatString", o => o.SeriesPhase2LabelFormatString, (o, val) => o.SeriesPhase2LabelFormatString = val);
+            SeriesPhase2BrokenLineThicknessProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase2BrokenLineThickness", o => o.SeriesPhase2BrokenLineThickness, (o, val) => o.SeriesPhase2BrokenLineThickness = val);
+            SeriesPhase2BrokenLineStyleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>("SeriesPhase2BrokenLineStyle", o => o.SeriesPhase2BrokenLineStyle, (o, val) => o.SeriesPhase2BrokenLineStyle = val);
+            SeriesPhase2BrokenLineColorProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase2BrokenLineColor", o => o.SeriesPhase2BrokenLineColor, (o, val) => o.SeriesPhase2BrokenLineColor = val);
             // Main colour of the phase two line; closes the phase two block.
-            SeriesPhase2ColorProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase2Color", o => o.SeriesPhase2Color, (o, val) => o.SeriesPhase2Color = val);
+            SeriesPhase2ColorProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase2Color", o => o.SeriesPhase2Color, (o, val) => o.SeriesPhase2Color = val);
 
             // Phase three block, again mirroring phase one option for option and in the same
             // order.
-            SeriesPhase3RenderInLegendProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, bool>("SeriesPhase3RenderInLegend", o => o.SeriesPhase3RenderInLegend, (o, val) => o.SeriesPhase3RenderInLegend = val);
-            SeriesPhase3TitleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase3Title", o => o.SeriesPhase3Title, (o, val) => o.SeriesPhase3Title = val);
-            SeriesPhase3IsVisibleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, bool>("SeriesPhase3IsVisible", o => o.SeriesPhase3IsVisible, (o, val) => o.SeriesPhase3IsVisible = val);
-            SeriesPhase3BackgroundProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase3Background", o => o.SeriesPhase3Background, (o, val) => o.SeriesPhase3Background = val);
-            SeriesPhase3TrackerFormatStringProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase3TrackerFormatString", o => o.SeriesPhase3TrackerFormatString, (o, val) => o.SeriesPhase3TrackerFormatString = val);
-            SeriesPhase3TrackerKeyProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase3TrackerKey", o => o.SeriesPhase3TrackerKey, (o, val) => o.SeriesPhase3TrackerKey = val);
-            SeriesPhase3LineJoinProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineJoin>("SeriesPhase3LineJoin", o => o.SeriesPhase3LineJoin, (o, val) => o.SeriesPhase3LineJoin = val);
+            SeriesPhase3RenderInLegendProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, bool>("SeriesPhase3RenderInLegend", o => o.SeriesPhase3RenderInLegend, (o, val) => o.SeriesPhase3RenderInLegend = val);
+            SeriesPhase3TitleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase3Title", o => o.SeriesPhase3Title, (o, val) => o.SeriesPhase3Title = val);
+            SeriesPhase3IsVisibleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, bool>("SeriesPhase3IsVisible", o => o.SeriesPhase3IsVisible, (o, val) => o.SeriesPhase3IsVisible = val);
+            SeriesPhase3BackgroundProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase3Background", o => o.SeriesPhase3Background, (o, val) => o.SeriesPhase3Background = val);
+            SeriesPhase3TrackerFormatStringProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase3TrackerFormatString", o => o.SeriesPhase3TrackerFormatString, (o, val) => o.SeriesPhase3TrackerFormatString = val);
+            SeriesPhase3TrackerKeyProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase3TrackerKey", o => o.SeriesPhase3TrackerKey, (o, val) => o.SeriesPhase3TrackerKey = val);
+            SeriesPhase3LineJoinProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineJoin>("SeriesPhase3LineJoin", o => o.SeriesPhase3LineJoin, (o, val) => o.SeriesPhase3LineJoin = val);
             // Phase three line dash pattern, independent of its broken line style set a few lines
             // below.
-            SeriesPhase3LineStyleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>("SeriesPhase3LineStyle", o => o.SeriesPhase3LineStyle, (o, val) => o.SeriesPhase3LineStyle = val);
-            SeriesPhase3LineLegendPositionProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineLegendPosition>("SeriesPhase3LineLegendPosition", o => o.SeriesPhase3LineLegendPosition, (o, val) => o.SeriesPhase3LineLegendPosition = val);
-            SeriesPhase3MarkerFillProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase3MarkerFill", o => o.SeriesPhase3MarkerFill, (o, val) => o.SeriesPhase3MarkerFill = val);
-            SeriesPhase3MarkerResolutionProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, int>("SeriesPhase3MarkerResolution", o => o.SeriesPhase3MarkerResolution, (o, val) => o.SeriesPhase3MarkerResolution = val);
-            SeriesPhase3MarkerSizeProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase3MarkerSize", o => o.SeriesPhase3MarkerSize, (o, val) => o.SeriesPhase3MarkerSize = val);
-            SeriesPhase3MarkerStrokeProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase3MarkerStroke", o => o.SeriesPhase3MarkerStroke, (o, val) => o.SeriesPhase3MarkerStroke = val);
-            SeriesPhase3MarkerStrokeThicknessProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase3MarkerStrokeThickness", o => o.SeriesPhase3MarkerStrokeThickness, (o, val) => o.SeriesPhase3MarkerStrokeThickness = val);
-            SeriesPhase3MarkerTypeProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, MarkerType>("SeriesPhase3MarkerType", o => o.SeriesPhase3MarkerType, (o, val) => o.SeriesPhase3MarkerType = val);
-            SeriesPhase3StrokeThicknessProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase3StrokeThickness", o => o.SeriesPhase3StrokeThickness, (o, val) => o.SeriesPhase3StrokeThickness = val);
-            SeriesPhase3LabelMarginProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase3LabelMargin", o => o.SeriesPhase3LabelMargin, (o, val) => o.SeriesPhase3LabelMargin = val);
-            SeriesPhase3LabelFormatStringProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, string>("SeriesPhase3LabelFormatString", o => o.SeriesPhase3LabelFormatString, (o, val) => o.SeriesPhase3LabelFormatString = val);
-            SeriesPhase3BrokenLineThicknessProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, double>("SeriesPhase3BrokenLineThickness", o => o.SeriesPhase3BrokenLineThickness, (o, val) => o.SeriesPhase3BrokenLineThickness = val);
-            SeriesPhase3BrokenLineStyleProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>("SeriesPhase3BrokenLineStyle", o => o.SeriesPhase3BrokenLineStyle, (o, val) => o.SeriesPhase3BrokenLineStyle = val);
-            SeriesPhase3BrokenLineColorProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase3BrokenLineColor", o => o.SeriesPhase3BrokenLineColor, (o, val) => o.SeriesPhase3BrokenLineColor = val);
+            SeriesPhase3LineStyleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>("SeriesPhase3LineStyle", o => o.SeriesPhase3LineStyle, (o, val) => o.SeriesPhase3LineStyle = val);
+            SeriesPhase3LineLegendPositionProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineLegendPosition>("SeriesPhase3LineLegendPosition", o => o.SeriesPhase3LineLegendPosition, (o, val) => o.SeriesPhase3LineLegendPosition = val);
+            SeriesPhase3MarkerFillProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase3MarkerFill", o => o.SeriesPhase3MarkerFill, (o, val) => o.SeriesPhase3MarkerFill = val);
+            SeriesPhase3MarkerResolutionProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, int>("SeriesPhase3MarkerResolution", o => o.SeriesPhase3MarkerResolution, (o, val) => o.SeriesPhase3MarkerResolution = val);
+            SeriesPhase3MarkerSizeProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase3MarkerSize", o => o.SeriesPhase3MarkerSize, (o, val) => o.SeriesPhase3MarkerSize = val);
+            SeriesPhase3MarkerStrokeProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase3MarkerStroke", o => o.SeriesPhase3MarkerStroke, (o, val) => o.SeriesPhase3MarkerStroke = val);
+            SeriesPhase3MarkerStrokeThicknessProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase3MarkerStrokeThickness", o => o.SeriesPhase3MarkerStrokeThickness, (o, val) => o.SeriesPhase3MarkerStrokeThickness = val);
+            SeriesPhase3MarkerTypeProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, MarkerType>("SeriesPhase3MarkerType", o => o.SeriesPhase3MarkerType, (o, val) => o.SeriesPhase3MarkerType = val);
+            SeriesPhase3StrokeThicknessProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase3StrokeThickness", o => o.SeriesPhase3StrokeThickness, (o, val) => o.SeriesPhase3StrokeThickness = val);
+            SeriesPhase3LabelMarginProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase3LabelMargin", o => o.SeriesPhase3LabelMargin, (o, val) => o.SeriesPhase3LabelMargin = val);
+            SeriesPhase3LabelFormatStringProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, string>("SeriesPhase3LabelFormatString", o => o.SeriesPhase3LabelFormatString, (o, val) => o.SeriesPhase3LabelFormatString = val);
+            SeriesPhase3BrokenLineThicknessProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, double>("SeriesPhase3BrokenLineThickness", o => o.SeriesPhase3BrokenLineThickness, (o, val) => o.SeriesPhase3BrokenLineThickness = val);
+            SeriesPhase3BrokenLineStyleProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>("SeriesPhase3BrokenLineStyle", o => o.SeriesPhase3BrokenLineStyle, (o, val) => o.SeriesPhase3BrokenLineStyle = val);
+            SeriesPhase3BrokenLineColorProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase3BrokenLineColor", o => o.SeriesPhase3BrokenLineColor, (o, val) => o.SeriesPhase3BrokenLineColor = val);
             // Main colour of the phase three line; the last per-series registration before the
             // axis blocks begin.
-            SeriesPhase3ColorProperty = AvaloniaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>("SeriesPhase3Color", o => o.SeriesPhase3Color, (o, val) => o.SeriesPhase3Color = val);
+            SeriesPhase3ColorProperty = AvaloniaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>("SeriesPhase3Color", o => o.SeriesPhase3Color, (o, val) => o.SeriesPhase3Color = val);
 
             // Horizontal axis block: 61 options, mirrored name for name and in the same order by
             // the vertical block. In OxyPlot, the two minimum step options put lower bounds on

@@ -11,4 +11,6 @@ public partial class VectorDiagramView : UserControl
     {
         this.InitializeComponent();
     }
+
+    private void InitializeComponent() => global::Avalonia.Markup.Xaml.AvaloniaXamlLoader.Load(this);
 }

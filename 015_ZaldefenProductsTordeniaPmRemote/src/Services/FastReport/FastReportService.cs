@@ -168,14 +168,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.FastReport
                 // Use a MemoryStream and a Bitmap object to create an image from the bytes
                 using (MemoryStream stream = new MemoryStream(bytes))
                 {
-                    // System.Drawing.Bitmap works only on Windows under .NET 8. On other systems
-                    // its exception lands in the catch below, so the result is null.
-                    using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(stream))
+                    // SkiaSharp decodes on every OS (System.Drawing.Bitmap is Windows-only). Data it
+                    // can't decode gives null, whose exception lands in the catch below.
+                    using (SkiaSharp.SKBitmap image = SkiaSharp.SKBitmap.Decode(stream))
                     {
                         // Save the image to a PNG format in byte array
                         using (MemoryStream pngStream = new MemoryStream())
                         {
-                            image.Save(pngStream, System.Drawing.Imaging.ImageFormat.Png);
+                            image.Encode(pngStream, SkiaSharp.SKEncodedImageFormat.Png, 100);
                             return pngStream.ToArray();
                         }
                     }

@@ -38,11 +38,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Management
       /// Each property above only wraps GetValue and SetValue, so styles and bindings act through
       /// these registrations.
       /// </summary>
-      public static readonly StyledProperty<object?> ContentProperty = AvaloniaProperty.Register<ContentControl, object?>(nameof(Content));
+      public static readonly StyledProperty<object?> ContentProperty = AvaloniaProperty.Register<DataManager, object?>(nameof(Content));
 
-      public static readonly StyledProperty<object?> HeaderProperty = AvaloniaProperty.Register<ContentControl, object?>(nameof(Header));
+      public static readonly StyledProperty<object?> HeaderProperty = AvaloniaProperty.Register<DataManager, object?>(nameof(Header));
 
-      public static readonly StyledProperty<object?> FiltersProperty = AvaloniaProperty.Register<ContentControl, object?>(nameof(Filters));
+      public static readonly StyledProperty<object?> FiltersProperty = AvaloniaProperty.Register<DataManager, object?>(nameof(Filters));
 
    }
 }

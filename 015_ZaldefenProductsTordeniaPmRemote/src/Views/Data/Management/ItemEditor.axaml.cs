@@ -5,6 +5,7 @@
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.Primitives;
+using Avalonia.Metadata;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Management;
 
@@ -14,6 +15,7 @@ public class ItemEditor : TemplatedControl {
     /// Reads and writes go through ContentProperty, not a field, so bound or styled values show
     /// here.
     /// </summary>
+    [Content]
     public object Content {
         get => this.GetValue(ContentProperty);
         set => this.SetValue(ContentProperty, value);
@@ -25,8 +27,8 @@ public class ItemEditor : TemplatedControl {
     }
 
     public static readonly StyledProperty<object> ContentProperty =
-        AvaloniaProperty.Register<ContentControl, object>("Content");
+        AvaloniaProperty.Register<ItemEditor, object>("Content");
 
     public static readonly StyledProperty<object> HeaderProperty =
-        AvaloniaProperty.Register<ContentControl, object>("Header");
+        AvaloniaProperty.Register<ItemEditor, object>("Header");
 }

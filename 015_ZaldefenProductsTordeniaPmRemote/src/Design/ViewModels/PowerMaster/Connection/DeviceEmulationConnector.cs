@@ -1,6 +1,7 @@
 /*
- * Stands in for a real connector at design time: detection reports one emulated analyzer, and
- * selecting any analyzer wraps the shared dummy client and closes the connector.
+ * Stands in for a real connector at design time and under the emulation option: detection reports
+ * one emulated analyzer, and selecting any analyzer wraps a new dummy client and closes the
+ * connector.
  */
 using System;
 using Zaldefen.Common.Util;
@@ -36,8 +37,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Design.ViewModels.PowerMaster.Conn
 
         protected override void DoSelectAnalyzer(Analyzer analyzer)
         {
-            // The chosen analyzer is ignored; the same singleton dummy client is always wrapped.
-            DummyPm3302Client client = Singleton<DummyPm3302Client>.Instance;
+            // The chosen analyzer is ignored; like the serial and TCP connectors, each connection
+            // gets a new client, since a closed (disconnected) client stays closed.
+            DummyPm3302Client client = new DummyPm3302Client();
 
             WrapUpClient(client);
 

@@ -12,26 +12,26 @@ using ObveDex.Data.EfCore.Merge;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.Config.Componants;
 
-public partial class HistoryTab : UserControl
+public partial class HistoryTabView : UserControl
 {
 
     /// <summary>
     /// A styled property, so ServerName can take bindings and style setters like other Avalonia
     /// properties.
     /// </summary>
-    public static readonly StyledProperty<string> ServerNameProperty = AvaloniaProperty.Register<HistoryTab, string>(nameof(ServerName));
+    public static readonly StyledProperty<string> ServerNameProperty = AvaloniaProperty.Register<HistoryTabView, string>(nameof(ServerName));
     public string ServerName
     {
         get => GetValue(ServerNameProperty);
         set => SetValue(ServerNameProperty, value);
     }
-    public HistoryTab()
+    public HistoryTabView()
     {
         AvaloniaXamlLoader.Load(this);
         this.InitializeComponent();
     }
 
-    public HistoryTab(MergeHistoryData data)
+    public HistoryTabView(MergeHistoryData data)
     {
 		ServerName = data.ServerName;
         InitializeComponent();
