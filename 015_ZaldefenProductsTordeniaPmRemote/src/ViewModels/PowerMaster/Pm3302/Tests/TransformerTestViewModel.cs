@@ -96,6 +96,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
         {
 
             this.retestAllCommand = new AsyncRelayCommand(this.RedoTestAsync, this.CanRetest);
+            this.testNextPhaseCommand = new AsyncRelayCommand(this.TestNextPhaseAsync, this.CanTestNextPhase);
+            this.RegistercommandForRefreshOnTestStatusChange(this.testNextPhaseCommand);
 
             this.RegistercommandForRefreshOnTestStatusChange(this.retestAllCommand);
         }
@@ -172,6 +174,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
         public override void ResetValues()
         {
             base.ResetValues();
+            nextPhase = 0;
         }
 
         /// <summary>

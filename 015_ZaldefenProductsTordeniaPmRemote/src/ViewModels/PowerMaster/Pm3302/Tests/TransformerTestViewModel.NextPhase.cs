@@ -1,0 +1,28 @@
+/*
+ * The other half of TransformerTestViewModel: the step of a sequential (not simultaneous) run.
+ * TestNextPhaseCommand tests the next phase of TestPhases in order (the operator is asked to move
+ * the probe first); after the last one the test is complete. ResetValues starts again at the first
+ * phase.
+ */
+using System.Threading.Tasks;
+using Zaldefen.Products.Tordenia.PmRemote.Models;
+
+namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests
+{
+    public abstract partial class TransformerTestViewModel
+    {
+        private int nextPhase;
+
+        private async Task TestNextPhaseAsync()
+        {
+            await TestPhaseAsync(TestPhases[nextPhase]);
+            nextPhase++;
+            if (nextPhase >= TestPhases.Count)
+                TestStatus = TestStatus.Complete;
+            testNextPhaseCommand.NotifyCanExecuteChanged();
+        }
+
+        private bool CanTestNextPhase()
+            => !SimultaneousMode && nextPhase < TestPhases.Count && TestStatus != TestStatus.InProgress;
+    }
+}
