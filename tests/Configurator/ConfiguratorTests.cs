@@ -79,6 +79,7 @@ public class ConfiguratorTests
     {
         using var dev = new Pm335vDevice { SerialNumber = "P335V0777", AdvertInterval = TimeSpan.FromMilliseconds(200) };
         dev.Start();
+        var (window, _) = MainWindowWithMessages();
         var main = new MainWindowViewModel();
         try
         {
@@ -106,6 +107,7 @@ public class ConfiguratorTests
         finally
         {
             main.Dispose();
+            window.Close();
             // The finder's UDP socket closes on its 2 s receive timeout.
             await Task.Delay(2500);
         }

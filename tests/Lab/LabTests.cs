@@ -3,6 +3,7 @@ using System.Net.Sockets;
 using Avalonia.Headless.XUnit;
 using Avalonia.Threading;
 using ObveDex.Data.EfCore;
+using ObveDex.Data.Services;
 using ObveDex.Data.Entities.Componants;
 using ObveDex.Hardware;
 using Stubs.LegacyBootLoader;
@@ -13,6 +14,7 @@ using Tests.Devices;
 using Tordenia.Vsw.Service;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
+using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Csv;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy;
@@ -76,6 +78,27 @@ public sealed class LabTests : IDisposable
         Dispatcher.UIThread.RunJobs();
     }
 
+    /// <summary>PmRemote as App starts it: the database connection test creates and migrates the database.</summary>
+    static ResourceLocator Start(string db)
+    {
+        var locator = Locator(TempFile(db));
+        Assert.Equal(IDbProivderFactory.DbConnectionStatus.Success, locator.Resolve<IDbProivderFactory>().TestConnection());
+        return locator;
+    }
+
+    /// <summary>The screen as the main window shows it: the view the app's ViewLocator finds, loaded and laid out.</summary>
+    static T Shown<T>(object focus)
+    {
+        var vm = Assert.IsType<T>(focus);
+        var view = new ViewLocator().Build(vm);
+        Assert.EndsWith(typeof(T).Name.Replace("ViewModel", "View"), view.GetType().Name);
+        var window = new Avalonia.Controls.Window { Content = view, DataContext = vm };
+        window.Show();
+        Dispatcher.UIThread.RunJobs();
+        window.Close();
+        return vm;
+    }
+
     /// <summary>The PM335V stand-in advertising on 9001, once the last locator has let the port go.</summary>
     Pm335vDevice Pm335v()
     {
@@ -92,17 +115,17 @@ public sealed class LabTests : IDisposable
     [AvaloniaFact]
     public async Task LabAutoTest_RunsTheMeterToAResult_SavesAndExportsIt()
     {
-        var locator = Locator(TempFile("lab.db"));
+        var locator = Start("lab.db");
         var main = locator.MainViewModel;
         main.ViewLabAutoTestScreenCommand.Execute(null);
-        var lab = Assert.IsType<LabAutoTestViewModel>(main.PmRemoteControl.Focus);
+        var lab = Shown<LabAutoTestViewModel>(main.PmRemoteControl.Focus);
         Assert.Equal("4W-WYE", lab.SelectedServiceType);
         lab.MeterSerialNumber = "SN-LAB-1";
         lab.TestKt = 0.01;
         foreach (var sub in lab.SubTests) sub.Pulses = 2;
 
         lab.RunTestCommand.Execute(null);
-        var screen = Assert.IsType<LabAutoTestScreenViewModel>(lab.Focus);
+        var screen = Shown<LabAutoTestScreenViewModel>(lab.Focus);
         Until(() => screen.TestStatus == TestStatus.Complete);
         Assert.Equal(3, screen.TestResults.Count);
         Assert.All(screen.TestResults, r => Assert.Equal(99.75, r.Registration, 1));
@@ -126,9 +149,9 @@ public sealed class LabTests : IDisposable
     [AvaloniaFact]
     public void CalibrationVerification_RunsAVectorToAResult()
     {
-        var main = Locator(TempFile("cal.db")).MainViewModel;
+        var main = Start("cal.db").MainViewModel;
         main.Lab_GoToCalibrationVerificationCommand.Execute(null);
-        var cal = Assert.IsType<LabAutoCalibrationVerificationViewModel>(main.Focus);
+        var cal = Shown<LabAutoCalibrationVerificationViewModel>(main.Focus);
         var vector = Assert.Single(cal.TestVectors);
         vector.TimeOrPulses = 20;
 
@@ -145,12 +168,13 @@ public sealed class LabTests : IDisposable
     public void DriveScreen_StartsSetsAndStopsTheMt707()
     {
         Pm335v();
-        var main = Locator(TempFile("drive.db")).MainViewModel;
+        var main = Start("drive.db").MainViewModel;
         main.ViewLabDriveScreenCommand.Execute(null);
-        var drive = Assert.IsType<LoadboxDeviceControlViewModel>(main.Focus);
+        var drive = Shown<LoadboxDeviceControlViewModel>(main.Focus);
         Assert.Equal(new[] { "MT707", "8121", "335V" }, drive.LoadBoxSelectionVM.Select(b => b.Name));
 
         drive.LoadBoxSelectionVM.Selection = drive.LoadBoxSelectionVM.First(b => b.Name == "MT707");
+        drive.LoadBoxSelectionVM.Selection.StabilizationTime = 0;
         drive.StartDriveCommand.Execute(null);
         Until(() => drive.LoadBoxSelectionVM.Selection.Status == LoadboxStatus.On);
         Assert.All(mt.Enabled, Assert.True);
@@ -172,10 +196,11 @@ public sealed class LabTests : IDisposable
     public void DriveScreen_StartsAndStopsThe8121Board()
     {
         Pm335v();
-        var main = Locator(TempFile("board.db")).MainViewModel;
+        var main = Start("board.db").MainViewModel;
         main.ShowLoadboxDriveScreenCommand.Execute(null);
         var drive = Assert.IsType<LoadboxDeviceControlViewModel>(main.Focus);
         drive.LoadBoxSelectionVM.Selection = drive.LoadBoxSelectionVM.First(b => b.Name == "8121");
+        drive.LoadBoxSelectionVM.Selection.StabilizationTime = 0;
         drive.MeterFormSelectionVM.Selection = drive.MeterFormSelectionVM.First(f => f.Id == 16);
 
         drive.StartDriveCommand.Execute(null);
@@ -183,7 +208,8 @@ public sealed class LabTests : IDisposable
         Assert.Equal(VswControlService.Configurations.First(c => c.MeterForm == "16").RelayDefs.Select(r => r.BitSet), vsw.Ports.Take(2));
 
         drive.StopDriveCommand.Execute(null);
-        Until(() => !vsw.Active);
+        Until(() => drive.LoadBoxSelectionVM.Selection.Status == LoadboxStatus.Off);
+        Assert.False(vsw.Active);
         Assert.DoesNotContain(true, mt.Enabled);
     }
 
@@ -193,14 +219,16 @@ public sealed class LabTests : IDisposable
     public void Pm335vUpdate_FindsTheBoxAndReadsItsDeviceInfo()
     {
         var dev = Pm335v();
-        var main = Locator(TempFile("335v.db")).MainViewModel;
+        var main = Start("335v.db").MainViewModel;
         main.AdminUpdate335VCommand.Execute(null);
-        var finder = Assert.IsType<LoadBoxConnectorViewModel>(main.Focus);
+        var finder = Shown<LoadBoxConnectorViewModel>(main.Focus);
+        more.Add(finder);
         Until(() => finder.Devices.Count > 0, 10);
         finder.Devices.Selection = finder.Devices[0];
 
         finder.ConfirmCommand.Execute(null);
-        var info = Assert.IsType<DeviceInfoViewModel>(main.Focus);
+        Until(() => main.Focus is DeviceInfoViewModel, 10);
+        var info = Shown<DeviceInfoViewModel>(main.Focus);
         Assert.Equal(dev.SerialNumber, info.SerialNumber);
         Assert.Equal(dev.SoftwareVersion, info.SoftwareVersion);
     }
@@ -221,9 +249,9 @@ public sealed class LabTests : IDisposable
         (Settings.Default.Comissioning_BootmePort, Settings.Default.Comissioning_CmdPort, Settings.Default.Comissioning_DataPort) = (bootme, cmd, data);
         var loader = new LegacyBootLoader { BootmePort = bootme, CommandPort = cmd, DataPort = data };
 
-        var main = Locator(TempFile("comm.db")).MainViewModel;
+        var main = Start("comm.db").MainViewModel;
         main.Admin_ComissionLegacyAnalyzerCommand.Execute(null);
-        var comm = Assert.IsType<LegacyComissionViewModel>(main.Focus);
+        var comm = Shown<LegacyComissionViewModel>(main.Focus);
         comm.StartCommand.Execute(null);
         Assert.True(comm.IsRunning);
         loader.Start(pty.Device);

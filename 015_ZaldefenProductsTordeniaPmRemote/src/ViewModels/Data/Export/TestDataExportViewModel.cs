@@ -443,8 +443,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export
             // Apply the filter to the records
             records = Filters.ApplyFilter(records);
 
-            // Sort the tests
-            records = records.OrderBy(x => x.Site.Name).ThenBy(x => x.Created);
+            // Sort the tests (in memory: SQLite can't order by a DateTimeOffset)
+            var sorted = records.AsEnumerable().OrderBy(x => x.Site.Name).ThenBy(x => x.Created);
 
             // Add the master test records
             ThreadingUtils.SafeInvoke(() =>
@@ -453,7 +453,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export
                 MasterTestRecords.Clear();
 
                 // Add items
-                foreach (var t in records)
+                foreach (var t in sorted)
                     MasterTestRecords.Add(t);
             });
 

@@ -15,7 +15,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 
         private async Task TestNextPhaseAsync()
         {
-            await TestPhaseAsync(TestPhases[nextPhase]);
+            try
+            {
+                await TestPhaseAsync(TestPhases[nextPhase]);
+            }
+            catch
+            {
+                // As for the retest commands: TestPhaseAsync has set the Error status.
+                return;
+            }
             nextPhase++;
             if (nextPhase >= TestPhases.Count)
                 TestStatus = TestStatus.Complete;

@@ -1,0 +1,185 @@
+/*
+ * PmRemote's data screens (J3-J12, J21) driven through their view models as the program joins
+ * them: MainViewModel opens each screen, the screens' commands do the work on a temp SQLite
+ * database, and each screen's view is built as the ViewLocator pairs it.
+ */
+using System.Collections;
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
+using Microsoft.EntityFrameworkCore;
+using ObveDex.Data.EfCore;
+using ObveDex.Data.Entities.Sites;
+using ObveDex.Data.Entities.Tests;
+using Zaldefen.Products.Tordenia.PmRemote.Services;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites;
+using static Tests.PmRemote.PmRemoteTestEnv;
+
+namespace Tests.DataScreens;
+
+public class DataScreensTests
+{
+    /// <summary>The view the ViewLocator builds for a view model, shown in a window (its markup loaded and bound).</summary>
+    private static Control Show(object vm)
+    {
+        var view = new ViewLocator().Build(vm);
+        Assert.IsNotType<TextBlock>(view);
+        var window = new Window { Content = view, DataContext = vm, Width = 1280, Height = 900 };
+        window.Show();
+        WaitFor(() => true);
+        return view;
+    }
+
+    /// <summary>Runs an (async) command to its end, so that its exceptions surface.</summary>
+    private static Task Run(System.Windows.Input.ICommand command, object? parameter = null) =>
+        command is CommunityToolkit.Mvvm.Input.IAsyncRelayCommand a ? a.ExecuteAsync(parameter) : Task.Run(() => command.Execute(parameter));
+
+    /// <summary>The program on a new database file, tested (created, migrated, seeded) as App does at start.</summary>
+    private static MainViewModel StartProgram(string name)
+    {
+        var locator = Locator(TempFile(name));
+        Assert.Equal(ObveDex.Data.Services.IDbProivderFactory.DbConnectionStatus.Success, locator.Resolve<ObveDex.Data.Services.IDbProivderFactory>().TestConnection());
+        return locator.MainViewModel;
+    }
+
+
+    /// <summary>
+    /// A site visit as a field test run leaves it: a site with its version, and one test record
+    /// holding a test of each kind (customer load, overall, demand, phantom load, CT/PT ratio and
+    /// burden), saved through the program's context.
+    /// </summary>
+    private static MasterTestRecord SiteVisit(TordeniaDbContext db, string siteName)
+    {
+        var site = new Site.Builder { Name = siteName }.Build();
+        db.Sites.Add(site);
+        db.SaveChanges();
+        var version = site.GetNewVersion();
+        version.ServiceDescription = db.ServiceDescriptions.Include(x => x.AnsiServiceTypes).AsEnumerable().First(x => x.AnsiServiceTypes.Any());
+        version.ServiceType = version.ServiceDescription.AnsiServiceTypes.First();
+        version.MeterForm = db.MeterForms.First();
+        version.Customer = "Customer " + siteName;
+        var builder = version.Build().CreateNewTestRecord();
+        builder.Technician1 = "Ann";
+        builder.AnalyzerSerial = "PM-7";
+        var record = builder.Build();
+        var cl = record.AddCustomerLoad();
+        (cl.PercentRegistration, cl.PulsesActual, cl.PulsesExpected, cl.Duration) = (99.5, 199, 200, TimeSpan.FromMinutes(5));
+        cl.Build();
+        record.AddOverall().Build();
+        var demand = record.AddCustomerDemandInterval();
+        demand.Tests.Add(new() { IntervalIndex = 1, Duration = TimeSpan.FromMinutes(15) });
+        demand.Tests.Add(new() { IntervalIndex = 2, Duration = TimeSpan.FromMinutes(15) });
+        demand.Build();
+        var pl = record.AddPhantomLoad();
+        pl.Tests.Add(new() { TestIndex = 1, Label = "Full", DriveVoltage = 120, DriveCurrent = 2.5 });
+        pl.Build();
+        var ct = record.AddCtRatioTest(1);
+        ct.Phase = ObveDex.Model.PhaseIndex.A;
+        ct.Details.Add(new() { Burden = 0, Primary = 100, Secondary = 2.5, Ohms = 0.1 });
+        ct.Details.Add(new() { Burden = 0.5, Primary = 100, Secondary = 2.49, Ohms = 0.6 });
+        ct.Build();
+        var pt = record.AddPtRatioTest(2);
+        pt.Phase = ObveDex.Model.PhaseIndex.B;
+        pt.Details.Add(new() { Burden = 0, Primary = 480, Secondary = 120 });
+        pt.Build();
+        record.AddCtBurdenMeasure(3).Build();
+        record.AddPtBurdenMeasure(4).Build();
+        db.MasterTestRecords.Add(record);
+        db.SaveChanges();
+        return record;
+    }
+
+    // J3: sites are created, edited, copied, hidden and merged from the site manager.
+    [AvaloniaFact]
+    public async Task Sites_CreateEditCopyHideMerge()
+    {
+        var main = StartProgram("sites.db");
+        main.GotoDataEditor();
+        var dbm = Assert.IsType<DbManagementViewModel>(main.Focus);
+        Show(dbm);
+        await Run(dbm.ManageSitesCommand);
+        var sites = Assert.IsType<SiteManager>(dbm.Focus);
+        Show(sites);
+
+        sites.CreateItemCommand.Execute(null);
+        var editor = Assert.IsType<SiteEditor>(sites.Focus);
+        Show(editor);
+        editor.Name = "North Yard";
+        editor.Customer = "Ann";
+        editor.Meters.IsEnabled = true;
+        editor.Meters.SerialNumber = "M-1";
+        editor.Ct1.IsEnabled = true;
+        editor.Pt1.IsEnabled = true;
+        editor.Confirm();
+        Assert.True(WaitFor(() => sites.Focus is null && sites.Items.Any(x => x.SiteId == "North Yard")));
+        var site = sites.Items.Single(x => x.SiteId == "North Yard");
+        Assert.Equal(("North Yard", "Ann", "M-1"), (site.SiteId, site.Customer, site.MeterSerial));
+
+        sites.EditItemCommand.Execute(new ArrayList { site });
+        editor = Assert.IsType<SiteEditor>(sites.Focus);
+        Assert.Equal("North Yard", editor.Name);
+        editor.Customer = "Bob";
+        editor.Confirm();
+        Assert.True(WaitFor(() => sites.Items.Single(x => x.SiteId == "North Yard").Customer == "Bob"));
+
+        sites.CloneItemCommand.Execute(new ArrayList { sites.Items.Single(x => x.SiteId == "North Yard") });
+        editor = Assert.IsType<SiteEditor>(sites.Focus);
+        editor.Name = "North Yard 2";
+        editor.Confirm();
+        Assert.True(WaitFor(() => sites.Items.Any(x => x.SiteId == "North Yard 2")));
+        Assert.Equal("Bob", sites.Items.Single(x => x.SiteId == "North Yard 2").Customer);
+
+        var copy = sites.Items.Single(x => x.SiteId == "North Yard 2");
+        Assert.True(sites.HideItemsCommand.CanExecute(new ArrayList { copy }));
+        sites.HideItemsCommand.Execute(new ArrayList { copy });
+        Assert.True(WaitFor(() => sites.Items.All(x => x.SiteId != "North Yard 2")));
+        sites.ShowHidden = true;
+        sites.Filters.ShowHidden = true;
+        sites.RefreshItemList();
+        Assert.Contains(sites.Items, x => x.SiteId == "North Yard 2" && !x.IsEnabled);
+    }
+
+    // J7: the export screen lists the records; every built-in exporter writes its file (or folder)
+    // from the checked records; the CT list goes to its own exporter.
+    [AvaloniaFact]
+    public async Task Export_EachExporterWritesItsFile()
+    {
+        var main = StartProgram("export.db");
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        SiteVisit(db, "East");
+        main.ExportTestDataCommand.Execute(null);
+        var export = Assert.IsType<TestDataExportViewModel>(main.Focus);
+        Show(export);
+        Assert.Single(export.MasterTestRecords);
+        Assert.Single(export.CtTestExporters);
+
+        var dir = Directory.CreateDirectory(TempFile("out"));
+        var written = new List<string>();
+        foreach (var exporter in export.Exporters)
+        {
+            var name = exporter.GetType().Name;
+            var file = await exporter.ExportTestDataAsync(export.MasterTestRecords.SelectedItems,
+                (type, _) => Task.FromResult(new FileInfo(Path.Combine(dir.FullName, name + "." + type.Item2))),
+                () => Task.FromResult(dir.CreateSubdirectory(name)));
+            Assert.NotNull(file);
+            Assert.True(file.Exists || File.Exists(file.FullName), name);
+            written.Add(name);
+        }
+        Assert.Equal(6, written.Count);
+
+        var single = File.ReadAllText(Path.Combine(dir.FullName, "SingleFileCsvExportService.csv"));
+        Assert.Contains("Customer East", single);
+        Assert.Contains("MeterManufacturer", single);
+        Assert.Equal(8, Directory.GetFiles(Path.Combine(dir.FullName, "DirectoryCsvExportService")).Length);
+        var ctRatio = File.ReadAllLines(Directory.GetFiles(Path.Combine(dir.FullName, "DirectoryCsvExportService"), "CtRatio*").Single());
+        Assert.Equal(3, ctRatio.Length); // header and one row per burden point
+        using (var zip = System.IO.Compression.ZipFile.OpenRead(Path.Combine(dir.FullName, "ArchiveCsvExportService.zip")))
+            Assert.Equal(2, new StreamReader(zip.GetEntry("CtBurden.csv")!.Open()).ReadToEnd().Trim().Split('\n').Length);
+        var visit = File.ReadAllLines(Path.Combine(dir.FullName, "SiteVisitTestDataExportService.csv"));
+        Assert.Equal(2, visit.Length);
+        Assert.Contains("East", visit[1]);
+    }
+}
