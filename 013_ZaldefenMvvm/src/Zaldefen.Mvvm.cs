@@ -111,7 +111,8 @@ namespace Zaldefen.Mvvm.ViewModel
                 IsChecked = IsCheckedDefault
             };
 
-            Add(item);
+            // base: the wrapper converts back to T, so a plain Add(item) would call this overload again.
+            base.Add(item);
         }
         public void CheckAll()
         {

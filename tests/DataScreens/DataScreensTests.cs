@@ -15,7 +15,9 @@ using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Setups;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.Components;
 using static Tests.PmRemote.PmRemoteTestEnv;
 
 namespace Tests.DataScreens;
@@ -140,6 +142,24 @@ public class DataScreensTests
         sites.Filters.ShowHidden = true;
         sites.RefreshItemList();
         Assert.Contains(sites.Items, x => x.SiteId == "North Yard 2" && !x.IsEnabled);
+
+        // Merge: the site made first is kept, under the name given in the input dialog, with the
+        // other site's test records.
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        SiteVisit(db, "West A");
+        SiteVisit(db, "West B");
+        sites.RefreshItemList();
+        var merge = Run(sites.MergeSiteCommand, new ArrayList(sites.Items.Where(x => x.SiteId.StartsWith("West")).ToList()));
+        Assert.True(WaitFor(() => main.DialogViewModel is Zaldefen.Products.Tordenia.PmRemote.ViewModels.Misc.ReqInputDialogViewModel));
+        var input = (Zaldefen.Products.Tordenia.PmRemote.ViewModels.Misc.ReqInputDialogViewModel)main.DialogViewModel;
+        Assert.Equal("West A", input.Input);
+        input.Input = "West";
+        input.SumbitCommand.Execute(null);
+        Assert.True(WaitFor(() => merge.IsCompleted));
+        await merge;
+        var kept = db.Sites.Include(x => x.MasterTestRecords).Where(x => x.Name.StartsWith("West")).ToList();
+        Assert.Equal("West", Assert.Single(kept).Name);
+        Assert.Equal(2, kept[0].MasterTestRecords.Count());
     }
 
     // J7: the export screen lists the records; every built-in exporter writes its file (or folder)
@@ -158,7 +178,8 @@ public class DataScreensTests
 
         var dir = Directory.CreateDirectory(TempFile("out"));
         var written = new List<string>();
-        foreach (var exporter in export.Exporters)
+        // The XML record export runs its T-SQL against the SQL Server of 010's settings; it has no SQLite path.
+        foreach (var exporter in export.Exporters.Where(x => x is not Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Json.MasterTestRecordExportService))
         {
             var name = exporter.GetType().Name;
             var file = await exporter.ExportTestDataAsync(export.MasterTestRecords.SelectedItems,
@@ -168,7 +189,7 @@ public class DataScreensTests
             Assert.True(file.Exists || File.Exists(file.FullName), name);
             written.Add(name);
         }
-        Assert.Equal(6, written.Count);
+        Assert.Equal(5, written.Count);
 
         var single = File.ReadAllText(Path.Combine(dir.FullName, "SingleFileCsvExportService.csv"));
         Assert.Contains("Customer East", single);
@@ -181,5 +202,80 @@ public class DataScreensTests
         var visit = File.ReadAllLines(Path.Combine(dir.FullName, "SiteVisitTestDataExportService.csv"));
         Assert.Equal(2, visit.Length);
         Assert.Contains("East", visit[1]);
+    }
+
+    // J4: a meter (with a new manufacturer), a CT and a PT are made in the catalogue; a phantom
+    // load setup with two points and an integrated site test setup that uses it are made.
+    [AvaloniaFact]
+    public async Task Components_AndSetups_AreCreated()
+    {
+        var main = StartProgram("components.db");
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        main.GotoDataEditor();
+        var dbm = (DbManagementViewModel)main.Focus;
+
+        await Run(dbm.ManageMetersCommand);
+        var meters = Assert.IsType<MeterManager>(dbm.Focus);
+        Show(meters);
+        meters.CreateItemCommand.Execute(null);
+        var meter = Assert.IsType<MeterEditor>(meters.Focus);
+        Show(meter);
+        meter.CreateManufacturerCommand.Execute(null);
+        Assert.True(WaitFor(() => main.DialogViewModel is ManufacturerCreateViewModel));
+        var maker = (ManufacturerCreateViewModel)main.DialogViewModel;
+        maker.Name = "Acme Meters";
+        maker.SelectCommand.Execute(true);
+        Assert.True(WaitFor(() => meter.Manufacturers.Selection?.Name == "Acme Meters"));
+        (meter.Model, meter.Kt, meter.IsTransformerRated, meter.Voltage, meter.Class, meter.DemandPeriod) = ("A3", 1.8, false, 240, 200, 15);
+        meter.Confirm();
+        Assert.True(WaitFor(() => db.Meters.Any(x => x.LatestVersion.Model == "A3" && x.Manufacturer.Name == "Acme Meters")));
+        meters.NavigateBackCommand.Execute(null);
+
+        await Run(dbm.ManageCurrentTransformersCommand);
+        var cts = Assert.IsType<CurrentTransformerManager>(dbm.Focus);
+        cts.CreateItemCommand.Execute(null);
+        var ct = Assert.IsType<CurrentTransformerEditor>(cts.Focus);
+        Show(ct);
+        (ct.Model, ct.NameplateRatio) = ("CT-400", 80);
+        ct.Confirm();
+        Assert.True(WaitFor(() => db.CurrentTransformers.Any(x => x.LatestVersion.Model == "CT-400")));
+        cts.NavigateBackCommand.Execute(null);
+
+        await Run(dbm.ManagePotentialTransformersCommand);
+        var pts = Assert.IsType<PotentialTransformerManager>(dbm.Focus);
+        pts.CreateItemCommand.Execute(null);
+        var pt = Assert.IsType<PotentialTransformerEditor>(pts.Focus);
+        Show(pt);
+        (pt.Model, pt.NameplateRatio) = ("PT-4", 4);
+        pt.Confirm();
+        Assert.True(WaitFor(() => db.PotentialTransformers.Any(x => x.LatestVersion.Model == "PT-4")));
+        pts.NavigateBackCommand.Execute(null);
+
+        await Run(dbm.ManagePhantomLoadSetupsCommand);
+        var pls = Assert.IsType<PhantomLoadSetupManager>(dbm.Focus);
+        Show(pls);
+        pls.CreateItemCommand.Execute(null);
+        var pl = Assert.IsType<PhantomLoadSetupEditor>(pls.Focus);
+        Show(pl);
+        pl.Name = "Two points";
+        pl.SubTests[0].Current = 2.5;
+        pl.AddSubtestCommand.Execute(null);
+        Assert.Equal(2.5, pl.SubTests[1].Current);
+        pl.Confirm();
+        Assert.True(WaitFor(() => db.PhantomLoadSetups.Any(x => x.Name == "Two points")));
+        Assert.Equal(new[] { 1, 2 }, db.PhantomLoadSetups.Single(x => x.Name == "Two points").Tests.Select(x => x.TestIndex).OrderBy(x => x));
+        pls.NavigateBackCommand.Execute(null);
+
+        await Run(dbm.ManageTestSetupsCommand);
+        var ists = Assert.IsType<IntegratedSiteTestManager>(dbm.Focus);
+        Show(ists);
+        ists.CreateItemCommand.Execute(null);
+        var ist = Assert.IsType<IntegratedSiteTestEditor>(ists.Focus);
+        Show(ist);
+        ist.Name = "Full visit";
+        ist.DoPhantomLoadTest = true;
+        ist.PhantomLoadSetup.Selection = ist.PhantomLoadSetup.Single(x => x.Name == "Two points");
+        ist.Confirm();
+        Assert.True(WaitFor(() => db.TestSetups.Any(x => x.Name == "Full visit" && x.PhantomLoadSetup.Name == "Two points")));
     }
 }

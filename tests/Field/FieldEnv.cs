@@ -2,6 +2,7 @@ using Avalonia;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Sites.Components;
+using ObveDex.Data.Services;
 using Unity;
 using Zaldefen.Products.Tordenia.PmRemote.Design.Services.PowerMaster;
 using Zaldefen.Products.Tordenia.PmRemote.Design.ViewModels.PowerMaster.Connection;
@@ -15,7 +16,7 @@ using static Tests.PmRemote.PmRemoteTestEnv;
 namespace Tests.Field;
 
 /// <summary>
-/// PmRemote started with --emulate-analyzer on a new SQLite database: the locator registers the
+/// PmRemote started with --emulate-analyzer on a new SQLite database (PmRemoteTestEnv's temp folders): the locator registers the
 /// emulated connector as its option handling does (the test host's own arguments don't parse).
 /// The emulated device answers at once, except for its 1 s pulse spacing.
 /// </summary>
@@ -29,7 +30,9 @@ internal static class FieldEnv
         var locator = new ResourceLocator(ioc);
         ioc.RegisterType<ConnectorViewModel, DeviceEmulationConnector>();
         Application.Current!.Resources["ResourceLocator"] = locator;
+        // App's start: the licence, then the database connection test (creates and migrates the file).
         PrmLicenseService.InitLicenseType();
+        Assert.Equal(IDbProivderFactory.DbConnectionStatus.Success, locator.Resolve<IDbProivderFactory>().TestConnection());
         Dummy3302ServiceBase.LatencyMs = Dummy3302ServiceBase.LatencyMsLong = Dummy3302ServiceBase.LatencyMsShort = 10;
         return locator;
     }

@@ -109,9 +109,9 @@ public sealed class LabTests : IDisposable
         return dev;
     }
 
-    // J18: Lab → auto test: the seeded meter with its 2.5 A setup (three points, two pulses each) runs
-    // through the MT707 (the meter registers 0.25 % low) and the VSW socket; Save and Continue stores
-    // the record, and the lab CSV export writes it.
+    // J18: Lab → auto test: the meter's barcode picks the seeded form 9 meter and its serial; its 2.5 A
+    // setup (three points, two pulses each) runs through the MT707 (the meter registers 0.25 % low) and
+    // the VSW socket; Save and Continue stores the record, and the lab CSV export writes it.
     [AvaloniaFact]
     public async Task LabAutoTest_RunsTheMeterToAResult_SavesAndExportsIt()
     {
@@ -119,8 +119,9 @@ public sealed class LabTests : IDisposable
         var main = locator.MainViewModel;
         main.ViewLabAutoTestScreenCommand.Execute(null);
         var lab = Shown<LabAutoTestViewModel>(main.PmRemoteControl.Focus);
+        lab.Barcode = "09A555000111";
+        Assert.Equal("555000111", lab.MeterSerialNumber);
         Assert.Equal("4W-WYE", lab.SelectedServiceType);
-        lab.MeterSerialNumber = "SN-LAB-1";
         lab.TestKt = 0.01;
         foreach (var sub in lab.SubTests) sub.Pulses = 2;
 
@@ -133,16 +134,39 @@ public sealed class LabTests : IDisposable
         Assert.DoesNotContain(true, mt.Enabled);
 
         screen.NavigateForwardCommand.Execute(null);
+        Until(() => lab.Focus is null);
         var record = Assert.Single(locator.Resolve<TordeniaDbContext>().ComponentMasterTestRecords.ToList());
-        Assert.Equal("SN-LAB-1", record.ComponentSN);
+        Assert.Equal("555000111", record.ComponentSN);
         Assert.Equal(3, record.ComponentTests.Count());
 
         var csv = TempFile("lab.csv");
         await new LabMeterTestExporterService().ExportTestDataAsync(new[] { record }, (_, _) => Task.FromResult(new FileInfo(csv)), null);
         var lines = File.ReadAllLines(csv);
         Assert.Equal(4, lines.Length);
-        Assert.Contains("SN-LAB-1", lines[1]);
+        Assert.Contains("555000111", lines[1]);
         Assert.Contains("99.75", lines[1]);
+    }
+
+    // J18 safety rule: the socket reporting no meter during a test stops the source and releases the
+    // socket, shows the error and leaves the test screen.
+    [AvaloniaFact]
+    public void LabAutoTest_MeterLeavingTheSocket_StopsTheSourceAndReportsIt()
+    {
+        var main = Start("removed.db").MainViewModel;
+        main.ViewLabAutoTestScreenCommand.Execute(null);
+        var lab = (LabAutoTestViewModel)main.PmRemoteControl.Focus;
+        lab.TestKt = 1000;      // no pulse comes before the meter is taken out
+        lab.RunTestCommand.Execute(null);
+        Until(() => mt.Enabled.Contains(true));
+        vsw.MeterInSocket = false;
+
+        Until(() => main.DialogViewModel is Zaldefen.Mvvm.Services.Dialog.DialogViewModel);
+        var error = (Zaldefen.Mvvm.Services.Dialog.DialogViewModel)main.DialogViewModel;
+        Assert.Contains(Strings.Lab_IssuesWithSocketState, string.Join("\n", error.Lines));
+        Assert.False(vsw.Active);
+        Assert.DoesNotContain(true, mt.Enabled);
+        error.Close();
+        Until(() => lab.Focus is null);
     }
 
     // J18: Lab calibration verification through the 8121 board (form 9): one pulse vector, 20 pulses.

@@ -14,13 +14,16 @@ namespace Tests.PmRemote;
 /// </summary>
 internal static class PmRemoteTestEnv
 {
-    public static readonly string Root = Path.Combine(Path.GetTempPath(), "pmremote-tests-" + Environment.ProcessId);
+    public static readonly string Root = Path.Combine(Path.GetTempPath(), "pmremote-tests");
 
     // The user settings (user.config) and the app data folder live under the local application
     // data folder: point it at the temp folder before any settings class is first used.
     [ModuleInitializer]
     internal static void UseTempAppData()
     {
+        // A run starts from an empty folder (the previous run's files go).
+        if (Directory.Exists(Root))
+            Directory.Delete(Root, true);
         Directory.CreateDirectory(Root);
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", Root);
     }

@@ -33,9 +33,9 @@ public class PmRemoteTests
     [AvaloniaFact]
     public void Start_ReportsADatabaseThatCannotBeOpened()
     {
-        var locator = Locator(Directory.CreateDirectory(TempFile("dir.db")).FullName);
+        var locator = Locator(Path.Combine(TempFile("missing"), "start.db"));
 
-        Assert.NotEqual(IDbProivderFactory.DbConnectionStatus.Success, locator.Resolve<IDbProivderFactory>().TestConnection());
+        Assert.Equal(IDbProivderFactory.DbConnectionStatus.Failure, locator.Resolve<IDbProivderFactory>().TestConnection());
     }
 
     // J2: the shell starts on the home menu; Options takes the screen and gives it back; About

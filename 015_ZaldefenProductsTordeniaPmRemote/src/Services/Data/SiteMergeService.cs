@@ -48,13 +48,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data
             {
                 foreach (var masterTestRecord in site.MasterTestRecords.ToList())
                 {
-                    // The record and its site version both point at the kept site, then the record
-                    // is detached so the context stops tracking it before DeleteSite removes the
-                    // old site's rows.
+                    // The record and its site version both point at the kept site.
                     masterTestRecord.Site = masterSite;
                     masterTestRecord.SiteVersion.Site = masterSite;
-                    dbCtx.Entry(masterTestRecord).State = EntityState.Detached;
                 }
+                // Saved before the delete, so the moved records and versions have left this site's
+                // collections and are not deleted with it.
+                dbCtx.SaveChanges();
 
                 DeleteSite(site, dbCtx);
             }

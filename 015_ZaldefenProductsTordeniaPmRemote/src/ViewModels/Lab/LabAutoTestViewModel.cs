@@ -759,6 +759,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 			// Optic adjustment is stopped synchronously before the test screen takes focus.
 			DisableOpticAdjust();
 			LabAutoTestScreenViewModel testVM = GetTestViewModel();
+			// Back, Save and Continue and a failed run leave the test screen through its cancel.
+			testVM.NavigateCancel += PassthruRaise_RaiseNavigateCancel;
 			SetFocus(testVM);
 		}
 

@@ -14,6 +14,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Misc
         string _text;
         string _button_text;
         public ICommand SumbitCommand { get; }
+
+        public ReqInputDialogViewModel()
+        {
+            // Submitting closes the dialog as its OK option does; the caller then reads Input.
+            SumbitCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(() => MakeSelection(true));
+        }
+
         public string Text
         {
             get => _text;
