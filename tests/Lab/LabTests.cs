@@ -37,7 +37,7 @@ public class LabCollection { }
 /// MT707, VSW, PM335V and boot-loader stand-ins on pseudo terminals and loopback.
 /// </summary>
 [Collection("Lab")]
-public sealed class LabTests : IDisposable
+public sealed partial class LabTests : IDisposable
 {
     readonly PtyPair mtPty = new(), vswPty = new();
     readonly Mt707Device mt = new() { MeterErrorPercent = -0.25 };

@@ -87,6 +87,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 
 		public IRelayCommand EnableOpticAdjustCommand { get; }
 		public IRelayCommand DisableOpticAdjustCommand { get; }
+		public IRelayCommand RunNewTestCommand { get; }
 
 		public ICommand AddSubtestCommand => addSubtestCommand;
 		public ICommand RemoveSubtestCommand => removeSubtestCommand;
@@ -168,6 +169,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 
 			saveTestCommand = new AsyncRelayCommand(SaveTestAsync, () => CanNavigate);
 			resetTestSetupCommand = new AsyncRelayCommand(RestTestAsync, () => CanNavigate);
+			RunNewTestCommand = new RelayCommand(RunNewTest, CanStartTest);
 
 			// Backward and cancel both store the current selection and stop any optic adjustment.
 			NavigateBackward += OnExit;
@@ -381,6 +383,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 			{
 				EnableOpticAdjustCommand.NotifyCanExecuteChanged();
 				DisableOpticAdjustCommand.NotifyCanExecuteChanged();
+				RunNewTestCommand.NotifyCanExecuteChanged();
 			});
 
 			base.RaiseNavigationChange();
@@ -760,6 +763,22 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 			DisableOpticAdjust();
 			LabAutoTestScreenViewModel testVM = GetTestViewModel();
 			// Back, Save and Continue and a failed run leave the test screen through its cancel.
+			testVM.NavigateCancel += PassthruRaise_RaiseNavigateCancel;
+			SetFocus(testVM);
+		}
+
+		/// <summary>
+		/// Start (state machine): the same inputs go to NewLabAutoTestScreenViewModel, whose
+		/// LabMeterTestStateMachine runs the setup and saves the results when it goes idle.
+		/// </summary>
+		public void RunNewTest()
+		{
+			DisableOpticAdjust();
+			NewLabAutoTestScreenViewModel testVM = vmLocator.ResolveViewModel<NewLabAutoTestScreenViewModel>();
+			PhantomLoadSetup onlyValidSettings = new PhantomLoadSetup();
+			CopyTo(onlyValidSettings, true);
+			(testVM.PhantomLoadSetup, testVM.SelectedMeter, testVM.MeterSerialNumber) = (onlyValidSettings, SelectedMeter, MeterSerialNumber);
+			testVM.InitTests();
 			testVM.NavigateCancel += PassthruRaise_RaiseNavigateCancel;
 			SetFocus(testVM);
 		}

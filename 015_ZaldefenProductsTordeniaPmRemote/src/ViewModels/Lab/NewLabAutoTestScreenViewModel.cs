@@ -385,15 +385,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                             ),
                     WattSys = coreTestResult.DriveData.SysWatts,
                     Va = new PhaseValueMapping<double>(
-                                coreTestResult.DriveData.Watts.A_Phase,
-                                coreTestResult.DriveData.Watts.B_Phase,
-                                coreTestResult.DriveData.Watts.C_Phase
+                                coreTestResult.DriveData.Va.A_Phase,
+                                coreTestResult.DriveData.Va.B_Phase,
+                                coreTestResult.DriveData.Va.C_Phase
                             ),
                     VaSys = coreTestResult.DriveData.SysVa,
                     Var = new PhaseValueMapping<double>(
-                                coreTestResult.DriveData.Watts.A_Phase,
-                                coreTestResult.DriveData.Watts.B_Phase,
-                                coreTestResult.DriveData.Watts.C_Phase
+                                coreTestResult.DriveData.Vars.A_Phase,
+                                coreTestResult.DriveData.Vars.B_Phase,
+                                coreTestResult.DriveData.Vars.C_Phase
                             ),
                     VarSys = coreTestResult.DriveData.SysVars,
                     Frequency = new PhaseValueMapping<double>(

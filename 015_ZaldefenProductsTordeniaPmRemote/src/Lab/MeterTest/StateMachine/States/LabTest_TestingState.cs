@@ -244,10 +244,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Lab.MeterTest.StateMachine.States
                 return;
             }
 
+            // The last readings are copied first, since Copy also overwrites Registration.
+            UpdateData(StartTime, ctx);
             // GetResult is read only after the finished code has been seen.
             CurrentResult.Registration = CalculatePercentRegistrationFromPercentError(ctx.Test_Provider.GetResult());
 
-            UpdateData(StartTime, ctx);
             // If more test points remain and single-test mode is off, the index advances and this
             // state is re-entered; otherwise the machine goes idle, which stops the hardware and
             // saves. With 3 results, indexes 0 and 1 advance and index 2 goes idle.
