@@ -13,7 +13,14 @@ using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels;
+using Zaldefen.Products.Tordenia.PmRemote.Properties;
+using Zaldefen.Products.Tordenia.PmRemote.Services.Data;
+using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export;
+using Zaldefen.Products.Tordenia.PmRemote.Services.FastReport;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Setups;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites;
@@ -24,7 +31,7 @@ namespace Tests.DataScreens;
 
 public class DataScreensTests
 {
-    /// <summary>The view the ViewLocator builds for a view model, shown in a window (its markup loaded and bound).</summary>
+    /// <summary>The view the ViewLocator builds for a view model, shown once in a window (its markup loaded and bound).</summary>
     private static Control Show(object vm)
     {
         var view = new ViewLocator().Build(vm);
@@ -32,6 +39,7 @@ public class DataScreensTests
         var window = new Window { Content = view, DataContext = vm, Width = 1280, Height = 900 };
         window.Show();
         WaitFor(() => true);
+        window.Close();
         return view;
     }
 
@@ -39,10 +47,34 @@ public class DataScreensTests
     private static Task Run(System.Windows.Input.ICommand command, object? parameter = null) =>
         command is CommunityToolkit.Mvvm.Input.IAsyncRelayCommand a ? a.ExecuteAsync(parameter) : Task.Run(() => command.Execute(parameter));
 
+    /// <summary>
+    /// Saves an editor as its Save button does (the command runs off the UI thread); an error
+    /// dialog instead of the end of the command fails the test with the dialog's text.
+    /// </summary>
+    private static async Task Confirm(MainViewModel main, Zaldefen.Mvvm.ViewModel.SelectionViewModel<long> editor)
+    {
+        var save = Run(editor.ConfirmCommand);
+        WaitFor(() => save.IsCompleted || main.DialogViewModel is not null);
+        Assert.True(save.IsCompleted, string.Join(" ", (main.DialogViewModel as Zaldefen.Mvvm.Services.Dialog.DialogViewModel)?.Lines ?? []));
+        await save;
+    }
+
+    /// <summary>One database created, migrated and seeded as at the program's first start; each test starts on a copy.</summary>
+    private static readonly Lazy<string> NewDatabase = new(() =>
+    {
+        var file = TempFile("seeded.db");
+        var factory = new Tordenia.Data.Sqlite.SqliteDbProviderFactory(file);
+        Assert.Equal(ObveDex.Data.Services.IDbProivderFactory.DbConnectionStatus.Success, factory.TestConnection());
+        Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+        return file;
+    });
+
     /// <summary>The program on a new database file, tested (created, migrated, seeded) as App does at start.</summary>
     private static MainViewModel StartProgram(string name)
     {
-        var locator = Locator(TempFile(name));
+        var file = TempFile(name);
+        File.Copy(NewDatabase.Value, file);
+        var locator = Locator(file);
         Assert.Equal(ObveDex.Data.Services.IDbProivderFactory.DbConnectionStatus.Success, locator.Resolve<ObveDex.Data.Services.IDbProivderFactory>().TestConnection());
         return locator.MainViewModel;
     }
@@ -63,6 +95,7 @@ public class DataScreensTests
         version.ServiceType = version.ServiceDescription.AnsiServiceTypes.First();
         version.MeterForm = db.MeterForms.First();
         version.Customer = "Customer " + siteName;
+        version.ManualKt = 1.8;
         var builder = version.Build().CreateNewTestRecord();
         builder.Technician1 = "Ann";
         builder.AnalyzerSerial = "PM-7";
@@ -115,7 +148,7 @@ public class DataScreensTests
         editor.Meters.SerialNumber = "M-1";
         editor.Ct1.IsEnabled = true;
         editor.Pt1.IsEnabled = true;
-        editor.Confirm();
+        await Confirm(main, editor);
         Assert.True(WaitFor(() => sites.Focus is null && sites.Items.Any(x => x.SiteId == "North Yard")));
         var site = sites.Items.Single(x => x.SiteId == "North Yard");
         Assert.Equal(("North Yard", "Ann", "M-1"), (site.SiteId, site.Customer, site.MeterSerial));
@@ -124,13 +157,13 @@ public class DataScreensTests
         editor = Assert.IsType<SiteEditor>(sites.Focus);
         Assert.Equal("North Yard", editor.Name);
         editor.Customer = "Bob";
-        editor.Confirm();
+        await Confirm(main, editor);
         Assert.True(WaitFor(() => sites.Items.Single(x => x.SiteId == "North Yard").Customer == "Bob"));
 
         sites.CloneItemCommand.Execute(new ArrayList { sites.Items.Single(x => x.SiteId == "North Yard") });
         editor = Assert.IsType<SiteEditor>(sites.Focus);
         editor.Name = "North Yard 2";
-        editor.Confirm();
+        await Confirm(main, editor);
         Assert.True(WaitFor(() => sites.Items.Any(x => x.SiteId == "North Yard 2")));
         Assert.Equal("Bob", sites.Items.Single(x => x.SiteId == "North Yard 2").Customer);
 
@@ -210,7 +243,6 @@ public class DataScreensTests
     public async Task Components_AndSetups_AreCreated()
     {
         var main = StartProgram("components.db");
-        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
         main.GotoDataEditor();
         var dbm = (DbManagementViewModel)main.Focus;
 
@@ -227,8 +259,8 @@ public class DataScreensTests
         maker.SelectCommand.Execute(true);
         Assert.True(WaitFor(() => meter.Manufacturers.Selection?.Name == "Acme Meters"));
         (meter.Model, meter.Kt, meter.IsTransformerRated, meter.Voltage, meter.Class, meter.DemandPeriod) = ("A3", 1.8, false, 240, 200, 15);
-        meter.Confirm();
-        Assert.True(WaitFor(() => db.Meters.Any(x => x.LatestVersion.Model == "A3" && x.Manufacturer.Name == "Acme Meters")));
+        await Confirm(main, meter);
+        Assert.True(WaitFor(() => meters.Items.Any(x => x.LatestVersion.Model == "A3" && x.Manufacturer.Name == "Acme Meters")));
         meters.NavigateBackCommand.Execute(null);
 
         await Run(dbm.ManageCurrentTransformersCommand);
@@ -237,8 +269,8 @@ public class DataScreensTests
         var ct = Assert.IsType<CurrentTransformerEditor>(cts.Focus);
         Show(ct);
         (ct.Model, ct.NameplateRatio) = ("CT-400", 80);
-        ct.Confirm();
-        Assert.True(WaitFor(() => db.CurrentTransformers.Any(x => x.LatestVersion.Model == "CT-400")));
+        await Confirm(main, ct);
+        Assert.True(WaitFor(() => cts.Items.Any(x => x.LatestVersion.Model == "CT-400")));
         cts.NavigateBackCommand.Execute(null);
 
         await Run(dbm.ManagePotentialTransformersCommand);
@@ -247,8 +279,8 @@ public class DataScreensTests
         var pt = Assert.IsType<PotentialTransformerEditor>(pts.Focus);
         Show(pt);
         (pt.Model, pt.NameplateRatio) = ("PT-4", 4);
-        pt.Confirm();
-        Assert.True(WaitFor(() => db.PotentialTransformers.Any(x => x.LatestVersion.Model == "PT-4")));
+        await Confirm(main, pt);
+        Assert.True(WaitFor(() => pts.Items.Any(x => x.LatestVersion.Model == "PT-4")));
         pts.NavigateBackCommand.Execute(null);
 
         await Run(dbm.ManagePhantomLoadSetupsCommand);
@@ -258,12 +290,13 @@ public class DataScreensTests
         var pl = Assert.IsType<PhantomLoadSetupEditor>(pls.Focus);
         Show(pl);
         pl.Name = "Two points";
-        pl.SubTests[0].Current = 2.5;
+        (pl.SubTests[0].Label, pl.SubTests[0].Current) = ("Full", 2.5);
         pl.AddSubtestCommand.Execute(null);
         Assert.Equal(2.5, pl.SubTests[1].Current);
-        pl.Confirm();
-        Assert.True(WaitFor(() => db.PhantomLoadSetups.Any(x => x.Name == "Two points")));
-        Assert.Equal(new[] { 1, 2 }, db.PhantomLoadSetups.Single(x => x.Name == "Two points").Tests.Select(x => x.TestIndex).OrderBy(x => x));
+        pl.SubTests[1].Label = "Light";
+        await Confirm(main, pl);
+        Assert.True(WaitFor(() => pls.Items.Any(x => x.Name == "Two points")));
+        Assert.Equal(new[] { 1, 2 }, pls.Items.Single(x => x.Name == "Two points").Tests.Select(x => x.TestIndex).OrderBy(x => x));
         pls.NavigateBackCommand.Execute(null);
 
         await Run(dbm.ManageTestSetupsCommand);
@@ -275,7 +308,112 @@ public class DataScreensTests
         ist.Name = "Full visit";
         ist.DoPhantomLoadTest = true;
         ist.PhantomLoadSetup.Selection = ist.PhantomLoadSetup.Single(x => x.Name == "Two points");
-        ist.Confirm();
-        Assert.True(WaitFor(() => db.TestSetups.Any(x => x.Name == "Full visit" && x.PhantomLoadSetup.Name == "Two points")));
+        await Confirm(main, ist);
+        Assert.True(WaitFor(() => ists.Items.Any(x => x.Name == "Full visit" && x.PhantomLoadSetup.Name == "Two points")));
+    }
+
+    // J5/J6: the record browser lists the site visit; opening it shows one report per test, the
+    // comment is saved; the reports are saved as PDF (the shown page through the report window,
+    // the record's tests through FastReport), and the record is hidden.
+    [AvaloniaFact]
+    public async Task Records_BrowseReportCommentPdfAndHide()
+    {
+        var main = StartProgram("records.db");
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        var record = SiteVisit(db, "South");
+        await Run(main.ViewTestDataCommand);
+        var browser = Assert.IsType<MasterTestRecordSelectionViewModel>(main.Focus);
+        Show(browser);
+        Assert.Equal("South", Assert.Single(browser.Tests).SiteId);
+
+        browser.GoToCommand.Execute(null);
+        var visit = Assert.IsType<TestRecordSelectionViewModel>(browser.Focus);
+        Show(visit);
+        Assert.Equal(6, visit.Reports.Count); // the summary, customer load, phantom load, demand, CT and PT ratio
+        visit.Comment = "Seal replaced";
+        visit.SaveCommentCommand.Execute(null);
+        Assert.Equal("Seal replaced", db.MasterTestRecords.AsNoTracking().Single().Comment);
+
+        // The page the old-style report browser shows (Admin_Use_Old_Reports) for the customer
+        // load test, printed through the report window.
+        var dir = Directory.CreateDirectory(TempFile("pdf")).FullName;
+        var page = new CustomerLoadMeterTestViewModel();
+        page.LoadTestData(record.CustomerLoadTests.Single());
+        Show(page);
+        EntityPDFPrinterService.PrintTestReportVM(page, Path.Combine(dir, "page.pdf"));
+        Assert.True(WaitFor(() => File.Exists(Path.Combine(dir, "page.pdf")) && new FileInfo(Path.Combine(dir, "page.pdf")).Length > 0));
+        FastReportService.ExportMTR(dir, record);
+        Assert.Single(Directory.GetFiles(dir, "South_CustomerLoadTest_*.pdf"));
+        Assert.All(Directory.GetFiles(dir, "*.pdf"), f => Assert.StartsWith("%PDF", File.ReadAllText(f)[..4]));
+
+        visit.ReleaseFocusCommand.Execute(null);
+        var hide = Run(browser.HideSummaryCommand, new ArrayList(browser.Tests.ToList()));
+        Assert.True(WaitFor(() => main.DialogViewModel is Zaldefen.Mvvm.Services.Dialog.DefaultDialogViewModel));
+        ((Zaldefen.Mvvm.Services.Dialog.DefaultDialogViewModel)main.DialogViewModel).SelectCommand.Execute(true);
+        Assert.True(WaitFor(() => hide.IsCompleted));
+        await hide;
+        Assert.True(WaitFor(() => browser.Tests.Count == 0));
+
+        // J21: the site analysis dashboard opens with its notification rules over the sites.
+        main.GoDashboardCommand.Execute(null);
+        var dashboard = Assert.IsType<Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis.SiteAnalysisViewModel>(main.Focus);
+        Show(dashboard);
+        Assert.Equal(2, dashboard.SiteNotifications.Count);
+        dashboard.SelectedNotification = dashboard.SiteNotifications[1];
+        Assert.NotNull(dashboard.Summaries);
+    }
+
+    // J11: the database connection screen switches to another SQLite file: the file is tested,
+    // the choice is saved, and the program started again opens that file.
+    [AvaloniaFact]
+    public async Task DbConnection_SwitchesToAnotherSqliteFile()
+    {
+        var main = StartProgram("first.db");
+        var other = TempFile("second.db");
+        File.Copy(NewDatabase.Value, other);
+        using (var ctx = new Tordenia.Data.Sqlite.SqliteDbContext($"Data Source={other};Pooling=False"))
+        {
+            ctx.Sites.Add(new Site.Builder { Name = "Only in second" }.Build());
+            ctx.SaveChanges();
+        }
+
+        main.ShowDbOptionsCommand.Execute(null);
+        var selector = Assert.IsType<DbConnectionSelectorViewModel>(main.Focus);
+        Show(selector);
+        var sqlite = Assert.Single(selector.Options.OfType<SqliteDbConnectorSettingsViewModel>());
+        selector.Options.Selection = sqlite;
+        sqlite.FileLocation = other;
+        Assert.False(selector.ConfirmCommand.CanExecute(null));
+        selector.TestConnectionCommand.Execute(null);
+        Assert.Equal(ObveDex.Data.Services.IDbProivderFactory.DbConnectionStatus.Success, sqlite.ConnectionStatus);
+        await Run(selector.ConfirmCommand);
+        // The restart prompt follows (left open: both its answers end the process); the settings are saved before it.
+        Assert.True(WaitFor(() => main.DialogViewModel is not null));
+        Assert.Equal((other, typeof(Tordenia.Data.Sqlite.SqliteDbProviderFactory).FullName), (DbSettings.Default.SqliteDataseLocation, DbSettings.Default.DbProvider));
+
+        var restarted = new ResourceLocator();
+        Assert.Contains(restarted.Resolve<TordeniaDbContext>().Sites, x => x.Name == "Only in second");
+        DbSettings.Default.Reset();
+    }
+
+    // J10/J12: the analyzer's database (.sdf, through the SQL CE stand-in) is written from this
+    // database (push, ADMIN export) and read into another (pull).
+    [AvaloniaFact]
+    public void Sdf_WrittenFromOneDatabase_IsReadIntoAnother()
+    {
+        StartProgram("sdf-source.db");
+        var site = SiteVisit(ResourceLocator.StaticResolve<TordeniaDbContext>(), "Analyzer Site").Site;
+        site.Address.Copy(new Zaldefen.Mvvm.Model.ObservableAddress { Line1 = "1 Main St", Line2 = "", City = "Town", State = "ST", Zip = "12345", Country = "US" });
+        ResourceLocator.StaticResolve<TordeniaDbContext>().SaveChanges();
+        // Only the key sites go to the analyzer.
+        Settings.Default.KeySites = new System.Collections.Specialized.StringCollection { site.Id.ToString() };
+        FileInfo sdf;
+        try { sdf = SdfManagementService.CreatePopulatedSDF(TempFile("analyzer.sdf")); }
+        finally { Settings.Default.KeySites = null; }
+
+        StartProgram("sdf-target.db");
+        Assert.True(SdfManagementService.ImportSDFFile(sdf));
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        Assert.Contains(db.Sites, x => x.Name == "Analyzer Site");
     }
 }

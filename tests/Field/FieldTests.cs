@@ -1,5 +1,6 @@
 using Avalonia.Headless.XUnit;
 using ObveDex.Data.EfCore;
+using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Sites;
@@ -25,6 +26,13 @@ public class FieldTests
 
         status.DisconnectAnalyzerCommand.Execute(null);
         Assert.True(WaitFor(() => !status.IsConnected && status.SerialNumber == ""));
+        // the field hub tells the user; the message is acknowledged
+        var main = locator.MainViewModel;
+        Assert.True(WaitFor(() => main.DialogViewModel is DefaultDialogViewModel));
+        var message = (DefaultDialogViewModel)main.DialogViewModel;
+        Assert.Equal(Strings.Dlg_AnalyzerDisconnect, Assert.Single(message.Lines));
+        message.SelectCommand.Execute(true);
+        Assert.True(WaitFor(() => main.DialogViewModel is null));
     }
 
     // J16: the field hub picks a site and starts a session (the site is pushed to the analyzer and
@@ -43,7 +51,8 @@ public class FieldTests
         Assert.True(WaitFor(() => list.Sites.Any()));
         list.SelectedSite = list.Sites.Single(s => s.Id == site.Id);
         list.ConfirmCommand.Execute(null);
-        var session = Assert.IsType<SiteSessionSetupViewModel>(nav.Focus);
+        Assert.True(WaitFor(() => nav.Focus is SiteSessionSetupViewModel), $"{nav.Focus}");
+        var session = (SiteSessionSetupViewModel)nav.Focus;
         session.TechName1 = "Tech 16";
         session.ConfirmCommand.Execute(null);
         Assert.True(WaitFor(() => hub.MasterTestRecord != null));

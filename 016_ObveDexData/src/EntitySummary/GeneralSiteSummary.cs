@@ -131,7 +131,7 @@ namespace ObveDex.Data.EntitySummary
             Customer = x.LatestVersion.Customer,
             Telephone = x.LatestVersion.Telephone,
             BilingMultiplier = x.LatestVersion.BillingMultiplier,
-            MeterSerial = x.LatestVersion.Meter.Serial,
+            MeterSerial = x.LatestVersion.Meter?.Serial,
             Kt = x.LatestVersion.ManualKt,
         };
     }

@@ -73,7 +73,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.C
         }
         protected override Common.Util.Builder<CurrentTransformer> GetEntityBuilder()
         {
-            return new CurrentTransformer.Builder();
+            return new CurrentTransformer.Builder { Manufacturer = Manufacturers.Selection };
         }
         protected override CurrentTransformerVersion.Builder GetVersionBuilder(CurrentTransformer entity)
         {

@@ -174,7 +174,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.C
 
         protected override Builder<Meter> GetEntityBuilder()
         {
-            return new Meter.Builder();
+            return new Meter.Builder { Manufacturer = Manufacturers.Selection };
         }
 
         protected override MeterVersion.Builder GetVersionBuilder(Meter entity)

@@ -87,7 +87,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.C
 
         protected override Builder<PotentialTransformer> GetEntityBuilder()
         {
-            return new PotentialTransformer.Builder();
+            return new PotentialTransformer.Builder { Manufacturer = Manufacturers.Selection };
         }
 
         protected override PotentialTransformerVersion.Builder GetVersionBuilder(PotentialTransformer entity)
