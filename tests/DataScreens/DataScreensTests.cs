@@ -6,7 +6,6 @@
 using System.Collections;
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
-using Avalonia.VisualTree;
 using Microsoft.EntityFrameworkCore;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Sites;
@@ -32,7 +31,7 @@ namespace Tests.DataScreens;
 public class DataScreensTests
 {
     /// <summary>The view the ViewLocator builds for a view model, shown once in a window (its markup loaded and bound).</summary>
-    private static Control Show(object vm)
+    private static void Show(object vm)
     {
         var view = new ViewLocator().Build(vm);
         Assert.IsNotType<TextBlock>(view);
@@ -40,7 +39,6 @@ public class DataScreensTests
         window.Show();
         WaitFor(() => true);
         window.Close();
-        return view;
     }
 
     /// <summary>Runs an (async) command to its end, so that its exceptions surface.</summary>
@@ -78,7 +76,6 @@ public class DataScreensTests
         Assert.Equal(ObveDex.Data.Services.IDbProivderFactory.DbConnectionStatus.Success, locator.Resolve<ObveDex.Data.Services.IDbProivderFactory>().TestConnection());
         return locator.MainViewModel;
     }
-
 
     /// <summary>
     /// A site visit as a field test run leaves it: a site with its version, and one test record
@@ -357,10 +354,10 @@ public class DataScreensTests
         // J21: the site analysis dashboard opens with its notification rules over the sites.
         main.GoDashboardCommand.Execute(null);
         var dashboard = Assert.IsType<Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis.SiteAnalysisViewModel>(main.Focus);
-        Show(dashboard);
         Assert.Equal(2, dashboard.SiteNotifications.Count);
         dashboard.SelectedNotification = dashboard.SiteNotifications[1];
         Assert.NotNull(dashboard.Summaries);
+        Show(dashboard);
     }
 
     // J11: the database connection screen switches to another SQLite file: the file is tested,
@@ -378,8 +375,14 @@ public class DataScreensTests
         }
 
         main.ShowDbOptionsCommand.Execute(null);
-        var selector = Assert.IsType<DbConnectionSelectorViewModel>(main.Focus);
-        Show(selector);
+        var shown = Assert.IsType<DbConnectionSelectorViewModel>(main.Focus);
+        Show(shown);
+        shown.CancelCommand.Execute(null);
+        Assert.IsNotType<DbConnectionSelectorViewModel>(main.Focus);
+
+        // Confirmed from the main window, the screen asks to restart (both answers end the
+        // process); App opens the same screen on its own when the database can't be reached.
+        var selector = ResourceLocator.StaticResolve<ResourceLocator>().ResolveViewModel<DbConnectionSelectorViewModel>();
         var sqlite = Assert.Single(selector.Options.OfType<SqliteDbConnectorSettingsViewModel>());
         selector.Options.Selection = sqlite;
         sqlite.FileLocation = other;
@@ -387,8 +390,6 @@ public class DataScreensTests
         selector.TestConnectionCommand.Execute(null);
         Assert.Equal(ObveDex.Data.Services.IDbProivderFactory.DbConnectionStatus.Success, sqlite.ConnectionStatus);
         await Run(selector.ConfirmCommand);
-        // The restart prompt follows (left open: both its answers end the process); the settings are saved before it.
-        Assert.True(WaitFor(() => main.DialogViewModel is not null));
         Assert.Equal((other, typeof(Tordenia.Data.Sqlite.SqliteDbProviderFactory).FullName), (DbSettings.Default.SqliteDataseLocation, DbSettings.Default.DbProvider));
 
         var restarted = new ResourceLocator();
@@ -415,5 +416,24 @@ public class DataScreensTests
         Assert.True(SdfManagementService.ImportSDFFile(sdf));
         var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
         Assert.Contains(db.Sites, x => x.Name == "Analyzer Site");
+    }
+
+    // J8-J12 entry screens: the data section's tiles, the CSV import, analyzer transfer, database
+    // merge and SDF check screens open from the main window with their views.
+    [AvaloniaFact]
+    public void DataSection_ScreensOpenWithTheirViews()
+    {
+        var main = StartProgram("screens.db");
+        main.ShowDatabaseSection();
+        var section = Assert.IsType<DataManagementSectionViewModel>(main.Focus);
+        Show(section);
+        section.ShowExportCommand.Execute(null);
+        Assert.IsType<TestDataExportViewModel>(main.Focus);
+        foreach (var open in new Action[] { main.ShowDbImportFromFile, main.ShowAnalyzerTransfer, main.ShowDbMerge, main.ShowDatabaseVerification })
+        {
+            open();
+            Show(main.Focus);
+        }
+        Assert.IsType<Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Integrity.SqlCompactEditionDataIntegrityViewModel>(main.Focus);
     }
 }

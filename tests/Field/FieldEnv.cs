@@ -11,6 +11,7 @@ using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.Services.License;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Connection;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Sites;
 using static Tests.PmRemote.PmRemoteTestEnv;
 
 namespace Tests.Field;
@@ -46,11 +47,11 @@ internal static class FieldEnv
         var main = locator.MainViewModel;
         var status = locator.Resolve<AnalyzerStatusViewModel>();
         status.ConnectAnalyzerCommand.Execute(null);
-        Assert.True(WaitFor(() => main.DialogViewModel is ConnectorViewModel c && c.Analyzers?.Selection != null));
+        Assert.True(Tests.PmRemote.PmRemoteTestEnv.WaitFor(() => main.DialogViewModel is ConnectorViewModel c && c.Analyzers?.Selection != null));
         var connector = (ConnectorViewModel)main.DialogViewModel;
         Assert.IsType<DeviceEmulationConnector>(connector);
         connector.SelectAnalyzerCommand.Execute(null);
-        Assert.True(WaitFor(() => status.IsConnected && main.DialogViewModel is null));
+        Assert.True(Tests.PmRemote.PmRemoteTestEnv.WaitFor(() => status.IsConnected && main.DialogViewModel is null));
         return status;
     }
 
@@ -76,5 +77,34 @@ internal static class FieldEnv
         svb.Build();
         ctx.SaveChanges();
         return site;
+    }
+
+    /// <summary>
+    /// Runs the UI jobs until the condition holds (a timed meter test takes a few seconds).
+    /// </summary>
+    public static bool WaitFor(Func<bool> condition, int seconds)
+    {
+        var until = DateTime.UtcNow.AddSeconds(seconds);
+        while (!condition() && DateTime.UtcNow < until)
+            Tests.PmRemote.PmRemoteTestEnv.WaitFor(condition);
+        return condition();
+    }
+
+    /// <summary>
+    /// The field hub's site selection: the site is picked and a session started with a technician.
+    /// </summary>
+    public static async Task StartSession(PowerMasterRemoteViewModel hub, Site site)
+    {
+        await hub.GotoSiteNavigationAsync();
+        var nav = Assert.IsType<SiteNavigationViewModel>(hub.Focus);
+        var list = Assert.IsType<SiteSelectionViewModel>(nav.Focus);
+        Assert.True(Tests.PmRemote.PmRemoteTestEnv.WaitFor(() => list.Sites.Any()));
+        list.SelectedSite = list.Sites.Single(s => s.Id == site.Id);
+        list.ConfirmCommand.Execute(null);
+        Assert.True(Tests.PmRemote.PmRemoteTestEnv.WaitFor(() => nav.Focus is SiteSessionSetupViewModel));
+        var session = (SiteSessionSetupViewModel)nav.Focus;
+        session.TechName1 = "Tech";
+        session.ConfirmCommand.Execute(null);
+        Assert.True(Tests.PmRemote.PmRemoteTestEnv.WaitFor(() => hub.MasterTestRecord != null));
     }
 }

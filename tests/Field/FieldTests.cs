@@ -1,5 +1,17 @@
 using Avalonia.Headless.XUnit;
+using System.Windows.Input;
 using ObveDex.Data.EfCore;
+using ObveDex.Data.Entities.Tests.MeterTests;
+using ObveDex.Data.Entities.Tests.TransformerTests;
+using Zaldefen.Products.Tordenia.PmRemote.Services;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster;
+using NavigationNode = Zaldefen.Mvvm.ViewModel.NavigationNode;
+using Zaldefen.Products.Tordenia.PmRemote.Models;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Runners;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Supplemental;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.RunSequences;
 using Zaldefen.Mvvm.Services.Dialog;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302;
@@ -45,17 +57,7 @@ public class FieldTests
         Connect(locator);
         var hub = locator.MainViewModel.PmRemoteVm;
 
-        await hub.GotoSiteNavigationAsync();
-        var nav = Assert.IsType<SiteNavigationViewModel>(hub.Focus);
-        var list = Assert.IsType<SiteSelectionViewModel>(nav.Focus);
-        Assert.True(WaitFor(() => list.Sites.Any()));
-        list.SelectedSite = list.Sites.Single(s => s.Id == site.Id);
-        list.ConfirmCommand.Execute(null);
-        Assert.True(WaitFor(() => nav.Focus is SiteSessionSetupViewModel), $"{nav.Focus}");
-        var session = (SiteSessionSetupViewModel)nav.Focus;
-        session.TechName1 = "Tech 16";
-        session.ConfirmCommand.Execute(null);
-        Assert.True(WaitFor(() => hub.MasterTestRecord != null));
+        await StartSession(hub, site);
         Assert.Equal(site.Id, hub.MasterTestRecord.Site.Id);
         Assert.Equal("6618A-SIM", locator.Resolve<TordeniaDbContext>().MasterTestRecords.Single().AnalyzerSerial);
 
@@ -67,4 +69,97 @@ public class FieldTests
         Assert.True(WaitFor(() => hub.Focus is null));
         Assert.Equal(5, Settings.Default.DemandIntervalTime);
     }
+
+    // J17: from the individual test selection, each field test runs on the emulated analyzer to
+    // its result screen and is saved with the session's record.
+    [AvaloniaFact]
+    public async Task IndividualTests_RunToTheirResults_AndAreSaved()
+    {
+        var locator = FieldLocator("j17.db");
+        var ctx = locator.Resolve<TordeniaDbContext>();
+        var site = AddSite(ctx, "Plant 17");
+        Connect(locator);
+        var hub = locator.MainViewModel.PmRemoteVm;
+        await StartSession(hub, site);
+        await hub.GotoTestSelection();
+        var selection = (NavigationNode)hub.Focus;
+
+        // CT and PT ratio: probes found, then the ratio screen runs all phases at once.
+        Command(selection, "DoCtTestCommand").Execute(null);
+        RunRatio<CtRatioTestViewModel>(Assert.IsType<CtRatioRunner>(selection.Focus));
+        Assert.Single(ctx.Set<CtRatioTestMaster>());
+        Command(selection, "DoPtRatioTestCommand").Execute(null);
+        RunRatio<PtRatioTestViewModel>(Assert.IsType<PtRatioRunner>(selection.Focus));
+        Assert.Single(ctx.Set<PtRatioTestMaster>());
+
+        // CT burden, phase by phase: the operator is asked to move the probe before each one.
+        Command(selection, "DoCtBurdenTestCommand").Execute(null);
+        var burden = Assert.IsType<CtBurdenMeasureRunner>(selection.Focus);
+        Assert.True(WaitFor(() => burden.Focus is BurdenMeasureSetupViewModel));
+        ((BurdenMeasureSetupViewModel)burden.Focus).ConfirmCommand.Execute(null);
+        Assert.True(WaitFor(() => burden.Focus is CtBurdenMeasureViewModel));
+        var burdenTest = (CtBurdenMeasureViewModel)burden.Focus;
+        while (burdenTest.TestStatus != TestStatus.Complete)
+        {
+            Assert.True(WaitFor(() => burdenTest.TestNextPhaseCommand.CanExecute(null)));
+            burdenTest.TestNextPhaseCommand.Execute(null);
+            Acknowledge(hub);
+            Assert.True(WaitFor(() => burdenTest.TestStatus != TestStatus.InProgress));
+        }
+        Assert.NotNull(burdenTest.PhaseResult3);
+        burdenTest.NavigateForwardCommand.Execute(null);
+        Assert.Single(ctx.Set<CtBurdenMeasure>());
+
+        // Customer load: probes, pretest vectors, a meter pulse, then the timed test.
+        Command(selection, "DoCustomerLoadTestCommand").Execute(null);
+        var load = Assert.IsType<CustomerLoadTestRunner>(selection.Focus);
+        load.DoDemandTest = false; // the setup screen's demand box: one interval, four pulses
+        load.RunTestCommand.Execute(null);
+        ConfirmProbes(load);
+        Assert.True(WaitFor(() => load.Focus is PretestVectorViewModel p && p.RmsValues.V1.Magnitude > 0));
+        ((PretestVectorViewModel)load.Focus).NavigateForwardCommand.Execute(null);
+        Assert.True(WaitFor(() => load.Focus is MeterPulseDetectViewModel m && m.PulseDetected));
+        ((MeterPulseDetectViewModel)load.Focus).NavigateForwardCommand.Execute(null);
+        Assert.True(WaitFor(() => load.Focus is CustomerLoadTestViewModel t && t.TestStatus == TestStatus.Complete, 15), $"{load.Focus}");
+        Assert.Single(ctx.Set<CustomerLoadTest>());
+        ((CustomerLoadTestViewModel)load.Focus).NavigateForwardCommand.Execute(null);
+
+        // Phantom load: the load box is started for the chosen setup, a pulse seen, then each
+        // point of the setup is run.
+        Command(selection, "DoPhantomLoadTestCommand").Execute(null);
+        var phantom = Assert.IsType<PhantomLoadTestRunner>(selection.Focus);
+        // The seeded setups' points carry energy mode 26 (SampledRms in 022's EnergyMode), which
+        // registration can't compute; the operator's setup editor sets Wh.
+        foreach (var point in phantom.PhantomLoadSetup.Tests) point.EnergyMode = ObveDex.Model.EnergyMode.Wh;
+        phantom.RunTestCommand.Execute(null);
+        Acknowledge(hub);
+        Assert.True(WaitFor(() => phantom.Focus is PhantomLoadPulseDetectViewModel m && m.PulseDetected));
+        ((PhantomLoadPulseDetectViewModel)phantom.Focus).NavigateForwardCommand.Execute(null);
+        Assert.True(WaitFor(() => phantom.Focus is PhantomLoadTestViewModel t && t.TestStatus == TestStatus.Complete, 60), $"{phantom.Focus}");
+        ((PhantomLoadTestViewModel)phantom.Focus).NavigateForwardCommand.Execute(null);
+        Assert.Single(ctx.Set<PhantomLoadTestGroup>());
+    }
+
+    private static void ConfirmProbes(TestRunnerViewModel runner)
+    {
+        Assert.True(WaitFor(() => runner.Focus is ProbeConnectViewModel p && p.IsGood));
+        ((ProbeConnectViewModel)runner.Focus).ConfirmCommand.Execute(null);
+    }
+
+    private static void Acknowledge(PowerMasterRemoteViewModel hub)
+    {
+        var main = ((ResourceLocator)Avalonia.Application.Current!.Resources["ResourceLocator"]!).MainViewModel;
+        Assert.True(WaitFor(() => main.DialogViewModel is DefaultDialogViewModel));
+        ((DefaultDialogViewModel)main.DialogViewModel).SelectCommand.Execute(true);
+    }
+
+    private static void RunRatio<T>(TestRunnerViewModel runner) where T : TestBaseViewModel
+    {
+        runner.RunTestCommand.Execute(null);
+        ConfirmProbes(runner);
+        Assert.True(WaitFor(() => runner.Focus is T t && t.TestStatus == TestStatus.Complete));
+        ((T)runner.Focus).NavigateForwardCommand.Execute(null);
+    }
+
+    private static ICommand Command(object vm, string name) => (ICommand)vm.GetType().GetProperty(name)!.GetValue(vm)!;
 }

@@ -75,7 +75,9 @@ public class MvvmUiTests
         window.Close();
     }
 
-    [Fact]
+    // On the UI thread, as the program runs it: the command refresh goes through the UI dispatcher once
+    // the program's ExecuteThreadsafe hook is set.
+    [AvaloniaFact]
     public void ItemSelect_KeepsSelectionAndIndexInStep_ThroughMovesAndRemovals()
     {
         var list = new ItemSelectViewModel<string>("a", "b", "c");

@@ -4,8 +4,8 @@
  * connect screen. After CheckFocus confirms that an event came from the focused screen, each
  * screen's NavigateForward handler opens the next one: pretest vectors, then meter pulse
  * detection, then the test view model from GetTestViewModel. The pretest and pulse screens run
- * inside retry loops that offer a retry dialog on failure, and their navigation handlers stay
- * attached only while their start task is pending. OnMasterTestRecordChange loads Kt and part of
+ * inside retry loops that offer a retry dialog on failure, and their navigation handlers are
+ * dropped only when the screen never started. OnMasterTestRecordChange loads Kt and part of
  * the settings from the site setup, and GetTestViewModel hands the runner itself to the test as
  * its parameters.
  */
@@ -253,6 +253,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             vm.NavigateCancel += PassthruRaise_RaiseNavigateCancel;
             // The pretest screen gets the runner's master test record before its test starts.
             vm.SetMasterTestRecord(this.MasterTestRecord);
+            var started = false;
             try
             {
                 while (true)
@@ -266,6 +267,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                         SetFocus(vm);
                         await startTask;
                         // A successful start leaves the loop after one pass.
+                        started = true;
                         break;
                     }
                     catch (SipcException)
@@ -294,10 +296,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             }
             finally
             {
-                // Runs however the loop ends, so the handlers stay attached only while the start
-                // task runs; a NavigateForward raised after that point is no longer handled here.
-                vm.NavigateForward -= PretestVectorScreen_NavigateForward;
-                vm.NavigateCancel -= PassthruRaise_RaiseNavigateCancel;
+                // A started screen keeps its handlers, since the operator moves on from it later;
+                // a screen that never started is let go.
+                if (!started)
+                {
+                    vm.NavigateForward -= PretestVectorScreen_NavigateForward;
+                    vm.NavigateCancel -= PassthruRaise_RaiseNavigateCancel;
+                }
             }
         } // end method
 
@@ -318,6 +323,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             var vm = vmLocator.ResolveViewModel<Pm3302.Tests.Supplemental.MeterPulseDetectViewModel>();
             vm.NavigateForward += MeterPulseDetectScreen_NavigateForward;
             vm.NavigateCancel += PassthruRaise_RaiseNavigateCancel;
+            var started = false;
             try
             {
                 while (true)
@@ -329,6 +335,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                         var startTask = vm.StartPulseDetectAsync();
                         SetFocus(vm);
                         await startTask;
+                        started = true;
                         break;
                     }
                     catch (SipcException)
@@ -354,9 +361,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             }
             finally
             {
-                // Detached on every exit path, mirroring the pretest screen.
-                vm.NavigateForward -= MeterPulseDetectScreen_NavigateForward;
-                vm.NavigateCancel -= PassthruRaise_RaiseNavigateCancel;
+                // As on the pretest screen: only a screen that never started is let go.
+                if (!started)
+                {
+                    vm.NavigateForward -= MeterPulseDetectScreen_NavigateForward;
+                    vm.NavigateCancel -= PassthruRaise_RaiseNavigateCancel;
+                }
             }
         } // end method
 

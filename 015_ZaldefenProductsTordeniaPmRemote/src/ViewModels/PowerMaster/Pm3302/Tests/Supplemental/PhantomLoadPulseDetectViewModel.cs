@@ -188,8 +188,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 			}
 
 			// HasError was reset at the start; on this path it is true only if a failed
-			// pulse-detect update set it in the meantime.
-			return HasError;
+			// pulse-detect update set it in the meantime. The runner goes on only on true.
+			return !HasError;
 		}
 
 		/// <summary>
