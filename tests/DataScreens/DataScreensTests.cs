@@ -31,7 +31,7 @@ namespace Tests.DataScreens;
 public class DataScreensTests
 {
     /// <summary>The view the ViewLocator builds for a view model, shown once in a window (its markup loaded and bound).</summary>
-    private static void Show(object vm)
+    internal static void Show(object vm)
     {
         var view = new ViewLocator().Build(vm);
         Assert.IsNotType<TextBlock>(view);
@@ -42,14 +42,14 @@ public class DataScreensTests
     }
 
     /// <summary>Runs an (async) command to its end, so that its exceptions surface.</summary>
-    private static Task Run(System.Windows.Input.ICommand command, object? parameter = null) =>
+    internal static Task Run(System.Windows.Input.ICommand command, object? parameter = null) =>
         command is CommunityToolkit.Mvvm.Input.IAsyncRelayCommand a ? a.ExecuteAsync(parameter) : Task.Run(() => command.Execute(parameter));
 
     /// <summary>
     /// Saves an editor as its Save button does (the command runs off the UI thread); an error
     /// dialog instead of the end of the command fails the test with the dialog's text.
     /// </summary>
-    private static async Task Confirm(MainViewModel main, Zaldefen.Mvvm.ViewModel.SelectionViewModel<long> editor)
+    internal static async Task Confirm(MainViewModel main, Zaldefen.Mvvm.ViewModel.SelectionViewModel<long> editor)
     {
         var save = Run(editor.ConfirmCommand);
         WaitFor(() => save.IsCompleted || main.DialogViewModel is not null);
@@ -58,7 +58,7 @@ public class DataScreensTests
     }
 
     /// <summary>One database created, migrated and seeded as at the program's first start; each test starts on a copy.</summary>
-    private static readonly Lazy<string> NewDatabase = new(() =>
+    internal static readonly Lazy<string> NewDatabase = new(() =>
     {
         var file = TempFile("seeded.db");
         var factory = new Tordenia.Data.Sqlite.SqliteDbProviderFactory(file);
@@ -68,7 +68,7 @@ public class DataScreensTests
     });
 
     /// <summary>The program on a new database file, tested (created, migrated, seeded) as App does at start.</summary>
-    private static MainViewModel StartProgram(string name)
+    internal static MainViewModel StartProgram(string name)
     {
         var file = TempFile(name);
         File.Copy(NewDatabase.Value, file);
@@ -82,7 +82,7 @@ public class DataScreensTests
     /// holding a test of each kind (customer load, overall, demand, phantom load, CT/PT ratio and
     /// burden), saved through the program's context.
     /// </summary>
-    private static MasterTestRecord SiteVisit(TordeniaDbContext db, string siteName)
+    internal static MasterTestRecord SiteVisit(TordeniaDbContext db, string siteName)
     {
         var site = new Site.Builder { Name = siteName }.Build();
         db.Sites.Add(site);

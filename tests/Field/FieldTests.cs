@@ -140,20 +140,20 @@ public class FieldTests
         Assert.Single(ctx.Set<PhantomLoadTestGroup>());
     }
 
-    private static void ConfirmProbes(TestRunnerViewModel runner)
+    internal static void ConfirmProbes(TestRunnerViewModel runner)
     {
         Assert.True(WaitFor(() => runner.Focus is ProbeConnectViewModel p && p.IsGood));
         ((ProbeConnectViewModel)runner.Focus).ConfirmCommand.Execute(null);
     }
 
-    private static void Acknowledge(PowerMasterRemoteViewModel hub)
+    internal static void Acknowledge(PowerMasterRemoteViewModel hub)
     {
         var main = ((ResourceLocator)Avalonia.Application.Current!.Resources["ResourceLocator"]!).MainViewModel;
         Assert.True(WaitFor(() => main.DialogViewModel is DefaultDialogViewModel));
         ((DefaultDialogViewModel)main.DialogViewModel).SelectCommand.Execute(true);
     }
 
-    private static void RunRatio<T>(TestRunnerViewModel runner) where T : TestBaseViewModel
+    internal static void RunRatio<T>(TestRunnerViewModel runner) where T : TestBaseViewModel
     {
         runner.RunTestCommand.Execute(null);
         ConfirmProbes(runner);
@@ -161,5 +161,5 @@ public class FieldTests
         ((T)runner.Focus).NavigateForwardCommand.Execute(null);
     }
 
-    private static ICommand Command(object vm, string name) => (ICommand)vm.GetType().GetProperty(name)!.GetValue(vm)!;
+    internal static ICommand Command(object vm, string name) => (ICommand)vm.GetType().GetProperty(name)!.GetValue(vm)!;
 }

@@ -284,6 +284,12 @@ public sealed partial class LabTests : IDisposable
             Until(() => !comm.IsRunning);
             Assert.True(loader.ImageComplete);
             Assert.Equal(bin, loader.Image);
+            // The status message over the main window is acknowledged.
+            Until(() => main.DialogViewModel is Zaldefen.Mvvm.Services.Dialog.DialogViewModel);
+            var done = (Zaldefen.Mvvm.Services.Dialog.DialogViewModel)main.DialogViewModel;
+            Assert.Contains("Deployment was succesful!", done.Lines);
+            done.Close();
+            Until(() => main.DialogViewModel is null);
         }
         finally
         {

@@ -14,17 +14,19 @@ namespace Tests.PmRemote;
 /// </summary>
 internal static class PmRemoteTestEnv
 {
-    public static readonly string Root = Path.Combine(Path.GetTempPath(), "pmremote-tests");
+    // One folder a test process, so that runs side by side keep their own files.
+    public static readonly string Root = Path.Combine(Path.GetTempPath(), "pmremote-tests", Environment.ProcessId.ToString());
 
     // The user settings (user.config) and the app data folder live under the local application
     // data folder: point it at the temp folder before any settings class is first used.
     [ModuleInitializer]
     internal static void UseTempAppData()
     {
-        // A run starts from an empty folder (the previous run's files go).
+        // A run starts from an empty folder and its files go when it ends.
         if (Directory.Exists(Root))
             Directory.Delete(Root, true);
         Directory.CreateDirectory(Root);
+        AppDomain.CurrentDomain.ProcessExit += (_, _) => Directory.Delete(Root, true);
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", Root);
     }
 

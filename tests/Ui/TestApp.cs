@@ -6,6 +6,9 @@ using Avalonia.Markup.Xaml.Styling;
 using Avalonia.Themes.Simple;
 
 [assembly: AvaloniaTestApplication(typeof(Tests.Ui.TestApp))]
+// The UI tests share one UI thread and the application's "ResourceLocator" resource: an async test
+// waiting there would let another test's locator in, so the test classes run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests.Ui;
 
