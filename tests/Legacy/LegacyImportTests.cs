@@ -9,7 +9,7 @@ public class LegacyImportTests
     private static readonly DateTime T0 = new(2023, 3, 4, 5, 6, 7);
 
     /// <summary>A legacy data set with one site, its meter and CT, its setups and one test record.</summary>
-    private static PmLegacyDataSet LegacySite()
+    internal static PmLegacyDataSet LegacySite()
     {
         var ds = new PmLegacyDataSet();
         ds.MeterManufacturer.Rows.Add(500L, "Legacy Meters", true, T0);

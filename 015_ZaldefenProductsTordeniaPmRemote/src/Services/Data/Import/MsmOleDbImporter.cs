@@ -38,6 +38,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Import {
 			fileSelectionDialog.Filters.Add(new FileDialogFilter() { Name = "MSM2 Database", Extensions = new List<string>() { "sdf" } });
 			var paths = await fileSelectionDialog.ShowAsync();
 			var fname = paths?.FirstOrDefault();
+			return await GetLegacyDataSetAsync(fname);
+		}
+		/// <summary>
+		/// Validates and loads the chosen .sdf (the open-file dialog's result); null or empty means cancelled.
+		/// </summary>
+		public async Task<PmLegacyDataSet> GetLegacyDataSetAsync(string fname) {
 			// The path is stored before the cancel check, so a cancelled dialog leaves the shared
 			// FilePath null or empty.
 			ObveDex.Data.Services.BasicTestDataRecordService.FilePath = fname;

@@ -27,11 +27,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Import {
 			fileSelectionDialog.Filters.Add(new FileDialogFilter() { Name = Strings.FileType_MsmDataXml, Extensions = new List<string>() { "xml" } });
 			var paths = await fileSelectionDialog.ShowAsync();
 			if ((paths?.Length ?? 0) < 1) { return null; }
-
+			return await GetLegacyDataSetAsync(paths[0]);
+		}
+		/// <summary>
+		/// Reads the chosen XML file (the open-file dialog's result).
+		/// </summary>
+		public async Task<PmLegacyDataSet> GetLegacyDataSetAsync(string path) {
 			try {
 				// FileMode.Open requires the file to exist, and the using block closes the stream
 				// even when ReadXml throws.
-				using (Stream fs = new FileStream(paths[0], FileMode.Open)) {
+				using (Stream fs = new FileStream(path, FileMode.Open)) {
 					var res = new MsmDataset();
 					res.ReadXml(fs);
 					return res;

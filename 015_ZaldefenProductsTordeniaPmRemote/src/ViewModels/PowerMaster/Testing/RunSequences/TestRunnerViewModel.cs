@@ -214,13 +214,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.Run
 
         /// <summary>
         /// Resolves a new test screen of type T and hands it the master test record, when one is
-        /// set; runners override it to pass their settings on.
+        /// set; runners override it to pass their settings on. The screen's Continue and Cancel
+        /// end the runner (its NavigateForward goes to the selection or the next integrated test).
         /// </summary>
         protected virtual T GetTestViewModel()
         {
             var vm = vmLocator.ResolveViewModel<T>();
             if (MasterTestRecord != null)
                 vm.SetMasterTestRecord(MasterTestRecord);
+            vm.NavigateForward += Passthru_RaiseRaiseNavigateForward;
+            vm.NavigateCancel += PassthruRaise_RaiseNavigateCancel;
             return vm;
         }
 

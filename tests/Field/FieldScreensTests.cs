@@ -1,0 +1,145 @@
+/*
+ * PmRemote's field screens beside the tests (J16, J17): calibration verification, the hot screen
+ * and the report of a saved field test, opened from the field hub on the emulated PM3302; each
+ * screen's view is built as the ViewLocator pairs it, and every field view's markup loads.
+ */
+using Avalonia.Controls;
+using Avalonia.Headless.XUnit;
+using Avalonia.Logging;
+using Avalonia.VisualTree;
+using ObveDex.Data.EfCore;
+using ObveDex.Data.Entities.Tests.MeterTests;
+using Zaldefen.Products.Tordenia.PmRemote.Models;
+using Zaldefen.Products.Tordenia.PmRemote.Services;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Runners;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Supplemental;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.RunSequences;
+using static Tests.Field.FieldEnv;
+
+namespace Tests.Field;
+
+public class FieldScreensTests
+{
+    /// <summary>Binding errors other than a null on the path (a member the view names and the view model lacks).</summary>
+    private sealed class BindingErrors : List<string>, ILogSink
+    {
+        public bool IsEnabled(LogEventLevel level, string area) => area == LogArea.Binding && level >= LogEventLevel.Warning;
+        public void Log(LogEventLevel level, string area, object? source, string messageTemplate) => Add(messageTemplate);
+        public void Log(LogEventLevel level, string area, object? source, string messageTemplate, params object?[] values)
+        {
+            if (values.LastOrDefault() is string m && m != "Value is null.") Add(string.Join(" ", values));
+        }
+    }
+
+    /// <summary>
+    /// The view the ViewLocator builds for a view model, shown once in a window with the focused
+    /// screens inside built by the locator as App's data template does; gives the views built.
+    /// </summary>
+    private static List<string> Show(object vm)
+    {
+        var view = new ViewLocator().Build(vm);
+        Assert.IsNotType<TextBlock>(view);
+        var (errors, sink) = (new BindingErrors(), Logger.Sink);
+        Logger.Sink = errors;
+        var window = new Window { Content = view, DataContext = vm, Width = 1280, Height = 900 };
+        window.DataTemplates.Add(new ViewLocator());
+        window.Show();
+        Tests.PmRemote.PmRemoteTestEnv.WaitFor(() => true);
+        var views = window.GetVisualDescendants().Select(v => v.GetType()).Where(t => t.Namespace!.StartsWith("Zaldefen.Products")).Select(t => t.Name).ToList();
+        window.Close();
+        Logger.Sink = sink;
+        Assert.Empty(errors);
+        return views;
+    }
+
+    // J16: the field hub opens calibration verification; the emulated analyzer runs it to its
+    // registration result, and Back returns to the hub.
+    [AvaloniaFact]
+    public void CalibrationVerification_RunsToItsResult()
+    {
+        var locator = FieldLocator("calver.db");
+        Connect(locator);
+        var hub = locator.MainViewModel.PmRemoteVm;
+        Show(hub);
+        hub.GotoCalVerificationCommand.Execute(null);
+        var cal = Assert.IsType<CalibrationVerificationViewModel>(hub.Focus);
+        Show(cal);
+        cal.StartTestCommand.Execute(null);
+        Assert.True(WaitFor(() => cal.TestStatus == TestStatus.Complete, 15));
+        Assert.True(cal.WhSystem > 0);
+        Assert.Contains("MeterTestRegistrationPanel", Show(cal));
+        cal.NavigateForwardCommand.Execute(null);
+        Assert.True(WaitFor(() => hub.Focus is null, 5));
+    }
+
+    // J16: the hot screen opens from the field hub during a session: the probe list shows, and
+    // once confirmed the live data screen shows the emulated analyzer's readings, which Save adds
+    // to the session's record; Continue stops it and goes back.
+    [AvaloniaFact]
+    public async Task HotScreen_ShowsProbesAndLiveData_AndSavesThem()
+    {
+        var locator = FieldLocator("hot.db");
+        var ctx = locator.Resolve<TordeniaDbContext>();
+        var site = AddSite(ctx, "Plant H");
+        Connect(locator);
+        var main = locator.MainViewModel;
+        var hub = main.PmRemoteVm;
+        await StartSession(hub, site);
+        hub.GotoHotscreenCommand.Execute(null);
+        var runner = Assert.IsType<HotScreenRunner>(main.Focus);
+        Assert.True(WaitFor(() => runner.Focus is ProbeConnectViewModel p && p.IsGood, 5));
+        Assert.Contains("ProbeConnectView", Show(runner));
+        FieldTests.ConfirmProbes(runner);
+        Assert.True(WaitFor(() => runner.Focus is LiveDataViewModel l && l.MeterData != null, 5));
+        var live = (LiveDataViewModel)runner.Focus;
+        Assert.True(live.Section1Values.Phase1!.Value.Magnitude > 0 && live.Section2Values.Phase1!.Value.Magnitude > 0);
+        Assert.NotNull(live.W.Phase1);
+        Assert.Contains("LiveDataView", Show(runner));
+        live.SaveCommand.Execute(null);
+        Assert.Equal(hub.MasterTestRecord.Id, Assert.Single(ctx.Set<BasicMeterTest>()).MasterTestRecord.Id);
+        live.NavigateForwardCommand.Execute(null);
+        Assert.True(WaitFor(() => main.Focus == hub, 5));
+    }
+
+    // J17: a field test's Continue returns to the test selection, and the field hub's session
+    // summary then opens the record's report with the saved test, as FastReport renders it.
+    [AvaloniaFact]
+    public async Task SavedFieldTest_ReportOpensFromTheHub()
+    {
+        var locator = FieldLocator("report.db");
+        var site = AddSite(locator.Resolve<TordeniaDbContext>(), "Plant R");
+        Connect(locator);
+        var hub = locator.MainViewModel.PmRemoteVm;
+        await StartSession(hub, site);
+        await hub.GotoTestSelection();
+        var selection = (Zaldefen.Mvvm.ViewModel.NavigationNode)hub.Focus;
+        FieldTests.Command(selection, "DoCtTestCommand").Execute(null);
+        FieldTests.RunRatio<CtRatioTestViewModel>(Assert.IsType<CtRatioRunner>(selection.Focus));
+        Assert.True(WaitFor(() => selection.Focus is null, 5));
+
+        hub.GotoTestSummaryCommand.Execute(null);
+        var report = Assert.IsType<IntegratedSiteTestReportViewerViewModel>(hub.Focus);
+        Assert.Single(report.MasterTestRecord.CtRatioTests);
+        Assert.True(report.Content.Report!.PixelSize.Width > 0);
+        Assert.Contains("FastReportView", Show(report));
+        report.NavigateForwardCommand.Execute(null);
+        Assert.Null(hub.Focus);
+    }
+
+    // Every field view's markup loads (App's converters the views name as static resources given).
+    [AvaloniaFact]
+    public void FieldViews_LoadTheirMarkup()
+    {
+        var resources = Avalonia.Application.Current!.Resources;
+        resources["StrFmt"] = new Zaldefen.Avalonia.Converters.StringFormatConverter();
+        resources["PlSetupLeadLagConverter"] = new Zaldefen.Avalonia.Converters.BooleanConverter { TrueValue = "Ld", FalseValue = "Lag" };
+        resources["PlSetupDlvRcvConverter"] = new Zaldefen.Avalonia.Converters.BooleanConverter { TrueValue = "Dlv", FalseValue = "Rcv" };
+        var views = typeof(ViewLocator).Assembly.GetTypes()
+            .Where(t => t.Namespace?.Contains(".Views.PowerMaster") == true && typeof(Control).IsAssignableFrom(t) && !t.IsAbstract);
+        Assert.All(views, t => { try { Activator.CreateInstance(t); } catch (System.Reflection.TargetInvocationException e) { throw e.InnerException!; } });
+    }
+}
