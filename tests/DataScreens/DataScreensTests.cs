@@ -321,6 +321,7 @@ public class DataScreensTests
         await Run(main.ViewTestDataCommand);
         var browser = Assert.IsType<MasterTestRecordSelectionViewModel>(main.Focus);
         Show(browser);
+        Assert.True(WaitFor(() => browser.Tests.Count == 1));
         Assert.Equal("South", Assert.Single(browser.Tests).SiteId);
 
         browser.GoToCommand.Execute(null);

@@ -692,6 +692,7 @@ public class MainViewModel : NavigableViewModel
     public void ShowDatabaseVerification()
     {
         SqlCompactEditionDataIntegrityViewModel vm = resourceLocator.ResolveViewModel<SqlCompactEditionDataIntegrityViewModel>();
+        vm.Canceled += ScrReleaseFocus;
         SetFocus(vm);
     }
 

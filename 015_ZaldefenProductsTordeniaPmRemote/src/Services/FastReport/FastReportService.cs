@@ -116,12 +116,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.FastReport
         {
             string myDirLocation = dirLocation;
             // The name is built from site, entity type and record creation date, as in
-            // SiteA_MeterTest_MM-dd-yyyy.pdf. Removing "Proxy" makes a generated proxy subclass
-            // give its entity's name, and tests of one type in one record share a name.
+            // SiteA_MeterTest_7_MM-dd-yyyy.pdf. Removing "Proxy" makes a generated proxy subclass
+            // give its entity's name; the test's id keeps tests of one type in one record apart.
             return Path.Combine
                 (
                     myDirLocation,
-                    $"{test.MasterTestRecord.Site.Name}_{test.GetType().Name.Replace("Proxy", "")}_{test.MasterTestRecord.Created.ToString("MM-dd-yyyy")}.pdf"
+                    $"{test.MasterTestRecord.Site.Name}_{test.GetType().Name.Replace("Proxy", "")}_{test.Id}_{test.MasterTestRecord.Created.ToString("MM-dd-yyyy")}.pdf"
                 );
         }
 
@@ -130,9 +130,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.FastReport
             try
             {
                 // Any exception, from naming or exporting, ends the whole walk and is swallowed;
-                // files already written remain.
+                // files already written remain. A meter test with no report (overall, single
+                // demand interval) is skipped on its own so the walk goes on.
                 foreach (MeterTest test in mtr.MeterTests)
-                    ExportPDF(GetFileName(dirLocation, test), test);
+                    try { ExportPDF(GetFileName(dirLocation, test), test); } catch (NullReferenceException) { }
 
                 // CT and PT groups go through the transformer overload by TestGroupId, with isCT
                 // true for CT and false for PT.

@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading.Tasks;
 
 using System.Windows.Input;
 
@@ -20,6 +21,7 @@ using OxyPlot.Series;
 using Microsoft.EntityFrameworkCore;
 using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Mvvm.ViewModel;
+using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Tests.MeterTests;
@@ -93,8 +95,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis
         private void SetSummaries(PointNotification<Site> selected)
         {
             // Summaries become GeneralSiteSummary items adapted from the sites the rule flagged
-            // during the last analysis.
-            Summaries = selected.AllEntitesOfInterest.Select(c => GeneralSiteSummary.Adapt(c)).ToList();
+            // during the last analysis; no rule selected (the list changed) shows none.
+            Summaries = selected?.AllEntitesOfInterest.Select(c => GeneralSiteSummary.Adapt(c)).ToList();
         }
 
         #endregion
@@ -230,6 +232,33 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis
         }
 
 
+        /// <summary>
+        /// Opens the notification editor; a saved notification becomes a rule over its analysis
+        /// points, is analysed over the sites, added to the list and selected.
+        /// </summary>
+        private async Task AddSiteNotification()
+        {
+            var dlg = new SiteNotificationCreationViewModel();
+            await ResourceLocator.StaticResolve<IDialogService>().ShowDialog(dlg);
+            if (!dlg.Selection) return;
+            var added = new PointNotification<Site>()
+            {
+                Name = dlg.Name,
+                Description = dlg.Description,
+                Validator = new CompositeValidator<Site>(dlg.AnalysisPointSummaries.Select(c => new AnalysisPointValidator(new AnalysisPoint<MeterTest>()
+                {
+                    PropertyName = c.PropertyName,
+                    Count = c.Count,
+                    MyCalcType = (AnalysisPoint<MeterTest>.CalcType)c.MyCalcType,
+                    MyOperatorType = (AnalysisPoint<MeterTest>.OperatorType)c.MyOperatorType,
+                    Value = c.Value
+                })).ToList())
+            };
+            AnalyzeData(new[] { added });
+            SiteNotifications = SiteNotifications.Append(added).ToList();
+            SelectedNotification = added;
+        }
+
         #region Constructors
 
         /// <summary>
@@ -244,6 +273,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis
         {
 
             dbCtx = _dbCtx;
+            AddSiteNotificationCommand = new AsyncRelayCommand(AddSiteNotification);
+            // The list is replaced, not changed, so that its binding sees the removal.
+            RemoveSiteNotificationCommand = new RelayCommand(() => SiteNotifications = SiteNotifications.Where(x => x != SelectedNotification).ToList());
             // Loading and analysis run inside the constructor, so creating the view model queries
             // all sites.
             LoadData();

@@ -99,7 +99,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis
         /// Points here always target MeterTest, so their property options come from MeterTest's
         /// primitive properties.
         /// </summary>
-        public List<AnalysisPointSummary<MeterTest>> AnalysisPointSummaries { get; set; }
+        public List<AnalysisPointSummary<MeterTest>> AnalysisPointSummaries { get; set; } = new() { new() { PropertyName = nameof(MeterTest.PercentRegistration) } };
+
+        /// <summary>
+        /// Save and Cancel close the dialog with Selection true or false.
+        /// </summary>
+        public SiteNotificationCreationViewModel()
+        {
+            SaveCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(() => MakeSelection(true));
+            CancelCommand = new CommunityToolkit.Mvvm.Input.RelayCommand(() => MakeSelection(false));
+        }
 
 
         /// <summary>

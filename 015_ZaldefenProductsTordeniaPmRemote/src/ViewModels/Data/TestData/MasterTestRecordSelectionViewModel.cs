@@ -159,9 +159,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
                 this.ApplyFiltersCommand = new AsyncRelayCommand(LoadRecordsAsync);
                 this.GoToCommand = new RelayCommand(ShowTestSelection);
                 this.PrintAllCommand = new AsyncRelayCommand<System.Collections.IList>(PrintAllAsync);
-                // PrintAllSummaryCommand and PrintMasterTestRecordReportCommand both run
-                // PrintMTRReports, so both write the same files.
-                PrintAllSummaryCommand = new AsyncRelayCommand<System.Collections.IList>(PrintMTRReports);
+                // PrintAllSummaryCommand writes each record's summary report (PrintAllSummary);
+                // PrintMasterTestRecordReportCommand writes the master record's report.
+                PrintAllSummaryCommand = new AsyncRelayCommand<System.Collections.IList>(PrintAllSummaryAsync);
                 HideSummaryCommand = new AsyncRelayCommand<System.Collections.IList>(HideSummaries);
                 UnHideSummaryCommand = new AsyncRelayCommand<System.Collections.IList>(UnHideSummaries);
                 PrintMasterTestRecordReportCommand = new AsyncRelayCommand<System.Collections.IList>(PrintMTRReports);
@@ -462,7 +462,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
                     {
                         ThreadingUtils.SafeInvokeAsync(this, async () =>
                         {
-                            FastReportService.ExportPDF(GetSummaryReportName(saveDir, actual_mtr), actual_mtr);
+                            FastReportService.ExportPDF(GetSummaryReportName(saveDir, actual_mtr), new SummaryTestBase(actual_mtr) { MasterTestRecord = actual_mtr });
                         }).Wait();
                     }
 

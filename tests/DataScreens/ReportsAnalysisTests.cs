@@ -1,0 +1,117 @@
+/*
+ * J6 print all / print summaries from the record browser and J21 site notifications, driven from
+ * MainViewModel as the program opens them. The OS folder picker answers with a temp folder.
+ */
+using System.Collections;
+using System.Reflection;
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Controls.ApplicationLifetimes;
+using Avalonia.Headless.XUnit;
+using Avalonia.Platform.Storage;
+using ObveDex.Data.EfCore;
+using ObveDex.Data.Entities.Tests;
+using Zaldefen.Products.Tordenia.PmRemote.Services;
+using Zaldefen.Products.Tordenia.PmRemote.Services.FastReport;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData;
+using static Tests.DataScreens.DataScreensTests;
+using static Tests.PmRemote.PmRemoteTestEnv;
+
+namespace Tests.DataScreens;
+
+public class ReportsAnalysisTests
+{
+    /// <summary>The OS pickers (a storage provider and its folder): every folder picker answers with Picked.</summary>
+    public class Picker : DispatchProxy
+    {
+        public static string Picked;
+
+        protected override object Invoke(MethodInfo method, object[] args) => method.Name switch
+        {
+            "OpenFolderPickerAsync" => Task.FromResult<IReadOnlyList<IStorageFolder>>(new[] { Create<IStorageFolder, Picker>() }),
+            "get_CanPickFolder" => true,
+            "get_Path" => new Uri(Picked + "/"),
+            "get_Name" => Path.GetFileName(Picked),
+            _ => null,
+        };
+    }
+
+    /// <summary>A main window whose folder picker answers with a new temp folder (Picker.Picked).</summary>
+    static Window PickFolder()
+    {
+        Picker.Picked = Directory.CreateDirectory(TempFile("picked")).FullName;
+        var window = new Window();
+        typeof(TopLevel).GetField("_storageProvider", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(window, DispatchProxy.Create<IStorageProvider, Picker>());
+        ((IClassicDesktopStyleApplicationLifetime)Application.Current!.ApplicationLifetime!).MainWindow = window;
+        window.Show();
+        return window;
+    }
+
+    // J6: print all writes one PDF per reported test of the record (two of one type apart, the CT
+    // and PT groups too); print summaries writes the record's summary report.
+    [AvaloniaFact]
+    public async Task PrintAll_AndPrintSummaries_WriteTheirPdfs()
+    {
+        var main = StartProgram("print.db");
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        var record = SiteVisit(db, "South");
+        ((OpenMasterTestRecord)record).AddCustomerLoad().Build();
+        db.SaveChanges();
+        await Run(main.ViewTestDataCommand);
+        var browser = Assert.IsType<MasterTestRecordSelectionViewModel>(main.Focus);
+        Assert.True(WaitFor(() => browser.Tests.Count == 1)); // the rows are added on the UI thread
+        var window = PickFolder();
+        var dir = Picker.Picked;
+
+        var print = Run(browser.PrintAllCommand, new ArrayList(browser.Tests.ToList()));
+        Assert.True(WaitFor(() => print.IsCompleted));
+        await print;
+        var names = Directory.GetFiles(dir).Select(Path.GetFileName).ToList();
+        Assert.Equal(2, names.Count(x => x.StartsWith("South_CustomerLoadTest_")));
+        Assert.Single(names, x => x.StartsWith("South_PhantomLoadTest_"));
+        Assert.Single(names, x => x.StartsWith("South_CtRatioTestMaster_"));
+        Assert.Single(names, x => x.StartsWith("South_PtRatioTestMaster_"));
+
+        var summaries = Run(browser.PrintAllSummaryCommand, new ArrayList(browser.Tests.ToList()));
+        Assert.True(WaitFor(() => summaries.IsCompleted));
+        await summaries;
+        var summary = Assert.Single(Directory.GetFiles(dir, "South_Summary_*.pdf"));
+        var expected = TempFile("summary.pdf");
+        FastReportService.ExportPDF(expected, new SummaryTestBase(record) { MasterTestRecord = record });
+        Assert.Equal(File.ReadAllBytes(expected), File.ReadAllBytes(summary));
+        window.Close();
+        ((IClassicDesktopStyleApplicationLifetime)Application.Current!.ApplicationLifetime!).MainWindow = null;
+    }
+
+    // J21: the dashboard opened from the main window adds a notification made in its editor
+    // dialog (analysed over the sites and selected) and removes the selected one.
+    [AvaloniaFact]
+    public async Task Dashboard_AddsAndRemovesANotification()
+    {
+        var main = StartProgram("dashboard.db");
+        SiteVisit(ResourceLocator.StaticResolve<TordeniaDbContext>(), "Low");
+        main.GoDashboardCommand.Execute(null);
+        var dashboard = Assert.IsType<SiteAnalysisViewModel>(main.Focus);
+        Show(dashboard);
+
+        var add = Run(dashboard.AddSiteNotificationCommand);
+        Assert.True(WaitFor(() => main.DialogViewModel is SiteNotificationCreationViewModel));
+        var editor = (SiteNotificationCreationViewModel)main.DialogViewModel;
+        Show(editor);
+        editor.Name = "Under 100 %";
+        editor.AnalysisPointSummaries[0].Value = 100;
+        editor.AnalysisPointSummaries[0].MyOperatorType = SiteNotificationCreationViewModel.AnalysisPointSummary<ObveDex.Data.Entities.Tests.MeterTests.MeterTest>.OperatorType.LessThan;
+        editor.SaveCommand.Execute(null);
+        Assert.True(WaitFor(() => add.IsCompleted));
+        await add;
+        Assert.Equal(3, dashboard.SiteNotifications.Count);
+        Assert.Equal("Under 100 %", dashboard.SelectedNotification.Name);
+        Assert.Equal("Low", Assert.Single(dashboard.Summaries).SiteId);
+
+        dashboard.RemoveSiteNotificationCommand.Execute(null);
+        Assert.DoesNotContain(dashboard.SiteNotifications, x => x.Name == "Under 100 %");
+        dashboard.SelectedNotification = null;
+        Assert.Null(dashboard.Summaries);
+    }
+}
