@@ -66,11 +66,8 @@ public class LegacyTransferTests
         }
         var main = StartProgram("msm.db");
         main.ShowDatabaseSection();
-        var lifetime = (IClassicDesktopStyleApplicationLifetime)Application.Current!.ApplicationLifetime!;
-        var mainWindow = lifetime.MainWindow;
-        lifetime.MainWindow ??= new Window(); // the dialog's owner
-        try { Assert.Contains(Strings.Dlg_MsmImportCancel, await Answering(main, ((DataManagementSectionViewModel)main.Focus).ShowImportMSMCommand)); }
-        finally { lifetime.MainWindow = mainWindow; }
+        OsDialogs.Answer(null);
+        Assert.Contains(Strings.Dlg_MsmImportCancel, await Answering(main, ((DataManagementSectionViewModel)main.Focus).ShowImportMSMCommand));
 
         Settings.Default.Do_Database_Validation_On_Import = false;
         try

@@ -3,12 +3,10 @@
  * MainViewModel as the program opens them. The OS folder picker answers with a temp folder.
  */
 using System.Collections;
-using System.Reflection;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless.XUnit;
-using Avalonia.Platform.Storage;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
@@ -22,32 +20,6 @@ namespace Tests.DataScreens;
 
 public class ReportsAnalysisTests
 {
-    /// <summary>The OS pickers (a storage provider and its folder): every folder picker answers with Picked.</summary>
-    public class Picker : DispatchProxy
-    {
-        public static string Picked;
-
-        protected override object Invoke(MethodInfo method, object[] args) => method.Name switch
-        {
-            "OpenFolderPickerAsync" => Task.FromResult<IReadOnlyList<IStorageFolder>>(new[] { Create<IStorageFolder, Picker>() }),
-            "get_CanPickFolder" => true,
-            "get_Path" => new Uri(Picked + "/"),
-            "get_Name" => Path.GetFileName(Picked),
-            _ => null,
-        };
-    }
-
-    /// <summary>A main window whose folder picker answers with a new temp folder (Picker.Picked).</summary>
-    static Window PickFolder()
-    {
-        Picker.Picked = Directory.CreateDirectory(TempFile("picked")).FullName;
-        var window = new Window();
-        typeof(TopLevel).GetField("_storageProvider", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(window, DispatchProxy.Create<IStorageProvider, Picker>());
-        ((IClassicDesktopStyleApplicationLifetime)Application.Current!.ApplicationLifetime!).MainWindow = window;
-        window.Show();
-        return window;
-    }
-
     // J6: print all writes one PDF per reported test of the record (two of one type apart, the CT
     // and PT groups too); print summaries writes the record's summary report.
     [AvaloniaFact]
@@ -61,8 +33,8 @@ public class ReportsAnalysisTests
         await Run(main.ViewTestDataCommand);
         var browser = Assert.IsType<MasterTestRecordSelectionViewModel>(main.Focus);
         Assert.True(WaitFor(() => browser.Tests.Count == 1)); // the rows are added on the UI thread
-        var window = PickFolder();
-        var dir = Picker.Picked;
+        var dir = Directory.CreateDirectory(TempFile("picked")).FullName;
+        OsDialogs.Answer(dir);
 
         var print = Run(browser.PrintAllCommand, new ArrayList(browser.Tests.ToList()));
         Assert.True(WaitFor(() => print.IsCompleted));
@@ -80,8 +52,6 @@ public class ReportsAnalysisTests
         var expected = TempFile("summary.pdf");
         FastReportService.ExportPDF(expected, new SummaryTestBase(record) { MasterTestRecord = record });
         Assert.Equal(File.ReadAllBytes(expected), File.ReadAllBytes(summary));
-        window.Close();
-        ((IClassicDesktopStyleApplicationLifetime)Application.Current!.ApplicationLifetime!).MainWindow = null;
     }
 
     // J21: the dashboard opened from the main window adds a notification made in its editor

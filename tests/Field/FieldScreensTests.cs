@@ -94,10 +94,10 @@ public class FieldScreensTests
         Assert.True(WaitFor(() => runner.Focus is ProbeConnectViewModel p && p.IsGood, 5));
         Assert.Contains("ProbeConnectView", Show(runner));
         FieldTests.ConfirmProbes(runner);
-        Assert.True(WaitFor(() => runner.Focus is LiveDataViewModel l && l.MeterData != null, 5));
+        // A reading fills MeterData first, then the values worked out from it (W last).
+        Assert.True(WaitFor(() => runner.Focus is LiveDataViewModel l && l.W.Phase1 != null, 5));
         var live = (LiveDataViewModel)runner.Focus;
         Assert.True(live.Section1Values.Phase1!.Value.Magnitude > 0 && live.Section2Values.Phase1!.Value.Magnitude > 0);
-        Assert.NotNull(live.W.Phase1);
         Assert.Contains("LiveDataView", Show(runner));
         live.SaveCommand.Execute(null);
         Assert.Equal(hub.MasterTestRecord.Id, Assert.Single(ctx.Set<BasicMeterTest>()).MasterTestRecord.Id);

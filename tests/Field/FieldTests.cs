@@ -128,9 +128,6 @@ public class FieldTests
         // point of the setup is run.
         Command(selection, "DoPhantomLoadTestCommand").Execute(null);
         var phantom = Assert.IsType<PhantomLoadTestRunner>(selection.Focus);
-        // The seeded setups' points carry energy mode 26 (SampledRms in 022's EnergyMode), which
-        // registration can't compute; the operator's setup editor sets Wh.
-        foreach (var point in phantom.PhantomLoadSetup.Tests) point.EnergyMode = ObveDex.Model.EnergyMode.Wh;
         phantom.RunTestCommand.Execute(null);
         Acknowledge(hub);
         Assert.True(WaitFor(() => phantom.Focus is PhantomLoadPulseDetectViewModel m && m.PulseDetected));

@@ -1,7 +1,10 @@
 using System.Net;
+using System.Reflection;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Threading;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
@@ -65,5 +68,31 @@ internal static class PmRemoteTestEnv
             Thread.Sleep(10);
         }
         return condition();
+    }
+
+    /// <summary>
+    /// The OS dialogs the program opens over its main window, answered in this test: a folder dialog
+    /// with the folder given, a file dialog with no file (cancelled). Avalonia's dialog service is
+    /// internal, so it is bound for this test's services by reflection.
+    /// </summary>
+    public class OsDialogs : DispatchProxy
+    {
+        private static string? folder;
+
+        protected override object? Invoke(MethodInfo? method, object?[]? args) =>
+            method!.Name == "ShowFolderDialogAsync" ? Task.FromResult(folder) : Task.FromResult<string[]?>(null);
+
+        public static void Answer(string? folderPicked)
+        {
+            folder = folderPicked;
+            var service = typeof(Window).Assembly.GetType("Avalonia.Controls.Platform.ISystemDialogImpl", true)!;
+            var locator = typeof(AvaloniaObject).Assembly.GetType("Avalonia.AvaloniaLocator", true)!;
+            const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
+            var current = locator.GetProperty("CurrentMutable", any)!.GetValue(null)!;
+            var binding = current.GetType().GetMethod("Bind", any)!.MakeGenericMethod(service).Invoke(current, null)!;
+            binding.GetType().GetMethod("ToConstant", any)!.MakeGenericMethod(service).Invoke(binding, [Create(service, typeof(OsDialogs))]);
+            var lifetime = (IClassicDesktopStyleApplicationLifetime)Application.Current!.ApplicationLifetime!;
+            lifetime.MainWindow ??= new Window();
+        }
     }
 }

@@ -485,6 +485,8 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
                 totalTestLatency -= pulseLatency;
                 // Recomputed because TimeElapsed was just replaced by the simulated value.
                 regData.CalculateEnergy();
+                // The analyzer reports each reading's registration (REGISTRATION): pulses seen against the Wh at Kt.
+                regData.Registration = IRegistrationDataExtenstions.GetRegistration(EnergyMode.Wh, regData, j, kt).PercentRegistration;
                 var msg = new RegistrationDataUpdateMessage(regData)
                 {
                     EndOfInterval = j == pulses,

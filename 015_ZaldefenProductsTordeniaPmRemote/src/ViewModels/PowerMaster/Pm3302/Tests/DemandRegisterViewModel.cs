@@ -228,6 +228,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                             VarSysMode = (MeasurementMode.VarSys)Properties.Settings.Default.MeasureModeQsys,
                         };
                         record.Tests.Add(intervalTestBuilder);
+                        iBuilders.Add(content.IntervalIndex, intervalTestBuilder);
                     }
                     content.CopyToRecord(intervalTestBuilder);
                     // Set after CopyToRecord, so the message's Registration value ends up as the
