@@ -25,6 +25,7 @@ internal static class FieldEnv
 {
     public static ResourceLocator FieldLocator(string db)
     {
+        NewProcess();
         DbSettings.Default.Reset();
         DbSettings.Default.SqliteDataseLocation = TempFile(db);
         var ioc = new UnityContainer();

@@ -40,11 +40,24 @@ internal static class PmRemoteTestEnv
     /// </summary>
     public static ResourceLocator Locator(string dbFile)
     {
+        NewProcess();
         DbSettings.Default.Reset();
         DbSettings.Default.SqliteDataseLocation = dbFile;
         var locator = new ResourceLocator();
         Application.Current!.Resources["ResourceLocator"] = locator;
         return locator;
+    }
+
+    /// <summary>
+    /// A program start is a new process: no dialog of an earlier test stays on the main window's
+    /// dialog stack (a static list all main windows share).
+    /// </summary>
+    public static void NewProcess()
+    {
+        var stack = (System.Collections.Generic.LinkedList<Zaldefen.Mvvm.Services.Dialog.IModal>)typeof(MainWindowDialogService)
+            .GetField("modalStack", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!;
+        lock (stack)
+            stack.Clear();
     }
 
     public static int FreePort()
