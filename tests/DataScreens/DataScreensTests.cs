@@ -180,7 +180,8 @@ public class DataScreensTests
         SiteVisit(db, "West B");
         sites.RefreshItemList();
         var merge = Run(sites.MergeSiteCommand, new ArrayList(sites.Items.Where(x => x.SiteId.StartsWith("West")).ToList()));
-        Assert.True(WaitFor(() => main.DialogViewModel is Zaldefen.Products.Tordenia.PmRemote.ViewModels.Misc.ReqInputDialogViewModel));
+        // The merge's progress shows over the input dialog until it is asked for (a loaded machine takes longer).
+        Assert.True(Tests.Field.FieldEnv.WaitFor(() => main.DialogViewModel is Zaldefen.Products.Tordenia.PmRemote.ViewModels.Misc.ReqInputDialogViewModel, 20), $"{main.DialogViewModel}");
         var input = (Zaldefen.Products.Tordenia.PmRemote.ViewModels.Misc.ReqInputDialogViewModel)main.DialogViewModel;
         Assert.Equal("West A", input.Input);
         input.Input = "West";
