@@ -208,6 +208,8 @@ public sealed partial class LabTests : IDisposable
         drive.ControlVM.PhaseControls[0].CurrentAmplitude = 2.5;
         drive.SetDriveCommand.Execute(null);
         Until(() => Math.Abs(mt.Amplitude[3] - 2.5) < 0.01);
+        // Stop is pressed once Set has ended (its progress covers the screen until then).
+        Until(() => !((CommunityToolkit.Mvvm.Input.IAsyncRelayCommand)drive.SetDriveCommand).IsRunning);
 
         drive.StopDriveCommand.Execute(null);
         Until(() => drive.LoadBoxSelectionVM.Selection.Status == LoadboxStatus.Off);
