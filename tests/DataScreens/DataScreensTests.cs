@@ -438,4 +438,47 @@ public class DataScreensTests
         }
         Assert.IsType<Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Integrity.SqlCompactEditionDataIntegrityViewModel>(main.Focus);
     }
+
+    // J8: the CSV import screen reads a file of sites picked in the OS dialog, previews its rows
+    // and, on Confirm, adds the sites; each step ends in a popup message over the main window.
+    [AvaloniaFact]
+    public void CsvImportScreen_PreviewsAndAddsTheSites()
+    {
+        var main = StartProgram("csv-import.db");
+        var csv = TempFile("sites.csv");
+        File.WriteAllLines(csv, ["Site_Name,RouteID,Address_Line1,Address_Line2,Address_City,Address_State,Address_Zip,Address_Country,NextTestDate,Created,Customer,Telephone,AccountNumber,BillingMultiplier,MeterForm,ServiceType,Meter_Serial,ManualKt,ManualOverallKt",
+            "Imported Plant,R1,1 Main St,,Town,ST,12345,US,,,ACME,555,AC-1,,9,4W-WYE,MS-9,1.8,"]);
+        OsDialogs.Answer(null, csv);
+        var lifetime = (Avalonia.Controls.ApplicationLifetimes.IClassicDesktopStyleApplicationLifetime)Avalonia.Application.Current!.ApplicationLifetime!;
+        var previous = lifetime.MainWindow;
+        var owner = lifetime.MainWindow = new Window();
+        owner.Show();
+        try
+        {
+            main.ShowDbImportFromFile();
+            var import = Assert.IsType<Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Import.DataImporterViewModel>(main.Focus);
+            import.ImportCommand.Execute(null);
+            Assert.Equal("Import was successful!", Acknowledge(owner));
+            Assert.Equal("Imported Plant", Assert.Single(import.Items).Site_Name);
+            import.ConfirmImportCommand.Execute(null);
+            Assert.Equal("Import Confirm was successful!", Acknowledge(owner));
+        }
+        finally
+        {
+            owner.Close();
+            lifetime.MainWindow = previous;
+        }
+        using var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        Assert.Equal("ACME", db.Sites.Single(x => x.Name == "Imported Plant").LatestVersion.Customer);
+    }
+
+    /// <summary>Waits for the popup message over the window, closes it as its OK button does and gives its text.</summary>
+    private static string Acknowledge(Window owner)
+    {
+        Assert.True(WaitFor(() => owner.OwnedWindows.Any(w => w.IsVisible)));
+        var popup = (Zaldefen.Mvvm.Services.Dialog.DialogViewModel)owner.OwnedWindows.First(w => w.IsVisible).DataContext!;
+        popup.Close();
+        WaitFor(() => !owner.OwnedWindows.Any(w => w.IsVisible));
+        return string.Join(" ", popup.Lines);
+    }
 }

@@ -85,19 +85,19 @@ internal static class PmRemoteTestEnv
 
     /// <summary>
     /// The OS dialogs the program opens over its main window, answered in this test: a folder dialog
-    /// with the folder given, a file dialog with no file (cancelled). Avalonia's dialog service is
+    /// with the folder given, a file dialog with the file given (none: cancelled). Avalonia's dialog service is
     /// internal, so it is bound for this test's services by reflection.
     /// </summary>
     public class OsDialogs : DispatchProxy
     {
-        private static string? folder;
+        private static string? folder, file;
 
         protected override object? Invoke(MethodInfo? method, object?[]? args) =>
-            method!.Name == "ShowFolderDialogAsync" ? Task.FromResult(folder) : Task.FromResult<string[]?>(null);
+            method!.Name == "ShowFolderDialogAsync" ? Task.FromResult(folder) : Task.FromResult<string[]?>(file is null ? null : [file]);
 
-        public static void Answer(string? folderPicked)
+        public static void Answer(string? folderPicked, string? filePicked = null)
         {
-            folder = folderPicked;
+            (folder, file) = (folderPicked, filePicked);
             var service = typeof(Window).Assembly.GetType("Avalonia.Controls.Platform.ISystemDialogImpl", true)!;
             var locator = typeof(AvaloniaObject).Assembly.GetType("Avalonia.AvaloniaLocator", true)!;
             const BindingFlags any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance;
