@@ -15,6 +15,7 @@ using ObveDex.Data;
 using ObveDex.Data.Entities.Tests.MeterTests;
 using ObveDex.Model;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData;
+using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Adapters;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 {
@@ -102,25 +103,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
             // Writes the field directly, so no change notification is raised; e.g. 4 intervals
             // give 4 * 25 + 50 = 150.
             minHeight = testGroup.Tests.Count() * 25 + 50;
-            foreach (var x in testGroup.Tests)
-            {
-                // Energy columns multiply average power by the interval length in hours; e.g.
-                // WattSys 1200 over 15 minutes (0.25 h) gives BlockWh 300. Start time uses 24-hour
-                // format.
-                BlockTable.Add(
-                    new BlockRow
-                    {
-                        BlockIntervalTitle = x.IntervalIndex.ToString(),
-                        BlockStartTime = x.Created.ToString("HH:mm:ss"),
-                        BlockVolts = x.VSys,
-                        BlockAmps = x.ISys,
-                        BlockWh = x.WattSys * x.Duration.TotalHours,
-                        BlockVAh = x.VaSys * x.Duration.TotalHours,
-                        BlockVARh = x.VarSys * x.Duration.TotalHours,
-                        BlockPf = x.PfSys,
-                        BlockReg = x.PercentRegistration
-                    });
-            }
+            foreach (var row in DemandTestDataAdapter.Adapt(testGroup))
+                BlockTable.Add(row);
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 /*
- * A CT ratio test row: the phase's CT nameplate and one burden point's measurement (CtRatioTestExporter
+ * A CT ratio test row: one burden point's measurement (CtRatioTestExporter
  * writes one row per chosen point).
  */
 using System;
@@ -10,24 +10,6 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData;
 
 public class CtRatioTestRecord : TransformerRatioTestRecord
 {
-    [Index(22), JsonProperty]
-    public string? Manufacturer { get; set; }
-
-    [Index(23), JsonProperty]
-    public string? Model { get; set; }
-
-    [Index(24), JsonProperty]
-    public string? Serial { get; set; }
-
-    [Index(25), JsonProperty]
-    public double? NameplateRatio { get; set; }
-
-    [Index(26), JsonProperty]
-    public string? AccuracyClass { get; set; }
-
-    [Index(27), JsonProperty]
-    public string? BurdenClass { get; set; }
-
     [Index(28), JsonProperty]
     public double Ohms { get; set; }
 

@@ -1,5 +1,6 @@
 /*
- * A transformer ratio test row: the basic columns plus the tested phase and the primary probe.
+ * A transformer ratio test row: the basic columns plus the tested phase, the primary probe and the
+ * phase's transformer nameplate (set by the CT and PT exporters).
  */
 using System;
 using CsvHelper.Configuration.Attributes;
@@ -17,4 +18,22 @@ public class TransformerRatioTestRecord : BasicTestRecord
 
     [Index(21), JsonProperty]
     public string? PrimaryProbeSerial { get; set; }
+
+    [Index(22), JsonProperty]
+    public string? Manufacturer { get; set; }
+
+    [Index(23), JsonProperty]
+    public string? Model { get; set; }
+
+    [Index(24), JsonProperty]
+    public string? Serial { get; set; }
+
+    [Index(25), JsonProperty]
+    public double? NameplateRatio { get; set; }
+
+    [Index(26), JsonProperty]
+    public string? AccuracyClass { get; set; }
+
+    [Index(27), JsonProperty]
+    public string? BurdenClass { get; set; }
 }
