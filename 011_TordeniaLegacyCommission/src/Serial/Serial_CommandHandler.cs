@@ -126,7 +126,17 @@ namespace Tordenia.LegacyCommission.Serial
         private void OnDataRecievedCallback(object sender, SerialDataReceivedEventArgs e)
         {
             var ser = (SerialPort)sender;
-            var reasd_existing = ser.ReadExisting();
+            string reasd_existing;
+            // Dispose may close the port while a chunk is still being handed on (the device keeps
+            // talking after the jump); nothing is left to read then.
+            try
+            {
+                reasd_existing = ser.ReadExisting();
+            }
+            catch (InvalidOperationException)
+            {
+                return;
+            }
 
             if (reasd_existing.Contains("SPACE"))
             {
