@@ -17,13 +17,16 @@ public class LegacyCommissionTests
         File.WriteAllBytes(file, bin);
         int bootme = PtyPair.FreeUdpPort(), cmd = PtyPair.FreeUdpPort(), data = PtyPair.FreeUdpPort();
         var finished = new TaskCompletionSource<bool>();
-        var device = new LegacyBootLoader { BootmePort = bootme, CommandPort = cmd, DataPort = data };
+        // What the program and the device report, shown if the run does not finish.
+        var log = new System.Collections.Concurrent.ConcurrentQueue<object>();
+        var device = new LegacyBootLoader { BootmePort = bootme, CommandPort = cmd, DataPort = data, Log = log.Enqueue };
         using var facade = new LegacyComissionFacade(pty.Host, 38400, new FileInfo(file), ok => finished.TrySetResult(ok),
-            null, 650, bootme, cmd, data);
+            log.Enqueue, 650, bootme, cmd, data);
         device.Start(pty.Device);
         try
         {
-            Assert.True(await finished.Task.WaitAsync(TimeSpan.FromSeconds(30)));
+            await Task.WhenAny(finished.Task, Task.Delay(TimeSpan.FromSeconds(30)));
+            Assert.True(finished.Task.IsCompleted && finished.Task.Result, string.Join(" | ", log));
             Assert.Equal(bin, device.Image);
             Assert.True(device.ImageComplete);
             Assert.False(device.Dhcp);

@@ -234,9 +234,8 @@ public sealed partial class LabTests : IDisposable
         Assert.Equal(VswControlService.Configurations.First(c => c.MeterForm == "16").RelayDefs.Select(r => r.BitSet), vsw.Ports.Take(2));
 
         drive.StopDriveCommand.Execute(null);
-        Until(() => drive.LoadBoxSelectionVM.Selection.Status == LoadboxStatus.Off);
-        Assert.False(vsw.Active);
-        Assert.DoesNotContain(true, mt.Enabled);
+        // The stand-ins act on the commands once they arrive, which may be after the status is Off.
+        Until(() => drive.LoadBoxSelectionVM.Selection.Status == LoadboxStatus.Off && !vsw.Active && !mt.Enabled.Contains(true));
     }
 
     // J19: ADMIN → 335V Update: the connector finds the stand-in, Connect opens the device screen with
