@@ -72,13 +72,8 @@ public class DemandAndSiteTests
         Ratio<PtRatioRunner, PtRatioTestViewModel>(ist);
 
         Assert.True(WaitFor(() => ist.Focus is PhantomLoadTestRunner));
-        var phantom = (PhantomLoadTestRunner)ist.Focus;
-        Acknowledge(hub);
-        Assert.True(WaitFor(() => phantom.Focus is PhantomLoadPulseDetectViewModel m && m.PulseDetected));
-        ((PhantomLoadPulseDetectViewModel)phantom.Focus).NavigateForwardCommand.Execute(null);
         // The seeded points' energy mode is one registration is computed for (Wh), so each point ends.
-        Assert.True(WaitFor(() => phantom.Focus is PhantomLoadTestViewModel t && t.TestStatus == TestStatus.Complete, 40), $"{phantom.Focus}");
-        ((PhantomLoadTestViewModel)phantom.Focus).NavigateForwardCommand.Execute(null);
+        RunPhantomLoad(hub, (PhantomLoadTestRunner)ist.Focus, 40);
 
         Assert.Single(ctx.Set<CustomerLoadTest>());
         Assert.Single(ctx.Set<CtRatioTestMaster>());

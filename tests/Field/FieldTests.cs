@@ -129,12 +129,18 @@ public class FieldTests
         Command(selection, "DoPhantomLoadTestCommand").Execute(null);
         var phantom = Assert.IsType<PhantomLoadTestRunner>(selection.Focus);
         phantom.RunTestCommand.Execute(null);
+        RunPhantomLoad(hub, phantom, 60);
+        Assert.Single(ctx.Set<PhantomLoadTestGroup>());
+    }
+
+    /// <summary>A started phantom load: the load box's message acknowledged, a pulse seen, then every point run to its end.</summary>
+    internal static void RunPhantomLoad(PowerMasterRemoteViewModel hub, PhantomLoadTestRunner phantom, int seconds)
+    {
         Acknowledge(hub);
         Assert.True(WaitFor(() => phantom.Focus is PhantomLoadPulseDetectViewModel m && m.PulseDetected));
         ((PhantomLoadPulseDetectViewModel)phantom.Focus).NavigateForwardCommand.Execute(null);
-        Assert.True(WaitFor(() => phantom.Focus is PhantomLoadTestViewModel t && t.TestStatus == TestStatus.Complete, 60), $"{phantom.Focus}");
+        Assert.True(WaitFor(() => phantom.Focus is PhantomLoadTestViewModel t && t.TestStatus == TestStatus.Complete, seconds), $"{phantom.Focus}");
         ((PhantomLoadTestViewModel)phantom.Focus).NavigateForwardCommand.Execute(null);
-        Assert.Single(ctx.Set<PhantomLoadTestGroup>());
     }
 
     internal static void ConfirmProbes(TestRunnerViewModel runner)
