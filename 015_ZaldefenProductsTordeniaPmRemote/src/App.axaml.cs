@@ -119,8 +119,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote
                 }
             }
 
-            // A main window is built only if none has been set. IsOldStyle true gives MainWindow,
-            // and false gives ExampleWindow.
+            // A main window is built only if none has been set. IsOldStyle true gives the
+            // old-style MainApplicationMenu, and false gives ExampleWindow.
             if (ApplicationLifetime is IClassicDesktopStyleApplicationLifetime d
                 && d.MainWindow == null)
             {                

@@ -13,10 +13,22 @@ namespace Zaldefen.Products.Tordenia.PmRemote
         [STAThread]
         public static int Main(string[] args)
         {
-            // The user settings are saved under the local application data folder, which must
-            // exist before settings are first read (~/.local/share may be missing on Linux).
-            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
+            CreateUserFolders();
             return BuildAvaloniaApp().StartWithClassicDesktopLifetime(args);
+        }
+
+        /// <summary>
+        /// The user settings are saved under the local application data folder, the database under
+        /// Documents, the PRM configs under the config folder, and the commissioning file dialog
+        /// opens on the Desktop: each must exist before it is first read, as a missing one is ""
+        /// on Linux (~/.local/share, ~/Documents, ~/.config or ~/Desktop may be missing).
+        /// </summary>
+        internal static void CreateUserFolders()
+        {
+            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create);
+            Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.Create);
+            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create);
+            Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.Create);
         }
 
         public static AppBuilder BuildAvaloniaApp() =>

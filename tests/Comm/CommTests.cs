@@ -152,15 +152,50 @@ public class CommTests
         });
         Assert.Equal(new[] { Path.Combine(remote, "db.sdf") }, await work.WaitAsync(Limit));
         Assert.Equal(data, File.ReadAllBytes(Path.Combine(dir, "pulled.sdf")));
-        // SendFile returns at the client's first ACK; the client writes the file once all packets are in.
-        var until = DateTime.Now + Limit;
-        byte[] pushed = [];
-        while (pushed.Length != data.Length && DateTime.Now < until)
+        // SendFile returns at the client's SUC, sent once the file is written.
+        Assert.Equal(data, File.ReadAllBytes(Path.Combine(remote, "pushed.sdf")));
+        Directory.Delete(dir, true);
+    }
+
+    /// <summary>
+    /// 005's analyzer side, taking 1 ms a packet as an analyzer slower than loopback does; its endless read
+    /// thread is parked once the server has hung up (DIS) or the connection is reset, rather than spinning
+    /// on the closed socket or ending the process.
+    /// </summary>
+    sealed class AnalyzerFileClient : TCPFileClient
+    {
+        public override FileSystemPacket GetPacket() { Thread.Sleep(1); return Park(() => base.GetPacket()); }
+        public override void SendPacket(FileSystemPacket packet) => Park(() => { base.SendPacket(packet); return packet; });
+
+        static FileSystemPacket Park(Func<FileSystemPacket> io)
         {
-            try { pushed = File.ReadAllBytes(Path.Combine(remote, "pushed.sdf")); } catch (IOException) { }
-            await Task.Delay(20);
+            try { var p = io(); if (p.FS_PacketType != FileSystemPacket.FileServerPacketType.DIS) return p; }
+            catch (IOException) { }
+            Thread.Sleep(Timeout.Infinite);
+            return null!;
         }
-        Assert.Equal(data, pushed);
+    }
+
+    // A push as NetworkedDbLocator.PushToAnalyzer and Dispose make it: 300 KB sent, then the server stopped;
+    // the client's side has the whole file.
+    [Fact]
+    public async Task FileTransfer_PushThenDispose_LeavesTheWholeFileOnTheClient()
+    {
+        var dir = Directory.CreateTempSubdirectory("fs").FullName;
+        var data = new byte[300 * 1024];
+        new Random(21).NextBytes(data);
+        File.WriteAllBytes(Path.Combine(dir, "db.sdf"), data);
+
+        int port = FreePort();
+        var server = new TCPFileServer(port);
+        var connected = new TaskCompletionSource<ushort>();
+        server.OnClientConnectEvt += (_, id) => connected.TrySetResult(id);
+        server.StartServer();
+        new AnalyzerFileClient().Connect("127.0.0.1", port);
+        ushort client = await connected.Task.WaitAsync(Limit);
+
+        await Task.Run(() => { server.SendFile(client, Path.Combine(dir, "db.sdf"), Path.Combine(dir, "pushed.sdf")); server.StopServer(); }).WaitAsync(Limit);
+        Assert.Equal(data, File.ReadAllBytes(Path.Combine(dir, "pushed.sdf")));
         Directory.Delete(dir, true);
     }
 }

@@ -1,13 +1,18 @@
+using System.Reflection;
+using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using Avalonia.LogicalTree;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Services;
 using Stubs.LicenseServer;
 using Tordenia.Data.Sqlite;
+using Zaldefen.Products.Tordenia.PmRemote;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services.License;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Help;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Main;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Misc;
+using Zaldefen.Products.Tordenia.PmRemote.Views.Main;
 using static Tests.PmRemote.PmRemoteTestEnv;
 
 namespace Tests.PmRemote;
@@ -36,6 +41,50 @@ public class PmRemoteTests
         var locator = Locator(Path.Combine(TempFile("missing"), "start.db"));
 
         Assert.Equal(IDbProivderFactory.DbConnectionStatus.Failure, locator.Resolve<IDbProivderFactory>().TestConnection());
+    }
+
+    // J1: with HOME at an empty folder, the start (Program.Main's first step) makes the folders the
+    // program reads, so the default database goes under that home's Documents folder.
+    [AvaloniaFact]
+    public void Start_WithAnEmptyHome_PutsTheDatabaseUnderItsDocuments()
+    {
+        var (home, oldHome) = (Directory.CreateDirectory(TempFile("home")).FullName, Environment.GetEnvironmentVariable("HOME"));
+        Environment.SetEnvironmentVariable("HOME", home);
+        try
+        {
+            typeof(App).Assembly.GetType("Zaldefen.Products.Tordenia.PmRemote.Program")!
+                .GetMethod("CreateUserFolders", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, null);
+            Assert.Equal(IDbProivderFactory.DbConnectionStatus.Success, Locator("").Resolve<IDbProivderFactory>().TestConnection());
+            Assert.True(File.Exists(Path.Combine(home, "Documents", "JalviriaDatabase.db")));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("HOME", oldHome);
+        }
+    }
+
+    // J1, J13: the old-style main window (IsOldStyle) keeps the default window's licence gates:
+    // without a Field licence its analyzer items are disabled and its home is not the field screen,
+    // without Admin the load box is hidden.
+    [AvaloniaFact]
+    public void OldStyleMenu_WithoutAFieldLicence_DisablesTheFieldItems()
+    {
+        Settings.Default.IsOldStyle = true;
+        var main = Locator(TempFile("oldstyle.db")).MainViewModel;
+        PrmLicenseService.InitLicenseType();
+        var window = new MainApplicationMenu();
+        window.Show();
+        var items = window.GetLogicalDescendants().OfType<MenuItem>().ToList();
+        MenuItem Item(object command) => items.Single(i => i.Command == command);
+
+        Assert.All(new object[] { main.AnalyzerStatus.ConnectAnalyzerCommand, main.AnalyzerStatus.ViewHotscreenCommand,
+            main.PmRemoteControl.GotoCalVerificationCommand, main.SyncLegacyAnalyzerDbCommand,
+            main.SyncFromLegacyAnalyzerDbCommand, main.SyncToLegacyAnalyzerDbCommand }, c => Assert.False(Item(c).IsEnabled));
+        Assert.True(Item(main.AnalyzerStatus.DisconnectAnalyzerCommand).IsEnabled);
+        Assert.False(((MenuItem)Item(main.ShowLoadboxUpdateScreenCommand).Parent!).IsVisible);
+        Assert.NotSame(main.PmRemoteControl, main.Focus);   // nor is the field screen its home
+        window.Close();
+        Settings.Default.IsOldStyle = false;
     }
 
     // J2: the shell starts on the home menu; Options takes the screen and gives it back; About

@@ -1119,7 +1119,8 @@ public class MainViewModel : NavigableViewModel
                 return;
             }
 
-            if (Settings.Default.IsOldStyle)
+            // The old-style home is the field screen, which needs a Field licence as in ExampleWindow.
+            if (Settings.Default.IsOldStyle && PrmLicenseService.IsField)
             {
                 GoToField();
             }

@@ -47,10 +47,11 @@ namespace Tordenia.Comm
                     toSendFile.Write(buffer.Take(read).ToArray());
 
                     SendPacket(clientID, toSendFile);
+                    GetPacket(clientID);    // the client's ACK of this packet
                     sent += read;
                 }
 
-                var ret = GetPacket(clientID);
+                var ret = GetPacket(clientID);  // the client's SUC
             }
         }
 

@@ -43,17 +43,17 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs
 
         /// <summary> Holds the value of the default parallelogram for display. </summary>
         public static readonly StyledProperty<bool> ShowDefaultParallelogramProperty =
-            AvaloniaProperty.Register<AccuracyParallelogram, bool>(nameof(ShowDefaultParallelogram));
+            AvaloniaProperty.Register<AccuracyParallelogram, bool>(nameof(ShowDefaultParallelogram), true);
 
         /// <summary>
-        /// No default is passed to Register, so the flag starts false. As a styled property it can
+        /// Register is passed the default true, so the flag starts true. As a styled property it can
         /// take its value from a local SetValue, a binding or a style setter, and Avalonia applies
         /// the highest-priority source. There is no validate or coerce callback, so any bool is
         /// accepted. This flag is independent of ShowDefaultParallelogramProperty: both, either or
         /// neither parallelogram flag can be true at the same time.
         /// </summary>
         public static readonly StyledProperty<bool> ShowCustomParallelogramProperty =
-            AvaloniaProperty.Register<AccuracyParallelogram, bool>(nameof(ShowCustomParallelogram));
+            AvaloniaProperty.Register<AccuracyParallelogram, bool>(nameof(ShowCustomParallelogram), true);
 
         /// <summary> Holds the default color of the default parallelogram. </summary>
         private static readonly OxyColor TordeniaOrange = Application.Current.FindResource("ZaldefenAccentColor2") is Color color
@@ -556,7 +556,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs
         {
             // The getter returns the effective value from Avalonia's value store. That value comes
             // from the highest-priority source, such as a local value, a binding or a style
-            // setter, and falls back to false.
+            // setter, and falls back to true.
             get => GetValue(ShowDefaultParallelogramProperty);
             // SetValue with no priority argument stores a local value, which outranks style
             // setters. Bindings and XAML write through the property system directly, not through
@@ -570,8 +570,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs
         /// </summary>
         public bool ShowCustomParallelogram
         {
-            // The getter returns the effective value. It reads false until a local value, a
-            // binding or a style supplies true.
+            // The getter returns the effective value. It reads true until a local value, a
+            // binding or a style supplies false.
             get => GetValue(ShowCustomParallelogramProperty);
             // The setter stores a local value that overrides any style setter. Any reaction to the
             // change happens through the property-change notification of the property system, not

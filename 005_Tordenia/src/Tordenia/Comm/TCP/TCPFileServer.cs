@@ -61,6 +61,7 @@ namespace Tordenia.Comm.TCP
                     dataPacket.Write(buffer.Take(size).ToArray());
 
                     SendPacket(clientID, dataPacket);
+                    GetPacket(clientID);    // the client's ACK of this packet
 
                     count += size;
                 }
