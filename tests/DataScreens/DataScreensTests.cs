@@ -6,6 +6,7 @@
 using System.Collections;
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
 using Microsoft.EntityFrameworkCore;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Sites;
@@ -39,6 +40,22 @@ public class DataScreensTests
         window.Show();
         WaitFor(() => true);
         window.Close();
+    }
+
+    /// <summary>
+    /// The view of a view model in a window that stays open, drawn as in App: the screens inside
+    /// built by the locator, the grids and the editors by their templates.
+    /// </summary>
+    internal static Window Open(object vm)
+    {
+        var window = new Window { Width = 1280, Height = 900 };
+        window.DataTemplates.Add(new ViewLocator());
+        foreach (var styles in new[] { "avares://Avalonia.Controls.DataGrid/Themes/Simple.xaml", "avares://PmRemote/Views/Templates.axaml" })
+            window.Styles.Add(new Avalonia.Markup.Xaml.Styling.StyleInclude(new Uri("avares://Tests")) { Source = new Uri(styles) });
+        (window.DataContext, window.Content) = (vm, new ViewLocator().Build(vm));
+        window.Show();
+        WaitFor(() => true);
+        return window;
     }
 
     /// <summary>Runs an (async) command to its end, so that its exceptions surface.</summary>
@@ -308,6 +325,49 @@ public class DataScreensTests
         ist.PhantomLoadSetup.Selection = ist.PhantomLoadSetup.Single(x => x.Name == "Two points");
         await Confirm(main, ist);
         Assert.True(WaitFor(() => ists.Items.Any(x => x.Name == "Full visit" && x.PhantomLoadSetup.Name == "Two points")));
+    }
+
+    // Issue 20 item 1: Copy of a selected phantom load setup opens its editor, whose grid shows
+    // the setup's points in their cells.
+    [AvaloniaFact]
+    public async Task PhantomLoadEditor_OpensOnACopiedSetup()
+    {
+        var main = StartProgram("pl-copy.db");
+        main.GotoDataEditor();
+        var dbm = (DbManagementViewModel)main.Focus;
+        await Run(dbm.ManagePhantomLoadSetupsCommand);
+        var pls = (PhantomLoadSetupManager)dbm.Focus;
+        var window = Open(pls);
+        var setup = pls.Items.First(x => x.Tests.Any());
+        window.GetVisualDescendants().OfType<DataGrid>().Single().SelectedItem = setup;
+        var copy = window.GetVisualDescendants().OfType<Button>().Single(b => b.Command == pls.CloneItemCommand);
+        copy.Command!.Execute(copy.CommandParameter);
+        var label = setup.Tests.OrderBy(x => x.TestIndex).First().Label;
+        Assert.True(WaitFor(() => window.GetVisualDescendants().OfType<TextBox>().Any(t => t.DataContext is SubTestParameters && t.Text == label)));
+        window.Close();
+    }
+
+    // Issue 20 item 2: the New manufacturer dialog's OK button adds the manufacturer typed in it.
+    [AvaloniaFact]
+    public async Task ManufacturerDialog_OkAddsTheManufacturer()
+    {
+        var main = StartProgram("maker.db");
+        main.GotoDataEditor();
+        var dbm = (DbManagementViewModel)main.Focus;
+        await Run(dbm.ManageMetersCommand);
+        var meters = (MeterManager)dbm.Focus;
+        meters.CreateItemCommand.Execute(null);
+        var meter = (MeterEditor)meters.Focus;
+        meter.CreateManufacturerCommand.Execute(null);
+        Assert.True(WaitFor(() => main.DialogViewModel is ManufacturerCreateViewModel));
+        var maker = (ManufacturerCreateViewModel)main.DialogViewModel;
+        var window = Open(maker);
+        window.GetVisualDescendants().OfType<TextBox>().Single(t => t.Text == maker.Name).Text = "Dialog Meters";
+        var ok = window.GetVisualDescendants().OfType<Button>().Single(b => b.Command == maker.SelectCommand && b.CommandParameter is true);
+        ok.Command!.Execute(ok.CommandParameter);
+        Assert.True(WaitFor(() => meter.Manufacturers.Selection?.Name == "Dialog Meters"));
+        window.Close();
+        Assert.Contains(ResourceLocator.StaticResolve<TordeniaDbContext>().ComponentManufacturers, x => x.Name == "Dialog Meters");
     }
 
     // J5/J6: the record browser lists the site visit; opening it shows one report per test, the

@@ -830,6 +830,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 			}
 
 			subTests = tests;
+			OnPropertyChanged(nameof(SubTests));
 		}
 
 		/// <summary>

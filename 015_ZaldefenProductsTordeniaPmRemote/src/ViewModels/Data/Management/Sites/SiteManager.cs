@@ -87,6 +87,9 @@ public partial class SiteManager: DataManager<SiteManager.SiteSummary>
         // item.
         AddKeySiteCommand = new RelayCommand<IList>(AddKeySite, CanAddKeySites);
         RemoveKeySiteCommand = new RelayCommand<IList>(RemoveKeySites, CanRemoveKeySites);
+        // The grids hand their SelectedItems, the same list object whatever is selected, so the
+        // commands are asked again when a grid's selection changes.
+        KeySites.SelectionChanged += (_, _) => SafeCommandNotify(RemoveKeySiteCommand);
         ClearKeySiteCommand = new RelayCommand(ClearKeySite);
         MergeSiteCommand = new AsyncRelayCommand<IList>(MergeSitesAsync);
         ClearFilterAndApplyCommand = new AsyncRelayCommand(ClearFilterAndApply);
@@ -151,6 +154,12 @@ public partial class SiteManager: DataManager<SiteManager.SiteSummary>
         
         // This runs after the background merge finishes, so the list reflects the merged sites.
         RefreshItemList();
+    }
+
+    protected override void OnSelectionChanged(SiteSummary? newItem)
+    {
+        base.OnSelectionChanged(newItem);
+        SafeCommandNotify(AddKeySiteCommand);
     }
 
     private bool CanAddKeySites(IList sites)
