@@ -3,21 +3,34 @@
  * and the report of a saved field test, opened from the field hub on the emulated PM3302; each
  * screen's view is built as the ViewLocator pairs it, and every field view's markup loads.
  */
+using System.Windows.Input;
+using Avalonia;
 using Avalonia.Controls;
+using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
+using Avalonia.Input;
 using Avalonia.Logging;
 using Avalonia.VisualTree;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Tests.MeterTests;
+using ObveDex.Data.Entities.Tests.TransformerTests;
+using ObveDex.Model;
+using OxyPlot.Annotations;
+using OxyPlot.Avalonia;
+using Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Sites;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Runners;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Supplemental;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.RunSequences;
+using Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Pm3302.Tests;
+using Zaldefen.Products.Tordenia.PmRemote.Views.Main;
+using Zaldefen.Products.Tordenia.PmRemote.Views.PowerMaster.Pm3302.Sites;
 using static Tests.Field.FieldEnv;
 
 namespace Tests.Field;
@@ -128,6 +141,109 @@ public class FieldScreensTests
         Assert.Contains("FastReportView", Show(report));
         report.NavigateForwardCommand.Execute(null);
         Assert.Null(hub.Focus);
+    }
+
+    /// <summary>A mouse click in the middle of the shown button bound to the command, once it is enabled.</summary>
+    private static void Press(Window window, ICommand command)
+    {
+        Button? button = null;
+        Assert.True(WaitFor(() => (button = window.GetVisualDescendants().OfType<Button>()
+            .FirstOrDefault(b => b.Command == command && b.IsEffectivelyVisible)) is { IsEffectivelyEnabled: true }, 10), $"no enabled button for {command}");
+        var at = button!.TranslatePoint(new Avalonia.Point(button.Bounds.Width / 2, button.Bounds.Height / 2), window)!.Value;
+        window.MouseDown(at, MouseButton.Left);
+        window.MouseUp(at, MouseButton.Left);
+    }
+
+    /// <summary>
+    /// The default window on the field hub. F is the Field licence's button, so it is run as its command
+    /// (the tests run behind the licence check, as FieldEnv starts the program).
+    /// </summary>
+    private static Window FieldWindow(Zaldefen.Products.Tordenia.PmRemote.ViewModels.MainViewModel main)
+    {
+        var window = new ExampleWindow { Width = 1280, Height = 900 };
+        window.DataTemplates.Add(new ViewLocator());
+        window.Show();
+        main.GoToFieldCommand.Execute(null);
+        return window;
+    }
+
+    // J16: the field hub's own buttons open the analyzer settings (Cancel returns) and calibration verification.
+    [AvaloniaFact]
+    public void FieldHub_OpensAnalyzerSettings_AndCalibrationVerification()
+    {
+        var locator = FieldLocator("hub.db");
+        Connect(locator);
+        var hub = locator.MainViewModel.PmRemoteVm;
+        var window = FieldWindow(locator.MainViewModel);
+        Press(window, hub.GotoSettingsCommand);
+        Assert.True(WaitFor(() => hub.Focus is SettingsViewModel, 5));
+        Press(window, ((SettingsViewModel)hub.Focus).CancelCommand);
+        Assert.True(WaitFor(() => hub.Focus is null, 5));
+        Press(window, hub.GotoCalVerificationCommand);
+        Assert.True(WaitFor(() => hub.Focus is CalibrationVerificationViewModel, 5));
+        window.Close();
+    }
+
+    // J17 in the default window: F → Select Site → a site picked in the list → Select → the
+    // session's Continue → Individual Site Test Selection → CT ratio, Start, probes' Continue,
+    // then Test Next Phase for B and C; a record is saved for each phase.
+    [AvaloniaFact]
+    public void FieldButton_SelectedSite_CtRatioOverAllPhases_IsSaved()
+    {
+        var locator = FieldLocator("f-ct.db");
+        var ctx = locator.Resolve<TordeniaDbContext>();
+        var site = AddSite(ctx, "Plant F");
+        Connect(locator);
+        var hub = locator.MainViewModel.PmRemoteVm;
+        var window = FieldWindow(locator.MainViewModel);
+        Press(window, hub.GotoSelectSiteCommand);
+        Assert.True(WaitFor(() => hub.Focus is SiteNavigationViewModel { Focus: SiteSelectionViewModel l } && l.Sites.Any(s => s.Id == site.Id), 5));
+        var list = (SiteSelectionViewModel)((SiteNavigationViewModel)hub.Focus).Focus;
+        window.GetVisualDescendants().OfType<DataGrid>().Single(g => g.ItemsSource == list.Sites).SelectedItem = list.Sites.Single(s => s.Id == site.Id);
+        Press(window, list.ConfirmCommand);
+        Assert.True(WaitFor(() => window.GetVisualDescendants().OfType<SiteSessionSetupView>().Any(), 5));
+        var session = window.GetVisualDescendants().OfType<SiteSessionSetupView>().Single();
+        session.GetVisualDescendants().OfType<TextBox>().First().Text = "Tech";
+        Press(window, ((SiteSessionSetupViewModel)session.DataContext!).ConfirmCommand);
+        Assert.True(WaitFor(() => hub.MasterTestRecord?.Site.Id == site.Id && hub.Focus is null, 5));
+
+        Press(window, hub.GotoSiteTestSelectionCommand);
+        var selection = Assert.IsAssignableFrom<Zaldefen.Mvvm.ViewModel.NavigationNode>(hub.Focus);
+        // Every test of the selection has its button.
+        Assert.True(WaitFor(() => selection.GetType().GetProperties().Where(p => p.Name.StartsWith("Do")).All(p => window.GetVisualDescendants()
+            .OfType<Button>().Any(b => b.Command == p.GetValue(selection) && b.IsEffectivelyVisible)), 5));
+        Press(window, FieldTests.Command(selection, "DoCtTestCommand"));
+        var runner = Assert.IsType<CtRatioRunner>(selection.Focus);
+        Press(window, runner.RunTestCommand);
+        Assert.True(WaitFor(() => runner.Focus is ProbeConnectViewModel p && p.IsGood, 5));
+        Press(window, ((ProbeConnectViewModel)runner.Focus).ConfirmCommand);
+        Assert.True(WaitFor(() => runner.Focus is CtRatioTestViewModel t && t.PhaseResult1 != null && !t.IsRunning, 5));
+        var test = (CtRatioTestViewModel)runner.Focus;
+        Press(window, test.TestNextPhaseCommand);
+        Assert.True(WaitFor(() => test.PhaseResult2 != null && !test.IsRunning, 5));
+        Press(window, test.TestNextPhaseCommand);
+        Assert.True(WaitFor(() => test.PhaseResult3 != null && test.TestStatus == TestStatus.Complete, 5));
+        Press(window, test.NavigateForwardCommand);
+        Assert.True(WaitFor(() => selection.Focus is null, 5));
+        window.Close();
+        Assert.Equal([PhaseIndex.A, PhaseIndex.B, PhaseIndex.C],
+            ctx.Set<CtRatioTestMaster>().Where(t => t.MasterTestRecord.Id == hub.MasterTestRecord.Id).Select(t => t.Phase).OrderBy(p => p));
+    }
+
+    // J17: the CT and PT ratio screens' accuracy parallelograms, whose views set neither switch, draw
+    // the default and the custom outline of their accuracy class (the CT screen's default class bound
+    // from its view model).
+    [AvaloniaFact]
+    public void RatioScreens_ParallelogramsShowTheirDefaultOutline()
+    {
+        var ctx = FieldLocator("gram.db").Resolve<TordeniaDbContext>();
+        Avalonia.Application.Current!.Resources["StrFmt"] = new Zaldefen.Avalonia.Converters.StringFormatConverter();   // App's, named by the PT panels
+        var ct = new CtRatioTestView { DataContext = new { DefaultAccuracyClass = ctx.CurrentTransformerAccuracyClasses.Find("0.3") } }   // as CtRatioTestViewModel
+            .FindControl<CtAccuracyParallellogram>("Graph_AccuracyParallelogram")!;
+        var pt = new PtRatioTestView().FindControl<PtAccuracyParallellogram>("Graph_AccuracyParallelogram")!;
+        pt.DefaultAccuracyClass = ctx.PotentialTransformerAccuracyClasses.Find("0.3");
+        static int Drawn(GraphBase g) => g.FindControl<PlotView>("PlotView")!.Model.Annotations.OfType<PolygonAnnotation>().Count(a => a.Points.Count == 4);
+        Assert.Equal((4, 2), (Drawn(ct), Drawn(pt)));
     }
 
     // Every field view's markup loads (App's converters the views name as static resources given).

@@ -7,6 +7,7 @@ using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster;
 using NavigationNode = Zaldefen.Mvvm.ViewModel.NavigationNode;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
+using Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Runners;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Tests.Supplemental;
@@ -92,23 +93,13 @@ public class FieldTests
         RunRatio<PtRatioTestViewModel>(Assert.IsType<PtRatioRunner>(selection.Focus));
         Assert.Single(ctx.Set<PtRatioTestMaster>());
 
-        // CT burden, phase by phase: the operator is asked to move the probe before each one.
+        // CT and PT burden, phase by phase: the operator is asked to move the probe before each one.
         Command(selection, "DoCtBurdenTestCommand").Execute(null);
-        var burden = Assert.IsType<CtBurdenMeasureRunner>(selection.Focus);
-        Assert.True(WaitFor(() => burden.Focus is BurdenMeasureSetupViewModel));
-        ((BurdenMeasureSetupViewModel)burden.Focus).ConfirmCommand.Execute(null);
-        Assert.True(WaitFor(() => burden.Focus is CtBurdenMeasureViewModel));
-        var burdenTest = (CtBurdenMeasureViewModel)burden.Focus;
-        while (burdenTest.TestStatus != TestStatus.Complete)
-        {
-            Assert.True(WaitFor(() => burdenTest.TestNextPhaseCommand.CanExecute(null)));
-            burdenTest.TestNextPhaseCommand.Execute(null);
-            Acknowledge(hub);
-            Assert.True(WaitFor(() => burdenTest.TestStatus != TestStatus.InProgress));
-        }
-        Assert.NotNull(burdenTest.PhaseResult3);
-        burdenTest.NavigateForwardCommand.Execute(null);
+        RunBurden<CtBurdenMeasureViewModel>(hub, Assert.IsType<CtBurdenMeasureRunner>(selection.Focus));
         Assert.Single(ctx.Set<CtBurdenMeasure>());
+        Command(selection, "DoPtBurdenMeasureCommand").Execute(null);
+        RunBurden<PtBurdenMeasureViewModel>(hub, Assert.IsType<PtBurdenMeasureRunner>(selection.Focus));
+        Assert.Single(ctx.Set<PtBurdenMeasure>());
 
         // Customer load: probes, pretest vectors, a meter pulse, then the timed test.
         Command(selection, "DoCustomerLoadTestCommand").Execute(null);
@@ -123,6 +114,17 @@ public class FieldTests
         Assert.True(WaitFor(() => load.Focus is CustomerLoadTestViewModel t && t.TestStatus == TestStatus.Complete, 15), $"{load.Focus}");
         Assert.Single(ctx.Set<CustomerLoadTest>());
         ((CustomerLoadTestViewModel)load.Focus).NavigateForwardCommand.Execute(null);
+
+        // Overall: probes and a meter pulse (no pretest vectors), then the timed test.
+        Command(selection, "DoOverallTestCommand").Execute(null);
+        var overall = Assert.IsType<OverallTestRunner>(selection.Focus);
+        overall.RunTestCommand.Execute(null);
+        ConfirmProbes(overall);
+        Assert.True(WaitFor(() => overall.Focus is MeterPulseDetectViewModel m && m.PulseDetected));
+        ((MeterPulseDetectViewModel)overall.Focus).NavigateForwardCommand.Execute(null);
+        Assert.True(WaitFor(() => overall.Focus is OverallTestViewModel t && t.TestStatus == TestStatus.Complete, 15), $"{overall.Focus}");
+        Assert.Single(ctx.Set<OverallTest>());
+        ((OverallTestViewModel)overall.Focus).NavigateForwardCommand.Execute(null);
 
         // Phantom load: the load box is started for the chosen setup, a pulse seen, then each
         // point of the setup is run.
@@ -141,6 +143,24 @@ public class FieldTests
         ((PhantomLoadPulseDetectViewModel)phantom.Focus).NavigateForwardCommand.Execute(null);
         Assert.True(WaitFor(() => phantom.Focus is PhantomLoadTestViewModel t && t.TestStatus == TestStatus.Complete, seconds), $"{phantom.Focus}");
         ((PhantomLoadTestViewModel)phantom.Focus).NavigateForwardCommand.Execute(null);
+    }
+
+    /// <summary>A started burden runner: setup confirmed, then each phase measured (the probe move acknowledged) to the last.</summary>
+    internal static void RunBurden<T>(PowerMasterRemoteViewModel hub, TestRunnerViewModel runner) where T : TransformerTestViewModel<TransformerBurdenMeasureResult>
+    {
+        Assert.True(WaitFor(() => runner.Focus is BurdenMeasureSetupViewModel));
+        ((BurdenMeasureSetupViewModel)runner.Focus).ConfirmCommand.Execute(null);
+        Assert.True(WaitFor(() => runner.Focus is T));
+        var test = (T)runner.Focus;
+        while (test.TestStatus != TestStatus.Complete)
+        {
+            Assert.True(WaitFor(() => test.TestNextPhaseCommand.CanExecute(null)));
+            test.TestNextPhaseCommand.Execute(null);
+            Acknowledge(hub);
+            Assert.True(WaitFor(() => test.TestStatus != TestStatus.InProgress));
+        }
+        Assert.NotNull(test.PhaseResult3);
+        test.NavigateForwardCommand.Execute(null);
     }
 
     internal static void ConfirmProbes(TestRunnerViewModel runner)

@@ -99,6 +99,8 @@ public class SiteSelectionViewModel : SelectionViewModel<Site>
         LoadSitesCommand = new RelayCommand(async () => await LoadSitesAsync());
         // Editing uses the same rule as confirming: it is available only when a site is selected.
         requestSiteEditCommand = new RelayCommand(() => EditSite?.Invoke(this, SelectedSite!), CanConfirm);
+        RegisterPropertyEffectsConfirm(nameof(SelectedSite));
+        RegisterCommandPropertyDependency(nameof(SelectedSite), requestSiteEditCommand);
 
         // Any database update reloads the list, which also clears the current selection.
         WeakReferenceMessenger.Default.Register<NotifyDbUpdate>(this, async (_, _) => await LoadSitesAsync());

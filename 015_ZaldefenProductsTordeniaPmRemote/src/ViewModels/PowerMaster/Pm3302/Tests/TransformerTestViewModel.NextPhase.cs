@@ -1,8 +1,8 @@
 /*
- * The other half of TransformerTestViewModel: the step of a sequential (not simultaneous) run.
- * TestNextPhaseCommand tests the next phase of TestPhases in order (the operator is asked to move
- * the probe first); after the last one the test is complete. ResetValues starts again at the first
- * phase.
+ * The other half of TransformerTestViewModel: the step of a sequential run, and of a simultaneous
+ * one after its phase A. TestNextPhaseCommand tests the next phase of TestPhases in order (in a
+ * sequential run the operator is asked to move the probe first); after the last one the test is
+ * complete. ResetValues starts again at the first phase.
  */
 using System.Threading.Tasks;
 using Zaldefen.Products.Tordenia.PmRemote.Models;
@@ -31,6 +31,6 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
         }
 
         private bool CanTestNextPhase()
-            => !SimultaneousMode && nextPhase < TestPhases.Count && TestStatus != TestStatus.InProgress;
+            => nextPhase < TestPhases.Count && TestStatus != TestStatus.InProgress;
     }
 }

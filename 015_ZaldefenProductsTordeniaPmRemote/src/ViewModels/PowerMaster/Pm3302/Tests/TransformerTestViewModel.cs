@@ -130,6 +130,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                     inProgress[phase] = true;
                 }
                 await DoTestAsync(PhaseIndex.A);
+                // Phase A is measured; TestNextPhaseCommand goes on with the phases after it.
+                nextPhase = TestPhases.Contains(PhaseIndex.A) ? 1 : 0;
                 foreach (PhaseIndex phase in this.TestPhases)
                 {
                     inProgress[phase] = false;
