@@ -259,7 +259,7 @@ namespace Tordenia.Zera
                 //Send the command. Either receive a response that indicates failure, or none, which also indicates failure, try again after.
                 var response = CommandHandler.SendCommand(stopCommand);
                 // A null reply means a timeout or a cancellation. The command is then sent once
-                // more, and a second silence throws (it used to recurse without end).
+                // more, and a second silence throws.
                 if (response == null && CommandHandler.SendCommand(stopCommand) == null)
                 {
                     throw new Exception("Cannot Communicate with Loadbox...");

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the PM335V load box on the LAN, as 018's Pm335vNetLocator, Pm335vClient and
- * Pm335vAdminClient reach it (gaps/model-and-devices.md, section C):
+ * Pm335vAdminClient reach it:
  *  - every AdvertInterval it sends a UDP datagram to 127.0.0.1:<advert port> (9001, the discovery
  *    port): the magic 80 77 88 67, then 006's NetworkDeviceAdvertisement (serial, version, product,
  *    API version, 127.0.0.1, TCP port);

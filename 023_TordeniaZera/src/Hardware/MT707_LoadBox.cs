@@ -365,8 +365,8 @@ namespace Tordenia.Zera.Hardware
             {
                 ZeraCommand stopCmd = new ZeraResetDriveCommand();
 
-                // A reset that gets no response at all is sent once more; a second silence throws
-                // (base.StopWFG, called here before, came back to this method without end).
+                // A reset that gets no response at all is sent once more; a second silence throws.
+                // LoadboxBase.StopWFG stops the drive through this method.
                 if (CommandHandler.SendCommand(stopCmd) == null && CommandHandler.SendCommand(stopCmd) == null)
                 {
                     throw new Exception("Cannot Communicate with Loadbox...");
