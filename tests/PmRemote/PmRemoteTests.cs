@@ -70,8 +70,9 @@ public class PmRemoteTests
     public void OldStyleMenu_WithoutAFieldLicence_DisablesTheFieldItems()
     {
         Settings.Default.IsOldStyle = true;
-        var main = Locator(TempFile("oldstyle.db")).MainViewModel;
-        PrmLicenseService.InitLicenseType();
+        var locator = Locator(TempFile("oldstyle.db"));
+        PrmLicenseService.InitLicenseType();   // before the main view model, as App starts
+        var main = locator.MainViewModel;
         var window = new MainApplicationMenu();
         window.Show();
         var items = window.GetLogicalDescendants().OfType<MenuItem>().ToList();
