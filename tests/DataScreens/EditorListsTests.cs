@@ -4,9 +4,7 @@
  */
 using Avalonia;
 using Avalonia.Controls;
-using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
-using Avalonia.Input;
 using Avalonia.VisualTree;
 using ObveDex.Data.EfCore;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
@@ -28,15 +26,6 @@ public class EditorListsTests
     static List<string?> Texts(Visual control) => control.GetVisualDescendants().OfType<TextBlock>().Select(t => t.Text).ToList();
 
     static T Bound<T>(Window window, Func<T, bool> match) where T : Control => window.GetVisualDescendants().OfType<T>().Single(match);
-
-    /// <summary>A mouse click in the middle of the button.</summary>
-    static void Click(Window window, Button button)
-    {
-        var at = button.TranslatePoint(new Point(button.Bounds.Width / 2, button.Bounds.Height / 2), window)!.Value;
-        window.MouseDown(at, MouseButton.Left);
-        window.MouseUp(at, MouseButton.Left);
-        WaitFor(() => true);
-    }
 
     // Item 4: the meter editor's manufacturer and accuracy-class boxes show the manufacturer's name
     // and the class's label.

@@ -6,9 +6,7 @@
 using System.Windows.Input;
 using Avalonia;
 using Avalonia.Controls;
-using Avalonia.Headless;
 using Avalonia.Headless.XUnit;
-using Avalonia.Input;
 using Avalonia.Logging;
 using Avalonia.VisualTree;
 using ObveDex.Data.EfCore;
@@ -149,9 +147,7 @@ public class FieldScreensTests
         Button? button = null;
         Assert.True(WaitFor(() => (button = window.GetVisualDescendants().OfType<Button>()
             .FirstOrDefault(b => b.Command == command && b.IsEffectivelyVisible)) is { IsEffectivelyEnabled: true }, 10), $"no enabled button for {command}");
-        var at = button!.TranslatePoint(new Avalonia.Point(button.Bounds.Width / 2, button.Bounds.Height / 2), window)!.Value;
-        window.MouseDown(at, MouseButton.Left);
-        window.MouseUp(at, MouseButton.Left);
+        Tests.PmRemote.PmRemoteTestEnv.Click(window, button!);
     }
 
     /// <summary>

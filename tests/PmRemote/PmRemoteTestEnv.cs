@@ -5,6 +5,7 @@ using System.Runtime.CompilerServices;
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
+using Avalonia.Headless;
 using Avalonia.Threading;
 using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
@@ -67,6 +68,15 @@ internal static class PmRemoteTestEnv
         var port = ((IPEndPoint)l.LocalEndpoint).Port;
         l.Stop();
         return port;
+    }
+
+    /// <summary>A mouse click in the middle of the button, and the UI jobs it starts.</summary>
+    public static void Click(Window window, Button button)
+    {
+        var at = button.TranslatePoint(new Point(button.Bounds.Width / 2, button.Bounds.Height / 2), window)!.Value;
+        window.MouseDown(at, Avalonia.Input.MouseButton.Left);
+        window.MouseUp(at, Avalonia.Input.MouseButton.Left);
+        WaitFor(() => true);
     }
 
     /// <summary>
