@@ -1446,8 +1446,8 @@ namespace Tordenia.Data.Sqlite.Migrations
                 columnTypes: new[] { "INTEGER", "TEXT", "REAL", "INTEGER", "TEXT", "INTEGER", "INTEGER", "INTEGER", "INTEGER", "INTEGER", "INTEGER", "INTEGER", "INTEGER", "INTEGER", "INTEGER", "INTEGER", "TEXT", "INTEGER", "REAL", "INTEGER", "INTEGER", "INTEGER", "TEXT" },
                 values: new object[,]
                 {
-                    { 1L, new DateTimeOffset(new DateTime(2021, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 0, 0, 0, 0)), 0.0, 1, new TimeSpan(0, 0, 15, 0, 0), false, true, true, false, true, false, false, true, 2, true, true, "Default 1", null, 0.0, 1, false, 0, new TimeSpan(0, 0, 0, 30, 0) },
-                    { 2L, new DateTimeOffset(new DateTime(2021, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 0, 0, 0, 0)), 0.0, 1, new TimeSpan(0, 0, 15, 0, 0), true, true, true, false, true, false, true, true, 2, true, true, "Default 2", null, 0.0, 1, false, 0, new TimeSpan(0, 0, 0, 30, 0) }
+                    { 1L, new DateTimeOffset(new DateTime(2021, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 0, 0, 0, 0)), 0.0, 1, new TimeSpan(0, 0, 15, 0, 0), false, true, true, false, true, false, false, true, 26, true, true, "Default 1", null, 0.0, 1, false, 0, new TimeSpan(0, 0, 0, 30, 0) },
+                    { 2L, new DateTimeOffset(new DateTime(2021, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 0, 0, 0, 0)), 0.0, 1, new TimeSpan(0, 0, 15, 0, 0), true, true, true, false, true, false, true, true, 26, true, true, "Default 2", null, 0.0, 1, false, 0, new TimeSpan(0, 0, 0, 30, 0) }
                 });
 
             migrationBuilder.InsertData(
@@ -1468,18 +1468,18 @@ namespace Tordenia.Data.Sqlite.Migrations
                 columnTypes: new[] { "INTEGER", "REAL", "INTEGER", "INTEGER", "TEXT", "REAL", "INTEGER", "INTEGER", "INTEGER", "REAL", "INTEGER", "INTEGER", "INTEGER", "TEXT", "REAL" },
                 values: new object[,]
                 {
-                    { 1L, 2.5, true, 2, "FL", 1.0, false, 1L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 2L, 2.5, true, 2, "FL PF", 1.0, false, 1L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 3L, 0.25, true, 2, "LL", 1.0, false, 1L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 4L, 5.0, true, 2, "FL", 1.0, false, 2L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 5L, 5.0, true, 2, "FL PF", 1.0, false, 2L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 6L, 0.5, true, 2, "LL", 1.0, false, 2L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 7L, 30.0, true, 2, "FL", 1.0, false, 3L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 8L, 30.0, true, 2, "FL PF", 1.0, false, 3L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 9L, 3.0, true, 2, "LL", 1.0, false, 3L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 10L, 50.0, true, 2, "FL", 1.0, false, 4L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 11L, 50.0, true, 2, "FL PF", 1.0, false, 4L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
-                    { 12L, 5.0, true, 2, "LL", 1.0, false, 4L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 }
+                    { 1L, 2.5, true, 26, "FL", 1.0, false, 1L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 2L, 2.5, true, 26, "FL PF", 1.0, false, 1L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 3L, 0.25, true, 26, "LL", 1.0, false, 1L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 4L, 5.0, true, 26, "FL", 1.0, false, 2L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 5L, 5.0, true, 26, "FL PF", 1.0, false, 2L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 6L, 0.5, true, 26, "LL", 1.0, false, 2L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 7L, 30.0, true, 26, "FL", 1.0, false, 3L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 8L, 30.0, true, 26, "FL PF", 1.0, false, 3L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 9L, 3.0, true, 26, "LL", 1.0, false, 3L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 10L, 50.0, true, 26, "FL", 1.0, false, 4L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 11L, 50.0, true, 26, "FL PF", 1.0, false, 4L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 },
+                    { 12L, 5.0, true, 26, "LL", 1.0, false, 4L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 }
                 });
 
             migrationBuilder.InsertData(

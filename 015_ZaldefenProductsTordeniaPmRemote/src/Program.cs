@@ -21,7 +21,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote
         /// The user settings are saved under the local application data folder, the database under
         /// Documents, the PRM configs under the config folder, and the commissioning file dialog
         /// opens on the Desktop: each must exist before it is first read, as a missing one is ""
-        /// on Linux (~/.local/share, ~/Documents, ~/.config or ~/Desktop may be missing).
+        /// on Linux (~/.local/share, ~/Documents, ~/.config or ~/Desktop may be missing). The
+        /// report PDF save dialogs open on Documents/Jalviria, which must exist too.
         /// </summary>
         internal static void CreateUserFolders()
         {
@@ -29,6 +30,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote
             Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.Create);
             Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create);
             Environment.GetFolderPath(Environment.SpecialFolder.Desktop, Environment.SpecialFolderOption.Create);
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Jalviria"));
         }
 
         public static AppBuilder BuildAvaloniaApp() =>

@@ -370,6 +370,37 @@ public class DataScreensTests
         Assert.Contains(ResourceLocator.StaticResolve<TordeniaDbContext>().ComponentManufacturers, x => x.Name == "Dialog Meters");
     }
 
+    // Issue 26 item 1: Meters → New, every field of the editor filled in on the screen: Save is
+    // enabled, and pressing it stores the meter.
+    [AvaloniaFact]
+    public async Task MeterEditor_FilledIn_SavesTheNewMeter()
+    {
+        var main = StartProgram("meter-save.db");
+        main.GotoDataEditor();
+        var dbm = (DbManagementViewModel)main.Focus;
+        await Run(dbm.ManageMetersCommand);
+        var meters = (MeterManager)dbm.Focus;
+        var window = Open(meters);
+        Click(window, window.GetVisualDescendants().OfType<Button>().Single(b => b.Command == meters.CreateItemCommand));
+        var meter = Assert.IsType<MeterEditor>(meters.Focus);
+        Assert.True(WaitFor(() => window.GetVisualDescendants().OfType<NumericUpDown>().Any(x => x.DataContext == meter)));
+        var fields = window.GetVisualDescendants().OfType<Control>().Where(x => x.DataContext == meter).ToList();
+        fields.OfType<TextBox>().First(x => x.Parent is Grid).Text = "B7";
+        foreach (var box in fields.OfType<ComboBox>())
+            box.SelectedIndex = 0;
+        fields.OfType<CheckBox>().Single(x => x.IsChecked is null).IsChecked = false;
+        foreach (var (field, value) in fields.OfType<NumericUpDown>().Zip(new decimal[] { 1.8m, 240, 200, 15 }))
+            field.Value = value;
+        WaitFor(() => true);
+        var save = window.GetVisualDescendants().OfType<Button>().Single(b => b.Command == meter.ConfirmCommand);
+        Assert.True(save.IsEffectivelyEnabled);
+        Click(window, save);
+        Assert.True(WaitFor(() => meters.Items.Any(x => x.LatestVersion.Model == "B7")));
+        var stored = meters.Items.Single(x => x.LatestVersion.Model == "B7").LatestVersion;
+        Assert.Equal((1.8, false, 240.0, 200, TimeSpan.FromMinutes(15)), (stored.Kt, stored.IsTransformerRated, stored.Voltage, stored.Class, stored.DemandPeriod));
+        window.Close();
+    }
+
     // J5/J6: the record browser lists the site visit; opening it shows one report per test, the
     // comment is saved; the reports are saved as PDF (the shown page through the report window,
     // the record's tests through FastReport), and the record is hidden.

@@ -7,6 +7,7 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
 using Avalonia.Headless.XUnit;
+using Avalonia.VisualTree;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Tests;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
@@ -52,6 +53,29 @@ public class ReportsAnalysisTests
         var expected = TempFile("summary.pdf");
         FastReportService.ExportPDF(expected, new SummaryTestBase(record) { MasterTestRecord = record });
         Assert.Equal(File.ReadAllBytes(expected), File.ReadAllBytes(summary));
+    }
+
+    // Issue 26 item 2: a start and a stop date ticked in the record browser's filters and applied
+    // list the records made on those days, both days included, from the SQLite database.
+    [AvaloniaFact]
+    public async Task RecordFilter_StartAndStopDates_ListTheRecordsOfThoseDays()
+    {
+        var main = StartProgram("dates.db");
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        foreach (var (site, day, hour) in new[] { ("Before", 9, 23), ("First", 10, 0), ("Last", 11, 23), ("After", 12, 0) })
+            SiteVisit(db, site).Created = new DateTimeOffset(2024, 3, day, hour, 30, 0, TimeSpan.Zero);
+        db.SaveChanges();
+        await Run(main.ViewTestDataCommand);
+        var browser = Assert.IsType<MasterTestRecordSelectionViewModel>(main.Focus);
+        Assert.True(WaitFor(() => browser.Tests.Count == 4));
+        var window = Open(browser);
+        var dates = window.GetVisualDescendants().OfType<Zaldefen.Avalonia.Controls.DateRangePicker>().Single(x => x.DataContext == browser.Filters.TestDate);
+        (dates.FilterStartDate, dates.StartDate) = (true, new DateTimeOffset(2024, 3, 10, 0, 0, 0, TimeSpan.Zero));
+        (dates.FilterStopDate, dates.StopDate) = (true, new DateTimeOffset(2024, 3, 11, 0, 0, 0, TimeSpan.Zero));
+        Click(window, window.GetVisualDescendants().OfType<Button>().Single(b => b.Command == browser.ApplyFiltersCommand));
+        Assert.True(WaitFor(() => !((CommunityToolkit.Mvvm.Input.IAsyncRelayCommand)browser.ApplyFiltersCommand).IsRunning && browser.Tests.Count == 2));
+        window.Close();
+        Assert.Equal(["First", "Last"], browser.Tests.Select(x => x.SiteId).Order());
     }
 
     // J21: the dashboard opened from the main window adds a notification made in its editor

@@ -72,7 +72,7 @@ public class DemandAndSiteTests
         Ratio<PtRatioRunner, PtRatioTestViewModel>(ist);
 
         Assert.True(WaitFor(() => ist.Focus is PhantomLoadTestRunner));
-        // The seeded points' energy mode is one registration is computed for (Wh), so each point ends.
+        // The seeded points' energy mode (SampledRms) registers Wh, so each point ends.
         RunPhantomLoad(hub, (PhantomLoadTestRunner)ist.Focus, 40);
 
         Assert.Single(ctx.Set<CustomerLoadTest>());

@@ -226,6 +226,33 @@ public class FieldScreensTests
             ctx.Set<CtRatioTestMaster>().Where(t => t.MasterTestRecord.Id == hub.MasterTestRecord.Id).Select(t => t.Phase).OrderBy(p => p));
     }
 
+    // J17 in the default window: the phantom load on the seeded setup, from the test selection's
+    // button to its results screen, which shows each point's readings in the panel of the
+    // customer-load and overall screens.
+    [AvaloniaFact]
+    public async Task PhantomLoadResults_ShowEachPointsReadings()
+    {
+        var locator = FieldLocator("f-pl.db");
+        var site = AddSite(locator.Resolve<TordeniaDbContext>(), "Plant P");
+        Connect(locator);
+        var hub = locator.MainViewModel.PmRemoteVm;
+        await StartSession(hub, site);
+        AppConverters();
+        var window = FieldWindow(locator.MainViewModel);
+        Press(window, hub.GotoSiteTestSelectionCommand);
+        var selection = Assert.IsAssignableFrom<Zaldefen.Mvvm.ViewModel.NavigationNode>(hub.Focus);
+        Press(window, FieldTests.Command(selection, "DoPhantomLoadTestCommand"));
+        var phantom = Assert.IsType<PhantomLoadTestRunner>(selection.Focus);
+        Press(window, phantom.RunTestCommand);
+        FieldTests.Acknowledge(hub);
+        Assert.True(WaitFor(() => phantom.Focus is PhantomLoadPulseDetectViewModel m && m.PulseDetected, 5));
+        Press(window, ((PhantomLoadPulseDetectViewModel)phantom.Focus).NavigateForwardCommand);
+        Assert.True(WaitFor(() => phantom.Focus is PhantomLoadTestViewModel t && t.TestStatus == TestStatus.Complete, 60), $"{phantom.Focus}");
+        Assert.DoesNotContain(window.GetVisualDescendants().OfType<TextBlock>(), t => t.Text?.Contains("Cannot find view model") == true);
+        Assert.Equal(3, window.GetVisualDescendants().OfType<Zaldefen.Products.Tordenia.PmRemote.Controls.PowerMaster.Pm3302.MeterTestRegistrationPanel>().Count());
+        window.Close();
+    }
+
     // J17: the CT and PT ratio screens' accuracy parallelograms, whose views set neither switch, draw
     // the default and the custom outline of their accuracy class (the CT screen's default class bound
     // from its view model).
@@ -242,14 +269,20 @@ public class FieldScreensTests
         Assert.Equal((4, 2), (Drawn(ct), Drawn(pt)));
     }
 
-    // Every field view's markup loads (App's converters the views name as static resources given).
-    [AvaloniaFact]
-    public void FieldViews_LoadTheirMarkup()
+    /// <summary>App's converters the field views name as static resources.</summary>
+    private static void AppConverters()
     {
         var resources = Avalonia.Application.Current!.Resources;
         resources["StrFmt"] = new Zaldefen.Avalonia.Converters.StringFormatConverter();
         resources["PlSetupLeadLagConverter"] = new Zaldefen.Avalonia.Converters.BooleanConverter { TrueValue = "Ld", FalseValue = "Lag" };
         resources["PlSetupDlvRcvConverter"] = new Zaldefen.Avalonia.Converters.BooleanConverter { TrueValue = "Dlv", FalseValue = "Rcv" };
+    }
+
+    // Every field view's markup loads (App's converters the views name as static resources given).
+    [AvaloniaFact]
+    public void FieldViews_LoadTheirMarkup()
+    {
+        AppConverters();
         var views = typeof(ViewLocator).Assembly.GetTypes()
             .Where(t => t.Namespace?.Contains(".Views.PowerMaster") == true && typeof(Control).IsAssignableFrom(t) && !t.IsAbstract);
         Assert.All(views, t => { try { Activator.CreateInstance(t); } catch (System.Reflection.TargetInvocationException e) { throw e.InnerException!; } });

@@ -3,6 +3,8 @@ using System.Windows.Input;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Tests.MeterTests;
 using ObveDex.Data.Entities.Tests.TransformerTests;
+using ObveDex.Model;
+using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Setups;
 using Zaldefen.Products.Tordenia.PmRemote.Services;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster;
 using NavigationNode = Zaldefen.Mvvm.ViewModel.NavigationNode;
@@ -105,6 +107,7 @@ public class FieldTests
         Command(selection, "DoCustomerLoadTestCommand").Execute(null);
         var load = Assert.IsType<CustomerLoadTestRunner>(selection.Focus);
         load.DoDemandTest = false; // the setup screen's demand box: one interval, four pulses
+        load.EnergyTestMode = EnergyMode.Metrology; // the setup screen's Test Mode
         load.RunTestCommand.Execute(null);
         ConfirmProbes(load);
         Assert.True(WaitFor(() => load.Focus is PretestVectorViewModel p && p.RmsValues.V1.Magnitude > 0));
@@ -112,7 +115,8 @@ public class FieldTests
         Assert.True(WaitFor(() => load.Focus is MeterPulseDetectViewModel m && m.PulseDetected));
         ((MeterPulseDetectViewModel)load.Focus).NavigateForwardCommand.Execute(null);
         Assert.True(WaitFor(() => load.Focus is CustomerLoadTestViewModel t && t.TestStatus == TestStatus.Complete, 15), $"{load.Focus}");
-        Assert.Single(ctx.Set<CustomerLoadTest>());
+        var saved = Assert.Single(ctx.Set<CustomerLoadTest>());
+        Assert.Equal((EnergyMode.Metrology, true), (saved.EnergyMode, saved.PercentRegistration > 0));
         ((CustomerLoadTestViewModel)load.Focus).NavigateForwardCommand.Execute(null);
 
         // Overall: probes and a meter pulse (no pretest vectors), then the timed test.
@@ -133,6 +137,33 @@ public class FieldTests
         phantom.RunTestCommand.Execute(null);
         RunPhantomLoad(hub, phantom, 60);
         Assert.Single(ctx.Set<PhantomLoadTestGroup>());
+    }
+
+    // J17: a phantom-load setup made in the phantom-load editor with a Reactive point, picked on the
+    // phantom load's setup screen, runs to its saved row.
+    [AvaloniaFact]
+    public async Task PhantomLoad_OnAReactivePoint_RunsToItsSavedRows()
+    {
+        var locator = FieldLocator("pl-var.db");
+        var ctx = locator.Resolve<TordeniaDbContext>();
+        var site = AddSite(ctx, "Plant V");
+        var setups = locator.Resolve<PhantomLoadSetupManager>();
+        setups.CreateItemCommand.Execute(null);
+        var editor = Assert.IsType<PhantomLoadSetupEditor>(setups.Focus);
+        editor.Name = "Reactive";
+        (editor.SubTests[0].Label, editor.SubTests[0].EnergyMode.Selection) = ("Q", EnergyMode.Reactive);
+        await Tests.DataScreens.DataScreensTests.Confirm(locator.MainViewModel, editor);
+        Connect(locator);
+        var hub = locator.MainViewModel.PmRemoteVm;
+        await StartSession(hub, site);
+        await hub.GotoTestSelection();
+        var selection = (NavigationNode)hub.Focus;
+        Command(selection, "DoPhantomLoadTestCommand").Execute(null);
+        var phantom = Assert.IsType<PhantomLoadTestRunner>(selection.Focus);
+        phantom.PhantomLoadSetup = phantom.PhantomLoadSetups.Single(s => s.Name == "Reactive");
+        phantom.RunTestCommand.Execute(null);
+        RunPhantomLoad(hub, phantom, 20);
+        Assert.Equal(EnergyMode.Reactive, Assert.Single(Assert.Single(ctx.Set<PhantomLoadTestGroup>()).Tests).EnergyMode);
     }
 
     /// <summary>A started phantom load: the load box's message acknowledged, a pulse seen, then every point run to its end.</summary>

@@ -2,6 +2,7 @@ using System.Net;
 using System.Net.Sockets;
 using Avalonia.Headless.XUnit;
 using Avalonia.Threading;
+using Avalonia.VisualTree;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Services;
 using ObveDex.Data.Entities.Componants;
@@ -145,6 +146,27 @@ public sealed partial class LabTests : IDisposable
         Assert.Equal(4, lines.Length);
         Assert.Contains("555000111", lines[1]);
         Assert.Contains("99.75", lines[1]);
+    }
+
+    // Issue 26 item 4: Save under a new setup name ("... was saved.") leaves that setup picked in the
+    // Test Setup list, so Start runs it.
+    [AvaloniaFact]
+    public void LabAutoTest_SaveUnderANewName_KeepsTheNewSetupPicked()
+    {
+        var main = Start("lab-save.db").MainViewModel;
+        main.ViewLabAutoTestScreenCommand.Execute(null);
+        var lab = Assert.IsType<LabAutoTestViewModel>(main.PmRemoteControl.Focus);
+        var window = Tests.DataScreens.DataScreensTests.Open(lab);
+        var controls = window.GetVisualDescendants().ToList();
+        controls.OfType<Avalonia.Controls.TextBox>().Single(t => Avalonia.Controls.Grid.GetRow(t) == 3 && Avalonia.Controls.Grid.GetColumn(t) == 3).Text = "My setup";   // Setup Name
+        Click(window, controls.OfType<Avalonia.Controls.Button>().Single(b => b.Command == lab.SaveTestCommand));
+        Until(() => main.DialogViewModel is Zaldefen.Mvvm.Services.Dialog.DialogViewModel);
+        Assert.Contains(Strings.Message_Was_Saved, string.Join("\n", ((Zaldefen.Mvvm.Services.Dialog.DialogViewModel)main.DialogViewModel).Lines));
+        Dispatcher.UIThread.RunJobs();
+        var setups = controls.OfType<Avalonia.Controls.ComboBox>().Single(c => c.ItemsSource == lab.PhantomLoadSetups);
+        window.Close();
+        Assert.Equal("My setup", lab.PhantomLoadSetup.Name);
+        Assert.Same(lab.PhantomLoadSetup, setups.SelectedItem);
     }
 
     // J18 safety rule: the socket reporting no meter during a test stops the source and releases the

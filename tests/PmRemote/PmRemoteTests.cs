@@ -44,7 +44,8 @@ public class PmRemoteTests
     }
 
     // J1: with HOME at an empty folder, the start (Program.Main's first step) makes the folders the
-    // program reads, so the default database goes under that home's Documents folder.
+    // program reads, so the default database goes under that home's Documents folder (and the
+    // folder the report PDF save dialogs open on is there).
     [AvaloniaFact]
     public void Start_WithAnEmptyHome_PutsTheDatabaseUnderItsDocuments()
     {
@@ -56,6 +57,7 @@ public class PmRemoteTests
                 .GetMethod("CreateUserFolders", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, null);
             Assert.Equal(IDbProivderFactory.DbConnectionStatus.Success, Locator("").Resolve<IDbProivderFactory>().TestConnection());
             Assert.True(File.Exists(Path.Combine(home, "Documents", "JalviriaDatabase.db")));
+            Assert.True(Directory.Exists(Path.Combine(home, "Documents", "Jalviria")));   // where the report PDF dialogs open
         }
         finally
         {

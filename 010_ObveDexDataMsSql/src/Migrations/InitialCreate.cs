@@ -1939,12 +1939,12 @@ namespace ObveDex.Data.MsSql.Migrations
             migrationBuilder.InsertData(
                 table: "TestSetups",
                 columns: new[] { "Id", "Created", "CtMaxBurden", "CtTestMode", "DemandInterval", "DoCtBurdenMeasure", "DoCtRatioTest", "DoCustomerLoadTest", "DoDemandTest", "DoOverallTest", "DoPhantomLoadTest", "DoPtBurdenMeasure", "DoPtRatioTest", "EnergyTestMode", "IsEnabled", "IsFactory", "Name", "PtMaxBurden", "PtTestMode", "SyncToTimeClock", "TestRevs", "TestTime" },
-                values: new object[] { 1L, new DateTimeOffset(new DateTime(2021, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 0, 0, 0, 0)), 0.0, 1, new TimeSpan(0, 0, 15, 0, 0), false, true, true, false, true, false, false, false, 2, true, true, "Default 1", 0.0, 1, false, 0, new TimeSpan(0, 0, 0, 30, 0) });
+                values: new object[] { 1L, new DateTimeOffset(new DateTime(2021, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 0, 0, 0, 0)), 0.0, 1, new TimeSpan(0, 0, 15, 0, 0), false, true, true, false, true, false, false, false, 26, true, true, "Default 1", 0.0, 1, false, 0, new TimeSpan(0, 0, 0, 30, 0) });
 
             migrationBuilder.InsertData(
                 table: "TestSetups",
                 columns: new[] { "Id", "Created", "CtMaxBurden", "CtTestMode", "DemandInterval", "DoCtBurdenMeasure", "DoCtRatioTest", "DoCustomerLoadTest", "DoDemandTest", "DoOverallTest", "DoPhantomLoadTest", "DoPtBurdenMeasure", "DoPtRatioTest", "EnergyTestMode", "IsEnabled", "IsFactory", "Name", "PtMaxBurden", "PtTestMode", "SyncToTimeClock", "TestRevs", "TestTime" },
-                values: new object[] { 2L, new DateTimeOffset(new DateTime(2021, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 0, 0, 0, 0)), 0.0, 1, new TimeSpan(0, 0, 15, 0, 0), true, true, true, false, true, false, false, false, 2, true, true, "Default 2", 0.0, 1, false, 0, new TimeSpan(0, 0, 0, 30, 0) });
+                values: new object[] { 2L, new DateTimeOffset(new DateTime(2021, 1, 1, 0, 0, 0, 0, DateTimeKind.Unspecified), new TimeSpan(0, 0, 0, 0, 0)), 0.0, 1, new TimeSpan(0, 0, 15, 0, 0), true, true, true, false, true, false, false, false, 26, true, true, "Default 2", 0.0, 1, false, 0, new TimeSpan(0, 0, 0, 30, 0) });
 
             migrationBuilder.InsertData(
                 table: "Sites",
@@ -1959,62 +1959,62 @@ namespace ObveDex.Data.MsSql.Migrations
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 1L, 2.5, true, 2, "FL", 1.0, false, 1L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 1L, 2.5, true, 26, "FL", 1.0, false, 1L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 2L, 2.5, true, 2, "FL PF", 1.0, false, 1L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 2L, 2.5, true, 26, "FL PF", 1.0, false, 1L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 3L, 0.25, true, 2, "LL", 1.0, false, 1L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 3L, 0.25, true, 26, "LL", 1.0, false, 1L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 4L, 5.0, true, 2, "FL", 1.0, false, 2L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 4L, 5.0, true, 26, "FL", 1.0, false, 2L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 5L, 5.0, true, 2, "FL PF", 1.0, false, 2L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 5L, 5.0, true, 26, "FL PF", 1.0, false, 2L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 6L, 0.5, true, 2, "LL", 1.0, false, 2L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 6L, 0.5, true, 26, "LL", 1.0, false, 2L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 7L, 30.0, true, 2, "FL", 1.0, false, 3L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 7L, 30.0, true, 26, "FL", 1.0, false, 3L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 8L, 30.0, true, 2, "FL PF", 1.0, false, 3L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 8L, 30.0, true, 26, "FL PF", 1.0, false, 3L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 9L, 3.0, true, 2, "LL", 1.0, false, 3L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 9L, 3.0, true, 26, "LL", 1.0, false, 3L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 10L, 50.0, true, 2, "FL", 1.0, false, 4L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 10L, 50.0, true, 26, "FL", 1.0, false, 4L, (byte)7, 1.0, 10, 0, 1, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 11L, 50.0, true, 2, "FL PF", 1.0, false, 4L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 11L, 50.0, true, 26, "FL PF", 1.0, false, 4L, (byte)7, 0.5, 10, 0, 2, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "PhantomLoadTestSettings",
                 columns: new[] { "Id", "Current", "Deliver", "EnergyMode", "Label", "MeterTestErrorLimits", "PfLead", "PhantomLoadSetupId", "Phases", "PowerFactor", "Pulses", "Rotation", "TestIndex", "Time", "Voltage" },
-                values: new object[] { 12L, 5.0, true, 2, "LL", 1.0, false, 4L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
+                values: new object[] { 12L, 5.0, true, 26, "LL", 1.0, false, 4L, (byte)7, 1.0, 10, 0, 3, new TimeSpan(0, 0, 0, 30, 0), 120.0 });
 
             migrationBuilder.InsertData(
                 table: "ServiceDescriptionServiceType",

@@ -1044,7 +1044,7 @@ namespace ObveDex.Data.EfCore
                     DoCustomerLoadTest = true, 
                     TestTime = TimeSpan.FromSeconds(30), 
                     TestRevs = 0,
-                    EnergyTestMode = ObveDex.Model.EnergyMode.Wh, 
+                    EnergyTestMode = ObveDex.Model.EnergyMode.SampledRms, 
                     DoDemandTest = false, 
                     DemandInterval = TimeSpan.FromMinutes(15), 
                     SyncToTimeClock = false, 
@@ -1070,7 +1070,7 @@ namespace ObveDex.Data.EfCore
                     DoCustomerLoadTest = true,
                     TestTime = TimeSpan.FromSeconds(30),
                     TestRevs = 0,
-                    EnergyTestMode = ObveDex.Model.EnergyMode.Wh,
+                    EnergyTestMode = ObveDex.Model.EnergyMode.SampledRms,
                     DoDemandTest = false,
                     DemandInterval = TimeSpan.FromMinutes(15),
                     SyncToTimeClock = false,
@@ -1117,7 +1117,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1136,7 +1136,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1155,7 +1155,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1182,7 +1182,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1201,7 +1201,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1220,7 +1220,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1248,7 +1248,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1267,7 +1267,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1286,7 +1286,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1313,7 +1313,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1332,7 +1332,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0
@@ -1351,7 +1351,7 @@ namespace ObveDex.Data.EfCore
                         Pulses = 10,
                         Time = TimeSpan.FromSeconds(30),
                         Rotation = ObveDex.Model.PhaseRotation.ABC,
-                        EnergyMode = ObveDex.Model.EnergyMode.Wh,
+                        EnergyMode = ObveDex.Model.EnergyMode.SampledRms,
                         Deliver = true,
                         WeightValue = 1.0,
                         MeterTestErrorLimits = 1.0

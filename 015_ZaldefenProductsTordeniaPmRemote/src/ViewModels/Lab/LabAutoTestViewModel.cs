@@ -437,9 +437,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 
 					transaction.Commit();
 					// Reloading selects the first setup; the next line then switches the selection
-					// and the editor to the new one.
-					ThreadingUtils.SafeInvoke(this, LoadPhantomLoadSetups);
-					PhantomLoadSetup = newSetup;
+					// and the editor to the new one, in the same call on the UI thread.
+					ThreadingUtils.SafeInvoke(this, () =>
+					{
+						LoadPhantomLoadSetups();
+						PhantomLoadSetup = newSetup;
+					});
 					dialogService.ShowMessage(TestSetupName + " " + Strings.Message_Was_Saved, Strings.Title_Save_Successful);
 				}
 				catch (Exception e)

@@ -86,6 +86,10 @@ public static class IRegistrationDataExtenstions
             EnergyMode.VARh => data.VarhSystem,
             EnergyMode.I2h => data.I2hSystem,
             EnergyMode.V2h => data.V2hSystem,
+            // The field screens' test modes: the energy the name gives, else Wh (the setups' default).
+            EnergyMode.Active or EnergyMode.Metrology or EnergyMode.Californian or EnergyMode.SampledRms => data.WhSystem,
+            EnergyMode.Reactive => data.VarhSystem,
+            EnergyMode.Apparent => data.VahSystem,
             _ => throw new ArgumentOutOfRangeException()
         };
 

@@ -10,6 +10,7 @@ using Microsoft.EntityFrameworkCore;
 using CommunityToolkit.Mvvm.ComponentModel;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Sites.Services;
@@ -155,12 +156,14 @@ public class MasterTestRecordFilter : ObservableObject, IDbSetFilter<MasterTestR
         }
 
         // Only the calendar day parts are compared, so both bounds are inclusive: a record made
-        // late on the stop day still passes.
+        // late on the stop day still passes. SQLite translates no DateTimeOffset comparison, so
+        // Created is compared as its text, which starts with the day as yyyy-MM-dd on SQLite and
+        // on SQL Server alike: from the start day on, and before the day after the stop day.
         if( TestDate.FilterStartDate )
-            ret = ret.Where( x => x.Created.Date.CompareTo( TestDate.StartDate.Date ) >= 0 );
+            ret = ret.Where( x => x.Created.ToString( ).CompareTo( TestDate.StartDate.ToString( "yyyy-MM-dd", CultureInfo.InvariantCulture ) ) >= 0 );
 
         if( TestDate.FilterStopDate )
-            ret = ret.Where( x => x.Created.Date.CompareTo( TestDate.StopDate.Date ) <= 0 );
+            ret = ret.Where( x => x.Created.ToString( ).CompareTo( TestDate.StopDate.AddDays( 1 ).ToString( "yyyy-MM-dd", CultureInfo.InvariantCulture ) ) < 0 );
 
         return ret;
     }

@@ -57,7 +57,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.C
         public double Kt
         {
             get => kt;
-            set => SetProperty(ref kt, value);
+            set => SetProperty(ref kt, value, true);
         }
 
         /// <summary>
@@ -68,20 +68,20 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.C
         public bool? IsTransformerRated
         {
             get => isTransformerRated;
-            set => SetProperty(ref isTransformerRated, value);
+            set => SetProperty(ref isTransformerRated, value, true);
         }
 
         [Required, Minimum(0)]
         public double Voltage
         {
             get => voltage;
-            set => SetProperty(ref voltage, value);
+            set => SetProperty(ref voltage, value, true);
         }
         [Required, Minimum(0)]
         public int Class
         {
             get => @class;
-            set => SetProperty(ref @class, value);
+            set => SetProperty(ref @class, value, true);
         }
 
         /// <summary>
@@ -92,7 +92,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.C
         public int DemandPeriod
         {
             get => demandPeriod;
-            set => SetProperty(ref demandPeriod, value);
+            set => SetProperty(ref demandPeriod, value, true);
         }
 
         #endregion //Properties
