@@ -17,6 +17,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302;
 /// </summary>
 public static class IRegistrationDataExtenstions
 {
+    /// <summary>The five energies and the field test modes that GetRegistration knows, as the setup screens list them.</summary>
+    public static readonly EnergyMode[] FieldTestModes = { EnergyMode.VARh, EnergyMode.VAh, EnergyMode.Wh, EnergyMode.I2h, EnergyMode.V2h,
+        EnergyMode.Active, EnergyMode.Reactive, EnergyMode.Apparent, EnergyMode.Metrology, EnergyMode.Californian, EnergyMode.SampledRms };
+
     /// <summary>
     /// Registration is computed before anything is copied, so an unsupported energy mode throws and
     /// leaves the record unchanged.

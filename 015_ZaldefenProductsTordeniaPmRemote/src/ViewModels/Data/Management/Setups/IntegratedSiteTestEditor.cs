@@ -114,9 +114,7 @@ public class IntegratedSiteTestEditor : UnversionedEntityEditViewModel<Integrate
         Singleton<PopupWindowDialogService>.Instance.ShowMessage("Name field cannot be empty.", "Warning", "Cancel");
     }
 
-    // The five energies and the field test modes whose registration the field tests know.
-    public EnumSelectViewModel<EnergyMode> EnergyTestMode { get; } = new(EnergyMode.VARh, EnergyMode.VAh, EnergyMode.Wh, EnergyMode.I2h, EnergyMode.V2h,
-        EnergyMode.Active, EnergyMode.Reactive, EnergyMode.Apparent, EnergyMode.Metrology, EnergyMode.Californian, EnergyMode.SampledRms);
+    public EnumSelectViewModel<EnergyMode> EnergyTestMode { get; } = new(Models.PowerMaster.Pm3302.IRegistrationDataExtenstions.FieldTestModes);
 
     public bool DoDemandTest
     {

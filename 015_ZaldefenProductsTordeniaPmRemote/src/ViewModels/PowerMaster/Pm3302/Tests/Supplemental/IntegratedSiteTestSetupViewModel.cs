@@ -54,10 +54,7 @@ public class IntegratedSiteTestSetupViewModel : SelectionViewModel<SiteTestParam
     private bool hasWfg;
     private bool doPhantomLoadTest;
     public ItemSelectViewModel<IntegratedSiteTestSetup> TestSetups { get; } = new ();
-    // The five energies and the field test modes whose registration the field tests know.
-    public EnumSelectViewModel<EnergyMode> EnergyMode { get; } = new (ObveDex.Model.EnergyMode.VARh, ObveDex.Model.EnergyMode.VAh, ObveDex.Model.EnergyMode.Wh,
-        ObveDex.Model.EnergyMode.I2h, ObveDex.Model.EnergyMode.V2h, ObveDex.Model.EnergyMode.Active, ObveDex.Model.EnergyMode.Reactive,
-        ObveDex.Model.EnergyMode.Apparent, ObveDex.Model.EnergyMode.Metrology, ObveDex.Model.EnergyMode.Californian, ObveDex.Model.EnergyMode.SampledRms);
+    public EnumSelectViewModel<EnergyMode> EnergyMode { get; } = new (Models.PowerMaster.Pm3302.IRegistrationDataExtenstions.FieldTestModes);
     public OpenMasterTestRecord MasterTestRecord
     {
         get => masterTestRecord;
