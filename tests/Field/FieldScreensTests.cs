@@ -158,6 +158,7 @@ public class FieldScreensTests
     {
         var window = new ExampleWindow { Width = 1280, Height = 900 };
         window.DataTemplates.Add(new ViewLocator());
+        window.Styles.Add(new Avalonia.Markup.Xaml.Styling.StyleInclude(new Uri("avares://Tests")) { Source = new Uri("avares://Avalonia.Controls.DataGrid/Themes/Simple.xaml") });   // App's grid theme
         window.Show();
         main.GoToFieldCommand.Execute(null);
         return window;
@@ -195,6 +196,7 @@ public class FieldScreensTests
         Press(window, hub.GotoSelectSiteCommand);
         Assert.True(WaitFor(() => hub.Focus is SiteNavigationViewModel { Focus: SiteSelectionViewModel l } && l.Sites.Any(s => s.Id == site.Id), 5));
         var list = (SiteSelectionViewModel)((SiteNavigationViewModel)hub.Focus).Focus;
+        Assert.True(WaitFor(() => window.GetVisualDescendants().OfType<TextBlock>().Any(t => t.Text == "SN-1"), 5));   // the meter serial column
         window.GetVisualDescendants().OfType<DataGrid>().Single(g => g.ItemsSource == list.Sites).SelectedItem = list.Sites.Single(s => s.Id == site.Id);
         Press(window, list.ConfirmCommand);
         Assert.True(WaitFor(() => window.GetVisualDescendants().OfType<SiteSessionSetupView>().Any(), 5));
@@ -243,6 +245,8 @@ public class FieldScreensTests
         var selection = Assert.IsAssignableFrom<Zaldefen.Mvvm.ViewModel.NavigationNode>(hub.Focus);
         Press(window, FieldTests.Command(selection, "DoPhantomLoadTestCommand"));
         var phantom = Assert.IsType<PhantomLoadTestRunner>(selection.Focus);
+        Assert.True(WaitFor(() => window.GetVisualDescendants().OfType<ComboBox>().Any(c => c.ItemsSource == phantom.PhantomLoadSetups
+            && c.GetVisualDescendants().OfType<TextBlock>().Any(t => t.Text == phantom.PhantomLoadSetup.Name)), 5));   // the setup's name
         Press(window, phantom.RunTestCommand);
         FieldTests.Acknowledge(hub);
         Assert.True(WaitFor(() => phantom.Focus is PhantomLoadPulseDetectViewModel m && m.PulseDetected, 5));
