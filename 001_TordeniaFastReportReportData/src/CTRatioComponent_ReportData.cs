@@ -81,6 +81,10 @@ namespace Tordenia.FastReport.ReportData
             this.PercentErrorGraph = percent_error_graph;
             // Graphs are drawn after the deltas are assigned and rendered to bytes for the report.
             this.CreateGraph();
+            if (percent_error_graph != null)
+            {
+                this.PercentErrorGraph = percent_error_graph;
+            }
 
         }
         /// <summary>
