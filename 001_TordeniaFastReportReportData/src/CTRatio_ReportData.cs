@@ -28,9 +28,6 @@ namespace Tordenia.FastReport.ReportData
 
             // A null testGroupID matches only tests whose TestGroupId is also null.
             var breaker = toCreateFrom.CtRatioTests.Where(c => c.TestGroupId == testGroupID);
-            // This throws when the group holds no A-phase test, so an A-phase record is a
-            // precondition of this constructor even though B and C may be missing.
-            breaker.First(c => c.Phase == PhaseIndex.A_Phase);
             // When a phase has several tests in the group, only the first is used.
             var toProcess = new PhaseValueSet<CtRatioTestMaster>()
             {
@@ -84,10 +81,12 @@ namespace Tordenia.FastReport.ReportData
                 detail.SecondaryChange = string.Format("{0:F3}", detail.Actual_SecondaryDelta);
             }
 
-            // CreateGraph runs next and replaces this value, so the chart passed in does not reach
-            // the report.
-            PercentErrorGraph = percent_error_graph;
             CreateGraph();
+            // A chart passed in replaces the one CreateGraph drew.
+            if (percent_error_graph != null)
+            {
+                PercentErrorGraph = percent_error_graph;
+            }
         }
 
         /// <summary>
