@@ -170,9 +170,9 @@ namespace Tordenia.FastReport.ReportData {
 			// The cast averages the MeterTest registration over all intervals; for example 99.8
 			// and 100.2 give 100.0 before rounding.
 			PercentRegistration = tests.Average(c => ((MeterTest)c).PercentRegistration).MeasurementRound(DecimalPlaces);
-			// The date is taken from the first interval in the sequence's order, using Created
-			// directly without conversion to local time.
-			TestDate = tests.First().Created.ToString(DATE_TIME_FORMAT);
+			// The date is taken from the first interval in the sequence's order, converted to
+			// local time.
+			TestDate = tests.First().Created.LocalDateTime.ToString(DATE_TIME_FORMAT);
 
 			Comment = tests.First().MasterTestRecord.Comment;
 			Tech1 = tests.First().MasterTestRecord.Technician1;
@@ -181,7 +181,7 @@ namespace Tordenia.FastReport.ReportData {
 
 			SiteData = new SiteData(tests.First().MasterTestRecord.SiteVersion);
 			MeterData = tests.First().MasterTestRecord.SiteVersion.Meter.Asset != null ? new MeterData(tests.First().MasterTestRecord.SiteVersion.Meter.Asset, tests.First().MasterTestRecord.SiteVersion.Meter.Serial, tests.First().MasterTestRecord.SiteVersion.MeterNumber) :
-																																						new MeterData(tests.First().MasterTestRecord.SiteVersion.MeterForm.ToString(), tests.First().MasterTestRecord.SiteVersion.ManualKt.Value, tests.First().MasterTestRecord.SiteVersion.Meter.Serial, tests.First().MasterTestRecord.SiteVersion.MeterNumber);
+																																						new MeterData(tests.First().MasterTestRecord.SiteVersion.MeterForm.Id.ToString(), tests.First().MasterTestRecord.SiteVersion.ManualKt ?? tests.First().Kt, tests.First().MasterTestRecord.SiteVersion.Meter.Serial, tests.First().MasterTestRecord.SiteVersion.MeterNumber);
 
 			for(byte p = 0; p < 3; p++) {
 				TestDataRow testData = new(tests, (PhaseIndex)p);
