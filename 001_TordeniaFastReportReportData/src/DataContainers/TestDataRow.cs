@@ -68,7 +68,7 @@ namespace Tordenia.FastReport.ReportData.DataContainers
             LoadPowerPairs(tests.First().MasterTestRecord.SiteVersion.ServiceDescription);
             PhaseVName = _meterVoltageLabels[index].ToString();
             PhaseIName = _meterCurrentLabels[index].ToString();
-            VIPhase = Conversions.RadianToDegrees(Math.Acos(tests.Average(c => c.PfSys))).MeasurementRound(DecimalPlaces);
+            VIPhase = Conversions.RadianToDegrees(Math.Acos(tests.Average(c => c.PowerFactor[index]))).MeasurementRound(DecimalPlaces);
             Voltage = tests.Average(c => c.Voltage[index].Magnitude).MeasurementRound(DecimalPlaces);
             VPhase = tests.Average(c => c.Voltage[index].Phase).MeasurementRound(DecimalPlaces);
             Current = tests.Average(c => c.Current[index].Magnitude).MeasurementRound(DecimalPlaces);
