@@ -77,11 +77,11 @@ namespace Tordenia.FastReport.ReportData {
 			foreach (PhantomLoadTestGroup phantomTest in mtr.PhantomLoadTests)
 				PhantomLoad_Tests.Add(new PhantomLoad_ReportData(phantomTest.Tests.First(), vectorDiagramGenerator));
 
-			foreach (CtRatioTestMaster ctTest in mtr.CtRatioTests)
-				CT_Tests.Add(new CTRatio_ReportData(mtr, ctTest.TestGroupId));
+			foreach (var ctGroupId in mtr.CtRatioTests.Select(ctTest => ctTest.TestGroupId).Distinct())
+				CT_Tests.Add(new CTRatio_ReportData(mtr, ctGroupId));
 
-			foreach (PtRatioTestMaster ptTest in mtr.PtRatioTests)
-				PT_Tests.Add(new PTRatio_ReportData(mtr, ptTest.TestGroupId));
+			foreach (var ptGroupId in mtr.PtRatioTests.Select(ptTest => ptTest.TestGroupId).Distinct())
+				PT_Tests.Add(new PTRatio_ReportData(mtr, ptGroupId));
 		}
 
 		#endregion
