@@ -164,11 +164,15 @@ namespace Tordenia.FastReport
         /// </summary>
         public FileInfo ExportTransformerTest(string filePath, MasterTestRecord mtr, long? groupID, bool isCT = false, byte[] customer_logo = null)
         {
-            Report report = new Report();
+            using Report report = new Report();
 
             //Get Report Data
             ReportDataAdapter dataAdapter = new ReportDataAdapter(vectorDiagramGenerator);
             Base_ReportData dataToReport = dataAdapter.Adapt_TransformerTest(mtr, groupID, isCT);
+            if (dataToReport == null)
+            {
+                return null;
+            }
             dataToReport.CustomerLogo = customer_logo;
 
             string template = TemplateNames[dataToReport.GetType()];
@@ -183,9 +187,6 @@ namespace Tordenia.FastReport
             PDFSimpleExport pdfExport = new PDFSimpleExport();
 
             report.Export(pdfExport, filePath);
-            // Not in a using block, so an exception from Load, Prepare or Export skips this
-            // Dispose.
-            report.Dispose();
 
             return new FileInfo(filePath);
         }
@@ -218,6 +219,10 @@ namespace Tordenia.FastReport
             {
                 ReportDataAdapter dataAdapter = new ReportDataAdapter(vectorDiagramGenerator);
                 Base_ReportData dataToReport = dataAdapter.Adapt_TransformerTest(mtr, groupID, isCT);
+                if (dataToReport == null)
+                {
+                    return null;
+                }
                 dataToReport.CustomerLogo = customerLogo;
                 string template = GetTestTemplate(dataToReport);
                 report.Load(template);
