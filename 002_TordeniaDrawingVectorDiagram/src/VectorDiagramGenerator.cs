@@ -82,12 +82,12 @@ namespace Tordenia.Drawing.VectorDiagram
 			for (var j = 0; j < vecs.Count; j++)
 			{
 				// Voltages reach the full radius and currents half of it; with a maximum of 230
-				// and radius 250, a 115 V phase draws 125 px long. An all-zero group divides by
-				// zero and gives NaN lengths.
+				// and radius 250, a 115 V phase draws 125 px long. An all-zero group draws at
+				// zero length.
 				if (j <= 2)
-					vecs[j] = new Vector2(vecs[j].X, vecs[j].Y / voltageMagnitudeMax * radius);
+					vecs[j] = new Vector2(vecs[j].X, voltageMagnitudeMax == 0 ? 0 : vecs[j].Y / voltageMagnitudeMax * radius);
 				else
-					vecs[j] = new Vector2(vecs[j].X, vecs[j].Y / currentMagnitudeMax * (radius / 2));
+					vecs[j] = new Vector2(vecs[j].X, currentMagnitudeMax == 0 ? 0 : vecs[j].Y / currentMagnitudeMax * (radius / 2));
 			}
 
 			var renderEnabled = new List<bool>() { va_enabled, vb_enabled, vc_enabled, ia_enabled, ib_enabled, ic_enabled };
@@ -121,7 +121,8 @@ namespace Tordenia.Drawing.VectorDiagram
 
 		public byte[] DrawVectorToByteArray(Vector2 va_vec, Vector2 vb_vec, Vector2 vc_vec, Vector2 ia_vec, Vector2 ib_vec, Vector2 ic_vec, float radius, bool va_enabled = true, bool vb_enabled = true, bool vc_enabled = true, bool ia_enabled = true, bool ib_enabled = true, bool ic_enabled = true)
 		{
-			using (var finalImage = SKImage.FromBitmap(DrawVectorDiagram(va_vec, vb_vec, vc_vec, ia_vec, ib_vec, ic_vec, radius, va_enabled, vb_enabled, vc_enabled, ia_enabled, ib_enabled, ic_enabled)))
+			using (var diagram = DrawVectorDiagram(va_vec, vb_vec, vc_vec, ia_vec, ib_vec, ic_vec, radius, va_enabled, vb_enabled, vc_enabled, ia_enabled, ib_enabled, ic_enabled))
+			using (var finalImage = SKImage.FromBitmap(diagram))
 			{
 				using (var data = finalImage.Encode(SKEncodedImageFormat.Png, 100))
 				{
@@ -186,9 +187,8 @@ namespace Tordenia.Drawing.VectorDiagram
 					};
 
 					// The label moves to the other side of the tip once it would pass the middle;
-					// this compares against Height, so it only lines up with the centre when the
-					// image is square.
-					var adjustedXTextOffset = points[1].X + xTextOffset > (Height / 2) ? points[1].X - xTextOffset : points[1].X + xTextOffset;
+					// this compares against Width, so it lines up with the horizontal centre.
+					var adjustedXTextOffset = points[1].X + xTextOffset > (Width / 2) ? points[1].X - xTextOffset : points[1].X + xTextOffset;
 
 					var textAnchor = new SKPoint(adjustedXTextOffset, points[1].Y + yTextOffset);
 
