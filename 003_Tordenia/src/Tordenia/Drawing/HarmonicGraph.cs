@@ -229,6 +229,7 @@ public partial class HarmonicGraph : ViewModelBase
         private readonly LinearAxis pAxis;
         private readonly LinearAxis vAxis, iAxis;
         private readonly CategoryAxis categoryAxis;
+        private double vFundamental, iFundamental;
 
         private class DoubleBarItem : BarItem
         {
@@ -347,12 +348,24 @@ public partial class HarmonicGraph : ViewModelBase
 
         public void SetVoltages(string label, double fundamental, IEnumerable<double> voltages)
         {
+            vFundamental = fundamental;
             SetValues(label, vSeries, fundamental, voltages, pAxis, vAxis);
+            UpdatePercentageMaximum();
         }
 
         public void SetCurrents(string label, double fundamental, IEnumerable<double> currents)
         {
+            iFundamental = fundamental;
             SetValues(label, iSeries, fundamental, currents, pAxis, iAxis);
+            UpdatePercentageMaximum();
+        }
+
+        private void UpdatePercentageMaximum()
+        {
+            pAxis.Maximum = vSeries.Items.Concat(iSeries.Items).Select(x => x.Value).Max() * 1.1;
+            // Bars are drawn against pAxis, so the V and A scales follow its shared maximum.
+            vAxis.Maximum = pAxis.Maximum * vFundamental;
+            iAxis.Maximum = pAxis.Maximum * iFundamental;
         }
 
         private static void SetValues(string label, BarSeries series, double fundamental, IEnumerable<double> values, LinearAxis pAxis, LinearAxis vAxis)
@@ -380,8 +393,8 @@ public partial class HarmonicGraph : ViewModelBase
             // 10% headroom keeps the tallest bar below the top edge, e.g. a 200 V peak sets the
             // axis maximum to 220.
             pAxis.Maximum = percentageMax * 1.1;
-            // Voltage and current share pAxis, so whichever series is set last decides its
-            // maximum.
+            // Voltage and current share pAxis, so its maximum and the unit axes' are then
+            // recomputed from both series.
             vAxis.Maximum = absoluteMax * 1.1;
         }
     }
