@@ -102,6 +102,7 @@ namespace Tordenia.Comm
                 ms.Write(toWrite, 0, toWrite.Length);
                 PayloadSize = (ushort)ms.Position;
             }
+            RecalculateCRC();
         }
 
         public string GetString()
