@@ -290,6 +290,7 @@ namespace Tordenia.Comm
 
           info.Flags = node.Flags;
           info.Type = node.Type;
+          info.ID = node.ID;
           info.LocId = node.LocId;
           info.SerialNumber = node.SerialNumber;
           info.Description = node.Description;
