@@ -69,14 +69,23 @@ namespace Tordenia.Comm
       FTDI_Handle = ftHandle;
       FTDI.HandleStatus(fT);
 
-      // Purge both queues first so that bytes left from an earlier session are not read as a
-      // reply.
-      CleanBuffers();
-      //set the flow control to a TORDENIA device
-      SetFlowControl(FTDI.FT_FLOW_NONE, 0, 1);
+      try
+      {
+        // Purge both queues first so that bytes left from an earlier session are not read as a
+        // reply.
+        CleanBuffers();
+        //set the flow control to a TORDENIA device
+        SetFlowControl(FTDI.FT_FLOW_NONE, 0, 1);
 
-      //set the basic communication protocol
-      SetDataCharacteristics(8, 0, 0);
+        //set the basic communication protocol
+        SetDataCharacteristics(8, 0, 0);
+      }
+      catch
+      {
+        FTDI.FT_Close(FTDI_Handle);
+        FTDI_Handle = IntPtr.Zero;
+        throw;
+      }
       IsOpen = true; ;
     }
 
@@ -273,7 +282,7 @@ namespace Tordenia.Comm
     {
       if (FTDI_Handle != IntPtr.Zero)
       {
-        Marshal.FreeHGlobal(FTDI_Handle);
+        FTDI_Handle = IntPtr.Zero;
       }
     }
   }
