@@ -61,7 +61,8 @@ namespace Tordenia.Comm.PM4100
     {
       Command = _command;
       Data = _data;
-      // This constructor never sets CRC, so reading CommandString throws while it is null.
+      // The CRC covers the command byte followed by the data.
+      CRC = GetCrc(ConvertToArray((byte)Command).Concat(Data).ToArray());
       Size = GetCommandSize(Command);
     }
 
