@@ -34,8 +34,17 @@ namespace Tordenia.Comm.Serial
             {
                 var readTimeout = base.BaseStream.ReadTimeout;
                 base.BaseStream.ReadTimeout = 10;
-                base.BaseStream.CopyTo(ms);
-                base.BaseStream.ReadTimeout = readTimeout;
+                try
+                {
+                    base.BaseStream.CopyTo(ms);
+                }
+                catch (TimeoutException)
+                {
+                }
+                finally
+                {
+                    base.BaseStream.ReadTimeout = readTimeout;
+                }
             }
         }
 
@@ -60,7 +69,12 @@ namespace Tordenia.Comm.Serial
                     int read_count = 0;
                     while(read_count < 1030)
                     {
-                        read_count += this.BaseStream.Read(packetBytes, read_count, packetBytes.Length - read_count);
+                        int bytes_read = this.BaseStream.Read(packetBytes, read_count, packetBytes.Length - read_count);
+                        if (bytes_read == 0)
+                        {
+                            throw new EndOfStreamException();
+                        }
+                        read_count += bytes_read;
                     }
 
                     // package packet
@@ -112,14 +126,14 @@ namespace Tordenia.Comm.Serial
         // dequeues character from extra buffer and/or ask for more bytes from the client 
         public override int Read(byte[] buffer, int offset, int count)
         {
-            while (extra_buffer.Count < count)
+            while (extra_buffer.Count == 0 && count > 0)
             {
                 ReadInMore();
             }
 
             using (MemoryStream memStream = new MemoryStream(buffer))
             {
-                byte[] _buffer = Dequeue(count);
+                byte[] _buffer = Dequeue(Math.Min(count, extra_buffer.Count));
                 memStream.Position = offset;
                 memStream.Write(_buffer, 0, _buffer.Length);
                 return _buffer.Length;
