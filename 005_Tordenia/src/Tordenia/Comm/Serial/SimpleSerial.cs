@@ -36,6 +36,10 @@ namespace Tordenia.Comm.Serial
                             read_byte = serial_port.BaseStream.ReadByte();
                             read_check = true;
                         }
+                        else
+                        {
+                            System.Threading.Thread.Sleep(150);
+                        }
 
                         if ((read_byte != -1)&&read_check)
                         {
