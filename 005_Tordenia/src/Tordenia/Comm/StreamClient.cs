@@ -25,10 +25,15 @@ namespace Tordenia.Comm
       int bytesRead = 0;
 
       // Stream.Read may return fewer bytes than asked, so keep reading until a full packet
-      // arrives; a stream that keeps returning 0 at its end makes this loop forever.
+      // arrives; a stream that ends before a full packet throws EndOfStreamException.
       while (bytesRead != PacketSize)
       {
-        bytesRead += tmpStream.Read(header, bytesRead, PacketSize - bytesRead);
+        int read = tmpStream.Read(header, bytesRead, PacketSize - bytesRead);
+        if (read == 0)
+        {
+          throw new EndOfStreamException();
+        }
+        bytesRead += read;
       }
 
       PacketType tmpPacket = new PacketType();
