@@ -38,11 +38,12 @@ namespace Tordenia.Comm
 
 
     /// <summary>
-    /// IDs count up from 0 and wrap after 65535, so with long use Clients.Add can meet a key still
-    /// present and throw.
+    /// IDs count up from 0 and wrap after 65535, skipping any ID a client still holds.
     /// </summary>
     private ushort GetNextClientID()
     {
+      while (Clients.ContainsKey(CurrentID))
+        CurrentID++;
       ushort tmpID = CurrentID;
       CurrentID++;
 
@@ -107,11 +108,16 @@ namespace Tordenia.Comm
 
       int bytesRead = 0;
 
-      // Keeps reading until one full fixed-size packet is in; a stream at its end that keeps
-      // returning 0 never leaves the loop.
+      // Keeps reading until one full fixed-size packet is in; a stream at its end that
+      // returns 0 ends the read with EndOfStreamException.
       while (bytesRead != PacketSize)
       {
-        bytesRead += toReadFrom.Read(header, bytesRead, PacketSize - bytesRead);
+        int chunk = toReadFrom.Read(header, bytesRead, PacketSize - bytesRead);
+        if (chunk == 0)
+        {
+          throw new EndOfStreamException("Stream ended before a full packet was read.");
+        }
+        bytesRead += chunk;
       }
       PacketType tmpPacket = new PacketType();
       tmpPacket.Parse(header);
