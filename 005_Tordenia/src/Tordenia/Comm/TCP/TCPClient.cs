@@ -36,7 +36,12 @@ namespace Tordenia.Comm.TCP
 
             while (count != 1030)
             {
-                count += stream.Read(buffer, count, (1030 - count));
+                int read = stream.Read(buffer, count, (1030 - count));
+                if (read == 0)
+                {
+                    throw new System.IO.EndOfStreamException("Connection closed by remote host.");
+                }
+                count += read;
             }
 
             PacketType packet = new PacketType();
