@@ -49,6 +49,8 @@ namespace Tordenia.Comm.TCP
         private ushort GetNextClientID()
         {
             var ret = CurrentID;
+            while (Clients.ContainsKey(ret)) { ret++; }
+            CurrentID = ret;
             CurrentID++;
             return ret;
         }
@@ -83,8 +85,12 @@ namespace Tordenia.Comm.TCP
             TcpClient client = ((TcpListener)result.AsyncState).EndAcceptTcpClient(result);
             client.Client.ReceiveBufferSize = 1048576;
             client.Client.ReceiveBufferSize = 1048576;
-            var ID = GetNextClientID();
-            Clients.Add(ID, new TCPFileConnectedClient(client));
+            ushort ID;
+            lock (Clients)
+            {
+                ID = GetNextClientID();
+                Clients.Add(ID, new TCPFileConnectedClient(client));
+            }
 
             OnClientConnectEvt?.Invoke(client, ID);
 
@@ -97,13 +103,17 @@ namespace Tordenia.Comm.TCP
 
         public virtual void DisconnectClient(UInt16 clientID)
         {
-            Clients[clientID].Client.Close();
-            Clients.Remove(clientID);
+            lock (Clients)
+            {
+                Clients[clientID].Client.Close();
+                Clients.Remove(clientID);
+            }
         }
 
         public virtual void DisconnectAllClients()
         {
-            var CurrentListOfClients = Clients.Keys.ToList();
+            List<ushort> CurrentListOfClients;
+            lock (Clients) { CurrentListOfClients = Clients.Keys.ToList(); }
             foreach (var ID in CurrentListOfClients)
             {
                 DisconnectClient(ID);
@@ -119,12 +129,16 @@ namespace Tordenia.Comm.TCP
         public void SendPacket(ushort clientID, PacketType packetToSend)
         {
 
-            if (!Clients.ContainsKey(clientID))
+            NetworkStream stream;
+            lock (Clients)
             {
-                return;
-            }
+                if (!Clients.ContainsKey(clientID))
+                {
+                    return;
+                }
 
-            NetworkStream stream = Clients[clientID].Stream;
+                stream = Clients[clientID].Stream;
+            }
             byte[] buffer = packetToSend.RawPacket;
             stream.Write(buffer, 0, buffer.Length);
         }
@@ -141,7 +155,9 @@ namespace Tordenia.Comm.TCP
 
             while (count != 1030)
             {
-                count += toReadFrom.Read(buffer, count, (1030 - count));
+                int read = toReadFrom.Read(buffer, count, (1030 - count));
+                if (read == 0) throw new System.IO.EndOfStreamException();
+                count += read;
             }
 
             PacketType packet = new PacketType();
@@ -167,7 +183,8 @@ namespace Tordenia.Comm.TCP
         /// <returns>The packet recieved</returns>
         public PacketType GetPacket(ushort clientID)
         {
-            var stream = Clients[clientID].Stream;
+            NetworkStream stream;
+            lock (Clients) { stream = Clients[clientID].Stream; }
 
             var response = GetPacket(stream);
 
