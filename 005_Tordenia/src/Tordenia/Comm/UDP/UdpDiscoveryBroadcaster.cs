@@ -50,6 +50,7 @@ namespace Tordenia.Comm.UDP
     {
       // Runs in the background, and the task is not kept, so exceptions in the loop are not seen
       // by the caller.
+      Running = true;
       Task.Run( () => ActuallyStartBroadcasting(TokenSource.Token) );
     }
 
@@ -68,6 +69,8 @@ namespace Tordenia.Comm.UDP
       broadCastPacket.Init(0, null, 0);
       broadCastPacket.Write(IP);
 
+      try
+      {
       while (!token.IsCancellationRequested)
       {
         SendPacket(broadCastPacket);
@@ -75,8 +78,11 @@ namespace Tordenia.Comm.UDP
         // client is disposed.
         await Task.Delay(3000);
       }
-
-      Server.Dispose();
+      }
+      finally
+      {
+        Server.Dispose();
+      }
     }
 
     public void StopBroadcasting()
