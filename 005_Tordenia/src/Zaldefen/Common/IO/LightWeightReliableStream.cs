@@ -88,7 +88,10 @@ namespace Zaldefen.Common.IO
                     var bytes_read = 0;
                     do
                     {
-                        bytes_read += BaseStream.Read(header_buffer, bytes_read, header_buffer.Length - bytes_read);
+                        var n = BaseStream.Read(header_buffer, bytes_read, header_buffer.Length - bytes_read);
+                        if (n == 0)
+                            throw new EndOfStreamException();
+                        bytes_read += n;
                     } while (bytes_read < header_buffer.Length);
 
                     ushort checksum = BitConverter.ToUInt16(header_buffer, 0);
@@ -100,7 +103,10 @@ namespace Zaldefen.Common.IO
                     int total = 0;
                     while (total < length)
                     {
-                        total += BaseStream.Read(buffer, total, buffer.Length - total);
+                        var read = BaseStream.Read(buffer, total, buffer.Length - total);
+                        if (read == 0)
+                            throw new EndOfStreamException();
+                        total += read;
                     }
 
                     //TRUST THE DATA, ENQUEUE IT, AND RETURN SUCCESS
@@ -214,6 +220,8 @@ namespace Zaldefen.Common.IO
                         break;
                 }
             }
+
+            throw new IOException("[ LightweightReliableStream.Write ]> Failure to write data...");
         }
 
         public override void Flush()
@@ -236,15 +244,16 @@ namespace Zaldefen.Common.IO
 
         public override int Read(byte[] buffer, int offset, int count)
         {
-            while (extra_buffer.Count < count)
+            while (count > 0 && extra_buffer.Count == 0)
             {
                 //assume that we need to read in
                 ReadInData();
             }
 
-            Dequeue(buffer, offset, count);
+            int available = System.Math.Min(count, extra_buffer.Count);
+            Dequeue(buffer, offset, available);
 
-            return count;
+            return available;
         }
 
         public ushort ComputeChecksumFromByteArray(byte[] bytes, int offset, int count)
