@@ -49,7 +49,7 @@ namespace Zaldefen.Common.IO
             io_mutex.WaitOne();
             try
             {
-                int retries = 3;
+                int retries = System.Math.Max(maxRetries, 0);
                 for (int i = 0; i < retries + 1; ++i)
                 {
                     ISipcResponse resp = null;
@@ -61,7 +61,8 @@ namespace Zaldefen.Common.IO
             }
             catch (Exception)
             {
-
+                OnStatusConnectioStatusChange?.Invoke(this, false);
+                throw;
             }
             finally
             {
@@ -138,7 +139,7 @@ namespace Zaldefen.Common.IO
             public TimeSpan AcknowledgeTimeout { get; set; }
             public TimeSpan Timeout { get; set; }
 
-            public int MaxRetries { get; set; }
+            public int MaxRetries { get; set; } = 3;
 
             public TimeSpan Delay { get; set; } = TimeSpan.Zero;
 
