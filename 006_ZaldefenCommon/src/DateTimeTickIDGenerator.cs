@@ -7,11 +7,23 @@ namespace Zaldefen.Common
     /// </summary>
 	public class DateTimeTickIDGenerator : IUniqueIDGenerator
 	{
+		private static readonly object _idLock = new object();
+		private static long _lastID;
+
 		public long GetUnqiueID()
 		{
-			// One tick is 100 nanoseconds of local time, so two calls within the same tick return
-			// the same value, and a clock change can move the result backwards.
-			return DateTime.Now.Ticks;
+			// One tick is 100 nanoseconds of local time; if a call lands in the same tick as the last one,
+			// or the clock has moved backwards, the result is the last issued value plus one.
+			lock (_idLock)
+			{
+				long id = DateTime.Now.Ticks;
+				if (id <= _lastID)
+				{
+					id = _lastID + 1;
+				}
+				_lastID = id;
+				return id;
+			}
 		}
 	}
 }
