@@ -36,10 +36,12 @@ namespace Zaldefen.Common.IO
                 aes.BlockSize = 128;
                 aes.Key = this.Key;
                 aes.IV = this.IV;
+                aes.Padding = PaddingMode.None;
 
+                using (var source = new MemoryStream((byte[])buffer.Clone(), offset, count, false))
                 using (var stream = new MemoryStream(buffer, offset, count, true))
-                using (var transform = aes.CreateEncryptor())
-                using (var cStream = new CryptoStream(stream, transform, CryptoStreamMode.Read))
+                using (var transform = aes.CreateDecryptor())
+                using (var cStream = new CryptoStream(source, transform, CryptoStreamMode.Read))
                 {
                     int b = -1;
                     while ((b = cStream.ReadByte()) != -1)
@@ -60,13 +62,15 @@ namespace Zaldefen.Common.IO
                 rijn.BlockSize = 128;
                 rijn.Key = this.Key;
                 rijn.IV = this.IV;
+                rijn.Padding = PaddingMode.None;
 
+                using (var source = new MemoryStream((byte[])buffer.Clone(), offset, count, false))
                 using (var stream = new MemoryStream(buffer, offset, count, true))
                 using (var transform = rijn.CreateEncryptor())
                 using (var cStream = new CryptoStream(stream, transform, CryptoStreamMode.Write))
                 {
                     int b = -1;
-                    while ((b = stream.ReadByte()) != -1)
+                    while ((b = source.ReadByte()) != -1)
                     {
                         cStream.WriteByte((byte)b);
                     }
