@@ -13,15 +13,27 @@ namespace Zaldefen.Common.IO
             BaseStream = stream;
         }
 
+        private void ReadFully(byte[] buffer, int count)
+        {
+            int offset = 0;
+            while (offset < count)
+            {
+                int read = BaseStream.Read(buffer, offset, count - offset);
+                if (read == 0)
+                    break;
+                offset += read;
+            }
+        }
+
         public byte[] Read()
         {
             var sizeBuffer = new byte[4];
 
-            BaseStream.Read(sizeBuffer, 0, sizeBuffer.Length);
+            ReadFully(sizeBuffer, sizeBuffer.Length);
             int size = BitConverter.ToInt32(sizeBuffer, 0);
 
             byte[] compressedBytes = new byte[size];
-            BaseStream.Read(compressedBytes, 0, size);
+            ReadFully(compressedBytes, size);
 
             using (var resultStream = new MemoryStream())
             using (var stream = new MemoryStream(compressedBytes))
