@@ -18,8 +18,8 @@ namespace Zaldefen.Common.IO
         {
            using(var provider = new DesCryptographyProvider())
             {
-                var bufferToWrite = provider.Encrypt(buffer).ToArray();
-                BaseStream.Write(bufferToWrite, offset, bufferToWrite.Length);
+                var bufferToWrite = provider.Encrypt(buffer.Skip(offset).Take(count).ToArray()).ToArray();
+                BaseStream.Write(bufferToWrite, 0, bufferToWrite.Length);
             }            
         }
 
@@ -29,8 +29,9 @@ namespace Zaldefen.Common.IO
             {
                 var toRead = ReadAllBytes(BaseStream);
                 var encryptedBuffer = provider.Decrypt(toRead).ToArray();
-                Buffer.BlockCopy(encryptedBuffer, offset, buffer, 0, count);
-                return count;
+                var copied = Math.Min(count, encryptedBuffer.Length);
+                Buffer.BlockCopy(encryptedBuffer, 0, buffer, offset, copied);
+                return copied;
             }
         }
 
