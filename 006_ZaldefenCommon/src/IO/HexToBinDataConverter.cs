@@ -56,6 +56,10 @@ namespace Zaldefen.Common.IO
             }
 
             int rec = 0;
+            long oStart = oStream.CanSeek ? oStream.Position : 0;
+            long baseAddr = 0;
+            long origin = -1;
+            long written = 0;
             while (true)
             {
                 int tIN;
@@ -97,7 +101,26 @@ namespace Zaldefen.Common.IO
                 {
                     case 0x00:
                     {
+                        long addr = baseAddr + ((record[1] << 8) | record[2]);
+                        if (origin < 0)
+                        {
+                            origin = addr;
+                        }
+                        long offset = addr - origin;
+                        if (offset < 0 || (!oStream.CanSeek && offset < written))
+                        {
+                            throw new IOException($"Record {rec} address out of order");
+                        }
+                        if (oStream.CanSeek)
+                        {
+                            oStream.Position = oStart + offset;
+                        }
+                        else if (offset > written)
+                        {
+                            oStream.Write(new byte[offset - written], 0, (int)(offset - written));
+                        }
                         oStream.Write(record, 4, (int)size);
+                        written = offset + size;
                         break;
                     }
                     case 0x01:
@@ -105,8 +128,16 @@ namespace Zaldefen.Common.IO
                         return;
                     }
                     case 0x02:
-                    case 0x03:
+                    {
+                        baseAddr = (long)((record[4] << 8) | record[5]) << 4;
+                        break;
+                    }
                     case 0x04:
+                    {
+                        baseAddr = (long)((record[4] << 8) | record[5]) << 16;
+                        break;
+                    }
+                    case 0x03:
                     case 0x05:
                     {
                         break;
