@@ -14,7 +14,7 @@ namespace Zaldefen.Common.IO
         {
 
             buffer = null;
-            var exists = Path.GetDirectoryName(path);
+            var exists = Path.GetDirectoryName(Path.GetFullPath(path));
             if (!Directory.Exists(exists))
             {
                 Directory.CreateDirectory(exists);
@@ -46,7 +46,7 @@ namespace Zaldefen.Common.IO
         {
             buffer = default(T);
 
-            var exists = Path.GetDirectoryName(path);
+            var exists = Path.GetDirectoryName(Path.GetFullPath(path));
             if (!Directory.Exists(exists))
             {
                 Directory.CreateDirectory(exists);
@@ -78,7 +78,7 @@ namespace Zaldefen.Common.IO
         {
             try
             {
-                var exists = Path.GetDirectoryName(path);
+                var exists = Path.GetDirectoryName(Path.GetFullPath(path));
                 if(!File.Exists(exists))
                 {
                     Directory.CreateDirectory(exists);
@@ -96,7 +96,7 @@ namespace Zaldefen.Common.IO
         {
             try
             {
-                var exists = Path.GetDirectoryName(path);
+                var exists = Path.GetDirectoryName(Path.GetFullPath(path));
                 if (!File.Exists(exists))
                 {
                     Directory.CreateDirectory(exists);
