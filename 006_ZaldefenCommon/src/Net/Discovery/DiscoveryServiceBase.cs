@@ -6,7 +6,7 @@ public abstract class DiscoveryServiceBase<T> : IDeviceSearchProvider<T>
   where T : DeviceAdvertisement
 {
   private readonly HashSet<T> devices = new HashSet<T>();
-  public IReadOnlyCollection<T> Devices => devices;
+  public IReadOnlyCollection<T> Devices { get { lock (devices) { return new List<T>(devices); } } }
   public event EventHandler<T> NewDeviceDiscovered;
 
   public IReadOnlyList<byte> MagicNumber { get; }
