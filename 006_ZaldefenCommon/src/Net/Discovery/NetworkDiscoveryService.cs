@@ -16,6 +16,7 @@ public class NetworkDiscoveryService : DiscoveryServiceBase<NetworkDeviceAdverti
 
   public override void StartSearch()
   {
+    search = true;
     Task.Run(Run);
   }
 
