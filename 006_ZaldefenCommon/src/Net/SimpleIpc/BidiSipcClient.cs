@@ -116,7 +116,7 @@ public class BidiSipcClient : IDisposable
 
         public BidiSipcClient.Builder WithoutRetryWaitTimer()
         {
-            return WithRetryWaitTimer(Timeout.InfiniteTimeSpan);
+            return WithRetryWaitTimer(TimeSpan.Zero);
         }
 
         public BidiSipcClient.Builder WithMaxRetries(int retries)
@@ -605,9 +605,8 @@ public class BidiSipcClient : IDisposable
 
                             if (rspAck == null)
                             {
-                                // The client-wide acknowledgement timeout is reported here, not
-                                // the ackTimeout value that was passed in.
-                                throw new SipcRequestTimeoutException(method, tag, AcknowledgeTimeout, false, attempts + 1, maxRetries + 1);
+                                // The ackTimeout value that was passed in is reported here.
+                                throw new SipcRequestTimeoutException(method, tag, ackTimeout, false, attempts + 1, maxRetries + 1);
                             }
 
                             if (rspAck.Code != 0)
