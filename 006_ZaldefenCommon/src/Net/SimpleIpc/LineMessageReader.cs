@@ -30,7 +30,7 @@ public class LineMessageReader : IDisposable
 
   public LineMessageReader(Stream stream, Encoding encoding)
   {
-    if (!stream.CanWrite)
+    if (!stream.CanRead)
       throw new ArgumentException("Stream must be readable.");
     iStream = new BinaryReader(stream, encoding);
     this.encoding = encoding;
@@ -99,7 +99,7 @@ public class LineMessageReader : IDisposable
 
   private ISipcRequest ParseRequest(string startLine)
   {
-    string method = startLine.Substring(startLine.IndexOf(COMMAND_START) + COMMAND_START.Length);
+    string method = startLine.Substring(RequestSignal.Length + 1);
     SipcRequest req = new SipcRequest();
     req.Method = method;
     ParseMessageBody<SipcRequest, ISipcRequest>(req);
@@ -109,7 +109,7 @@ public class LineMessageReader : IDisposable
 
   private ISipcResponse ParseResponse(string startLine)
   {
-    string code = startLine.Substring(startLine.IndexOf(RSPCODE_START) + RSPCODE_START.Length);
+    string code = startLine.Substring(ResponseSignal.Length + 1);
     SipcResponse rsp = new SipcResponse();
     rsp.Code = int.Parse(code.Trim());
     ParseMessageBody<SipcResponse, ISipcResponse>(rsp);
@@ -119,7 +119,7 @@ public class LineMessageReader : IDisposable
 
   private ISipcResponse ParseAcknowledge(string startLine)
   {
-    string code = startLine.Substring(startLine.IndexOf(ACKCODE_START) + ACKCODE_START.Length);
+    string code = startLine.Substring(AcknowledgeSignal.Length + 1);
     SipcResponse rsp = new SipcResponse();
     rsp.Code = int.Parse(code.Trim());
     ParseMessageBody<SipcResponse, ISipcResponse>(rsp);
