@@ -49,11 +49,13 @@ internal class SipcListener : IDisposable
 
   public void Stop()
   {
+    Thread oldThread;
     lock (this)
     {
       if (!IsRunning)
         return; // wasn't running anyway
       keepAlive = false;
+      oldThread = runThread;
       if (runThread != null)
       {
         reader.Close();
@@ -61,6 +63,8 @@ internal class SipcListener : IDisposable
       }
       NotifyRunningStatusChanged();
     }
+    if (oldThread != null && oldThread != Thread.CurrentThread)
+      oldThread.Join();
   }
 
   private void Run()
@@ -76,7 +80,10 @@ internal class SipcListener : IDisposable
       catch (Exception ex)
       {
         if (keepAlive)
+        {
           AsyncReadError?.Invoke(this, ex);
+          Stop();
+        }
         continue;
       }
       try
@@ -100,7 +107,19 @@ internal class SipcListener : IDisposable
   {
     string tag = req.Tag;
     if (req.Tag != null)
-      writer.WriteAcknowledge(0, tag);
+    {
+      try
+      {
+        writer.WriteAcknowledge(0, tag);
+      }
+      catch (Exception ex)
+      {
+        Trace.TraceWarning($"{ex.GetType()}:  {ex.Message}", "SipcListener");
+        AsyncReadError?.Invoke(this, ex);
+        Stop();
+        return;
+      }
+    }
 
     ISipcResponse response;
     ISipcHandler handler = router.GetHandlerForMethod(req.Method);
