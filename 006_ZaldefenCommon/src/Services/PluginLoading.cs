@@ -68,23 +68,24 @@ public class PluginLoaderBase<T> : IPluginLoader<T>, IReadOnlyDictionary<Guid, T
     {
         if (!source.Exists) //exit if this directory doesn't exist
             return;
-        var loadContext = new PluginLoadContext(source.FullName);
         foreach (var source1 in source.GetFiles("*.dll", SearchOption.AllDirectories))
+        {
+            var loadContext = new PluginLoadContext(source1.FullName);
             ScanAssembly(loadContext, source1);
+        }
     }
 
     protected void ScanAssembly(FileInfo dll)
     {
-        var loadContext = new PluginLoadContext(dll.Directory!.FullName);
+        var loadContext = new PluginLoadContext(dll.FullName);
         ScanAssembly(loadContext, dll);
     }
 
     protected void ScanAssembly(string dirName, IEnumerable<FileInfo> dlls)
     {
-        var loadContext = new PluginLoadContext(dirName);
         foreach (FileInfo dll in dlls)
         {
-            ScanAssembly(loadContext, dll);
+            ScanAssembly(dll);
         }
     }
 
