@@ -27,17 +27,24 @@ public class AsyncStateMachineBase<ContextType> : StateMachineBase<ContextType>
         Run = true;
         if (CurrentState == null)
             throw new Exception("The Starting State was null!");
+        var token = Token;
         StateMachineTask = Task.Run(() =>
         {
             CurrentState.OnEnter(Context);
-            while (Run && !Token.IsCancellationRequested)
+            while (Run && !token.IsCancellationRequested)
             {
                 SwapStateMutex.WaitOne();
-                CurrentState.OnUpdate(Context);
-                SwapStateMutex.ReleaseMutex();
+                try
+                {
+                    CurrentState.OnUpdate(Context);
+                }
+                finally
+                {
+                    SwapStateMutex.ReleaseMutex();
+                }
                 Thread.Sleep(UpdateDeltaTimeMS);
             }
-        }, Token);
+        }, token);
 
         return StateMachineTask;
     }
@@ -74,6 +81,8 @@ public class AsyncStateMachineBase<ContextType> : StateMachineBase<ContextType>
         ForceStop();
         Reset();
 
+        Source = new();
+        Token = Source.Token;
         StartStateMachine();
     }
 }
