@@ -92,7 +92,9 @@ namespace Zaldefen.Common.Util
                 // assigned to the destination type. Everything else is left as it was without any
                 // error.
                 if (!prop.DeclaringType.IsAssignableFrom(baseBuilderType) &&
+                    prop.CanRead && prop.GetIndexParameters().Length == 0 &&
                     destProps.TryGetValue(prop.Name, out var target) &&
+                    target.CanWrite && target.GetIndexParameters().Length == 0 &&
                     target.PropertyType.IsAssignableFrom(prop.PropertyType))
                 {
                     target.SetValue(to, prop.GetValue(from));
