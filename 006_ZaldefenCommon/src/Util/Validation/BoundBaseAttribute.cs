@@ -54,6 +54,8 @@ public sealed class GreaterThanPropertyAttribute : ValidationAttribute
     protected override ValidationResult
         IsValid(object value, ValidationContext validationContext)
     {
+        if (value == null)
+            return ValidationResult.Success;
         var instance = validationContext.ObjectInstance;
         var type = instance.GetType();
         var otherValue = type.GetProperty(PropertyName).GetValue(instance);
@@ -86,7 +88,7 @@ internal class MaximumAttribute : BoundBaseAttribute
     private MaximumAttribute(Type operandType, IComparable value, int maxVal, bool inclusive) : base(operandType,
         ValidationResources.GreaterThanAttribute_ValidationError)
     {
-        Value = value;
+        Value = (IComparable)Convert(value)!;
         Inclusive = inclusive;
         MaxValue = maxVal;
     }
@@ -122,8 +124,6 @@ internal class MaximumAttribute : BoundBaseAttribute
         }
         catch (OverflowException)
         {
-            ErrorMessage = "FAILED";
-            FormatErrorMessage("FAILED");
             return false;
         }
 
@@ -153,7 +153,7 @@ public class MinimumAttribute : BoundBaseAttribute
     private MinimumAttribute(Type operandType, IComparable value, bool inclusive) : base(operandType,
         ValidationResources.GreaterThanAttribute_ValidationError)
     {
-        Value = value;
+        Value = (IComparable)Convert(value)!;
         Inclusive = inclusive;
     }
 
