@@ -40,6 +40,11 @@ namespace Zaldefen.Common.Util
         /// </summary>
         private readonly EventWaitHandle waitHandle = new AutoResetEvent(false);
 
+        /// <summary>
+        /// True while a timer loop exists, guarded by the waitHandle lock.
+        /// </summary>
+        private bool loopActive = false;
+
         public Watchdog(int milliseconds, bool stopOnTrigger) : this(TimeSpan.FromMilliseconds(milliseconds), stopOnTrigger) { }
         /// <summary>
         /// Constructs a watchdog timer. Starting a watchdog will start its internal timer.
@@ -68,6 +73,8 @@ namespace Zaldefen.Common.Util
             {
                 if (IsRunning) { return; }
                 IsRunning = true;
+                if (loopActive) { return; }
+                loopActive = true;
             }
             // The loop runs on a thread-pool thread. The timeout event is raised from that thread.
             Task.Run(Run);
@@ -84,7 +91,7 @@ namespace Zaldefen.Common.Util
                 IsRunning = false;
             }
             // Wakes the loop so it sees IsRunning as false and exits. A Start within that window
-            // may leave two loops running.
+            // keeps the same loop running.
             waitHandle.Set();
         }
 
@@ -101,15 +108,26 @@ namespace Zaldefen.Common.Util
         public event EventHandler? WatchdogTimeout;
         private void Run()
         {
-            while (IsRunning)
+            while (true)
             {
+                lock (waitHandle)
+                {
+                    if (!IsRunning)
+                    {
+                        loopActive = false;
+                        if (disposedValue) { waitHandle.Dispose(); }
+                        return;
+                    }
+                }
                 // Any Set, whether from Tickle or Stop, restarts the full timeout.
                 if (!waitHandle.WaitOne(Timeout))
                 {
                     WatchdogTimeout?.Invoke(this, EventArgs.Empty);
-                    // After firing, the watchdog always stops, whatever the StopOnTrigger value.
-                    IsRunning = false;
-                    return;
+                    // After firing, the watchdog stops only when StopOnTrigger is set.
+                    if (StopOnTrigger)
+                    {
+                        lock (waitHandle) { IsRunning = false; }
+                    }
                 }
             }
         }
@@ -121,8 +139,19 @@ namespace Zaldefen.Common.Util
         {
             if (!disposedValue)
             {
-                // Only marks the object as disposed. The wait handle is not released and a running
-                // loop is not stopped.
+                // Stops a running loop; the wait handle is released here, or by the loop as it exits.
+                if (disposing)
+                {
+                    bool disposeNow;
+                    lock (waitHandle)
+                    {
+                        IsRunning = false;
+                        disposedValue = true;
+                        disposeNow = !loopActive;
+                        if (!disposeNow) { waitHandle.Set(); }
+                    }
+                    if (disposeNow) { waitHandle.Dispose(); }
+                }
                 disposedValue = true;
             }
         }
