@@ -62,8 +62,9 @@ namespace Tordenia.Vsw.Command
       this.RawBytes = response.ToList();
 
       var buffer = response.ToList();
-      if (buffer.Count < 3)
+      if (buffer.Count < 5)
       {
+        this.HasError = true;
         return;
       }
 
@@ -71,7 +72,7 @@ namespace Tordenia.Vsw.Command
       if (buffer[ACK_CMD_INDEX] == (byte)Commands.Get_Status)
       {
         byte status = buffer[STATUS_GET_STATUS_INDEX];
-        this.INACTIVE = (status & (0 << 0)) != 0;
+        this.INACTIVE = status == (byte)MeterStatus.Inactive;
         this.ACTIVE = (status & (1 << 0)) != 0;
         this.INSOCKET = (status & (1 << 1)) != 0;
         this.ABORT = (status & (1 << 4)) != 0;
@@ -90,7 +91,8 @@ namespace Tordenia.Vsw.Command
         var index = DATA_START_INDEX;
         var buf = buffer[DATA_START_INDEX];
         var dataList = new List<byte>();
-        while (buf != FOOTER)
+        var end = buffer.LastIndexOf(FOOTER);
+        while (index < end)
         {
           dataList.Add(buf);
           index++;
