@@ -14,7 +14,7 @@ namespace Tordenia.Vsw.Configuration
       }
       catch
       {
-
+        throw;
       }
     }
     public static string ToJson(object toConvert, bool humanReadable = true)
