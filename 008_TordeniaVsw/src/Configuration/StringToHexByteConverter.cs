@@ -11,7 +11,7 @@ namespace Tordenia.Vsw.Configuration
       byte[] bytes = new byte[len / 2];
       for (int i = 0; i < len; i += 2)
       {
-        bytes[i / 2] = Convert.ToByte(hexString.Substring(i, 2), bitCount);
+        bytes[i / 2] = Convert.ToByte(hexString.Substring(i, 2), 16);
       }
       return bytes;
     }
