@@ -71,8 +71,6 @@ namespace ObveDex.Data.MsSql.Management
             {
                 string TableName = r["TABLE_NAME"].ToString();
                 Console.WriteLine("Loading table: " + TableName);
-                // GetDataTable swallows errors, so a table that fails to load is added empty with
-                // no columns.
                 var nextTable = GetDataTable(connectionString, TableName);
                 nextTable.TableName = TableName;
                 RTN.Tables.Add(nextTable);
@@ -111,6 +109,7 @@ namespace ObveDex.Data.MsSql.Management
                 catch (Exception ex)
                 {
                     Console.WriteLine("An error occurred: " + ex.Message);
+                    throw;
                 }
             }
 
@@ -142,6 +141,7 @@ namespace ObveDex.Data.MsSql.Management
                 catch (Exception ex)
                 {
                     Console.WriteLine("An error occurred: " + ex.Message);
+                    throw;
                 }
             }
 
@@ -165,6 +165,8 @@ namespace ObveDex.Data.MsSql.Management
             // Disable the constraints
             ToggleKeyRules(connectionString, true);
 
+            try
+            {
             using (SqlConnection connection = new SqlConnection(connectionString))
             {
                 connection.Open();
@@ -180,7 +182,7 @@ namespace ObveDex.Data.MsSql.Management
                         // and DELETE commands. INSERT works without one.
                         new SqlCommandBuilder(adapter); // Auto generate UPDATE, INSERT and DELETE commands
 
-                        foreach (DataRow row in table.Rows)
+                        foreach (DataRow row in table.Select())
                         {
                             if (row.RowState == DataRowState.Added)
                             {
@@ -206,9 +208,12 @@ namespace ObveDex.Data.MsSql.Management
 
 
             }
-
+            }
+            finally
+            {
             // Re-enable the constraints
             ToggleKeyRules(connectionString, false);
+            }
         }
 
         private static string QuoteTableName(string table_name)
