@@ -23,11 +23,10 @@ namespace ObveDex.Data.MsSql.Services
         }
 
         /// <summary>
-        /// This reads the hard-coded builder rather than the stored settings, so it never reflects
-        /// SetServer or SetDatabase.
+        /// This reads the stored data source, so it reflects SetServer.
         /// </summary>
         public static string CurrentServerName {
-            get => GetDefaultConnStringBuilder().DataSource;
+            get => DataSource;
         }
 
         /// <summary>
