@@ -49,7 +49,7 @@ namespace ObveDex.Data.MsSql.Services
 
             //* We unfortunately can't change the InitialCatalog (aka Database Name, aka Catalog Name)
             //* without completely creating a new context with the updated connection string..
-            sqlBuilder.InitialCatalog = Database;
+            sqlBuilder.InitialCatalog = Database ?? "";
             // Multiple active result sets let several readers stay open on one connection at the
             // same time.
             sqlBuilder.MultipleActiveResultSets = true;
