@@ -19,9 +19,6 @@ namespace ObveDex.Data.MsSql.Services
             try
             {
                 SqlConnectionStringBuilder tmp = DbConnStringService.GetDefaultConnStringBuilder();
-                tmp.IntegratedSecurity = false;
-                tmp.Password = "<password>";
-                tmp.UserID = "sa";
 
                 // The new context is never null here, so the fallback to the default connection
                 // string that follows does not run.
@@ -39,7 +36,7 @@ namespace ObveDex.Data.MsSql.Services
                         return (IEnumerable<object>) setProp.GetValue (ctx);
                 }
             }
-            catch (Exception) { }
+            catch (InvalidOperationException) { }
             return null;
         }
 
@@ -77,6 +74,8 @@ namespace ObveDex.Data.MsSql.Services
         public object Retrieve (string table, long id)
         {
             IEnumerable<object> potenialSetForTable = Retrieve (table);
+            if (potenialSetForTable == null)
+                throw new Exception ("ERROR: Table Does not Exist!");
             Type tableType = potenialSetForTable.ToList ()[0].GetType();
 
             PropertyInfo prop = tableType.GetProperty ("Id");
