@@ -95,8 +95,9 @@ namespace Tordenia.LegacyCommission.Serial
             Thread.Sleep(1000);
 
             var toCheck = this.CMD_Handler.ReadStatus();
-            // ReadStatus may return null here, and then it replaces _status.
-            this.Set_Inner_Status(toCheck);
+            // ReadStatus may return null here, and then the status just applied is kept, so the
+            // DHCP and copy-to-flash toggles stay in step with the device.
+            this.Set_Inner_Status(toCheck ?? stat);
 
             this.CMD_Handler.OnSerialRetrieved += OnSerialRetrievedCallback;
         }
