@@ -23,15 +23,15 @@ namespace Zaldefen.Mvvm.Services.Dialog
         /// <returns> Dispose handle</returns>
         public virtual IDisposable ShowTemporaryDialog(string message, string title)
         {
-            using NonInteractiveDialogViewModel dlg = new NonInteractiveDialogViewModel()
+            NonInteractiveDialogViewModel dlg = new NonInteractiveDialogViewModel()
             {
                 Title = title
             };
             // The message becomes the single body line.
             dlg.Lines.Add(message);
-            // The handle returned here closes the view model; the using block disposes it when
-            // this method returns, while it may still be shown.
-            return ShowTemporaryDialog(dlg);
+            // The handle returned here closes the view model and then disposes it.
+            IDisposable handle = ShowTemporaryDialog(dlg);
+            return new DisposeHandle(() => { handle.Dispose(); dlg.Dispose(); });
 
         }
 
@@ -216,7 +216,7 @@ namespace Zaldefen.Mvvm.Services.Dialog
                 dialogVm.Lines.Add(line);
             }
             // Subscribe before showing so a close raised during ShowDialog is not missed.
-            dialogVm.RequestClose += (_, _) => block.Set();
+            dialogVm.RequestClose += (_, _) => { try { block.Set(); } catch (ObjectDisposedException) { } };
             // autoDispose is true here, so the concrete service may close the view on
             // RequestClose.
             await ShowDialog(dialogVm, true);
@@ -246,7 +246,7 @@ namespace Zaldefen.Mvvm.Services.Dialog
             {
                 // If subscribing throws, the event is never set and the wait below does not
                 // return.
-                vm.RequestClose += (_, _) => block.Set();
+                vm.RequestClose += (_, _) => { try { block.Set(); } catch (ObjectDisposedException) { } };
             }
             catch (Exception )
             {
