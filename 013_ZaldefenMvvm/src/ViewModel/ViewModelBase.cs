@@ -331,6 +331,7 @@ namespace Zaldefen.Mvvm.ViewModel
                 {
                     //Properly dispose of instance ressources
                     disposables.Dispose();
+                    busyCounterMonitor.Dispose();
                     // The registries are cleared after the janitor runs, so disposables released
                     // there may still raise notifications that reach the commands.
                     commandDependencies.Clear();
