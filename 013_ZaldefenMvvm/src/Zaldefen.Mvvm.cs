@@ -301,7 +301,7 @@ namespace Zaldefen.Mvvm.ViewModel
             // "Increment" moves the selected item one place toward index 0, so it is disabled on
             // the first item. "Decrement" moves it toward the end, so it is disabled on the last.
             incrementCommand = new RelayCommand(IncrementSelection, () => SelectedIndex > 0 && CanReorder);
-            decrementCommand = new RelayCommand(DecrementSelection, () => SelectedIndex < (Count - 1) && CanReorder);
+            decrementCommand = new RelayCommand(DecrementSelection, () => SelectedIndex >= 0 && SelectedIndex < (Count - 1) && CanReorder);
         }
         public ItemSelectViewModel(params T[] values) : this()
         {
