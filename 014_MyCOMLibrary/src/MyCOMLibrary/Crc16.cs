@@ -27,7 +27,7 @@ namespace MyCOMLibrary
 			{
 				stringRep += $" {(ushort)currVal}, ";
             }
-			return ComputeChecksumFromByteArray(BitConverter.GetBytes(firstVal));
+			return ComputeChecksumFromByteArray(arr.SelectMany(v => BitConverter.GetBytes((ushort)v)).ToArray());
 		}
 
 		public object ComputeChecksumFromString(ref Object toCheck)
