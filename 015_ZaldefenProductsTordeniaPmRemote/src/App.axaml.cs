@@ -116,6 +116,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote
                 {
                     Trace.TraceError(ex.ToString());
                     desktop?.Shutdown();
+
+                    base.OnFrameworkInitializationCompleted();
+                    return;
                 }
             }
 
