@@ -31,8 +31,10 @@ public class CtAccuracyParallellogram : AccuracyParallelogram<CtAccuracyClass>
 
         CustomOuterBounds.Points.Clear();
         CustomInnerBounds.Points.Clear();
-        // The variables are scaled in place, so when both shapes are shown the axis ranges below
-        // follow the scaled limits.
+        // The variables are scaled in place, so the axis ranges below use the larger of the
+        // default and scaled limits among the shapes shown.
+        var rangeLoVariance = ShowDefaultParallelogram ? maxLoVariance : 0.0;
+        var rangePm = ShowDefaultParallelogram ? defaultPm : 0.0;
         if (ShowCustomParallelogram)
         {
             // apply user scale factor
@@ -41,17 +43,19 @@ public class CtAccuracyParallellogram : AccuracyParallelogram<CtAccuracyClass>
             defaultPm *= UserScaleFactor;
             DrawBounds(CustomOuterBounds, defaultPm, maxLoVariance);
             DrawBounds(CustomInnerBounds, defaultPm / 2, maxVariance);
+            rangeLoVariance = System.Math.Max(rangeLoVariance, maxLoVariance);
+            rangePm = System.Math.Max(rangePm, defaultPm);
         }
 
 
         if (ShowDefaultParallelogram || ShowCustomParallelogram)
         {
-            // Example: maxLoVariance 0.02 gives a vertical range of 0.97 to 1.03, centred on a
+            // Example: rangeLoVariance 0.02 gives a vertical range of 0.97 to 1.03, centred on a
             // ratio of 1.0.
-            VerticalAxis.Minimum = 1.0 - 1.5 * maxLoVariance;
-            VerticalAxis.Maximum = 1.0 + 1.5 * maxLoVariance;
-            HorizontalAxis.Minimum = -1.5 * defaultPm;
-            HorizontalAxis.Maximum = 1.5 * defaultPm;
+            VerticalAxis.Minimum = 1.0 - 1.5 * rangeLoVariance;
+            VerticalAxis.Maximum = 1.0 + 1.5 * rangeLoVariance;
+            HorizontalAxis.Minimum = -1.5 * rangePm;
+            HorizontalAxis.Maximum = 1.5 * rangePm;
         }
         else
         {
