@@ -148,6 +148,7 @@ public partial class HarmonicGraphViewModel : ViewModelBase, IGraphViewModel
                 IsPanEnabled = false,
                 IsZoomEnabled = false,
                 Key = PAXIS,
+                LabelFormatter = x => (x * 100).ToString("0.##"),
                 IsAxisVisible = false,
                 Unit = "%",
             };
@@ -521,9 +522,9 @@ public partial class HarmonicGraphViewModel : ViewModelBase, IGraphViewModel
         phaseGraph3.SetVoltages("Vc", 200, volts1thd);
         phaseGraph3.SetCurrents("Ic", 20, amps1thd);
 
-        // This redraws only if the view was not already absolute, because SetViewMode returns
-        // early on an unchanged mode.
-        SetAbsoluteMode();
+        // Forcing the switch sets absolute mode and redraws even when the view is already
+        // absolute.
+        SetViewMode(HarmonicMode.Absolute, true);
     }
 
     /// <summary>
