@@ -2,9 +2,8 @@
  * Builds the accuracy parallelogram for voltage transformer classes. The largest variance among
  * the given classes sets the shape's height around a ratio of 1, and that variance times
  * PHASE_ERROR sets its horizontal half-width. A default shape, and a custom one whose height is
- * widened by UserScaleFactor, are each drawn only when their flag is on. The axes are then fitted
- * to the custom shape if it is shown, otherwise to the default, or left to auto-range when neither
- * is shown.
+ * scaled in height by UserScaleFactor, are each drawn only when their flag is on. The axes are then
+ * fitted to the taller of the shapes shown, or left to auto-range when neither is shown.
  */
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +25,7 @@ public class PtAccuracyParallellogram : AccuracyParallelogram<PtAccuracyClass>
     {
         var maxVariance = accuracyClasses.Select(x => x.Variance).Max();
         var maxPm = PHASE_ERROR * maxVariance;
+        var rangeVariance = ShowDefaultParallelogram ? maxVariance : 0.0;
         InnerBounds.Points.Clear();
         if (ShowDefaultParallelogram)
         {
@@ -35,9 +35,11 @@ public class PtAccuracyParallellogram : AccuracyParallelogram<PtAccuracyClass>
         CustomInnerBounds.Points.Clear();
         if (ShowCustomParallelogram)
         {
-            // Only the vertical extent grows by UserScaleFactor; maxPm keeps the default width.
-            // The enlarged variance also sets the axis ranges below.
-            maxVariance += UserScaleFactor;
+            // Only the vertical extent is scaled by UserScaleFactor; maxPm keeps the default width.
+            // The axis ranges below use the larger of the default and scaled variance among the
+            // shapes shown.
+            maxVariance *= UserScaleFactor;
+            rangeVariance = System.Math.Max(rangeVariance, maxVariance);
 
             DrawBounds(CustomInnerBounds, maxPm, maxVariance);
         }
@@ -46,8 +48,8 @@ public class PtAccuracyParallellogram : AccuracyParallelogram<PtAccuracyClass>
         {
             // The axes span 1.5 times the shape: a variance of 0.01 gives a vertical range of
             // 0.985 to 1.015.
-            VerticalAxis.Minimum = (1 - (1.5 * maxVariance));
-            VerticalAxis.Maximum = (1 + (1.5 * maxVariance));
+            VerticalAxis.Minimum = (1 - (1.5 * rangeVariance));
+            VerticalAxis.Maximum = (1 + (1.5 * rangeVariance));
             HorizontalAxis.Minimum = -1.5 * maxPm;
             HorizontalAxis.Maximum = 1.5 * maxPm;
         }
