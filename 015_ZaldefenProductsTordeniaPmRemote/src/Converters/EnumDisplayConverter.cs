@@ -37,7 +37,7 @@ public class EnumDisplayConverter : IValueConverter
                     value = Enum.Parse<ObveDex.Model.Units.WireLength>(svalue);
                 }
                 // A member not listed below skips the switch and reaches the ToString fallback.
-                switch ((ObveDex.Model.Units.WireLength)value)
+                switch ((ObveDex.Model.Units.WireLength?)value)
                 {
                     case ObveDex.Model.Units.WireLength.Feet:
                         return Strings.Unit_Feet;
@@ -54,7 +54,7 @@ public class EnumDisplayConverter : IValueConverter
                 }
                 // The same lookup as above: "MM2" parses to the member and comes back as its
                 // localized label.
-                switch ((ObveDex.Model.Units.WireDiameter)value)
+                switch ((ObveDex.Model.Units.WireDiameter?)value)
                 {
                     case ObveDex.Model.Units.WireDiameter.AWG:
                         return Strings.Unit_AWG;
