@@ -1,6 +1,6 @@
 /*
  * Builds a context over a named in-memory database and seeds it with sample transformers and
- * meters each time an instance is constructed.
+ * meters when the first instance is constructed.
  */
 using Microsoft.EntityFrameworkCore;
 using ObveDex.Data.EfCore;
@@ -11,10 +11,19 @@ public sealed class DummyTestDb
     : TordeniaDbContext
 {
     static readonly DbContextOptions<TordeniaDbContext> options = new DbContextOptionsBuilder<TordeniaDbContext>().UseInMemoryDatabase("DummyTestDb").Options;
+    static readonly object seedLock = new();
+    static bool seeded;
 
     public DummyTestDb()
         : base(options)
     {
-        this.AddComponentData();
+        lock (seedLock)
+        {
+            if (!seeded)
+            {
+                this.AddComponentData();
+                seeded = true;
+            }
+        }
     }
 }
