@@ -313,6 +313,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.PowerMaster.Pm3302
             VaSystem = other.VaSystem;
             Var.Copy(other.Var);
             VarSystem = other.VarSystem;
+            I2h.Copy(other.I2h);
+            V2h.Copy(other.V2h);
+            I2hSystem = other.I2hSystem;
+            V2hSystem = other.V2hSystem;
+            Vthd.Copy(other.Vthd);
+            Ithd.Copy(other.Ithd);
+            Frequency.Copy(other.Frequency);
         }
 
         /// <summary>
