@@ -553,16 +553,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData
         public double? WSys_Phantom_LL { get; set; }
         [Index(122)]
         [JsonProperty]
-        public double? Wha_Phantom_LL => (Duration.TotalHours * Wa_Phantom_LL);
+        public double? Wha_Phantom_LL => (Duration_Phantom_LL.TotalHours * Wa_Phantom_LL);
         [Index(123)]
         [JsonProperty]
-        public double? Whb_Phantom_LL => (Duration.TotalHours * Wb_Phantom_LL);
+        public double? Whb_Phantom_LL => (Duration_Phantom_LL.TotalHours * Wb_Phantom_LL);
         [Index(124)]
         [JsonProperty]
-        public double? Whc_Phantom_LL => (Duration.TotalHours * Wc_Phantom_LL);
+        public double? Whc_Phantom_LL => (Duration_Phantom_LL.TotalHours * Wc_Phantom_LL);
         [Index(125)]
         [JsonProperty]
-        public double? WhSys_Phantom_LL => (Duration.TotalHours * WSys_Phantom_LL);
+        public double? WhSys_Phantom_LL => (Duration_Phantom_LL.TotalHours * WSys_Phantom_LL);
 
         [Index(126)]
         [JsonProperty]
@@ -578,16 +578,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData
         public double? VASys_Phantom_LL { get; set; }
         [Index(130)]
         [JsonProperty]
-        public double? VAha_Phantom_LL => (Duration.TotalHours * VAa_Phantom_LL);
+        public double? VAha_Phantom_LL => (Duration_Phantom_LL.TotalHours * VAa_Phantom_LL);
         [Index(131)]
         [JsonProperty]
-        public double? VAhb_Phantom_LL => (Duration.TotalHours * VAb_Phantom_LL);
+        public double? VAhb_Phantom_LL => (Duration_Phantom_LL.TotalHours * VAb_Phantom_LL);
         [Index(132)]
         [JsonProperty]
-        public double? VAhc_Phantom_LL => (Duration.TotalHours * VAc_Phantom_LL);
+        public double? VAhc_Phantom_LL => (Duration_Phantom_LL.TotalHours * VAc_Phantom_LL);
         [Index(133)]
         [JsonProperty]
-        public double? VAhSys_Phantom_LL => (Duration.TotalHours * VASys_Phantom_LL);
+        public double? VAhSys_Phantom_LL => (Duration_Phantom_LL.TotalHours * VASys_Phantom_LL);
 
         [Index(134)]
         [JsonProperty]
@@ -603,16 +603,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData
         public double? VARSys_Phantom_LL { get; set; }
         [Index(138)]
         [JsonProperty]
-        public double? VARha_Phantom_LL => (Duration.TotalHours * VARa_Phantom_LL);
+        public double? VARha_Phantom_LL => (Duration_Phantom_LL.TotalHours * VARa_Phantom_LL);
         [Index(139)]
         [JsonProperty]
-        public double? VARhb_Phantom_LL => (Duration.TotalHours * VARb_Phantom_LL);
+        public double? VARhb_Phantom_LL => (Duration_Phantom_LL.TotalHours * VARb_Phantom_LL);
         [Index(140)]
         [JsonProperty]
-        public double? VARhc_Phantom_LL => (Duration.TotalHours * VARc_Phantom_LL);
+        public double? VARhc_Phantom_LL => (Duration_Phantom_LL.TotalHours * VARc_Phantom_LL);
         [Index(141)]
         [JsonProperty]
-        public double? VARhSys_Phantom_LL => (Duration.TotalHours * VARSys_Phantom_LL);
+        public double? VARhSys_Phantom_LL => (Duration_Phantom_LL.TotalHours * VARSys_Phantom_LL);
 
         [Index(142)]
         [JsonProperty]
@@ -821,16 +821,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData
         public double? WSys_Phantom_FL { get; set; }
         [Index(198)]
         [JsonProperty]
-        public double? Wha_Phantom_FL => (Duration.TotalHours * Wa_Phantom_FL);
+        public double? Wha_Phantom_FL => (Duration_Phantom_FL.TotalHours * Wa_Phantom_FL);
         [Index(199)]
         [JsonProperty]
-        public double? Whb_Phantom_FL => (Duration.TotalHours * Wb_Phantom_FL);
+        public double? Whb_Phantom_FL => (Duration_Phantom_FL.TotalHours * Wb_Phantom_FL);
         [Index(200)]
         [JsonProperty]
-        public double? Whc_Phantom_FL => (Duration.TotalHours * Wc_Phantom_FL);
+        public double? Whc_Phantom_FL => (Duration_Phantom_FL.TotalHours * Wc_Phantom_FL);
         [Index(201)]
         [JsonProperty]
-        public double? WhSys_Phantom_FL => (Duration.TotalHours * WSys_Phantom_FL);
+        public double? WhSys_Phantom_FL => (Duration_Phantom_FL.TotalHours * WSys_Phantom_FL);
 
         [Index(202)]
         [JsonProperty]
@@ -846,16 +846,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData
         public double? VASys_Phantom_FL { get; set; }
         [Index(206)]
         [JsonProperty]
-        public double? VAha_Phantom_FL => (Duration.TotalHours * VAa_Phantom_FL);
+        public double? VAha_Phantom_FL => (Duration_Phantom_FL.TotalHours * VAa_Phantom_FL);
         [Index(207)]
         [JsonProperty]
-        public double? VAhb_Phantom_FL => (Duration.TotalHours * VAb_Phantom_FL);
+        public double? VAhb_Phantom_FL => (Duration_Phantom_FL.TotalHours * VAb_Phantom_FL);
         [Index(208)]
         [JsonProperty]
-        public double? VAhc_Phantom_FL => (Duration.TotalHours * VAc_Phantom_FL);
+        public double? VAhc_Phantom_FL => (Duration_Phantom_FL.TotalHours * VAc_Phantom_FL);
         [Index(209)]
         [JsonProperty]
-        public double? VAhSys_Phantom_FL => (Duration.TotalHours * VASys_Phantom_FL);
+        public double? VAhSys_Phantom_FL => (Duration_Phantom_FL.TotalHours * VASys_Phantom_FL);
 
         [Index(210)]
         [JsonProperty]
@@ -871,16 +871,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData
         public double? VARSys_Phantom_FL { get; set; }
         [Index(214)]
         [JsonProperty]
-        public double? VARha_Phantom_FL => (Duration.TotalHours * VARa_Phantom_FL);
+        public double? VARha_Phantom_FL => (Duration_Phantom_FL.TotalHours * VARa_Phantom_FL);
         [Index(215)]
         [JsonProperty]
-        public double? VARhb_Phantom_FL => (Duration.TotalHours * VARb_Phantom_FL);
+        public double? VARhb_Phantom_FL => (Duration_Phantom_FL.TotalHours * VARb_Phantom_FL);
         [Index(216)]
         [JsonProperty]
-        public double? VARhc_Phantom_FL => (Duration.TotalHours * VARc_Phantom_FL);
+        public double? VARhc_Phantom_FL => (Duration_Phantom_FL.TotalHours * VARc_Phantom_FL);
         [Index(217)]
         [JsonProperty]
-        public double? VARhSys_Phantom_FL => (Duration.TotalHours * VARSys_Phantom_FL);
+        public double? VARhSys_Phantom_FL => (Duration_Phantom_FL.TotalHours * VARSys_Phantom_FL);
 
         [Index(218)]
         [JsonProperty]
@@ -1068,16 +1068,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData
         public double? WSys_Phantom_PF { get; set; }
         [Index(274)]
         [JsonProperty]
-        public double? Wha_Phantom_PF => (Duration.TotalHours * Wa_Phantom_PF);
+        public double? Wha_Phantom_PF => (Duration_Phantom_PF.TotalHours * Wa_Phantom_PF);
         [Index(275)]
         [JsonProperty]
-        public double? Whb_Phantom_PF => (Duration.TotalHours * Wb_Phantom_PF);
+        public double? Whb_Phantom_PF => (Duration_Phantom_PF.TotalHours * Wb_Phantom_PF);
         [Index(276)]
         [JsonProperty]
-        public double? Whc_Phantom_PF => (Duration.TotalHours * Wc_Phantom_PF);
+        public double? Whc_Phantom_PF => (Duration_Phantom_PF.TotalHours * Wc_Phantom_PF);
         [Index(277)]
         [JsonProperty]
-        public double? WhSys_Phantom_PF => (Duration.TotalHours * WSys_Phantom_PF);
+        public double? WhSys_Phantom_PF => (Duration_Phantom_PF.TotalHours * WSys_Phantom_PF);
 
         [Index(278)]
         [JsonProperty]
@@ -1093,16 +1093,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData
         public double? VASys_Phantom_PF { get; set; }
         [Index(282)]
         [JsonProperty]
-        public double? VAha_Phantom_PF => (Duration.TotalHours * VAa_Phantom_PF);
+        public double? VAha_Phantom_PF => (Duration_Phantom_PF.TotalHours * VAa_Phantom_PF);
         [Index(283)]
         [JsonProperty]
-        public double? VAhb_Phantom_PF => (Duration.TotalHours * VAb_Phantom_PF);
+        public double? VAhb_Phantom_PF => (Duration_Phantom_PF.TotalHours * VAb_Phantom_PF);
         [Index(284)]
         [JsonProperty]
-        public double? VAhc_Phantom_PF => (Duration.TotalHours * VAc_Phantom_PF);
+        public double? VAhc_Phantom_PF => (Duration_Phantom_PF.TotalHours * VAc_Phantom_PF);
         [Index(285)]
         [JsonProperty]
-        public double? VAhSys_Phantom_PF => (Duration.TotalHours * VASys_Phantom_PF);
+        public double? VAhSys_Phantom_PF => (Duration_Phantom_PF.TotalHours * VASys_Phantom_PF);
 
         [Index(286)]
         [JsonProperty]
@@ -1118,16 +1118,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Models.Utils.Csv.Export.TestData
         public double? VARSys_Phantom_PF { get; set; }
         [Index(290)]
         [JsonProperty]
-        public double? VARha_Phantom_PF => (Duration.TotalHours * VARa_Phantom_PF);
+        public double? VARha_Phantom_PF => (Duration_Phantom_PF.TotalHours * VARa_Phantom_PF);
         [Index(291)]
         [JsonProperty]
-        public double? VARhb_Phantom_PF => (Duration.TotalHours * VARb_Phantom_PF);
+        public double? VARhb_Phantom_PF => (Duration_Phantom_PF.TotalHours * VARb_Phantom_PF);
         [Index(292)]
         [JsonProperty]
-        public double? VARhc_Phantom_PF => (Duration.TotalHours * VARc_Phantom_PF);
+        public double? VARhc_Phantom_PF => (Duration_Phantom_PF.TotalHours * VARc_Phantom_PF);
         [Index(293)]
         [JsonProperty]
-        public double? VARhSys_Phantom_PF => (Duration.TotalHours * VARSys_Phantom_PF);
+        public double? VARhSys_Phantom_PF => (Duration_Phantom_PF.TotalHours * VARSys_Phantom_PF);
 
         [Index(294)]
         [JsonProperty]
