@@ -34,6 +34,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
         /// </summary>
         public static void OpenProtocol()
         {
+            if (CommunicationProtocol?.Connected == true)
+                CommunicationProtocol.Disconnect();
             CommunicationProtocol = new RAPI();
             if (CommunicationProtocol.DevicePresent)
             {
