@@ -64,16 +64,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
         
         public static string GetFilePath() {
 
-            // The stamp is appended to the Backups path rather than placed inside it, so the file
-            // is named Backups- followed by month-day-year-hour-minute and .sdf, in the Database
-            // folder.
-            LastBackupFilePath = DefaultSaveLocation + "-" + DateTime.Now.ToString("MM-dd-yyyy-HH-mm") + ".sdf";
+            // The file is named month-day-year-hour-minute and .sdf, inside the Backups folder.
+            LastBackupFilePath = Path.Combine(DefaultSaveLocation, DateTime.Now.ToString("MM-dd-yyyy-HH-mm") + ".sdf");
             return LastBackupFilePath;
         }
 
         public static bool BackupAnalyzerDatabase(string backupPath, out DirectoryInfo dirInfo)
         {
-            var outVal =  BackupAnalyzerDatabase(out dirInfo);
+            LastBackupFilePath = backupPath;
+            var outVal =  BackupAnalyzerDatabase(backupPath);
+            dirInfo = new DirectoryInfo(Path.GetDirectoryName(backupPath));
 
             return outVal;
         }
@@ -101,8 +101,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
             try
             {
                 // Overwrites the database file at ANALYZER_DATABSE_LOCATION on the device.
-                ActiveSyncDeviceService.PushFile(fromLocation, ANALYZER_DATABSE_LOCATION);
-                return true;
+                return ActiveSyncDeviceService.PushFile(fromLocation, ANALYZER_DATABSE_LOCATION);
             }
             catch
             {
