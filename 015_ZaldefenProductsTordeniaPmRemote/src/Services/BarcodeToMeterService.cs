@@ -94,8 +94,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
                     }
                     else
                     {
-                        // Rolling back discards nothing new here, since nothing was added to the
-                        // context in this branch.
+                        // Rolling back discards nothing new here, since nothing was saved in
+                        // this branch.
+                        builder.Build();
                         transaction.Rollback();
                     }
                     
