@@ -31,7 +31,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Csv
         ///<inheritdoc cref="ITestDataExportService.ExportTestDataAsync(IEnumerable{MasterTestRecord}, ITestDataExportService.FileSelector, ITestDataExportService.DirectorySelector)"/>
         public override async Task<FileSystemInfo?> ExportTestDataAsync(IEnumerable<MasterTestRecord> records, ITestDataExportService.FileSelector? fileSelector, ITestDataExportService.DirectorySelector? directorySelector)
         {
-            var dir = await directorySelector?.Invoke();
+            if (directorySelector == null) return null;
+            var dir = await directorySelector.Invoke();
             // A null directory is the cancel path: the method returns null before any file is
             // created, so callers can tell a cancelled export from a finished one.
             if (dir == null) return null;
