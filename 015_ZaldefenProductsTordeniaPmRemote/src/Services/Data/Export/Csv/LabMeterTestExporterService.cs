@@ -40,7 +40,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Csv
         public async Task<FileSystemInfo?> ExportTestDataAsync(IEnumerable<PrmComponentMasterTestRecord> records, IComponantTestDataExportService.FileSelector? fileSelector, IComponantTestDataExportService.DirectorySelector? directorySelector)
         {
             // Select a File to Save to, or cancel...
-            var file = await fileSelector?.Invoke(new Tuple<string, string>(Strings.FileType_Csv, "csv"));
+            if (fileSelector == null) return null;
+            var file = await fileSelector.Invoke(new Tuple<string, string>(Strings.FileType_Csv, "csv"));
             // A null file is the cancel path: the method returns null before tracing or opening
             // anything, so callers can tell a cancelled export from a finished one, which returns
             // the file.
