@@ -14,6 +14,7 @@ using ObveDex.Data.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using Zaldefen.Avalonia.Util;
 using Zaldefen.Mvvm.Services.Dialog;
 using ObveDex.Data.EfCore;
@@ -50,12 +51,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
         public static void PrintTestReportVM(TestReportViewModel report, string savePath)
         {
             ReportPrinterWindow display = null;
+            Exception printError = null;
             var dbg = Application.Current.Resources["ResourceLocator"] as ResourceLocator;
             var dlgSvc = dbg.DialogService;
 
             // The window is created and printed on the Avalonia UI thread, and Wait blocks the
-            // caller until that work ends. The empty catch swallows any exception, so a failed
-            // print returns normally.
+            // caller until that work ends. The catch keeps any exception, and it is rethrown on
+            // the calling thread after Wait returns.
             ThreadingUtils.SafeInvokeAsync(global::Avalonia.Threading.Dispatcher.UIThread, async () => {
                 try
                 {
@@ -63,10 +65,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
                     display.Report.Content = report;
                     display.PrintToFile(savePath);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    printError = ex;
                 }
             }).Wait();
+            if (printError != null)
+            {
+                ExceptionDispatchInfo.Capture(printError).Throw();
+            }
 
         }
 
