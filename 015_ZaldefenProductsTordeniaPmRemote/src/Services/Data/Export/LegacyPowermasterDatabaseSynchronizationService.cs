@@ -81,7 +81,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
                     else throw new Exception("Could not find database.");
                 }
                 else throw new Exception("Could not find database.");
-            } catch (Exception e)  {
+            } catch (Exception e) when (!(e is FileNotFoundException)) {
                 // The new exception keeps the original message and holds the original as its
                 // InnerException. DoProcess wraps it once more.
                 throw new Exception(e.Message, e);
@@ -111,6 +111,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
                     locator.Dispose();
                 }
 
+            }
+            else
+            {
+                locator.Dispose();
             }
         }
 
@@ -209,7 +213,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
         public PmLegacyDataSet GetLagacyDataSet(string dbFilePath)
         {
             using var manager = new PmLegacyDataSetManager(dbFilePath);
-            using var dataSet = new PmLegacyDataSet();
+            var dataSet = new PmLegacyDataSet();
             manager.Load(dataSet);
             return dataSet;
         }
@@ -324,8 +328,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
                 LoadSdfFromLocalStore(sdfFile);
                 return sdfFile;
             }
-            catch
+            catch (Exception e)
             {
+                System.Diagnostics.Trace.WriteLine(e.Message);
+                sdfFile.Delete();
                 return null;
             }
 
