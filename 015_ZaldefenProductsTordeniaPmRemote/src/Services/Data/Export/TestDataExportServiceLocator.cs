@@ -28,9 +28,17 @@ public sealed class TestDataExportServiceLocator : PluginLoaderBase<ITestDataExp
         {
             foreach (var dll in PluginDir.GetFiles("*.dll"))
             {
-                // Assembly.LoadFrom throws for a file that is not a .NET assembly, and the
-                // exception leaves the constructor unfinished.
-                var asm = Assembly.LoadFrom(dll.FullName);
+                // Assembly.LoadFrom throws for a file that is not a .NET assembly; such a file
+                // is skipped.
+                Assembly asm;
+                try
+                {
+                    asm = Assembly.LoadFrom(dll.FullName);
+                }
+                catch (System.BadImageFormatException)
+                {
+                    continue;
+                }
                 this.ScanAssembly(asm);
             }
         }
