@@ -158,7 +158,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor
         {
             // The tuple passes the localized file type caption and the extension to the caller's
             // file picker. A null result means the user cancelled.
-            var saveFile = await fileSelector?.Invoke(Tuple.Create(Properties.Strings.FileType_iVue, "csv"));
+            if (fileSelector == null) return null;
+            var saveFile = await fileSelector.Invoke(Tuple.Create(Properties.Strings.FileType_iVue, "csv"));
 
             // Cancelling is not an error: nothing is written and the caller receives null.
             if (saveFile is null)
@@ -174,6 +175,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor
             var config = new CsvConfiguration(CultureInfo.InvariantCulture);
             // Maps HasHeader onto the CsvHelper option that controls the header row, whose names
             // come from each property's Name attribute.
+            HasHeader = IvueSettings.Default.IncludeHeaders;
             config.HasHeaderRecord = HasHeader;
 
             // The third argument, true, leaves the StreamWriter open when csv is disposed. The
