@@ -285,12 +285,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor
         public async Task<FileSystemInfo> ExportTestDataAsync(IEnumerable<PrmComponentMasterTestRecord> records, IComponantTestDataExportService.FileSelector fileSelector, IComponantTestDataExportService.DirectorySelector directorySelector)
         {
             // The tuple hands the selector the localized file type name and the csv extension.
-            var fi = await fileSelector?.Invoke(Tuple.Create(Strings.FileType_iVue, "csv"));
+            if (fileSelector == null) return null;
+            var fi = await fileSelector.Invoke(Tuple.Create(Strings.FileType_iVue, "csv"));
             if (fi == null)
                 return null;
             // With append set to false, an existing file is truncated as soon as this line runs.
             // StreamWriter writes UTF-8 without a byte order mark by default.
             using var sw = new StreamWriter(fi.FullName, false);
+            HasHeader = IvueSettings.Default.IncludeHeaders;
             
             // Passing true as leaveOpen stops CsvWriter from closing sw. The using declarations
             // dispose in reverse order, so csv flushes its buffer into sw first and sw then closes
