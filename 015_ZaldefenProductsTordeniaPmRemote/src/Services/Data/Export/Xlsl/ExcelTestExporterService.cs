@@ -34,7 +34,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Xlsl
         {
             // The pattern match treats any result that is not a FileInfo, such as null or a
             // DirectoryInfo, as no selection and returns null.
-            if (await fileSelector?.Invoke(Tuple.Create(Properties.Strings.FileType_Csv, "xlsx"))! is not FileInfo file)
+            if (fileSelector is null || await fileSelector.Invoke(Tuple.Create(Properties.Strings.FileType_Csv, "xlsx")) is not FileInfo file)
                 return null;
             return file;           
         }
