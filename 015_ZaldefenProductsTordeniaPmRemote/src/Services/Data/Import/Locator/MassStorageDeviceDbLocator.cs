@@ -43,6 +43,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Import.Locator {
 			// PowerMaster\PowerMasterDatabase.sdf path; unlike the locate methods, nothing here
 			// catches an exception.
 			var destination = LocatePowermaster();
+			if (destination == null) { return false; }
 			toSend.CopyTo(Path.Combine(destination.FullName, "PowerMaster", "PowerMasterDatabase.sdf"), true);
 			return true;
 		}
