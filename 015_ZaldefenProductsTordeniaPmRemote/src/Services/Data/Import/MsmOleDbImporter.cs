@@ -53,9 +53,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Import {
 				return null;
 			}
 			var backupFile = fname;
-			// Validation is gated by the application setting; when it is off, the original file is
-			// opened directly.
-			if (Settings.Default.Do_Database_Validation_On_Import) {
+			// Validation is gated by DoValidation and the application setting; when either is off,
+			// the original file is opened directly.
+			if (DoValidation && Settings.Default.Do_Database_Validation_On_Import) {
 				backupFile = await ExacuteValidation(backupFile);
 			}
 			try {
@@ -114,8 +114,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Import {
 							if (printIssues) {
 								var logDirectory = FileSelectionService.GetDirectory().Result;
 								var validationLog = new Zaldefen.Products.Tordenia.PmRemote.Services.Data.Validation.SDFValidationLogFileService(schemaResult.SchemaIssues, dataResult.DataIssues, logDirectory);
-								var logPaths = validationLog.PrintIssues();
-								dialogService.ShowMessage(Strings.DatabaseValidation_IssuesWereLoggedTo + " " + logPaths.FullName, Strings.DatabaseValidation_FixIssues);
+								// A log that can't be written is reported, and the repaired copy is still used.
+								try {
+									var logPaths = validationLog.PrintIssues();
+									dialogService.ShowMessage(Strings.DatabaseValidation_IssuesWereLoggedTo + " " + logPaths.FullName, Strings.DatabaseValidation_FixIssues);
+								} catch (Exception err) {
+									dialogService.ShowError(err, Strings.DlgTitle_Error);
+								}
 							}
 							// Returns true only when the user chose to fix the issues; declining,
 							// or having no issues, returns false so the caller keeps the original
@@ -147,10 +152,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Import {
 				string tmpFile = Path.GetTempFileName();
 				File.Copy(fname, tmpFile, true);
 				dsManager = new PmLegacyDataSetManager(tmpFile);
-				dsManager.UpgradeDatabase();
 				dsManager.Disposed += (_, __) => {
 					try { File.Delete(tmpFile); } catch (Exception) { }
 				};
+				try {
+					dsManager.UpgradeDatabase();
+				} catch (Exception) {
+					dsManager.Dispose();
+					throw;
+				}
 			}
 			return dsManager;
 		}
