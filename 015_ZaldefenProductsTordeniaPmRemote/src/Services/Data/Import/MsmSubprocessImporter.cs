@@ -57,7 +57,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Import {
 				await dialogService.ShowMessage(Strings.Str_CannotFindMsm, Strings.DlgTitle_Alert);
 				var fileSelectionDialog = new OpenFileDialog();
 				fileSelectionDialog.Directory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
-				fileSelectionDialog.Filters.Add(new FileDialogFilter() { Name = Strings.FileType_MsmExecutable, Extensions = new List<string>() { ".exe" } });
+				fileSelectionDialog.Filters.Add(new FileDialogFilter() { Name = Strings.FileType_MsmExecutable, Extensions = new List<string>() { "exe" } });
 				var paths = await fileSelectionDialog.ShowAsync();
 				if ((paths?.Length ?? 0) < 1) {
 					await dialogService.ShowMessage(Strings.Dlg_MsmImportCancel, Strings.DlgTitle_Info);
