@@ -136,7 +136,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data
             // any try, so its exceptions reach the caller.
             if (Directory.Exists(destLocation))
             {
-                toTransfer.CopyTo(destLocation);
+                toTransfer.CopyTo(Path.Combine(destLocation, toTransfer.Name));
                 return true;
             }
 
