@@ -76,10 +76,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Validation
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             // Any exception inside the try, such as a null issue list or an unwritable folder, is
-            // caught, and this FileInfo still names the intended path, which then may not exist.
+            // passed on to the caller, so this FileInfo is only returned once the log was written.
             return new FileInfo(logFileDestination);
         }
 
