@@ -3,7 +3,7 @@
  * interface on the configured MT_COM port at 9600 baud, 8 data bits, no parity and two stop bits,
  * and a network lookup finds a 335V box. The instance keeps its shared interface and its list of
  * available boxes, while the static helpers build boxes on a fresh interface per call. Dispose
- * releases the shared interface, so InitlizeLoadBoxes must have run first.
+ * releases the shared interface if one was created.
  */
 using System;
 using System.Collections.Generic;
@@ -75,6 +75,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Hardware
             switch(type)
             {
                 case LoadboxType.TORDENIA_335V:
+                    comm.Dispose();
                     return null;
                 case LoadboxType.TORDENIA_8121:
                     return new Tordenia8121_Loadbox(comm, Settings.Default.TestBoard_VSW_COM);
@@ -82,6 +83,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Hardware
                     return new MT707_LoadBox(comm);
             }
 
+            comm.Dispose();
             return null;
         }
 
@@ -126,7 +128,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Hardware
 
         public void Dispose()
         {
-            MT707CommInterface.Dispose();
+            MT707CommInterface?.Dispose();
         }
     }
 }
