@@ -91,7 +91,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
 		{
 
 			string portName = comPort;
-			int baudRate = 11520;
+			int baudRate = 115200;
 			string response = "";
 			var serialPort = new SerialPort(portName, baudRate);
 
@@ -106,8 +106,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
 				char[] bytesReceived = new char[SERIAL_BUFFER_SIZE];
 				// Read returns as soon as some data is available, which may be less than the
 				// buffer size.
-				_ = serialPort.Read(bytesReceived, 0, SERIAL_BUFFER_SIZE);
-				response = new string(bytesReceived);
+				int bytesRead = serialPort.Read(bytesReceived, 0, SERIAL_BUFFER_SIZE);
+				response = new string(bytesReceived, 0, bytesRead);
 				Console.WriteLine("Data Recieved: " + response);
 			}
 			catch (Exception ex)
