@@ -15,8 +15,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services;
 
 public class OxyplotVectorDiagramGenerator : IVectorDiagramGenerator
 {
-	public int Height { get; set; }
-	public int Width { get; set; }
+	public int Height { get; set; } = 400;
+	public int Width { get; set; } = 400;
 	public byte[] DrawVectorToByteArray(System.Numerics.Vector2 va_vec, System.Numerics.Vector2 vb_vec, System.Numerics.Vector2 vc_vec, System.Numerics.Vector2 ia_vec, System.Numerics.Vector2 ib_vec, System.Numerics.Vector2 ic_vec, float radius, bool va_enabled = true, bool vb_enabled = true, bool vc_enabled = true, bool ia_enabled = true, bool ib_enabled = true, bool ic_enabled = true)
 	{
 		// Passes the vector's Y before its X to the MagPhase constructor, so callers must pack the
@@ -60,7 +60,7 @@ public class OxyplotVectorDiagramGenerator : IVectorDiagramGenerator
 		model.SetVectorRange(current, currentEnabled,
 			new PhaseValueSet<string>() { Phase1 = "Ia", Phase2 = "Ib", Phase3 = "Ic" },
 			index: new PhaseValueSet<int>() { Phase1 = 1, Phase2 = 3, Phase3 = 5 });
-		// The exported image is always 400 by 400.
-		return OxyplotExportService.ExportBytes(model.Graph, width: 400, height: 400);
+		// The exported image uses the Width and Height properties, 400 by 400 unless set.
+		return OxyplotExportService.ExportBytes(model.Graph, width: Width, height: Height);
 	}
 }
