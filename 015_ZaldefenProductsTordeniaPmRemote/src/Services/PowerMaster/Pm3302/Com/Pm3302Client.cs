@@ -103,8 +103,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 		private const int BLINKY_POLL_WAIT = 250;
 
 		/// <summary>
-		/// Replaced on each StartDataPoll; DoDataPoll reads this field on every pass, so
-		/// StopDataPoll ends the loop by cancelling whatever source is current.
+		/// Replaced on each StartDataPoll, which cancels the previous source; DoDataPoll takes the
+		/// current source when it starts, so StopDataPoll ends the loop by cancelling it.
 		/// </summary>
 		private CancellationTokenSource? data_aquisition_source;
 
@@ -230,7 +230,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 
             // Deferred so that the 45-second calibration-date request happens only when
             // LastCalibration is first read.
-            lastCalibration = new Lazy<DateTimeOffset>(GetLastCalDate);
+            lastCalibration = new Lazy<DateTimeOffset>(GetLastCalDate, LazyThreadSafetyMode.PublicationOnly);
 		}
 
 		public void StreamStatusChanged(object? sender, bool e)
@@ -715,7 +715,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 		/// </summary>
 		public void DoDataPoll()
 		{
-			while (!data_aquisition_source!.IsCancellationRequested)
+			var source = data_aquisition_source!;
+			while (!source.IsCancellationRequested)
 			{
 				var resp = impl.PrepareRequest("METER_TEST.DATA_REQUEST").Send();
 
@@ -952,10 +953,19 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 		/// </summary>
 		public void StartDataPoll()
 		{
+			data_aquisition_source?.Cancel();
 			data_aquisition_source = new CancellationTokenSource();
 			Task.Run(() =>
 			{
-				DoDataPoll();
+				try
+				{
+					DoDataPoll();
+				}
+				catch (Exception e)
+				{
+					Trace.TraceError(e.ToString());
+					MeterTestDataHandler_MeterDataUpdateError(this, e.Message);
+				}
 			});
 		}
 
@@ -1177,7 +1187,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 			var response = impl.PrepareRequest("LOAD_DATABASE")
 				.WithParameters(args)
 				.WithBody(data)
-				.WithTimeout(TimeSpan.FromSeconds(30))
+				.WithTimeout(expected)
 				.Send();
 
 			// A nonzero code throws with the host's ERROR.CAUSE text, or a default message when
@@ -1539,6 +1549,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 					.WithParameters(args)
 					.WithTimeout(TimeSpan.FromMinutes(1))
 					.Send();
+
+				if (request.Code != 0)
+				{
+					throw new Exception($"Analyzer return result code {request.Code}");
+				}
 
 				// App settings are synced only after Send returns, so a failed upload leaves them
 				// untouched.
