@@ -179,13 +179,19 @@ internal class PowerMasterConfigXmlSerializer
             }
             else if (typeof(IFormattable).IsAssignableFrom(property.PropertyType))
             {
-                FromXmlString = (obj, x) => property.SetValue(obj, Convert.ChangeType(x, property.PropertyType, FormatProvider));
+                FromXmlString = (obj, x) => property.SetValue(obj, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, x) : Convert.ChangeType(x, property.PropertyType, FormatProvider));
                 ToXmlString = (obj) => (property.GetValue(obj) as IFormattable)?.ToString("G", FormatProvider);
             }
             else
             {
-                FromXmlString = (obj, x) => property.SetValue(obj, Convert.ChangeType(x, property.PropertyType));
+                FromXmlString = (obj, x) => property.SetValue(obj, Nullable.GetUnderlyingType(property.PropertyType) is Type u ? (string.IsNullOrWhiteSpace(x) ? null : Convert.ChangeType(x, u)) : Convert.ChangeType(x, property.PropertyType));
                 ToXmlString = (obj) => property.GetValue(obj)?.ToString();
+            }
+
+            // Read-only properties are still written, but their stored value is not read back.
+            if (!property.CanWrite)
+            {
+                FromXmlString = (obj, x) => { };
             }
         }
     }
