@@ -107,7 +107,7 @@ public class Pm3302ClientWrapper : DisposableWrapperBase<IPm3302Client>, IPm3302
 
    public void ExitMeterTest() => Implementation.ExitMeterTest();
 
-   public void StopDataPoll() => Implementation.StopDataPoll();
+   public void StopDataPoll() => Implementation?.StopDataPoll();
 
    public void StartDataPoll() => Implementation.StartDataPoll();
 
