@@ -124,7 +124,7 @@ public class ResourceLocator : UnityResourceLocatorBase
 					if (dbg.DebugSensitiveSQL)
 					{
 						_ = dbOptsBldr
-							.LogTo(message => { return; }, LogLevel.Debug);
+							.LogTo(message => System.Diagnostics.Trace.WriteLine(message), LogLevel.Debug);
 						_ = dbOptsBldr.EnableSensitiveDataLogging();
 					}
 					if (dbg.UseXmlMsmImport)
