@@ -106,6 +106,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
             var bmp = new global::Avalonia.Media.Imaging.RenderTargetBitmap(new global::Avalonia.PixelSize(width, height), new global::Avalonia.Vector(96,96));
             bmp.Render(view);
 
+            using (bmp)
             using (var fs = new MemoryStream())
             {
                 bmp.Save(fs);
@@ -121,9 +122,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
             var bmp = new global::Avalonia.Media.Imaging.RenderTargetBitmap(new global::Avalonia.PixelSize(width, height), new global::Avalonia.Vector(96,96));
             bmp.Render(view);
 
+            using (bmp)
             using (var ms = new MemoryStream())
             {
                 bmp.Save(ms);
+                ms.Position = 0;
                 using (var fs = File.Create(filePath))
                 {
                     ms.CopyTo(fs);
@@ -138,6 +141,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
         {
             var bmp = new global::Avalonia.Media.Imaging.RenderTargetBitmap(new global::Avalonia.PixelSize((int)window.Width, (int)window.Height), new global::Avalonia.Vector(96,96));
             bmp.Render(window);
+            using (bmp)
             using (var ms = new MemoryStream())
             {
                 
@@ -237,6 +241,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
             view.Arrange(new Rect(0, 0, width, height));
             var bmp = new global::Avalonia.Media.Imaging.RenderTargetBitmap(new global::Avalonia.PixelSize(width, height), new global::Avalonia.Vector(96,96));
             bmp.Render(window);
+            using (bmp)
             using (var ms = new MemoryStream())
             {
 
