@@ -161,7 +161,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy
              {
                  using (var tmpMenu = dialogService.ShowMessage($"Wrong Baud Detected... Please Restart your analyzer and try baud rate: {BaudRates.First(c => c != BaudRates.Selection)}", "Deployment Status"))
                  {
-                    BaudRates.Selection = BaudRates.First(c => c != BaudRates.Selection);
+                    ThreadingUtils.SafeInvoke(() => { BaudRates.Selection = BaudRates.First(c => c != BaudRates.Selection); });
                     await tmpMenu;
                  }
 
@@ -175,7 +175,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy
         {
             Status = Strings.commision_stepOne;
             DeployButtonText = Strings.Btn_Deploy;
-            Facade.Dispose();
+            Facade?.Dispose();
             IsRunning = false;
         }
 
