@@ -40,7 +40,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
             if (!string.IsNullOrWhiteSpace(DbSettings.Default.DbProvider))
             {
                 var providerType = Type.GetType(DbSettings.Default.DbProvider);
-                Options.Selection = Options.FirstOrDefault(x => x.FactoryType == providerType) ?? Default;
+                Options.Selection = Options.FirstOrDefault(x => x.FactoryType == providerType || x.FactoryType?.FullName == DbSettings.Default.DbProvider) ?? Default;
             }
             else
             {
