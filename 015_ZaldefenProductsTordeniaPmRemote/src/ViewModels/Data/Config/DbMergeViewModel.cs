@@ -181,7 +181,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
             }
 
             // Save and update last merge time
-            if (selectedItem != null)
+            if (result && selectedItem != null)
             {
                 selectedItem.LastMerge = DateTime.Now;
             }
@@ -210,14 +210,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
 
         public void RemoveHistory(string toRemove)
         {
-            var res = Items.First(c => c.ServerName == toRemove);
+            var res = Items.FirstOrDefault(c => c.ServerName == toRemove);
             if (res != null)
             {
                 Items.Remove(res);
                 OnPropertyChanged("Items");
             }
 
-            var res1 = History.First(c => c.ServerName == toRemove);
+            var res1 = History.FirstOrDefault(c => c.ServerName == toRemove);
             if(res1 != null)
             {
                 History.Remove(res1);
