@@ -88,8 +88,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
             ServerAddress = ConfigSettings.Default.MsSqlServerAddress;
             UseDefaultPort = ConfigSettings.Default.MsSqlServerPortUseDefault;
             // When the default port is selected, Port shows the default port setting rather than
-            // the stored custom port. DoConfirm then writes that shown value into MsSqlServerPort,
-            // so confirming with the default ticked replaces any earlier custom port.
+            // the stored custom port. DoConfirm only writes Port into MsSqlServerPort when the
+            // default is not ticked, so an earlier custom port is kept.
             Port = UseDefaultPort ? ConfigSettings.Default.MsSqlServerPortDefault : ConfigSettings.Default.MsSqlServerPort;
             Database = ConfigSettings.Default.MsSqlDatabase;
             UseWindowsAuth = ConfigSettings.Default.MsSqlUseWindowsAuth;
@@ -118,15 +118,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
 
 
         /// <summary>
-        /// Assigns each property to the same settings entry that DoReset reads it from, and returns
-        /// EventArgs.Empty as the confirmation result.
+        /// Assigns each property to the same settings entry that DoReset reads it from (Port only
+        /// when the default port is not selected), and returns EventArgs.Empty as the confirmation result.
         /// </summary>
         protected override EventArgs DoConfirm()
         {
             // Save settings
             ConfigSettings.Default.MsSqlServerAddress = ServerAddress;
             ConfigSettings.Default.MsSqlServerPortUseDefault = UseDefaultPort;
-            ConfigSettings.Default.MsSqlServerPort = Port;
+            if (!UseDefaultPort) ConfigSettings.Default.MsSqlServerPort = Port;
             ConfigSettings.Default.MsSqlDatabase = Database;
             ConfigSettings.Default.MsSqlUseWindowsAuth = UseWindowsAuth;
             ConfigSettings.Default.MsSqlUsername = Username;
