@@ -508,11 +508,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Export.Csv
         /// </summary>
         protected static void UpdateColumnList()
         {
-            // A readable property qualifies when its getter is public or when it carries a
+            // A readable instance property qualifies when its getter is public or when it carries a
             // CsvHelper Name or Index attribute. That attribute lets a non-public property opt in.
             bool PropertyFilter(PropertyInfo pInfo)
             {
                 if (!pInfo.CanRead)
+                    return false;
+
+                if (pInfo.GetMethod?.IsStatic ?? false)
                     return false;
 
                 if (pInfo.GetMethod?.IsPublic ?? false)
