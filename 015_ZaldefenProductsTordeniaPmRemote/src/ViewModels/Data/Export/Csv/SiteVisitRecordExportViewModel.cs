@@ -801,12 +801,12 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
     protected void LoadPtPhase1Values(PtRatioTestMaster test, ref SiteVisitRecord rec)
     {
         rec.PhaseA_PT = test.Phase.ToString();
-        rec.PhaseA_Manufacturer_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase1.Asset?.Component.Manufacturer.Name;
-        rec.PhaseA_Model_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase1.Asset?.Model;
-        rec.PhaseA_Serial_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase1.Serial;
-        rec.PhaseA_NameplateRatio_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase1.Asset?.NameplateRatio;
-        rec.PhaseA_AccuracyClass_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase1.Asset?.AccuracyClass.Label;
-        rec.PhaseA_BurdenClass_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase1.Asset?.BurdenClass.Label;
+        rec.PhaseA_Manufacturer_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase1.Asset?.Component.Manufacturer.Name;
+        rec.PhaseA_Model_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase1.Asset?.Model;
+        rec.PhaseA_Serial_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase1.Serial;
+        rec.PhaseA_NameplateRatio_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase1.Asset?.NameplateRatio;
+        rec.PhaseA_AccuracyClass_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase1.Asset?.AccuracyClass.Label;
+        rec.PhaseA_BurdenClass_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase1.Asset?.BurdenClass.Label;
         rec.PhaseA_PrimaryProbe_PT = test.PrimaryProbe.Asset ?? string.Empty;
         rec.PhaseA_PrimaryProbeSerial_PT = test.PrimaryProbe.Serial ?? string.Empty;
         // Same zero-burden filter as the CT loaders: the last detail with Burden 0 wins, and with
@@ -831,12 +831,12 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
     protected void LoadPtPhase2Values(PtRatioTestMaster test, ref SiteVisitRecord rec)
     {
         rec.PhaseB_PT = test.Phase.ToString();
-        rec.PhaseB_Manufacturer_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase2.Asset?.Component.Manufacturer.Name;
-        rec.PhaseB_Model_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase2.Asset?.Model;
-        rec.PhaseB_Serial_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase2.Serial;
-        rec.PhaseB_NameplateRatio_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase2.Asset?.NameplateRatio;
-        rec.PhaseB_AccuracyClass_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase2.Asset?.AccuracyClass.Label;
-        rec.PhaseB_BurdenClass_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase2.Asset?.BurdenClass.Label;
+        rec.PhaseB_Manufacturer_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase2.Asset?.Component.Manufacturer.Name;
+        rec.PhaseB_Model_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase2.Asset?.Model;
+        rec.PhaseB_Serial_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase2.Serial;
+        rec.PhaseB_NameplateRatio_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase2.Asset?.NameplateRatio;
+        rec.PhaseB_AccuracyClass_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase2.Asset?.AccuracyClass.Label;
+        rec.PhaseB_BurdenClass_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase2.Asset?.BurdenClass.Label;
         rec.PhaseB_PrimaryProbe_PT = test.PrimaryProbe.Asset ?? string.Empty;
         rec.PhaseB_PrimaryProbeSerial_PT = test.PrimaryProbe.Serial ?? string.Empty;
         foreach (PtRatioTestDetail item in test.Details)
@@ -858,12 +858,12 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
     protected void LoadPtPhase3Values(PtRatioTestMaster test, ref SiteVisitRecord rec)
     {
         rec.PhaseC_PT = test.Phase.ToString();
-        rec.PhaseC_Manufacturer_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase3.Asset?.Component.Manufacturer.Name;
-        rec.PhaseC_Model_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase3.Asset?.Model;
-        rec.PhaseC_Serial_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase3.Serial;
-        rec.PhaseC_NameplateRatio_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase3.Asset?.NameplateRatio;
-        rec.PhaseC_AccuracyClass_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase3.Asset?.AccuracyClass.Label;
-        rec.PhaseC_BurdenClass_PT = test.MasterTestRecord.SiteVersion.CurrentTransformers.Phase3.Asset?.BurdenClass.Label;
+        rec.PhaseC_Manufacturer_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase3.Asset?.Component.Manufacturer.Name;
+        rec.PhaseC_Model_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase3.Asset?.Model;
+        rec.PhaseC_Serial_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase3.Serial;
+        rec.PhaseC_NameplateRatio_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase3.Asset?.NameplateRatio;
+        rec.PhaseC_AccuracyClass_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase3.Asset?.AccuracyClass.Label;
+        rec.PhaseC_BurdenClass_PT = test.MasterTestRecord.SiteVersion.PotentialTransformers.Phase3.Asset?.BurdenClass.Label;
         rec.PhaseC_PrimaryProbe_PT = test.PrimaryProbe.Asset ?? string.Empty;
         rec.PhaseC_PrimaryProbeSerial_PT = test.PrimaryProbe.Serial ?? string.Empty;
         foreach (PtRatioTestDetail item in test.Details)
