@@ -140,6 +140,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Import
 
             // Each branch pairs a CSV reader for the row type with the entity importer for that
             // type. Both share this.Context, which the confirm step later uses.
+            this.Importer?.Dispose();
             switch (type)
             {
                 case ImportType.Site:
