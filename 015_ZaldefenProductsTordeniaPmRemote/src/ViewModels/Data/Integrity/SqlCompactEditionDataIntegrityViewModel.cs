@@ -112,11 +112,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Integrity
             }
 
             // For example, if the first pass leaves two data issues, the re-scan finds them and a
-            // second pass runs with depth 1. Passes repeat until a scan comes back empty.
+            // second pass runs with depth 1. Passes repeat until a scan comes back empty or finds
+            // no fewer issues than the scan before it.
             if (recursiveFix)
             {
+                int issuesBefore = SchemaIssues.Count() + DataIssues.Count();
                 LoadIssues(SelectedFile);
-                if (SchemaIssues.Count() > 0 || DataIssues.Count() > 0)
+                int issuesAfter = SchemaIssues.Count() + DataIssues.Count();
+                if (issuesAfter > 0 && issuesAfter < issuesBefore)
                 {
                     FixIssues(depth + 1, logServ);
                 }
