@@ -47,6 +47,6 @@ public class DataManagementSectionViewModel : NavigableViewModel
     public void ShowSyncSqlDb() => MainVM?.GotoViewTestDataScreenAsync();
     public void ShowExport() => MainVM?.ShowDataExport();
     public void ShowImportCSV() => MainVM?.ShowDbImportFromFile();
-    public async Task ShowImportMSM() => await MainVM?.ShowLegacyDbImport();
+    public async Task ShowImportMSM() { var vm = MainVM; if (vm != null) await vm.ShowLegacyDbImport(); }
     public void DatabaseConnection() => MainVM?.ShowDbOptions();
 }
