@@ -103,7 +103,8 @@ public abstract class DataManager<T> : DataManager
         if (items is null) { return; }
         // Runs the subclass's hide on a thread-pool thread so the UI stays responsive; the list is
         // reloaded only if at least one item was passed.
-        await Task.Run(() => { HideItems(items.OfType<T>()); });
+        IEnumerable<T> toHide = items.OfType<T>().ToList();
+        await Task.Run(() => { HideItems(toHide); });
         if (items.Count > 0)
         {
             await RefreshItemListAsync();
@@ -119,7 +120,8 @@ public abstract class DataManager<T> : DataManager
     private async Task UnhideItems(System.Collections.IList? items)
     {
         if (items is null) { return; }
-        await Task.Run(() => { UnhideItems(items.OfType<T>()); });
+        IEnumerable<T> toUnhide = items.OfType<T>().ToList();
+        await Task.Run(() => { UnhideItems(toUnhide); });
         if (items.Count > 0)
         {
             await RefreshItemListAsync();
