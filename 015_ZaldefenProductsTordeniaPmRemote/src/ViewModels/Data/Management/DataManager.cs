@@ -38,6 +38,11 @@ public abstract class DataManager : NavigableViewModel
     private bool showHidden;
 
     /// <summary>
+    /// Serializes background reloads so that only one uses the context at a time.
+    /// </summary>
+    private readonly object refreshLock = new();
+
+    /// <summary>
     /// Command for navigating back to the previous (parent) screen.
     /// </summary>
     public ICommand NavigateBackCommand { get; }
@@ -108,7 +113,13 @@ public abstract class DataManager : NavigableViewModel
     public Task RefreshItemListAsync()
     {
         // run on thread-pool
-        return Task.Run(RefreshItemList);
+        return Task.Run(() =>
+        {
+            lock (refreshLock)
+            {
+                RefreshItemList();
+            }
+        });
     }
 
     /// <summary>
