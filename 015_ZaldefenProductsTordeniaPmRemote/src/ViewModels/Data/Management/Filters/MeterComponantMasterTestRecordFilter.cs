@@ -147,5 +147,6 @@ public class MeterComponantMasterTestRecordFilter : ObservableObject, IDbSetFilt
         MeterForm = null;
         Service = null;
         MeterKt = null;
+        MeterSN = null;
     }
 }
