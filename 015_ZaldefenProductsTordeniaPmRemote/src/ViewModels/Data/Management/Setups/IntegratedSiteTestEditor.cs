@@ -30,7 +30,7 @@ public class IntegratedSiteTestEditor : UnversionedEntityEditViewModel<Integrate
     /// Allowed demand interval lengths in minutes, one list per configured interval setting; only
     /// the list matching the setting is offered.
     /// </summary>
-    private static readonly IEnumerable<int> DEMAND3  = new int[] { 3, 6, 9, 15, 15, 30, 60 };
+    private static readonly IEnumerable<int> DEMAND3  = new int[] { 3, 6, 9, 12, 15, 30, 60 };
     private static readonly IEnumerable<int> DEMAND5  = new int[] { 5, 10, 15, 30, 60 };
     private static readonly IEnumerable<int> DEMAND15 = new int[] { 15, 30, 45, 60 };
 
