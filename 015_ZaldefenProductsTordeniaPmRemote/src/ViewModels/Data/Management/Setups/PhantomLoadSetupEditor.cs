@@ -189,6 +189,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Setups
       // The power factor is copied again after the energy mode, because selecting the mode may
       // have reset it to that mode's default through the selection handler.
       this.PowerFactor = other.PowerFactor;
+      this.ErrorLimits = other.ErrorLimits;
       this.WeightValue = other.WeightValue;
     }
 
@@ -371,6 +372,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Setups
         newSubtest.CopyFrom(last);
       }
       SubTests.Add(newSubtest);
+      RefreshSubtestCommands();
+    }
+
+    private void RefreshSubtestCommands()
+    {
+      _addSubtestCommand?.NotifyCanExecuteChanged();
+      _removeSubtestCommand?.NotifyCanExecuteChanged();
     }
     private bool CanRemoveSubtest()
     {
@@ -384,6 +392,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Setups
       // Removes the selected point by its index. The CanRemoveSubtest check makes sure a selection
       // exists before this runs.
       SubTests.RemoveAt(SubTests.SelectedIndex);
+      RefreshSubtestCommands();
     }
     #endregion
 
@@ -403,7 +412,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Setups
     public ItemSelectViewModel<SubTestParameters> SubTests
     {
       get => subTests;
-      private set => SetProperty(ref subTests, value);
+      private set
+      {
+        if (SetProperty(ref subTests, value))
+        {
+          if (value is System.ComponentModel.INotifyPropertyChanged npc)
+            npc.PropertyChanged += (s, e) => RefreshSubtestCommands();
+          RefreshSubtestCommands();
+        }
+      }
     }
 
     public override void Confirm()
