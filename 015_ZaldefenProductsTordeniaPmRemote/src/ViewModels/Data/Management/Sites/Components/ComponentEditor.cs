@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
 using CommunityToolkit.Mvvm.Input;
 using Zaldefen.Common.Collections;
@@ -92,7 +93,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.C
 
         /// <summary>
         /// Writes straight to the manufacturers field, so it assumes ReloadManufacturers has
-        /// already built the selector; a null Manufacturer leaves the current selection unchanged.
+        /// already built the selector; a null Manufacturer clears the current selection.
         /// </summary>
         protected override void Copy(TComponent component)
         {
@@ -101,16 +102,22 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.C
             {
                 manufacturers.Selection = component.Manufacturer;
             }
+            else
+            {
+                manufacturers.Selection = null;
+            }
         }
         protected override void Copy(TVersion version)
         {
             Model = version.Model;
             CatalogNumber = version.CatalogNumber;
             AccuracyClass.Selection = version.AccuracyClass;
+            Standard.Selection = version.Standard;
+            Frequency.Selection = version.Frequency;
         }
         /// <summary>
         /// The manufacturer falls back to null when there is no selector, and Standard and
-        /// Frequency are always taken from the form, even though Copy(TVersion) never loads them.
+        /// Frequency are always taken from the form, which Copy(TVersion) loads from the version.
         /// </summary>
         protected override void CopyTo(TComponent component, TBuilder builder)
         {
@@ -144,7 +151,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.C
         /// Runs from CreateManufacturerCommand and reuses a manufacturer with the same trimmed name
         /// instead of inserting a duplicate. For example, "  Foo " becomes "Foo"; if a hidden "Foo"
         /// exists, it is re-enabled and selected. A new row is inserted inside a transaction that
-        /// is rolled back and the exception rethrown if saving fails.
+        /// is rolled back, and the new manufacturer detached and not selected, if saving fails.
         /// </summary>
         private async void CreateManufacturer()
         {
@@ -165,10 +172,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Sites.C
                     dbCtx.SaveChanges();
                     tr.Commit();
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     tr.Rollback();
-                    throw e;
+                    dbCtx.Entry(manufacturer).State = EntityState.Detached;
+                    return;
                 }
             }
             else if (!manufacturer.IsEnabled)
