@@ -144,6 +144,7 @@ public partial class SiteManager: DataManager<SiteManager.SiteSummary>
         await Task.Run(() =>
         {
             var sitesOfType = sites.OfType<SiteSummary>();
+            if (!sitesOfType.Any()) { return; }
             var siteKeys = sitesOfType.Select(c => c.SiteKey);
             var sitesToMerge = dbCtx.Sites.Where(c => siteKeys.Contains(c.Id));
             var merger = new SiteMergeService();
