@@ -115,7 +115,7 @@ public abstract class VersionedEntityEditViewModel<TEntity, TVersion, TBuilder>
                     {
                         // Takes the failed new record out of tracking and rethrows, so the outer
                         // handler rolls back and reports the error.
-                        entities.Remove(entity);
+                        if (entity is not null) { entities.Remove(entity); }
                         throw;
                     }
                 }
@@ -133,10 +133,10 @@ public abstract class VersionedEntityEditViewModel<TEntity, TVersion, TBuilder>
                 // Rollback!
                 tx.Rollback();
                 // After the rollback, the tracked state is restored as well: a newly created base
-                // record is removed, and an existing one is reloaded from the database.
+                // record is detached, and an existing one is reloaded from the database.
                 if (OgEntity is null)
                 {
-                    entities.Remove(entity!);
+                    if (entity is not null) { dbCtx.Entry(entity).State = EntityState.Detached; }
                 }
                 else
                 {
