@@ -117,9 +117,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
             // The image is rendered for the given transformer group and CT flag, and both are kept
             // with the record so the view model carries the same selection.
             Report = FastReportService.GetImage(mtr, transformerGroupID, isCT);
-            TestDate = mtr.Created;
             if (mtr != null)
+            {
                 SiteId = mtr.Site.Name;
+                TestDate = mtr.Created;
+            }
             MTR = mtr;
             GroupID = transformerGroupID;
             IsCT = isCT;
