@@ -33,9 +33,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 
 
 
-			// Only RatioTrendTable is cleared here, while the other three tables get the Seperate
-			// row appended on each call.
+			// All four trend tables are cleared here before the Seperate row is appended.
 			RatioTrendTable.Clear();
+			ErrorTrendTable.Clear();
+			PhaseTrendTable.Clear();
+			SecondaryDeltaTrendTable.Clear();
             PhaseIndex index = PhaseIndex.A;
             HasPhase[index] = true;
             RatioTrendRows[index].PhaseRowTitle = index.ToString();
@@ -88,6 +90,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 				// Details are sorted ascending by burden, so det1 is the lowest-burden reading.
 				var details = ((PrmCTComponetTest)test.ComponentTests.First()).Details.OrderBy(x => x.Burden).ToList();
 				var det1 = details.FirstOrDefault();
+				if (det1 == null)
+					return;
 				burdenValues.Add(det1.Burden);
 				// Only one phase.
 				PhaseIndex phase = PhaseIndex.A;
@@ -159,6 +163,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
             {
                 var row = ErrorTrendRows[phase];
                 var det1 = ((PrmCTComponetTest)test.ComponentTests.First()).Details.OrderBy(x => x.Burden).FirstOrDefault();
+				if (det1 == null)
+					return;
 				// Only one.
                 double npr = TransformerPhases[phase]?.Npr ?? CurrentTransformer.EstimateNameplateRatio(det1.Primary / det1.Secondary * 5);
 
