@@ -31,7 +31,11 @@ public class CustomerLoadMeterTestViewModel : MeterTestReportViewModel
 		base.MeterCurrentLabels.Phase1 = PhaseDesignator.SIa;
 		base.MeterCurrentLabels.Phase2 = PhaseDesignator.SIb;
 		base.MeterCurrentLabels.Phase3 = PhaseDesignator.SIc;
-		this.IsDesignMode();
+		if (this.IsDesignMode())
+		{
+			LoadDummyHarmonicData();
+			LoadDummyWaveformData();
+		}
 	}
 
 	public void LoadTestData(CustomerLoadTest test)
