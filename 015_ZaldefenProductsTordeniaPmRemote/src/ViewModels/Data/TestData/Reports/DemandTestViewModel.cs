@@ -100,9 +100,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
             // Kt 1.8 give WhActual 900.
             WhActual = this.PulsesExpected * MeterDetails.Kt;
             WhMeter = this.PulsesActual * MeterDetails.Kt;
-            // Writes the field directly, so no change notification is raised; e.g. 4 intervals
+            // Sets the property, so a change notification is raised; e.g. 4 intervals
             // give 4 * 25 + 50 = 150.
-            minHeight = testGroup.Tests.Count() * 25 + 50;
+            MinHeight = testGroup.Tests.Count() * 25 + 50;
             foreach (var row in DemandTestDataAdapter.Adapt(testGroup))
                 BlockTable.Add(row);
         }
