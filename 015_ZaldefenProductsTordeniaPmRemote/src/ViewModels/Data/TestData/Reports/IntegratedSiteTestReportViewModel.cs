@@ -136,8 +136,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
         public ObservableCollection<MeterTestSummaryRow> CustomerLoadSummary { get; } = new();
 
         /// <summary>
-        /// Left unchanged when a record with no demand tests is set, so it can still hold a value
-        /// from an earlier record.
+        /// Set to null when a record with no demand tests is set.
         /// </summary>
         public DemandTestSummary DemandTestSum
         {
@@ -223,6 +222,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
                     PulseCount = DemandTest.Tests.Last().PulsesActual
 
                 };
+            }
+            else
+            {
+                DemandTest = null;
+                BlockRows = null;
+                DemandTestSum = null;
             }
 
             // MainMeterTest always mirrors the latest customer load test here, including when it
