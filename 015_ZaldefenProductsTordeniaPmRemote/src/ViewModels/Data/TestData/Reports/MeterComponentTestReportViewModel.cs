@@ -64,7 +64,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
             }
 
             WeightedAverage= totalMeasured / totalWeight;
-            tests.OrderBy(c => c.TestIndex);
+            tests = tests.OrderBy(c => c.TestIndex).ToList();
             TestPoints.AddRange(tests);
 
             // Kt is assigned after the detail load because LoadMasterTestRecord already picks a Kt
