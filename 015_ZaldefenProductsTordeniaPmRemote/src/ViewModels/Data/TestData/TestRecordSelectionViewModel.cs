@@ -61,14 +61,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
         public MasterTestRecord TestRecord
         {
             get => masterTestRecord;
-            // Only LoadMasterTestRecord(MasterTestRecord) sets this, and a null argument sets it
-            // to null.
+            // Both LoadMasterTestRecord overloads set this; a null argument or a component record
+            // sets it to null.
             private set => SetProperty(ref masterTestRecord, value);
         }
 
         /// <summary>
-        /// SaveComment uses this only when TestRecord is null; the CT component loader and the
-        /// new-format meter component loader set it.
+        /// SaveComment uses this only when TestRecord is null; the CT and meter component loaders
+        /// set it.
         /// </summary>
         public PrmComponentMasterTestRecord ComponentMasterTestRecord
         {
@@ -152,6 +152,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
         {
             Reports.Clear();
             TestRecord = rec;
+            ComponentMasterTestRecord = null;
             Comment = rec is null ? "" : TestRecord.Comment;
 
             if (rec is null)
@@ -198,13 +199,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
             }
         }
         /// <summary>
-        /// This overload leaves TestRecord unchanged, and rec must not be null because Comment is
+        /// This overload clears TestRecord, and rec must not be null because Comment is
         /// read from it directly. Only Meter and Ct component types add a report; other types leave
         /// Reports empty.
         /// </summary>
         public void LoadMasterTestRecord(PrmComponentMasterTestRecord rec)
         {
             Reports.Clear();
+            TestRecord = null;
             Comment = rec.Comment;
             switch (rec.ComponentType)
             {
@@ -285,14 +287,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
             }
         }
         /// <summary>
-        /// Only the new-format path stores the record in ComponentMasterTestRecord. After the
-        /// legacy path, SaveComment cannot target it unless it was set earlier.
+        /// Both paths store the record in ComponentMasterTestRecord so that SaveComment can
+        /// target it.
         /// </summary>
         protected void LoadComponenetMeterTest(PrmComponentMasterTestRecord test)
         {
 
             if (Use_Old_Reports)
             {
+                ComponentMasterTestRecord = test;
                 Reports.MeterComponentTestReportViewModel report = new Reports.MeterComponentTestReportViewModel();
                 report.LoadMasterComponenetTestRecord(test);
                 Reports.Add(report);
