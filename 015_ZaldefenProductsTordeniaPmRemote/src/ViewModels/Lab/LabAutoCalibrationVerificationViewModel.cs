@@ -488,6 +488,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
             {
                 // Any exception while opening ports or constructing devices is reported as a
                 // failed connection instead of propagating.
+                Server?.Dispose();
+                Server = null;
+                LoadBox = null;
                 return false;
             }
         }
@@ -573,7 +576,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                     if (Save(filePath))
                     {
                         // Save was a sucess. 
-                        await DialogService.ShowMessage(Strings.ExportWasSuccessful_dlg.Replace("{0}", filePath), Strings.DlgTitle_Error);
+                        await DialogService.ShowMessage(Strings.ExportWasSuccessful_dlg.Replace("{0}", filePath), Strings.DlgTitle_Success);
                     }
                     else
                     {
@@ -768,10 +771,21 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                 return;
             }
 
+            if (!TestVectors.Any())
+            {
+                return;
+            }
+
             //A test might fail to start, let the user try again.
             if (!DoReadyCheck())
             {
                 ThrowCommunicationError();
+                return;
+            }
+
+            if (SelectedVector != null)
+            {
+                ControlVM.SaveDriveSetting(SelectedVector.DriveData);
             }
 
             // Each run gets a fresh cancellation source so that a stop from the previous run does
@@ -818,7 +832,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 
                     // A skipped vector does not reprogram the drive, so the previous vector's
                     // waveform stays applied until the next enabled vector.
-                    if (!test.IsEnabled) continue;
+                    if (!test.IsEnabled)
+                    {
+                        SetTestStatus(test, "");
+                        continue;
+                    }
 
 
                     //Set the test to running on the UI
