@@ -302,6 +302,11 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 await RequestNavigateCancel();
                 return;
             }
+            if (TestToken.IsCancellationRequested)
+            {
+                SetToSafeState();
+                return;
+            }
             LabTestResults[iterator].Status = Strings.Lab_Finished;
             LabTestResults[iterator].IsComplete = true;
             // Registration is 100 plus the error, for example an error of -0.3 gives 99.7.
@@ -348,10 +353,18 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
     /// <summary>
     /// Saves the results, then leaves the screen through the cancel path.
     /// </summary>
-    protected override Task RequestNavigateForward()
+    protected override async Task RequestNavigateForward()
     {
-        SaveData();
-        return RequestNavigateCancel();
+        try
+        {
+            SaveData();
+        }
+        catch (Exception exc)
+        {
+            await dialogProvider.ShowError(Strings.Message_Save_Failed + ": " + exc.Message, Strings.Title_Save_Failed);
+            return;
+        }
+        await RequestNavigateCancel();
     }
 
     /// <summary>
@@ -439,6 +452,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
         catch (Exception exc)
         {
             transaction.Rollback();
+            throw;
         }
     }
 
@@ -459,9 +473,9 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
     /// Builds one PrmMeterComponentTest per result, all in one new test group. The results are
     /// walked in step with PhantomLoadSetup.Tests through phantomLoadSetupIndex, so both lists must
     /// have the same order and length. The service type is the first whose AnsiName equals
-    /// SelectedServiceType, and First throws if none matches. VSys and ISys divide by the active
-    /// phase counts of the maps built last, so they use the counts of the most recently set up
-    /// test. Pulse counts come from the settings, and THD is stored as zero.
+    /// SelectedServiceType, and First throws if none matches. VSys and ISys are the active
+    /// phase averages recorded for each test. Pulse counts come from the settings, and THD is
+    /// stored as zero.
     /// </summary>
     private ICollection<PrmComponentTest> AdaptPLTests()
     {
@@ -489,7 +503,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                 MeterVersion = SelectedMeter.LatestVersion,
                 ServiceType = SelectedMeter.LatestVersion.MeterForm.ServiceTypes.First(c => c.AnsiName == SelectedServiceType),
                 Passed = true,
-                Finished = DateTime.Now + labTest.TimeElapsed,
+                Finished = DateTime.Now,
                 Duration = labTest.TimeElapsed,
                 TestTime = labTest.TimeElapsed,
                 EnergyMode = PhantomLoadSetup.Tests.ToList()[phantomLoadSetupIndex].EnergyMode,
@@ -530,8 +544,8 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
                        Magnitude = labTest.DriveData.Current["C"].Amplitude,
                        Phase = labTest.DriveData.Current["C"].Phase
                    }),
-                VSys = labTest.DriveData.Voltage.Sum() / this._voltMap.ActivePhaseCount,
-                ISys = labTest.DriveData.Current.Sum() / this._currMap.ActivePhaseCount,
+                VSys = labTest.RmsValues.VSys,
+                ISys = labTest.RmsValues.ISys,
                 PowerFactor = new PhaseValueMapping<double>(labTest.DriveData.Pf["A"], labTest.DriveData.Pf["B"], labTest.DriveData.Pf["C"]),
                 PfSys = labTest.DriveData.SysPf,
                 Watts = new PhaseValueMapping<double>(labTest.DriveData.Watts.A_Phase, labTest.DriveData.Watts.B_Phase, labTest.DriveData.Watts.C_Phase),
@@ -925,7 +939,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
 
         var approxTime = CalculateMaxTimeout(testIndex);
 
-        while (testState != TEST_FINISHED_STATUS_CODE && !TestToken.IsCancellationRequested)
+        while (testState != TEST_FINISHED_STATUS_CODE)
         {
             if (DateTime.Now > start + Settings.Default.Lab_Test_Timeout)
             {
@@ -1234,7 +1248,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
     {
 
         try { TestTokenSource.Cancel(); } catch { }
-        Task.Run(() => { using (dialogProvider.ShowIndeterminateProgress(Strings.Lab_CleaningUp)) { TestTask.Wait(); Ser_Server.StopServer(); } });
+        Task.Run(() => { using (dialogProvider.ShowIndeterminateProgress(Strings.Lab_CleaningUp)) { TestTask?.Wait(); Ser_Server.StopServer(); } });
         base.Dispose(disposing);
     }
 
