@@ -10,6 +10,7 @@
  * selection is stored on exit and on dispose.
  */
 using Avalonia.Collections;
+using Avalonia.Threading;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
 using CommunityToolkit.Mvvm.Input;
@@ -52,7 +53,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 		public TordeniaDbContext dbCtx;
 
 		/// <summary>
-		/// Backs PhantomLoadSetup; CopyTo reads Name and IsEnabled from it, not from the editor.
+		/// Backs PhantomLoadSetup; CopyTo gives a new copy its Name and IsEnabled.
 		/// </summary>
 		private PhantomLoadSetup setupKey;
 
@@ -226,17 +227,20 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 									// GenerateNewMeter returns null when any step failed and was
 									// rolled back, and that case is reported as an invalid
 									// barcode.
-									Meter meter = GenerateNewMeter(data);
+									Meter meter = Dispatcher.UIThread.InvokeAsync(() => GenerateNewMeter(data)).Result;
 									if (meter is null)
 									{
 										dialogService.ShowError("The entered barcode was invalid", "Invalid Barcode").Wait();
 										IsGenerating = false;
 										return;
 									}
-									Meters.Add(meter);
-									// Selecting the new meter reloads setups and service types
-									// just like a manual pick.
-									SelectedMeter = meter;
+									Dispatcher.UIThread.InvokeAsync(() =>
+									{
+										Meters.Add(meter);
+										// Selecting the new meter reloads setups and service types
+										// just like a manual pick.
+										SelectedMeter = meter;
+									}).Wait();
 								}
 								IsGenerating = false;
 							});
@@ -366,6 +370,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 		/// </summary>
 		private void SaveLastSetup()
 		{
+			if (SelectedMeter is null || PhantomLoadSetup is null)
+			{
+				return;
+			}
 			LabSetupSetting setting = new LabSetupSetting
 			{
 				Meter = SelectedMeter.Id,
@@ -547,6 +555,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 				 catch
 				 {
 					 dialogService.ShowMessage(Strings.Error_Optic_Adjust_Source, Strings.Title_Optic_Adjust_Error).Wait();
+					 Ser_Server.StopServer();
+					 Ser_Server = null;
+					 DisableVSW();
 					 CanNavigate = true;
 					 OpticAdjustEnabled = false;
 					 return;
@@ -568,7 +579,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 			PhantomLoadSetup phantom = new PhantomLoadSetup();
 			// Builds a throwaway setup from the editor; CopyTo adds rows in list order, so the
 			// selected index lines up with the copied test (row index 2 becomes TestIndex 3).
-			CopyTo(phantom);
+			CopyTo(phantom, true);
 
 			PhantomLoadTestSettings setting = phantom.Tests.ToList()[SubTests.SelectedIndex];
 			SelectedSetting = setting;
@@ -712,7 +723,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 				{
 					setups = setups
 						.Where(c => c.Tests.Max(i => i.Voltage) <= SelectedMeter.LatestVersion.Voltage)
-						.Where(c => c.Tests.Max(d => d.Current) <= SelectedMeter.LatestVersion.Class);
+						.Where(c => c.Tests.Max(d => d.Current) <= SelectedMeter.LatestVersion.Class)
+						.ToList();
 
 				}
 				catch (Exception)
@@ -850,8 +862,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 				_ = dbCtx.SaveChanges();
 			}
 
-			entity.Name = PhantomLoadSetup.Name;
-			entity.IsEnabled = PhantomLoadSetup.IsEnabled;
+			if (isNew)
+			{
+				entity.Name = PhantomLoadSetup.Name;
+				entity.IsEnabled = PhantomLoadSetup.IsEnabled;
+			}
 
 			if (!isNew)
 			{
@@ -878,7 +893,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 		public bool CanAddSubtest()
 		{
 			// A new row is allowed while the list holds fewer than 64 rows.
-			return SubTests.Count < MAX_TEST_POINTS;
+			return SubTests?.Count < MAX_TEST_POINTS;
 		}
 
 		private void AddSubtest()
