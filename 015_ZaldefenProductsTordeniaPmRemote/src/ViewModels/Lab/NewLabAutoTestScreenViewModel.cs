@@ -61,7 +61,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
             => x.ToString() == y.ToString();
 
         public int GetHashCode([DisallowNull] ServiceType obj)
-            => obj.GetHashCode();
+            => obj.ToString().GetHashCode();
     }
 
     public class NewLabAutoTestScreenViewModel : TestBaseViewModel
@@ -310,10 +310,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
             foreach (var coreTestResult in LabTestResults)
             {
                 // Per-phase voltage and current come from each row's DriveData under the keys A, B
-                // and C; VSys and ISys divide that mapping's Sum() by the state machine's active
-                // phase count, so a sum of 360 over 3 active phases gives 120, and StateMachine
-                // must therefore exist. Kt comes from the selected meter's latest version, and one
-                // frequency value is copied to all three phases.
+                // and C; VSys and ISys are the row's own averages over its test's active phases, so
+                // a sum of 360 over 3 active phases gives 120. Kt comes from the selected meter's
+                // latest version, and one frequency value is copied to all three phases.
                 var test = new PrmMeterComponentTest.Builder()
                 {
                     Id = IDGeneratorService.GenerateID(),
@@ -327,7 +326,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                     Phases = PhaseSet.All,
                     PercentRegistration = coreTestResult.Registration,
                     Passed = true,
-                    Finished = DateTime.Now + coreTestResult.TimeElapsed,
+                    Finished = DateTime.Now,
                     Duration = coreTestResult.TimeElapsed,
                     TestTime = coreTestResult.TimeElapsed,
                     EnergyMode = PhantomLoadSetup.Tests.ToList()[ind].EnergyMode,
@@ -370,8 +369,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                             Phase = coreTestResult.DriveData.Current["C"].Phase
                         }
                     ),
-                    VSys = coreTestResult.DriveData.Voltage.Sum() / StateMachine.VoltageMapping.ActivePhaseCount,
-                    ISys = coreTestResult.DriveData.Current.Sum() / StateMachine.CurrentMapping.ActivePhaseCount,
+                    VSys = coreTestResult.RmsValues.VSys,
+                    ISys = coreTestResult.RmsValues.ISys,
                     PowerFactor = new PhaseValueMapping<double>(
                                 coreTestResult.DriveData.Pf["A"],
                                 coreTestResult.DriveData.Pf["B"],
@@ -447,9 +446,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                 }
                 catch (Exception e)
                 {
-                    // The rollback undoes any writes, and the exception is not passed on to the
-                    // caller.
+                    // The rollback undoes any writes, and the user is told the results were not
+                    // saved.
                     transaction.Rollback();
+                    _ = dialogProvider.ShowError(Strings.Message_Save_Failed + ": " + e.Message, Strings.Title_Save_Failed);
                 }
             }
         }
