@@ -86,7 +86,12 @@ public class ApplicationSettingsViewModel : NavigableViewModel
 	/// TimeSpan.FromSeconds. A 90-second timeout therefore shows and saves as 90, and fractions
 	/// such as 1.5 are kept.
 	/// </summary>
-	public double LabTestTimeoutInSeconds { get; set; } = 0;
+	public double LabTestTimeoutInSeconds {
+		get => _labTestTimeoutInSeconds;
+		set => SetProperty(ref _labTestTimeoutInSeconds, value);
+	}
+
+	private double _labTestTimeoutInSeconds = 0;
 
 	/// <summary>
 	/// Comission_Baud.
