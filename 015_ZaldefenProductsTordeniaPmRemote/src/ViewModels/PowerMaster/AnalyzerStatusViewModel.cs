@@ -41,6 +41,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster {
 		/// </summary>
 		private readonly Timer batteryPoller;
 
+		private readonly EventHandler<bool> connectionStatusPollHandler;
+
 		#region commands
 		readonly IRelayCommand connectAnalyzerCommand;
 		private readonly IRelayCommand disonnectAnalyzerCommand;
@@ -158,16 +160,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster {
 			// Loads the identity straight away in case the client is already connected.
 			RefreshData();
 
-			client.ConnectionStatusChanged += ( _, connected ) => {
+			connectionStatusPollHandler = ( _, connected ) => {
 				OnPropertyChanged(nameof(IsConnected));
 				// A connection schedules a poll after one second; a disconnection stops the timer
 				// by setting an infinite due time.
 				batteryPoller.Change(connected ? batteryPollIntervalStart : Timeout.InfiniteTimeSpan, Timeout.InfiniteTimeSpan);
 				ResetBatteryStatus();
 			};
-			client.DataAquisitionRunningChanged += ( _, __ ) => {
-				OnPropertyChanged(nameof(IsRunningDataAquisition));
-			};
+			client.ConnectionStatusChanged += connectionStatusPollHandler;
+			client.DataAquisitionRunningChanged += Client_DataAquisitionRunningChanged;
 
 			connectAnalyzerCommand = new AsyncRelayCommand(ConnectAnalyzer, CanConnectAnalayzer);
 			disonnectAnalyzerCommand = new RelayCommand(DisconnectAnalyzer, CanDisconnectAnalyzer);
@@ -208,6 +209,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster {
 			// percentages become null.
 			LoadBoxIsCharging = false;
 			LoadBoxBatteryChargePercent = null;
+		}
+
+		private void Client_DataAquisitionRunningChanged ( object sender, bool e ) {
+			OnPropertyChanged(nameof(IsRunningDataAquisition));
 		}
 
 		private void Client_ConnectionStatusChanged ( object sender, bool e ) {
@@ -307,6 +312,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster {
 			if ( disposing ) {
 				// Stops polling. A tick that is already running may still reach the re-arm step,
 				// where the resulting ObjectDisposedException is ignored.
+				client.ConnectionStatusChanged -= Client_ConnectionStatusChanged;
+				client.ConnectionStatusChanged -= connectionStatusPollHandler;
+				client.DataAquisitionRunningChanged -= Client_DataAquisitionRunningChanged;
 				batteryPoller.Dispose();
 			}
 		}
