@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Avalonia.Threading;
@@ -51,6 +52,11 @@ public class SiteSelectionViewModel : SelectionViewModel<Site>
     /// Refilled in place rather than replaced, so the Sites view always sees the same instance.
     /// </summary>
     private readonly ObservableCollection<Site> sites;
+
+    /// <summary>
+    /// Lets only one site query run at a time, as the database context accepts one operation at once.
+    /// </summary>
+    private static readonly SemaphoreSlim loadLock = new(1, 1);
 
     private Site? selectedSite;
 
@@ -137,9 +143,20 @@ public class SiteSelectionViewModel : SelectionViewModel<Site>
         SelectedSite = null;
 
         // The query runs here, applying the key-site and service filters built by GetSites.
-        var newSites = await GetSites().ToListAsync();
+        List<Site> newSites;
+        await loadLock.WaitAsync();
+        try
+        {
+            newSites = await GetSites().ToListAsync();
+        }
+        finally
+        {
+            loadLock.Release();
+        }
 
-        this.SafeInvoke(() => sites.AddAll(newSites));
+        // Cleared again here, so a load that waited for another one's query does not add its sites
+        // to that load's.
+        this.SafeInvoke(() => { sites.Clear(); sites.AddAll(newSites); });
     }
 
     private IQueryable<Site> GetSites()
