@@ -192,7 +192,7 @@ public class CtRatioTestViewModel : TransformerTestViewModel<IEnumerable<Transfo
             // to the caller.
             transaction.Rollback();
 
-            throw ex;
+            throw;
         }
     }
 }
