@@ -257,6 +257,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             base.ResetValues();
             ThreadingUtils.SafeInvoke(Dispatcher.UIThread, intervalData.Clear);
             intervals.Clear();
+            completedIntervals.Clear();
         }
 
         private void UpdateData(RegistrationDataUpdateMessage msg)
