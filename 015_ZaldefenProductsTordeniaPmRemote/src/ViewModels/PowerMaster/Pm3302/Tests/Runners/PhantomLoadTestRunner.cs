@@ -216,7 +216,7 @@ public class PhantomLoadTestRunner : TestRunnerViewModel<PhantomLoadTestViewMode
                 {
                     // Communication failures are logged and cancel the run without offering a
                     // retry.
-                    Trace.TraceError(sex.ToString(), nameof(PhantomLoadTestRunner));
+                    Trace.TraceError("{0} {1}", sex, nameof(PhantomLoadTestRunner));
                     RaiseNavigateCancel();
                     break;
                 }
