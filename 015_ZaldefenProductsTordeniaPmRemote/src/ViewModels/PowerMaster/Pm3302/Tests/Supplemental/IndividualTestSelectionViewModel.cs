@@ -70,7 +70,11 @@ class IndividualTestSelectionViewModel : NavigableViewModel {
     set {
       // The handler is attached only when the value actually changes and the new collection raises
       // change notifications. A plain collection is read only when LoadPlSetups runs.
+      var oldSetups = this.dirtyPlSetups;
       if(this.SetProperty(ref this.dirtyPlSetups, value)) {
+        if(oldSetups is INotifyCollectionChanged oldNcc) {
+          oldNcc.CollectionChanged -= this.DirtyPlSetup_CollectionChanged;
+        }
         if(this.dirtyPlSetups is INotifyCollectionChanged ncc) {
           ncc.CollectionChanged += this.DirtyPlSetup_CollectionChanged;
         }
