@@ -161,8 +161,13 @@ public class IntegratedSiteTestSetupViewModel : SelectionViewModel<SiteTestParam
             // Subscribes only when the reference actually changes and the new collection raises
             // change notifications; a plain collection filters the list just once, on the next
             // reload.
+            var old = dirtyPlSetups;
             if (SetProperty(ref dirtyPlSetups, value))
             {
+                if (old is INotifyCollectionChanged oldChanged)
+                {
+                    oldChanged.CollectionChanged -= DirtyPlSetup_CollectionChanged;
+                }
                 if (dirtyPlSetups is INotifyCollectionChanged changed)
                 {
                     changed.CollectionChanged += DirtyPlSetup_CollectionChanged;
@@ -350,7 +355,7 @@ public class IntegratedSiteTestSetupViewModel : SelectionViewModel<SiteTestParam
     /// <summary>
     /// Demand intervals offered, in minutes, for each configured base interval.
     /// </summary>
-    private static readonly IEnumerable<int> DEMAND3 = [3, 6, 9, 15, 15, 30, 60];
+    private static readonly IEnumerable<int> DEMAND3 = [3, 6, 9, 12, 15, 30, 60];
     private static readonly IEnumerable<int> DEMAND5 = [5, 10, 15, 30, 60];
     private static readonly IEnumerable<int> DEMAND15 = [15, 30, 45, 60];
 }
