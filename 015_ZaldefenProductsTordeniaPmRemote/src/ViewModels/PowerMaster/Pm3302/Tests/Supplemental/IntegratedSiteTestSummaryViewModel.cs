@@ -173,6 +173,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 					PulseCount = DemandTest.Tests.Last().PulsesActual
 				};
 			}
+			else
+			{
+				DemandTest = null;
+				BlockRows = null;
+				DemandTestSum = null;
+			}
 
 			
 
@@ -338,7 +344,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 					Pulses = (int)test.PulsesActual,
 				});
 			}
-			if(plTest != null)
+			if(plTest != null && plTest.Tests.Any())
 			{
 				// Walks every index from 0 through the highest present. An index with no test adds
 				// no row, so indexes 0 and 2 give rows numbered 1 and 3.
