@@ -93,8 +93,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 			}
 			catch (Exception e)
 			{
-				// Start failures are only traced; the caller sees a completed task either way.
+				// Start failures are traced and passed on, so the runner can offer a retry or cancel.
 				Trace.TraceWarning($"{e.GetType()}:{e.Message}");
+				throw;
 			}
 		}
 
