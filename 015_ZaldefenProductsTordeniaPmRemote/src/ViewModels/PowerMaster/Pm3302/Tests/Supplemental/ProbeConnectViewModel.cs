@@ -260,6 +260,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             // All statuses are reset first so that a reading from an earlier scan never stays on
             // screen while the new one runs.
             isScanning = true;
+            Dispatcher.UIThread.SafeInvoke(RefreshScanCommands);
             SvaStatus = IProbeChannelDefinition.ADB_STATUS_DEFAULT;
             SvbStatus = IProbeChannelDefinition.ADB_STATUS_DEFAULT;
             SvcStatus = IProbeChannelDefinition.ADB_STATUS_DEFAULT;
@@ -276,11 +277,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             PibStatus = IProbeChannelDefinition.ADB_STATUS_DEFAULT;
             PicStatus = IProbeChannelDefinition.ADB_STATUS_DEFAULT;
             PinStatus = IProbeChannelDefinition.ADB_STATUS_DEFAULT;
+            IsGood = false;
             try
             {
                 // If rescan or a read from its response throws, the exception is swallowed:
                 // statuses copied so far keep their new values, the rest stay at the default, and
-                // IsGood keeps what the previous scan left.
+                // IsGood stays false.
                 var rsp = rescan();
                 SvaStatus = rsp.SvaStatus;
                 SvbStatus = rsp.SvbStatus;
@@ -308,6 +310,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             // Reached on both success and failure, so a failed scan never leaves the view model in
             // the scanning state.
             isScanning = false;
+            Dispatcher.UIThread.SafeInvoke(RefreshScanCommands);
+        }
+
+        private void RefreshScanCommands()
+        {
+            rescanCommand.NotifyCanExecuteChanged();
+            RefreshConfirmCommand();
+            RefreshCancelCommand();
         }
 
         /// <summary>
@@ -316,6 +326,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
         /// </summary>
         public async Task RescanAsync()
         {
+            isScanning = true;
+            RefreshScanCommands();
             await Task.Run(Rescan);
         }
     }
