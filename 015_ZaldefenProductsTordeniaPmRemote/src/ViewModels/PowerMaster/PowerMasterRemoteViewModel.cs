@@ -265,11 +265,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster
             _ = Task.Run(async () =>
             {
                 await dialogService.ShowMessage(Strings.DlgMsg_SiteChangeReload, Strings.DlgTitle_Info, Strings.Btn_OK);
+                var record = MasterTestRecord;
+                if (record is null)
+                {
+                    return;
+                }
                 using SiteSessionSetupViewModel vm = vmLocator.ResolveViewModel<SiteSessionSetupViewModel>();
-                vm.LoadSite(MasterTestRecord.Site.Id);
-                vm.TechName1 = MasterTestRecord.Technician1;
-                vm.TechName2 = MasterTestRecord.Technician2;
-                vm.Comment = MasterTestRecord.Comment;
+                vm.LoadSite(record.Site.Id);
+                vm.TechName1 = record.Technician1;
+                vm.TechName2 = record.Technician2;
+                vm.Comment = record.Comment;
                 vm.Confirmed += (_, rec) =>
                 {
                     MasterTestRecord = rec;
