@@ -478,7 +478,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing
 
             // With a service description, primary sets also need a transformer-rated service,
             // while secondary sets only need their probes.
-            var svc = this.MasterTestRecord?.SiteVersion.ServiceDescription;
+            var svc = this.MasterTestRecord?.SiteVersion?.ServiceDescription;
             if (svc != null)
             {
                 canPv = svc.IsTransformerRated && HasRequiredProbes(PvProbes, svc.RequiredPrimaryVoltageProbes);
