@@ -109,7 +109,7 @@ public partial class SiteEditor : UserControl
 		// A null result leaves the collection entry unchanged.
 		if (siteForMove != null)
 		{
-			target.CopyValuesFrom(siteForMove);
+			target?.CopyValuesFrom(siteForMove);
 		}
 		base.DataContext = Sites;
 	}
