@@ -142,7 +142,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData
                 var notification = dsvc.ShowTemporaryDialog("Rendering report...", "");
                 var window = new Reports.ReportPrinterWindow();
                 window.Report.Content = report;
-                window.PrintToFile(path, _ => notification.Dispose());
+                window.PrintToFile(path, success =>
+                {
+                    notification.Dispose();
+                    if (!success)
+                    {
+                        global::Avalonia.Threading.Dispatcher.UIThread.Post(window.Close);
+                        _ = dsvc.ShowError("The report could not be rendered.", "Printing Error");
+                    }
+                });
             }
         }
 
@@ -163,7 +171,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Views.Data.TestData
             var notification = dsvc.ShowTemporaryDialog("Rendering report...", "");
             var window = new Reports.ReportPrinterWindow();
             window.Report.Content = report;
-            window.PrintToFile(path, _ => notification.Dispose());
+            window.PrintToFile(path, success =>
+            {
+                notification.Dispose();
+                if (!success)
+                {
+                    global::Avalonia.Threading.Dispatcher.UIThread.Post(window.Close);
+                    _ = dsvc.ShowError("The report could not be rendered.", "Printing Error");
+                }
+            });
             // Starts the shell "print" verb on the file, and only if the file exists when this
             // line runs.
             if (System.IO.File.Exists(path)) System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { CreateNoWindow = true, FileName = path, Verb = "print" });
