@@ -49,7 +49,7 @@ public partial class BurdenMeasureSetupView : UserControl {
 		// place and later phase one edits stop propagating.
 		this.syncLen.Checked += this.SyncLen_Checked;
 		this.syncD.Checked += this.SyncD_Checked;
-		this.p1Len.TextInput += P1Len_TextInput;
+		this.p1Len.PropertyChanged += P1Len_PropertyChanged;
 		this.p1d.SelectionChanged += P1d_SelectionChanged;
     }
 
@@ -62,9 +62,9 @@ public partial class BurdenMeasureSetupView : UserControl {
 		}
     }
 
-    private void P1Len_TextInput(object? sender, TextInputEventArgs e) {
+    private void P1Len_PropertyChanged(object? sender, AvaloniaPropertyChangedEventArgs e) {
         
-		if (this.syncLen.IsChecked.GetValueOrDefault()) {
+		if (e.Property == TextBox.TextProperty && this.syncLen.IsChecked.GetValueOrDefault()) {
 			this.p2Len.Text = this.p1Len.Text;
 			this.p3Len.Text = this.p1Len.Text;
 		}
