@@ -96,7 +96,7 @@ namespace ObveDex.Data.EfCore.Import
 
 
                 // Check for duplicate entities
-                if (!Context.CurrentTransformers.Any(c => c.LatestVersion.CatalogNumber == point.CT_CatalogNumber) &&  !EntitiesToImport.Exists(c => c.LatestVersion.CatalogNumber == point.CT_CatalogNumber)) {
+                if (!Context.CurrentTransformers.Any(c => c.LatestVersion.CatalogNumber == point.CT_CatalogNumber) &&  !Builders.Exists(b => b.CatalogNumber == point.CT_CatalogNumber)) {
 
                     //Create CT outline
                     CurrentTransformer.Builder ctb = new CurrentTransformer.Builder()
