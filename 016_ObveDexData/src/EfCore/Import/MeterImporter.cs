@@ -144,7 +144,7 @@ namespace ObveDex.Data.EfCore.Import
 
 
                 // Check for duplicate entities
-                if (!Context.Meters.Any(c => c.LatestVersion.CatalogNumber == point.CatalogNumber) && !EntitiesToImport.Exists(c => c.LatestVersion.CatalogNumber == point.CatalogNumber))
+                if (!Context.Meters.Any(c => c.LatestVersion.CatalogNumber == point.CatalogNumber) && !Builders.Exists(c => c.CatalogNumber == point.CatalogNumber))
                 {
 
                     //Create meter outline
