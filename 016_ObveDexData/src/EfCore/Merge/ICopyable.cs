@@ -15,6 +15,10 @@ public interface ICopyable<T> where T : new()
         var ret = new T();
         foreach (PropertyInfo propertyInfo in typeof(T).GetProperties())
         {
+            if (!propertyInfo.CanWrite || propertyInfo.GetIndexParameters().Length > 0)
+            {
+                continue;
+            }
             propertyInfo.SetValue(ret, propertyInfo.GetValue(this));
         }
 
