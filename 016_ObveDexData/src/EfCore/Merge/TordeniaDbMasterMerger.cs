@@ -99,7 +99,7 @@ namespace ObveDex.Data.EfCore.Merge
                     m.Link();
 
                     var cm = new MergeLinker<ComponentManufacturer>(SourceContext.ComponentManufacturers, DestinationContext.ComponentManufacturers);
-                    cm.Filters.Add(new MergeFilter<ComponentManufacturer>("Id"));
+                    cm.Filters.Add(new MergeFilter<ComponentManufacturer>("Name"));
                     cm.Link();
 
                     List<Meter> metersToAdd = EntityCopier<Meter>.CreateCopyList(m.UniqueEntitesFromSource);
@@ -275,7 +275,7 @@ namespace ObveDex.Data.EfCore.Merge
 
                     var cm = new MergeLinker<ComponentManufacturer>(SourceContext.ComponentManufacturers, DestinationContext
                                                                                                               .ComponentManufacturers);
-                    cm.Filters.Add(new MergeFilter<ComponentManufacturer>("Id"));
+                    cm.Filters.Add(new MergeFilter<ComponentManufacturer>("Name"));
                     cm.Link();
 
                     List<PotentialTransformer> ptToAdd = EntityCopier<PotentialTransformer>.CreateCopyList(pt.UniqueEntitesFromSource);
