@@ -62,9 +62,9 @@ public class Meter : SiteComponent<MeterVersion>, ICopyable<Meter>
             meterBuild.Id = Id;
             meterBuild.verBuilder = meterBuild.NewVersion(true);
             meterBuild.verBuilder.AccuracyClass = cVersion.AccuracyClass;
-            // Created and DemandPeriod are rebuilt from their ticks; both are value types, so the
+            // DemandPeriod is rebuilt from its ticks; it is a value type, so the
             // result equals a plain assignment.
-            meterBuild.verBuilder.Created = new DateTime(cVersion.Created.Ticks);
+            meterBuild.verBuilder.Created = cVersion.Created;
             meterBuild.verBuilder.Frequency = cVersion.Frequency;
             meterBuild.verBuilder.MeterForm = cVersion.MeterForm;
             meterBuild.verBuilder.Model = cVersion.Model;
@@ -75,6 +75,7 @@ public class Meter : SiteComponent<MeterVersion>, ICopyable<Meter>
             meterBuild.verBuilder.Kt = cVersion.Kt;
             meterBuild.verBuilder.DemandPeriod = new TimeSpan(cVersion.DemandPeriod.Ticks);
             meterBuild.verBuilder.Class = cVersion.Class;
+            meterBuild.verBuilder.Base = cVersion.Base;
             meterBuild.verBuilder.Id = cVersion.Id;
             // This second Build produces another Meter, and its result is discarded; the returned
             // copy is meterBuild.
@@ -87,7 +88,7 @@ public class Meter : SiteComponent<MeterVersion>, ICopyable<Meter>
         meter.Manufacturer = Manufacturer;
         meter.verBuilder = meter.NewVersion(true);
         meter.verBuilder.AccuracyClass = cVersion.AccuracyClass;
-        meter.verBuilder.Created = new DateTime(cVersion.Created.Ticks);
+        meter.verBuilder.Created = cVersion.Created;
         meter.verBuilder.Frequency = cVersion.Frequency;
         meter.verBuilder.MeterForm = cVersion.MeterForm;
         meter.verBuilder.Model = cVersion.Model;
@@ -99,6 +100,7 @@ public class Meter : SiteComponent<MeterVersion>, ICopyable<Meter>
         meter.verBuilder.Kt = cVersion.Kt;
         meter.verBuilder.DemandPeriod = new TimeSpan(cVersion.DemandPeriod.Ticks);
         meter.verBuilder.Class = cVersion.Class;
+        meter.verBuilder.Base = cVersion.Base;
 
 
         return meter;
