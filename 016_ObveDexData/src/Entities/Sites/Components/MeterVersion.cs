@@ -109,5 +109,6 @@ public class MeterVersion: SiteComponentVersion<Meter, MeterAccuracyClass>
 		Voltage = other.Voltage;
 		Class = other.Class;
 		DemandPeriod = other.DemandPeriod;
+		Base = other.Base;
 	}
 }
