@@ -43,15 +43,15 @@ public class MeterForm : ITordeniaEntity
     }
 
     /// <summary>
-    /// Equality depends only on CustomName, never on Id. Two forms that both have no CustomName
-    /// compare as equal even when their Ids differ.
+    /// Equality depends on CustomName. Two forms that both have no CustomName
+    /// compare as equal only when their Ids match.
     /// </summary>
     public static bool operator ==(MeterForm obj1, MeterForm obj2)
     {
         if (obj1 is null && obj2 is null) return true;
         if (obj1 is null || obj2 is null) return false;
 
-        if (obj1.CustomName is null && obj2.CustomName is null) return true;
+        if (obj1.CustomName is null && obj2.CustomName is null) return obj1.Id == obj2.Id;
         // Same-instance check comes after the CustomName checks, so it changes nothing when both
         // names are null.
         if (ReferenceEquals(obj1, obj2)) return true;
