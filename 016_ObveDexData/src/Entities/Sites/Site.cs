@@ -164,6 +164,7 @@ public class Site : ConcurentEntityBase, IToggleEnabled, ICopyable<Site>, ITorde
             IsEnabled = IsEnabled,
             Name = Name,
             NextTestDate = NextTestDate,
+            LastTestDate = LastTestDate,
             Setup = Setup
         }.Build();
 
@@ -206,6 +207,7 @@ public class Site : ConcurentEntityBase, IToggleEnabled, ICopyable<Site>, ITorde
         // Versions is kept as the freshly built list holding only the pending version once built.
         item.MasterTestRecords = null;
         item.NextTestDate = NextTestDate;
+        item.RouteID = RouteID;
         return item;
     }
 
