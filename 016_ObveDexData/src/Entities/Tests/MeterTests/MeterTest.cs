@@ -82,10 +82,15 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
             // its type and its extra fields.
             if (this is CustomerLoadTest)
             {
-                // Finished, Duration, EnergyMode, ExternalPulseCount, Current, HarmonicFile and
-                // HarmonicFileImportError are not set here, so the copy keeps their defaults.
                 return new CustomerLoadTest
                 {
+                    Current = Current,
+                    Finished = Finished,
+                    Duration = Duration,
+                    EnergyMode = EnergyMode,
+                    ExternalPulseCount = ExternalPulseCount,
+                    HarmonicFile = HarmonicFile,
+                    HarmonicFileImportError = HarmonicFileImportError,
                     Created = Created,
                     Id = Id,
                     IMode = IMode,
@@ -131,6 +136,13 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
                 var test = (this as PhantomLoadTest);
                 return new PhantomLoadTest
                 {
+                    Current = Current,
+                    Finished = Finished,
+                    Duration = Duration,
+                    EnergyMode = EnergyMode,
+                    ExternalPulseCount = ExternalPulseCount,
+                    HarmonicFile = HarmonicFile,
+                    HarmonicFileImportError = HarmonicFileImportError,
                     Created = Created,
                     Id = Id,
                     IMode = IMode,
@@ -185,6 +197,13 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
                 var test = (this as CustomerDemandIntervalTest);
                 return new CustomerDemandIntervalTest
                 {
+                    Current = Current,
+                    Finished = Finished,
+                    Duration = Duration,
+                    EnergyMode = EnergyMode,
+                    ExternalPulseCount = ExternalPulseCount,
+                    HarmonicFile = HarmonicFile,
+                    HarmonicFileImportError = HarmonicFileImportError,
                     Created = Created,
                     Id = Id,
                     IMode = IMode,
@@ -231,6 +250,13 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
             // dropped.
             return new MeterTest
             {
+                Current = Current,
+                Finished = Finished,
+                Duration = Duration,
+                EnergyMode = EnergyMode,
+                ExternalPulseCount = ExternalPulseCount,
+                HarmonicFile = HarmonicFile,
+                HarmonicFileImportError = HarmonicFileImportError,
                 Created = Created,
                 Id = Id,
                 IMode = IMode,
