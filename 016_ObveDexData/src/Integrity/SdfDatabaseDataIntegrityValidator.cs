@@ -68,7 +68,6 @@ namespace ObveDex.Data.Integrity
         }
 
 
-        private const string DATA_SOURCE_PREFIX = "Data Source=";
         public const string DEFAULT_SERVICE_TYPE_FILE_NAME = "S000F09.SRV";
 
         private Dictionary<string, List<ColumnInfo>> IdealSchemaInfo { get; set; }
@@ -80,7 +79,7 @@ namespace ObveDex.Data.Integrity
             ToValidate = toValidate;
             DataIntegrityData data = new DataIntegrityData();
 
-            using (var connection = new SqlCeConnection(DATA_SOURCE_PREFIX + toValidate.FullName))
+            using (var connection = new SqlCeConnection(new System.Data.Common.DbConnectionStringBuilder { ["Data Source"] = toValidate.FullName }.ConnectionString))
             {
                 var sqlHandler = new CompactSQLServerDataProvider();
                 Dictionary<string, DataTable> tables = sqlHandler.GetTables(connection);
@@ -239,8 +238,12 @@ namespace ObveDex.Data.Integrity
             int meterForm = DEFAULT_METER_FORM;
             if (!string.IsNullOrEmpty(name))
             {
-                // Throws if a non-empty name has no 'F' before the first dot.
-                string formNumber = name.Split('.')[0].Split('F')[1];
+                // A non-empty name with no 'F' before the first dot gives 0, which callers treat as
+                // unknown.
+                string[] formParts = name.Split('.')[0].Split('F');
+                if (formParts.Length < 2)
+                    return 0;
+                string formNumber = formParts[1];
                 // A failed parse leaves meterForm at 0, which callers treat as unknown.
                 bool parsed = int.TryParse(new string(formNumber.Take(2).ToArray()), out meterForm);
                 if (parsed && meterForm > MAX_METER_FORM)
@@ -314,9 +317,9 @@ namespace ObveDex.Data.Integrity
             {
                 try
                 {
-                    // A DBNull value makes the cast throw, so null file names are swallowed by the
-                    // catch and never reported.
-                    if (string.IsNullOrEmpty((string)row["ServiceTypeFileName"]))
+                    // A DBNull value is checked before the cast, so null file names are reported
+                    // as missing.
+                    if (row.IsNull("ServiceTypeFileName") || string.IsNullOrEmpty((string)row["ServiceTypeFileName"]))
                     {
                         var issue = new MissingDataIssue()
                         {
@@ -373,9 +376,9 @@ namespace ObveDex.Data.Integrity
                 }
                 var index = tableToCheck + "." + valueToCheck;
 
-                // DataRow returns DBNull, not null, for missing values, so this branch matches
-                // nothing from a loaded table.
-                if (row[valueToCheck] == null)
+                // DataRow returns DBNull, not null, for missing values, so both are treated as
+                // missing.
+                if (row[valueToCheck] == null || row[valueToCheck] is DBNull)
                 {
                     DataIssue issue = new MissingDataIssue()
                     {
@@ -388,7 +391,7 @@ namespace ObveDex.Data.Integrity
                 else
                 {
                     if (onlyNullCheck)
-                        return;
+                        continue;
 
                     var value = row[valueToCheck];
                     if (!validValues.Contains(value))
@@ -484,7 +487,7 @@ namespace ObveDex.Data.Integrity
             try
             {
                 // A phantom load test with no interval detail rows is reported for deletion.
-                var rows = tables["MeterTestMaster"].Rows.Cast<DataRow>().Where(c => (long)c["PhantomLoadSetup_Key"] != 0);
+                var rows = tables["MeterTestMaster"].Rows.Cast<DataRow>().Where(c => !c.IsNull("PhantomLoadSetup_Key") && (long)c["PhantomLoadSetup_Key"] != 0);
                 foreach (var row in rows)
                 {
                     if (!tables["MeterTestIntervalDetail"].Rows.Cast<DataRow>().Any(c => (long)c["MeterTestMaster_Key"] == (long)row["MeterTestMaster_Key"]))
@@ -560,8 +563,8 @@ namespace ObveDex.Data.Integrity
                             }
                             if (linkInfo.RemoteKey == "ComponentKey")
                             {
-                                // Only Meter and CT components are resolved; for other types
-                                // tableToLook stays empty, so every nonzero key looks broken.
+                                // Only Meter and CT components are resolved; other types are
+                                // not checked here.
                                 ComponentType type = (ComponentType)(int)row["ComponentType"];
                                 switch (type)
                                 {
@@ -574,7 +577,7 @@ namespace ObveDex.Data.Integrity
                                         remoteKeyUsing = "CT_Key";
                                         break;
                                     default:
-                                        break;
+                                        continue;
                                 }
                             }
                             else
@@ -746,7 +749,7 @@ namespace ObveDex.Data.Integrity
             ToValidate = toValidate;
             SchemaIntegrityData integrity = new();
             string file = toValidate.FullName;
-            using (var connection = new SqlCeConnection(DATA_SOURCE_PREFIX + file))
+            using (var connection = new SqlCeConnection(new System.Data.Common.DbConnectionStringBuilder { ["Data Source"] = file }.ConnectionString))
             {
                 connection.Open();
                 foreach (DataIssue issue in toFix)
