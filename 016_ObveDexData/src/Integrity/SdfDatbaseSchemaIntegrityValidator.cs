@@ -46,11 +46,6 @@ namespace ObveDex.Data.Integrity
 		public FileInfo? ToValidate { get; set; }
 
 		/// <summary>
-		/// Prefix that can be used via Microsoft SQL Server with this type of database (SDF).
-		/// </summary>
-		private const string DATA_SOURCE_PREFIX = "Data Source=";
-
-		/// <summary>
 		/// The string to replace with the correct database version being targeted.
 		/// </summary>
 		private const string REPLACEMENT_STRING = "[VERSION]";
@@ -72,9 +67,9 @@ namespace ObveDex.Data.Integrity
 			SchemaIntegrityData schemaIntegrity = new();
 			string fullFilePath = toValidate.FullName;
 
-            // The connection string is the file path with the data source prefix added, so a path
-            // with a semicolon in it would be read as extra connection settings.
-            using (SqlCeConnection conn = new SqlCeConnection(DATA_SOURCE_PREFIX + fullFilePath))
+            // The connection string is built from the file path so that the path is kept as a
+            // single data source value.
+            using (SqlCeConnection conn = new SqlCeConnection(new System.Data.Common.DbConnectionStringBuilder { ["Data Source"] = fullFilePath }.ConnectionString))
             {
 				//If this is a CE Db, for some reason it must be original updated.
 				OpenCEConnection(conn);
@@ -94,11 +89,18 @@ namespace ObveDex.Data.Integrity
 				}
 
 				//Get the actual database version and create the "perfect" schema.
-				DataRow version = currentSchema[DATABASE_VERSION_TABLE_NAME].Rows.Cast<DataRow>().Last();
+				DataRow? version = currentSchema[DATABASE_VERSION_TABLE_NAME].Rows.Cast<DataRow>().LastOrDefault();
+
+				if (version == null)
+				{
+					schemaIntegrity.HasAllColumns = false;
+					schemaIntegrity.HasAllTables = false;
+					schemaIntegrity.IntegrityLevel = IntegrityLevel.Bad;
+					return schemaIntegrity;
+				}
 
                 // The last row of the version table picks the schema, and major and minor are
-                // joined with no separator, so 1 and 12 give "112", the same key as 11 and 2. If
-                // the table is empty, Last throws.
+                // joined with no separator, so 1 and 12 give "112", the same key as 11 and 2.
                 CompactSQLServerDataProvider helper = new CompactSQLServerDataProvider();
                 //Create the "perfect" schame from which to compare.
                 RequiredSchema = helper.LoadInOptimalSchemaInfo($"{version[VERSION_MAJOR_NAME]}{version[VERSION_MINOR_NAME]}");
@@ -127,7 +129,7 @@ namespace ObveDex.Data.Integrity
         /// <param name="filePathToWrite">The file path to write the JSON.</param>
         public void CreateIdealDataJson(FileInfo idealFiles, string filePathToWrite)
         {
-            using (SqlCeConnection conn = new SqlCeConnection(DATA_SOURCE_PREFIX + idealFiles.FullName))
+            using (SqlCeConnection conn = new SqlCeConnection(new System.Data.Common.DbConnectionStringBuilder { ["Data Source"] = idealFiles.FullName }.ConnectionString))
             {
                 // The connection is opened directly here, without the engine step used in
                 // Validate.
@@ -335,7 +337,7 @@ namespace ObveDex.Data.Integrity
             // The connection is opened without the engine step used in Validate. Issues are fixed
             // in the order they are given over one shared connection, and a failing Fix stops the
             // ones after it.
-            using (SqlCeConnection conn = new SqlCeConnection(DATA_SOURCE_PREFIX + fullFilePath))
+            using (SqlCeConnection conn = new SqlCeConnection(new System.Data.Common.DbConnectionStringBuilder { ["Data Source"] = fullFilePath }.ConnectionString))
             {
                 //If this is a CE Db, for some reason it must be original updated.
                 conn.Open();
