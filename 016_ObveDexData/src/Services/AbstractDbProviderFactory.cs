@@ -43,7 +43,9 @@ namespace ObveDex.Data.Services {
                 if(this.AutoMigrateDatabase) {
                     try {
                         ctx.Database.Migrate();
-                    } catch(System.Exception) { }
+                    } catch(System.Exception ex) {
+                        Trace.TraceError(ex.Message);
+                    }
                 }
                 try {
                     if(!ctx.Database.CanConnect()) {
