@@ -21,7 +21,7 @@ namespace ObveDex.Data.Services {
 
         public static string GetFilePath() => Path.Combine(Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData), "PRM" , @"SDF\PowerMasterDatabase.sdf");
         public BasicTestDataRecordService(string filePath) {
-            connection = new SqlCeConnection("Data Source=" + filePath);
+            connection = new SqlCeConnection(new System.Data.Common.DbConnectionStringBuilder { ["Data Source"] = filePath }.ConnectionString);
         }
 
         public BasicTestDataRecordService() : this(FilePath) {
@@ -32,10 +32,15 @@ namespace ObveDex.Data.Services {
             var dataProvider = new CompactSQLServerDataProvider();
             
 
-            if(this.tables is null) {
-                this.tables = dataProvider.GetTables(connection);
+            var tables = this.tables;
+            if(filePath != connection.DataSource) {
+                using(var fileConnection = new SqlCeConnection(new System.Data.Common.DbConnectionStringBuilder { ["Data Source"] = filePath }.ConnectionString)) {
+                    tables = dataProvider.GetTables(fileConnection);
+                }
+            } else if(this.tables is null) {
+                this.tables = tables = dataProvider.GetTables(connection);
             }
-            var dt = this.tables["BasicTestData"];
+            var dt = tables["BasicTestData"];
             if(dt.Rows.Count == 0)
                 return ret;
 
@@ -108,7 +113,7 @@ namespace ObveDex.Data.Services {
             return ret;
         }
 
-        public IEnumerable<BasicMeterTest> GetBasicRecords(long mtr_id, OpenMasterTestRecord rec) => GetBasicRecords(mtr_id, BasicTestDataRecordService.FilePath, rec);
+        public IEnumerable<BasicMeterTest> GetBasicRecords(long mtr_id, OpenMasterTestRecord rec) => GetBasicRecords(mtr_id, this.connection.DataSource, rec);
 
         public void Dispose() {
             this.connection.Dispose();
