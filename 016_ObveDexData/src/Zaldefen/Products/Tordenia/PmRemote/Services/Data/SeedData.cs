@@ -9,7 +9,7 @@ using ObveDex.Data.Entities.Tests.Setups;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
     public static class SeedData {
-        static readonly DateTimeOffset cTime = new DateTimeOffset(new DateTime(2021, 1, 1));//actual time when this was first seeded.
+        static readonly DateTimeOffset cTime = new DateTimeOffset(new DateTime(2021, 1, 1), TimeSpan.Zero);//actual time when this was first seeded.
         const long BASE_ASSET_KEY = 10000;
         const long BASE_SITE_ID = 1;
         public static void SeedSiteAndComponentData(this ModelBuilder builder) {
