@@ -25,6 +25,8 @@ public class Pm335v_Loadbox : LoadboxBase
     public Pm335v_Loadbox( IPAddress ipAddress, int port )
     {
         var tcp_client = new TcpClient();
+        try
+        {
         tcp_client.Connect( ipAddress, port );
 
         // Only one request may be outstanding at a time, and each waits up to ten seconds for
@@ -43,6 +45,12 @@ public class Pm335v_Loadbox : LoadboxBase
         ipc_client.Open();
 
         Client = new Pm335vClient( ipc_client );
+        }
+        catch
+        {
+            tcp_client.Dispose();
+            throw;
+        }
     }
 
     public override bool HasFeedback => false;
