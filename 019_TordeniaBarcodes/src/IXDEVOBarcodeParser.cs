@@ -276,11 +276,10 @@ namespace Tordenia.Barcodes
                 }
                 catch (Exception e)
                 {
-
+                    throw;
                 }
-                // If a lookup fails, the exception is swallowed and the fields built so far are
-                // returned. This is an empty string when the test lookup fails, or only the test
-                // code when the manufacturer lookup fails.
+                // If a lookup fails, the exception is passed on to the caller, so no partial
+                // barcode is ever returned.
                 return barcode;
             }
         }
