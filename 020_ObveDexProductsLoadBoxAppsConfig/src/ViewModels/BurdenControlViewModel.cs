@@ -139,7 +139,11 @@ public class BurdenControlViewModel : ViewModelBase
         Copy(state);
 
         if (ms <= 0)
+        {
+            lock (stopTimer)
+                stopTimer.Change(Timeout.Infinite, Timeout.Infinite);
             return;
+        }
 
         lock (stopTimer)
             stopTimer.Change(ms, Timeout.Infinite);
