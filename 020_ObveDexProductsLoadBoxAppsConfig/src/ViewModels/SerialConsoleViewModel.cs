@@ -203,7 +203,7 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
                         continue;
                     }
 
-                    // Called from the read thread, so DisplayText changes happen off the UI
+                    // Called from the read thread; AddLine posts the DisplayText change to the UI
                     // thread.
                     AddLine(data, MessageType.RECIEVE);
                 }
@@ -219,7 +219,7 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
         }
 
         /// <summary>
-        /// DisplayText is locked because both the read thread and the UI thread add lines; once
+        /// DisplayText is locked, though lines from the read thread are posted to the UI thread; once
         /// there are more than DISPLAY_HISTORY lines the oldest are dropped, so it holds at most
         /// 900.
         /// </summary>
