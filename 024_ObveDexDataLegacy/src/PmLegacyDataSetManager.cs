@@ -13,10 +13,10 @@ public class PmLegacyDataSetManager : OleDbDataManager
 	#region Constructors
 
 	/// <summary>
-	/// Opens the .sdf file through the SQL Server Compact 3.5 OLE DB provider. The path is placed
-	/// into the connection string as given.
+	/// Opens the .sdf file through the SQL Server Compact 3.5 OLE DB provider. The path is kept
+	/// as a single data source value.
 	/// </summary>
-	public PmLegacyDataSetManager(String sdfFile) : base($"Data Source={sdfFile};Provider=Microsoft.SQLSERVER.CE.OLEDB.3.5;")
+	public PmLegacyDataSetManager(String sdfFile) : base(new System.Data.Common.DbConnectionStringBuilder { ["Data Source"] = sdfFile, ["Provider"] = "Microsoft.SQLSERVER.CE.OLEDB.3.5" }.ConnectionString)
 		{ }
 
 	/// <summary>

@@ -35,7 +35,7 @@ namespace ObveDex.Data.EfCore
         /// A fixed creation time for seeded rows. HasData needs constant values, otherwise every
         /// new migration would see changed seed data.
         /// </summary>
-        private static readonly DateTimeOffset cTime = new DateTimeOffset(new DateTime(2021, 1, 1));
+        private static readonly DateTimeOffset cTime = new DateTimeOffset(new DateTime(2021, 1, 1), TimeSpan.Zero);
 
         /// <summary>
         /// While this is true, Dispose does nothing, so a caller can share one context across code

@@ -67,9 +67,12 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
             // of this handler.
             Trace.WriteLine("Connecting to analyzer '" + e.SerialNumber + "'");
             TcpClient tcp = new TcpClient();
+            BidiSipcClient link;
+            try
+            {
             tcp.Connect(e.IpAddress, (int)e.Port);
             
-            var link = new BidiSipcClient.Builder(tcp.GetStream())
+            link = new BidiSipcClient.Builder(tcp.GetStream())
             {
                 AllowMultipleOutgoingRequests = false,
                 AcknowledgeTimeout = TimeSpan.FromSeconds(10),
@@ -80,6 +83,12 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
             // disposed.
             link.Disposed += (_, __) => tcp.Dispose();
             link.Open();
+            }
+            catch
+            {
+                tcp.Dispose();
+                throw;
+            }
 
             var newNav = new LoadBoxViewModel(new Pm335vAdminClient(link));
 

@@ -84,6 +84,7 @@ public partial class HarmonicGraphViewModel : ViewModelBase, IGraphViewModel
         private readonly LinearAxis vAxis;
         private readonly LinearAxis iAxis;
         private readonly CategoryAxis categoryAxis;
+        private double vFundamental, iFundamental;
 
         /// <summary>
         ///     Initializes a new <see cref="HarmonicPlotModel"/> instance.
@@ -236,7 +237,9 @@ public partial class HarmonicGraphViewModel : ViewModelBase, IGraphViewModel
         /// <param name="voltages">A <see cref="IEnumerable{T}"/> collection representing the voltages for each harmonic. Index [0] should be DC and [1] should be the 1st harmonic.</param>
         public void SetVoltages(string label, double fundamental, IEnumerable<double> voltages)
         {
+            vFundamental = fundamental;
             SetValues(label, vSeries, fundamental, voltages, pAxis, vAxis);
+            UpdatePercentageMaximum();
         }
 
         /// <summary>
@@ -247,9 +250,19 @@ public partial class HarmonicGraphViewModel : ViewModelBase, IGraphViewModel
         /// <param name="currents">A <see cref="IEnumerable{T}"/> collection representing the currents for each harmonic. Index [0] should be DC and [1] should be the 1st harmonic.</param>
         public void SetCurrents(string label, double fundamental, IEnumerable<double> currents)
         {
-            // Currents share pAxis with voltages, so whichever of SetVoltages or SetCurrents runs
-            // last sets pAxis.Maximum.
+            // Currents share pAxis with voltages, so its maximum and the unit axes' are then
+            // recomputed from both series.
+            iFundamental = fundamental;
             SetValues(label, iSeries, fundamental, currents, pAxis, iAxis);
+            UpdatePercentageMaximum();
+        }
+
+        private void UpdatePercentageMaximum()
+        {
+            pAxis.Maximum = vSeries.Items.Concat(iSeries.Items).Select(x => x.Value).Max() * 1.1d;
+            // Bars are drawn against pAxis, so the V and A scales follow its shared maximum.
+            vAxis.Maximum = pAxis.Maximum * vFundamental;
+            iAxis.Maximum = pAxis.Maximum * iFundamental;
         }
 
         /// <summary>

@@ -92,7 +92,8 @@ namespace Tordenia.Comm.TCP
             getFilePacket.Write(remoteFilePath);     // <-- The important part
             SendPacket(clientID, getFilePacket);
 
-            NetworkStream nstream = Clients[clientID].Stream;
+            NetworkStream nstream;
+            lock (Clients) nstream = Clients[clientID].Stream;
             ClearReadBuffer(nstream);
             // 2. Get the length of file packet from client
             var response = GetPacket(nstream);
@@ -143,7 +144,8 @@ namespace Tordenia.Comm.TCP
             reqPacket.Write(directoryPath);
             SendPacket(clientID, reqPacket);
 
-            NetworkStream nstream = Clients[clientID].Stream;
+            NetworkStream nstream;
+            lock (Clients) nstream = Clients[clientID].Stream;
 
             var response = reader.GetPacket();
             if (response.PacketType == 4) return new System.Collections.Generic.List<string>();
