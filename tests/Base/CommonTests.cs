@@ -1,6 +1,7 @@
 using System.ComponentModel.DataAnnotations;
 using Zaldefen.Common;
 using Zaldefen.Common.Collections;
+using Zaldefen.Common.IO;
 using Zaldefen.Common.Math.Accumulators;
 using Zaldefen.Common.Net.SimpleIpc;
 using Zaldefen.Common.Util.Validation;
@@ -63,5 +64,34 @@ public class CommonTests
         var site = new Site { Meters = 3 };
         Assert.False(Validator.TryValidateObject(site, new ValidationContext(site), results, true));
         Assert.Equal("The field Meters must be greater than 5.", results.Single().ErrorMessage);
+    }
+
+    [Fact]
+    public void JsonSaveSystem_SavesAndLoads_APlainFileName()
+    {
+        var name = $"jss-{Guid.NewGuid():N}.json";
+        var saves = new JsonSaveSystem<Site>();
+        try
+        {
+            Assert.True(saves.Save(new[] { new Site { Meters = 7 } }, name));
+            Assert.True(saves.Load(out IEnumerable<Site> list, name));
+            Assert.True(saves.Save(new Site { Meters = 8 }, name));
+            Assert.True(saves.Load(out Site one, name));
+            Assert.Equal((7, 8), (list.Single().Meters, one.Meters));
+        }
+        finally { File.Delete(name); }
+    }
+
+    [Fact]
+    public void AesCryptoStream_ReadsBackWhatItWrote()
+    {
+        var plain = Enumerable.Range(0, 32).Select(i => (byte)i).ToArray();
+        var wire = new MemoryStream();
+        new AESCryptoStream(wire).Write((byte[])plain.Clone(), 0, plain.Length);
+        Assert.NotEqual(plain, wire.ToArray());
+        wire.Position = 0;
+        var back = new byte[plain.Length];
+        Assert.Equal(plain.Length, new AESCryptoStream(wire).Read(back, 0, back.Length));
+        Assert.Equal(plain, back);
     }
 }

@@ -121,6 +121,24 @@ public class CommTests
         Assert.Equal(payload, await read.WaitAsync(Limit));
     }
 
+    [Fact]
+    public async Task ReliableStream_LineReaderGetsAShortMessage_AndAHangUpEndsTheRead()
+    {
+        var (h, d) = LoopbackPair();
+        using var host = new LightWeightReliableStream(h);
+        var device = new LightWeightReliableStream(d);
+        // A line reader asks for a whole buffer; the peer sends one short line.
+        var line = Task.Run(() => new StreamReader(host).ReadLine());
+        device.Write("PMXRSP 0\r\n"u8);
+        Assert.Equal("PMXRSP 0", await line.WaitAsync(Limit));
+
+        // The peer hangs up: the next read fails instead of spinning on the ended stream.
+        var read = Task.Run(() => host.ReadByte());
+        d.Close();
+        await Task.WhenAny(read, Task.Delay(Limit));
+        Assert.True(read.IsFaulted);
+    }
+
     // The analyzer's side (TCPFileClient) runs a thread that never ends; keeping the server referenced keeps
     // its connection open, so that thread stays blocked in a read rather than spinning on a closed socket.
     static readonly List<TCPFileServer> fileServers = [];

@@ -203,6 +203,13 @@ public class ConfiguratorTests
             await Task.Delay(600);
             burden.UpdateBurdenStatus();
             Assert.Equal((BurdenChannel.OFF, RunMode.Avaliable), (burden.Status, vc.Mode));
+            // An untimed run started before a timed run's stop keeps running.
+            burden.Run(200, 1.8);
+            burden.Run(0, 0.9);
+            await Task.Delay(600);
+            burden.UpdateBurdenStatus();
+            Assert.Equal((BurdenChannel.IB, 0.9, RunMode.BurdenAdd), (burden.Status, burden.AddBurden, vc.Mode));
+            burden.Stop();
 
             var wfg = vc.WfgControl;
             await Until(() => wfg.VoltageModes.Count == 3 && wfg.VWaveforms.Phase2.Count == 5);

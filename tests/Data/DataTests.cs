@@ -133,7 +133,8 @@ public class DataTests : IClassFixture<NewDatabase>
         var imported = meters.Import(db.Csv("meters.csv",
             "Manufacturer_Name,CatalogNumber,MeterForm,Kt,IsTransformerRated,Voltage,Class,DemandPeriod,Model,Standard,Frequency,AccuracyClassLabel",
             "NewMaker,C-16S,16,1.0,false,240,200,15,M16,0,60,0.5",
-            "Itron,C-9S,9,1.8,true,120,20,15,M9,0,60,9.9"));
+            "Itron,C-9S,9,1.8,true,120,20,15,M9,0,60,9.9",
+            "NewMaker,C-16S,16,1.0,false,240,200,15,M16,0,60,0.5")); // a repeated row adds no second meter
         Assert.Equal(2, imported.Count);
         meters.ConfirmImport();
 

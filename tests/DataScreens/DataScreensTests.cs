@@ -217,7 +217,16 @@ public class DataScreensTests
     {
         var main = StartProgram("export.db");
         var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
-        SiteVisit(db, "East");
+        var east = SiteVisit(db, "East").SiteVersion;
+        (east.CurrentTransformers.Phase1.Serial, east.CurrentTransformers.Phase2.Serial) = ("CT-A", "CT-B");
+        (east.PotentialTransformers.Phase1.Serial, east.PotentialTransformers.Phase2.Serial) = ("PT-A", "PT-B");
+        db.SaveChanges();
+        // Issue 32: a line-to-line phantom point of 30 minutes at 1000 W (the customer load ran 5 minutes).
+        var ll = ((OpenMasterTestRecord)db.MasterTestRecords.Single()).AddPhantomLoad();
+        ll.Created = DateTimeOffset.UtcNow.AddMinutes(1);   // the newest group is exported
+        ll.Tests.Add(new() { TestIndex = 1, Label = "LL", Duration = TimeSpan.FromMinutes(30), Watts = { Phase1 = 1000 } });
+        ll.Build();
+        db.SaveChanges();
         main.ExportTestDataCommand.Execute(null);
         var export = Assert.IsType<TestDataExportViewModel>(main.Focus);
         Show(export);
@@ -250,6 +259,10 @@ public class DataScreensTests
         var visit = File.ReadAllLines(Path.Combine(dir.FullName, "SiteVisitTestDataExportService.csv"));
         Assert.Equal(2, visit.Length);
         Assert.Contains("East", visit[1]);
+        // Issue 32: the site visit's PT ratio columns name the site's potential transformers.
+        var cells = visit[0].Split(',').Zip(visit[1].Split(',')).ToDictionary(x => x.First, x => x.Second);
+        Assert.Equal(("PT-A", "PT-B"), (cells["PhaseA_Serial_PT"], cells["PhaseB_Serial_PT"]));
+        Assert.Equal("500", cells["Wha_Phantom_LL"]);   // Issue 32: over the point's own 30 minutes
     }
 
     // J4: a meter (with a new manufacturer), a CT and a PT are made in the catalogue; a phantom
@@ -284,8 +297,17 @@ public class DataScreensTests
         var ct = Assert.IsType<CurrentTransformerEditor>(cts.Focus);
         Show(ct);
         (ct.Model, ct.NameplateRatio) = ("CT-400", 80);
+        (ct.Standard.Selection, ct.Frequency.Selection) = (ObveDex.Model.StandardsBody.IEC, 50.0);
         await Confirm(main, ct);
         Assert.True(WaitFor(() => cts.Items.Any(x => x.LatestVersion.Model == "CT-400")));
+        // Issue 32: an edit keeps the stored standard and frequency.
+        cts.EditItemCommand.Execute(new ArrayList { cts.Items.Single(x => x.LatestVersion.Model == "CT-400") });
+        ct = Assert.IsType<CurrentTransformerEditor>(cts.Focus);
+        ct.Model = "CT-401";
+        await Confirm(main, ct);
+        Assert.True(WaitFor(() => cts.Items.Any(x => x.LatestVersion.Model == "CT-401")));
+        var edited = cts.Items.Single(x => x.LatestVersion.Model == "CT-401").LatestVersion;
+        Assert.Equal((ObveDex.Model.StandardsBody.IEC, 50.0), (edited.Standard, edited.Frequency));
         cts.NavigateBackCommand.Execute(null);
 
         await Run(dbm.ManagePotentialTransformersCommand);
@@ -306,8 +328,10 @@ public class DataScreensTests
         Show(pl);
         pl.Name = "Two points";
         (pl.SubTests[0].Label, pl.SubTests[0].Current) = ("Full", 2.5);
+        pl.SubTests[0].ErrorLimits = 0.5;
         pl.AddSubtestCommand.Execute(null);
         Assert.Equal(2.5, pl.SubTests[1].Current);
+        Assert.Equal(0.5, pl.SubTests[1].ErrorLimits); // Issue 32: the added point keeps the error limits
         pl.SubTests[1].Label = "Light";
         await Confirm(main, pl);
         Assert.True(WaitFor(() => pls.Items.Any(x => x.Name == "Two points")));

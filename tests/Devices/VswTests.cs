@@ -41,6 +41,29 @@ public class VswTests
         finally { device.Stop(); }
     }
 
+    /// <summary>The board's end of the link, answering each request 400 ms late.</summary>
+    sealed class LateReplies(Stream link) : Zaldefen.Common.IO.WrapperStream(link)
+    {
+        public override void Write(byte[] buffer, int offset, int count) { Thread.Sleep(400); base.Write(buffer, offset, count); }
+    }
+
+    [Fact]
+    public void Vsw_board_answering_late_still_reports_status()
+    {
+        TempAppData();
+        using var pty = new PtyPair();
+        using var port = new System.IO.Ports.SerialPort(pty.Device, 9600) { ReadTimeout = 200 };
+        port.Open();
+        var device = new VswDevice();
+        device.Start(new LateReplies(port.BaseStream));
+        try
+        {
+            VswControlService.VSWComPort = pty.Host;
+            Assert.Equal(0x02, VswControlService.GetStatus());
+        }
+        finally { device.Stop(); }
+    }
+
     [Fact]
     public void Vsw_refuses_unknown_form_and_empty_socket_while_emulation_needs_no_board()
     {

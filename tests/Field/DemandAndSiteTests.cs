@@ -54,6 +54,25 @@ public class DemandAndSiteTests
         Assert.True(report.Report!.PixelSize.Width > 0);
     }
 
+    // Issue 32: Retest on the demand screen runs the intervals again and shows each of them.
+    [AvaloniaFact]
+    public async Task DemandInterval_Retest_ShowsItsIntervalsAgain()
+    {
+        var (_, ctx, ist) = await OpenSiteTest("demand-redo.db");
+        var setup = (IntegratedSiteTestSetupViewModel)ist.Focus;
+        setup.DoDemandTest = true;
+        setup.DoCtRatioTest = false;
+        setup.ConfirmCommand.Execute(null);
+
+        var demand = MeterScreens<CustomerDemandTestRunner>(ist);
+        Assert.True(WaitFor(() => demand.Focus is DemandRegisterViewModel d && d.TestStatus == TestStatus.Complete, 30), $"{demand.Focus}");
+        Assert.True(WaitFor(() => ctx.Set<CustomerDemandIntervalTestGroup>().Count() == 1));
+        var result = (DemandRegisterViewModel)demand.Focus;
+        result.RedoTestCommand.Execute(null);
+        Assert.True(WaitFor(() => ctx.Set<CustomerDemandIntervalTestGroup>().Count() == 2, 30));
+        Assert.Equal(4, result.IntervalData.Count());
+    }
+
     // J17: the integrated site test from the hub runs customer load, CT ratio, PT ratio and a
     // phantom load on the site's seeded setup (no edits), each saved, then its report opens.
     [AvaloniaFact]

@@ -254,6 +254,8 @@ public class FieldScreensTests
         Assert.True(WaitFor(() => phantom.Focus is PhantomLoadTestViewModel t && t.TestStatus == TestStatus.Complete, 60), $"{phantom.Focus}");
         Assert.DoesNotContain(window.GetVisualDescendants().OfType<TextBlock>(), t => t.Text?.Contains("Cannot find view model") == true);
         Assert.Equal(3, window.GetVisualDescendants().OfType<Zaldefen.Products.Tordenia.PmRemote.Controls.PowerMaster.Pm3302.MeterTestRegistrationPanel>().Count());
+        // Issue 32: each point shows the I²h of its readings.
+        Assert.All(window.GetVisualDescendants().OfType<Zaldefen.Products.Tordenia.PmRemote.Controls.PowerMaster.Pm3302.MeterTestRegistrationPanel>(), p => Assert.True(p.I2hsys > 0, $"{p.I2hsys}"));
         window.Close();
     }
 
@@ -271,6 +273,7 @@ public class FieldScreensTests
         pt.DefaultAccuracyClass = ctx.PotentialTransformerAccuracyClasses.Find("0.3");
         static int Drawn(GraphBase g) => g.FindControl<PlotView>("PlotView")!.Model.Annotations.OfType<PolygonAnnotation>().Count(a => a.Points.Count == 4);
         Assert.Equal((4, 2), (Drawn(ct), Drawn(pt)));
+        Assert.True(pt.VerticalAxisMaximum < 1.1, $"{pt.VerticalAxisMaximum}");   // Issue 32: the custom outline at scale 1 is the default's height
     }
 
     /// <summary>App's converters the field views name as static resources.</summary>

@@ -169,6 +169,52 @@ public sealed partial class LabTests : IDisposable
         Assert.Same(lab.PhantomLoadSetup, setups.SelectedItem);
     }
 
+    // Issue 32: saving with another stored setup's name typed in writes into that setup and leaves
+    // every setup's name as it was.
+    [AvaloniaFact]
+    public void LabAutoTest_SaveUnderAnotherSetupsName_KeepsTheNames()
+    {
+        var locator = Start("lab-over.db");
+        var main = locator.MainViewModel;
+        main.ViewLabAutoTestScreenCommand.Execute(null);
+        var lab = Assert.IsType<LabAutoTestViewModel>(main.PmRemoteControl.Focus);
+        var seeded = lab.PhantomLoadSetup;
+        lab.TestSetupName = "My setup";
+        lab.SaveTest();
+        Dispatcher.UIThread.RunJobs();
+        List<string> Names() => locator.Resolve<TordeniaDbContext>().PhantomLoadSetups.Select(s => s.Name).OrderBy(n => n).ToList();
+        var names = Names();
+        Assert.Contains("My setup", names);
+
+        lab.PhantomLoadSetup = seeded;
+        lab.TestSetupName = "My setup";
+        lab.SaveTest();
+        Assert.Equal(names, Names());
+    }
+
+    // Issue 32: each saved point keeps its own system current when the points drive different
+    // phases (here the last point phase A only).
+    [AvaloniaFact]
+    public void LabAutoTest_PointsOnDifferentPhases_SaveTheirOwnSystemCurrent()
+    {
+        var locator = Start("lab-phases.db");
+        var main = locator.MainViewModel;
+        main.ViewLabAutoTestScreenCommand.Execute(null);
+        var lab = (LabAutoTestViewModel)main.PmRemoteControl.Focus;
+        lab.MeterSerialNumber = "555000333";
+        lab.TestKt = 0.01;
+        foreach (var sub in lab.SubTests) (sub.Pulses, sub.Current) = (1, 2.5);
+        lab.SubTests.Last().Phases.Selection = ObveDex.Model.PhaseSet.A;
+
+        lab.RunTestCommand.Execute(null);
+        var screen = Shown<LabAutoTestScreenViewModel>(lab.Focus);
+        Until(() => screen.TestStatus == TestStatus.Complete);
+        screen.NavigateForwardCommand.Execute(null);
+        Until(() => lab.Focus is null);
+        var record = Assert.Single(locator.Resolve<TordeniaDbContext>().ComponentMasterTestRecords.ToList());
+        Assert.All(record.ComponentTests.Cast<PrmMeterComponentTest>(), t => Assert.Equal(2.5, t.ISys, 2));
+    }
+
     // J18 safety rule: the socket reporting no meter during a test stops the source and releases the
     // socket, shows the error and leaves the test screen.
     [AvaloniaFact]
@@ -206,6 +252,24 @@ public sealed partial class LabTests : IDisposable
         Assert.Equal(99.75, vector.ResultNumber, 1);
         Assert.EndsWith("%", vector.Result);
         Assert.DoesNotContain(true, mt.Enabled);
+    }
+
+    // Issue 32: a current edited on the screen for the selected vector, with no other vector picked
+    // since, is what Start drives and keeps in the vector.
+    [AvaloniaFact]
+    public void CalibrationVerification_DrivesTheSelectedVectorsEdits()
+    {
+        var main = Start("cal-edit.db").MainViewModel;
+        main.Lab_GoToCalibrationVerificationCommand.Execute(null);
+        var cal = Shown<LabAutoCalibrationVerificationViewModel>(main.Focus);
+        var vector = Assert.Single(cal.TestVectors);
+        vector.TimeOrPulses = 20;
+        cal.ControlVM.PhaseControls[0].CurrentAmplitude = 7.5;
+
+        cal.StartCalibrationVerificationCommand.Execute(null);
+        Until(() => cal.CanSaveTest);
+        Assert.Equal(7.5, mt.Amplitude[3], 2);
+        Assert.Equal(7.5, vector.DriveData.Ia, 2);
     }
 
     // J19: ADMIN → Loadbox Control (the lab drive screen): the list holds the MT707, the 8121 board and

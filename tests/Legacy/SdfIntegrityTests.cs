@@ -35,4 +35,29 @@ public class SdfIntegrityTests
             File.Delete(file);
         }
     }
+
+    // J12: the .sdf data check reports a site saved without a service type file name.
+    [Fact]
+    public void Data_check_reports_a_site_without_service_type_file()
+    {
+        var file = LegacySdfTests.BlankSdf();
+        try
+        {
+            using (var connection = new SqlCeConnection("Data Source=" + file))
+            using (var insert = new SqlCeCommand("INSERT INTO SiteDescription (SiteDescription_Key, SiteID, Telephone) VALUES (7, 'S7', '')", connection))
+            {
+                connection.Open();
+                insert.ExecuteNonQuery();
+            }
+
+            var result = new SdfDatabaseDataIntegrityValidator().Validate(new FileInfo(file));
+
+            var issue = Assert.IsType<MissingDataIssue>(Assert.Single(result.DataIssues, x => x.BrokenColumnName == "SiteDescription.ServiceTypeFileName"));
+            Assert.Equal(7, issue.KeyValue);
+        }
+        finally
+        {
+            File.Delete(file);
+        }
+    }
 }

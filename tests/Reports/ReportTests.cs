@@ -7,17 +7,19 @@ using Microsoft.EntityFrameworkCore;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.MeterTests;
+using ObveDex.Model;
 using SkiaSharp;
 using Tordenia.Data.Sqlite;
 using Tordenia.Drawing.VectorDiagram;
 using Tordenia.FastReport;
+using Tordenia.FastReport.ReportData;
 
 namespace Tests.Reports;
 
 public class ReportTests
 {
     /// <summary>A basic meter test (230 V / 5 A per phase) on a new site, saved to and read back from a new SQLite database.</summary>
-    private static BasicMeterTest SavedTest(string dbFile)
+    private static BasicMeterTest SavedTest(string dbFile, Action<OpenMasterTestRecord>? addTests = null)
     {
         using (var db = new SqliteDbContext($"Data Source={dbFile};Pooling=False"))
         {
@@ -44,6 +46,7 @@ public class ReportTests
             }
             test.PercentRegistration = 99.5;
             test.Build();
+            addTests?.Invoke(open);
             db.MasterTestRecords.Add(open);
             db.SaveChanges();
         }
@@ -79,6 +82,42 @@ public class ReportTests
             var text = File.ReadAllText(pdf.FullName, System.Text.Encoding.Latin1);
             Assert.StartsWith("%PDF-", text);
             Assert.Equal(pages, System.Text.RegularExpressions.Regex.Matches(text, @"/Type\s*/Page\b").Count);
+        }
+        finally
+        {
+            Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
+            dir.Delete(true);
+        }
+    }
+
+    // A record's report holds one CT ratio report per test group, not one per phase test, also for
+    // a group with no A-phase test (CTs on phases B and C only).
+    [Fact]
+    public void RecordReportHasOneCtReportPerTestGroup()
+    {
+        var dir = Directory.CreateTempSubdirectory("reports-");
+        try
+        {
+            var dbFile = Path.Combine(dir.FullName, "db.sqlite");
+            SavedTest(dbFile, open =>
+            {
+                foreach (var (group, phase) in new[] { (1L, PhaseIndex.A), (1L, PhaseIndex.B), (1L, PhaseIndex.C), (2L, PhaseIndex.B), (2L, PhaseIndex.C) })
+                {
+                    var ct = open.AddCtRatioTest(group);
+                    ct.Phase = phase;
+                    ct.Details.Add(new() { Burden = 0, Primary = 100, Secondary = 2.5 });
+                    ct.Details.Add(new() { Burden = 0.5, Primary = 100, Secondary = 2.49 });
+                    ct.Build();
+                }
+            });
+            using var ctx = new SqliteDbContext($"Data Source={dbFile};Pooling=False");
+            var record = ctx.MasterTestRecords.Include(x => x.CtRatioTests).ThenInclude(x => x.Details)
+                .Include(x => x.SiteVersion.Site).Include(x => x.SiteVersion.ServiceType).Single();
+
+            var report = new MasterTestRecord_ReportData(record, new VectorDiagramGenerator());
+
+            Assert.Equal(2, report.CT_Tests.Count);
+            Assert.Equal((2, 0, 2), (report.CT_Tests[0].A_Phase.Details.Count, report.CT_Tests[1].A_Phase.Details.Count, report.CT_Tests[1].C_Phase.Details.Count));
         }
         finally
         {

@@ -103,6 +103,7 @@ public class MvvmUiTests
         Assert.Equal(("b", 3), (list.Selection, list.SelectedIndex));
         list.Remove("b");
         Assert.Equal((null, -1), (list.Selection, list.SelectedIndex));
+        Assert.False(list.DecrementCommand.CanExecute(null));
         Assert.Equal(new[] { "c", "b", null }, changes);
     }
 }
