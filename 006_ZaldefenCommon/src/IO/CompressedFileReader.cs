@@ -13,27 +13,15 @@ namespace Zaldefen.Common.IO
             BaseStream = stream;
         }
 
-        private void ReadFully(byte[] buffer, int count)
-        {
-            int offset = 0;
-            while (offset < count)
-            {
-                int read = BaseStream.Read(buffer, offset, count - offset);
-                if (read == 0)
-                    break;
-                offset += read;
-            }
-        }
-
         public byte[] Read()
         {
             var sizeBuffer = new byte[4];
 
-            ReadFully(sizeBuffer, sizeBuffer.Length);
+            BaseStream.ReadAtLeast(sizeBuffer, sizeBuffer.Length, false);
             int size = BitConverter.ToInt32(sizeBuffer, 0);
 
             byte[] compressedBytes = new byte[size];
-            ReadFully(compressedBytes, size);
+            BaseStream.ReadAtLeast(compressedBytes, size, false);
 
             using (var resultStream = new MemoryStream())
             using (var stream = new MemoryStream(compressedBytes))

@@ -22,19 +22,9 @@ namespace Tordenia.Comm
       Stream tmpStream = ClientStream;
       byte[] header = new byte[PacketSize];
  
-      int bytesRead = 0;
-
       // Stream.Read may return fewer bytes than asked, so keep reading until a full packet
       // arrives; a stream that ends before a full packet throws EndOfStreamException.
-      while (bytesRead != PacketSize)
-      {
-        int read = tmpStream.Read(header, bytesRead, PacketSize - bytesRead);
-        if (read == 0)
-        {
-          throw new EndOfStreamException();
-        }
-        bytesRead += read;
-      }
+      tmpStream.ReadExactly(header, 0, PacketSize);
 
       PacketType tmpPacket = new PacketType();
       tmpPacket.Parse(header);

@@ -106,19 +106,9 @@ namespace Tordenia.Comm
       //We have basically have a circular buffer and we are grabbing the first packet size
       byte[] header = new byte[PacketSize];
 
-      int bytesRead = 0;
-
       // Keeps reading until one full fixed-size packet is in; a stream at its end that
       // returns 0 ends the read with EndOfStreamException.
-      while (bytesRead != PacketSize)
-      {
-        int chunk = toReadFrom.Read(header, bytesRead, PacketSize - bytesRead);
-        if (chunk == 0)
-        {
-          throw new EndOfStreamException("Stream ended before a full packet was read.");
-        }
-        bytesRead += chunk;
-      }
+      toReadFrom.ReadExactly(header, 0, PacketSize);
       PacketType tmpPacket = new PacketType();
       tmpPacket.Parse(header);
       return tmpPacket;

@@ -66,16 +66,7 @@ namespace Tordenia.Comm.Serial
                 try
                 {
                     //read in 1030 bytes
-                    int read_count = 0;
-                    while(read_count < 1030)
-                    {
-                        int bytes_read = this.BaseStream.Read(packetBytes, read_count, packetBytes.Length - read_count);
-                        if (bytes_read == 0)
-                        {
-                            throw new EndOfStreamException();
-                        }
-                        read_count += bytes_read;
-                    }
+                    this.BaseStream.ReadExactly(packetBytes, 0, 1030);
 
                     // package packet
                     var newPacket = new BasicPacket();

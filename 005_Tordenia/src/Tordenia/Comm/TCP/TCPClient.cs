@@ -32,17 +32,7 @@ namespace Tordenia.Comm.TCP
         {
             NetworkStream stream = Client.GetStream();
             byte[] buffer = new byte[1030];
-            int count = 0;
-
-            while (count != 1030)
-            {
-                int read = stream.Read(buffer, count, (1030 - count));
-                if (read == 0)
-                {
-                    throw new System.IO.EndOfStreamException("Connection closed by remote host.");
-                }
-                count += read;
-            }
+            stream.ReadExactly(buffer, 0, 1030);
 
             PacketType packet = new PacketType();
             packet.Parse(buffer);

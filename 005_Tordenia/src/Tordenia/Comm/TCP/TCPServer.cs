@@ -151,14 +151,7 @@ namespace Tordenia.Comm.TCP
         public PacketType GetPacket(System.IO.Stream toReadFrom)
         {
             byte[] buffer = new byte[1030];
-            int count = 0;
-
-            while (count != 1030)
-            {
-                int read = toReadFrom.Read(buffer, count, (1030 - count));
-                if (read == 0) throw new System.IO.EndOfStreamException();
-                count += read;
-            }
+            toReadFrom.ReadExactly(buffer, 0, 1030);
 
             PacketType packet = new PacketType();
             packet.Parse(buffer);

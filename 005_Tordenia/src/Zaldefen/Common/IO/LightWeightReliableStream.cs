@@ -85,14 +85,7 @@ namespace Zaldefen.Common.IO
                 try
                 {
                     //READ THE SIZE OF THIS PACKET
-                    var bytes_read = 0;
-                    do
-                    {
-                        var n = BaseStream.Read(header_buffer, bytes_read, header_buffer.Length - bytes_read);
-                        if (n == 0)
-                            throw new EndOfStreamException();
-                        bytes_read += n;
-                    } while (bytes_read < header_buffer.Length);
+                    BaseStream.ReadExactly(header_buffer, 0, header_buffer.Length);
 
                     ushort checksum = BitConverter.ToUInt16(header_buffer, 0);
                     int length = BitConverter.ToInt32(header_buffer, 2);
@@ -100,14 +93,7 @@ namespace Zaldefen.Common.IO
 
                     //READ IN THE REST OF THE PACKET BASED ON THE SIZE
                     byte[] buffer = new byte[length];
-                    int total = 0;
-                    while (total < length)
-                    {
-                        var read = BaseStream.Read(buffer, total, buffer.Length - total);
-                        if (read == 0)
-                            throw new EndOfStreamException();
-                        total += read;
-                    }
+                    BaseStream.ReadExactly(buffer, 0, length);
 
                     //TRUST THE DATA, ENQUEUE IT, AND RETURN SUCCESS
                     if (ComputeChecksumFromByteArray(buffer, 0, buffer.Length) == checksum)
