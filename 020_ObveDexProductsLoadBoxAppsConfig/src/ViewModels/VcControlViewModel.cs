@@ -179,11 +179,12 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
             IsPassthroughEnabled = true;
         }
 
-        public Task EnablePassthroughAsync()
+        public async Task EnablePassthroughAsync()
         {
-            // Runs the blocking client call on a worker thread, so IsPassthroughEnabled is set off
-            // the UI thread.
-            return Task.Run(EnablePassthrough);
+            // Runs the blocking client call on a worker thread, then sets IsPassthroughEnabled back
+            // on the calling thread.
+            await Task.Run(() => client.EnablePassthrough());
+            IsPassthroughEnabled = true;
         }
 
         public void DisablePassthrough()
@@ -192,9 +193,10 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
             IsPassthroughEnabled = false;
         }
 
-        public Task DisablePassthroughAsync()
+        public async Task DisablePassthroughAsync()
         {
-            return Task.Run(DisablePassthrough);
+            await Task.Run(() => client.DisablePassthrough());
+            IsPassthroughEnabled = false;
         }
     }
 }
