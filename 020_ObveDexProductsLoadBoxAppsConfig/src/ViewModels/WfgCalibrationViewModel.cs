@@ -242,7 +242,10 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
         public void FactoryResetCal() {
             // After the unit resets its own table, it is read back so the screen shows the factory
             // values.
-            client.ResetWFGCalibration();
+            lock (client)
+            {
+                client.ResetWFGCalibration();
+            }
             Load();
         }
 
