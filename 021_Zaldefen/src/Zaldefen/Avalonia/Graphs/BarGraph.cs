@@ -172,10 +172,10 @@ namespace Zaldefen.Avalonia.Graphs
 			context.FillRectangle (GraphBackgrounBrush, renderArea);
 			// Both collections share one slot layout. Series2 bars are numbered after Series1's,
 			// which is why DrawSeries for Series2 starts at Series1.Count.
-			var totalSeries = Series1.Count + Series2.Count;
+			var totalSeries = (Series1?.Count ?? 0) + (Series2?.Count ?? 0);
 			// Item slots are sized by the larger of the two collections' data point counts. For
 			// example, 3 and 5 give 5 slots, so both groups line up on the same positions.
-			var totalItems = new Max<int> (Series1.DataPointCount (), Series2.DataPointCount ());
+			var totalItems = new Max<int> (Series1?.DataPointCount () ?? 0, Series2?.DataPointCount () ?? 0);
 			// The padding between items is never smaller than the padding between series.
 			var itemPadding = SeriesPadding > ItemPadding ? SeriesPadding : ItemPadding;
 			void DrawSeries (BarSeriesCollection series, int start)
@@ -207,17 +207,17 @@ namespace Zaldefen.Avalonia.Graphs
 					}
 				}
 			}
-			if (Series1.HasData ())
+			if (Series1 != null && Series1.HasData ())
 			{
 				Series1.DrawAxis (context, renderArea, BarOrientation, true);
 				using (context.PushClip (barRenderArea))
 					DrawSeries (Series1, 0);
 			}
-			if (Series2.HasData ())
+			if (Series2 != null && Series2.HasData ())
 			{
 				Series2.DrawAxis (context, renderArea, BarOrientation, false);
 				using (context.PushClip (barRenderArea))
-					DrawSeries (Series2, Series1.Count);
+					DrawSeries (Series2, Series1?.Count ?? 0);
 			}
 			// The baseline is drawn last so it stays on top of bars that touch the edge.
 			var p = new Pen (AxisBrush, AxisThickness);
