@@ -21,7 +21,7 @@ namespace Zaldefen.Avalonia.Graphs
         /// <summary>
         /// Stores the backing data.
         /// </summary>
-        private AvaloniaList<T> Data { get; } = new();
+        private AvaloniaList<T> Data { get; } = new() { ResetBehavior = ResetBehavior.Remove };
 
         /// <summary>
         /// The public-facing count of data.
