@@ -76,7 +76,7 @@ public class PolarChart : TemplatedControl, ICollection<PolarSeries>
     /// All collection members forward to this list. Its change event keeps the child trees and
     /// property subscriptions in step.
     /// </summary>
-    private readonly AvaloniaList<PolarSeries> series = new();
+    private readonly AvaloniaList<PolarSeries> series = new() { ResetBehavior = ResetBehavior.Remove };
 
     public int Count => series.Count;
 
