@@ -96,7 +96,7 @@ public struct InputLabel : IEquatable<InputLabel>
         // as AB. An unmatched name gives None rather than an error. A reference of 'n' gives names
         // such as "an", which the case-insensitive TryParse matches only if MeteredPhase has such
         // a member.
-        meteredPhase = Enum.TryParse<MeteredPhase>(value.Substring(BASE_PHASE_CHAR_INDEX, refPhaseChar == 'x' ? 1 : 2), out var meteredPhases) ? meteredPhases : MeteredPhase.None;
+        meteredPhase = Enum.TryParse<MeteredPhase>(value.Substring(BASE_PHASE_CHAR_INDEX, refPhaseChar == 'x' ? 1 : 2), true, out var meteredPhases) ? meteredPhases : MeteredPhase.None;
         // The stored form is always four characters in normal case, for example "svab" becomes
         // "SVab". Equality and hashing depend on this.
         this.value = $"{locationChar}{measurementChar}{phaseChar}{refPhaseChar}";
