@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Threading;
 using Tordenia.Zera.Command;
 using ObveDex.Hardware;
@@ -404,7 +405,7 @@ namespace Tordenia.Zera.Hardware
         /// <summary>
         /// Parses one "index;value" line, with whitespace around each field allowed. Null input, a
         /// missing ';', or a non-numeric field gives index -1 and value 0. Example: "3; 1.25" gives
-        /// index 3 and 1.25. Doubles are parsed with the current culture.
+        /// index 3 and 1.25. Doubles are parsed with the invariant culture.
         /// </summary>
         protected double ExtractNumber(string toExtractFrom, out int extractedIndex)
         {
@@ -428,7 +429,7 @@ namespace Tordenia.Zera.Hardware
                 return 0.0;
             }
 
-            if (!double.TryParse(split[1].Trim(), out retVal))
+            if (!double.TryParse(split[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out retVal))
             {
                 extractedIndex = -1;
                 return 0.0;
@@ -587,12 +588,14 @@ namespace Tordenia.Zera.Hardware
             if (LatestDriveValues != null)
             {
                 double totalPf = 0;
+                int pfCount = 0;
 
                 if (LatestDriveValues.I1.Active)
                 {
                     if (LatestDriveValues.V1.Active)
                     {
                         totalPf += retVal.Pf["A"];
+                        pfCount++;
                     }
                 }
 
@@ -601,6 +604,7 @@ namespace Tordenia.Zera.Hardware
                     if (LatestDriveValues.V2.Active)
                     {
                         totalPf += retVal.Pf["B"];
+                        pfCount++;
                     }
                 }
 
@@ -609,9 +613,10 @@ namespace Tordenia.Zera.Hardware
                     if (LatestDriveValues.V3.Active)
                     {
                         totalPf += retVal.Pf["C"];
+                        pfCount++;
                     }
                 }
-                retVal.SysPf = totalPf / LatestDriveValues.ActiveVPhaseCount;
+                retVal.SysPf = pfCount > 0 ? totalPf / pfCount : (retVal.Pf["A"] + retVal.Pf["B"] + retVal.Pf["C"]) / 3;
             }
             else
             {
