@@ -104,7 +104,7 @@ namespace Tordenia.Zera
             }
 
             toRet = -1;
-            // TryParse sets toRet to 0 when it fails, so an unparsable status returns 0, not -1.
+            // TryParse sets toRet to 0 when it fails, so an unparsable status is reset to -1.
             if (int.TryParse(statusCode, out toRet))
             {
                 if (toRet == FINSIHED_STATUS_CODE)
@@ -119,6 +119,10 @@ namespace Tordenia.Zera
                     {
                     }
                 }
+            }
+            else
+            {
+                toRet = -1;
             }
 
             return toRet;
@@ -142,14 +146,15 @@ namespace Tordenia.Zera
             //set auto range
             var setup_ranges = new ZeraCommand { ID = ZeraCommandID.AER, Body = "", RequestType = ZeraCommand.ZeraRequestType.ACK };
             // The order is measurement mode, then auto range, then the test setup. Only the last
-            // command's reply is verified, and even its outcome is ignored.
+            // command's reply is verified, and a bad reply throws.
             CommandHandler.SendCommand(setup_ranges);
 
             //send the actual setup.
             ZeraCommand actualTest = new ZeraTestSetupCommand(setupInfo.Kt, setupInfo.NumberOfPulses, 5, 0);
 
             ZeraResponse resp;
-            CommandHandler.SendCommandAndVerify(actualTest, out resp);
+            if (!CommandHandler.SendCommandAndVerify(actualTest, out resp))
+                throw new Exception($"Error: Got a bad Response from command {actualTest.ID}");
         }
 
         public void StartTest()
