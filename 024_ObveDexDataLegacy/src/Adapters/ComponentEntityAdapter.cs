@@ -32,8 +32,8 @@ public static class ComponentEntityAdapter
         // The legacy column holds a raw number cast straight to the enum; only Meter and
         // CurrentTransformer pick a child table below.
         var compType = (ComponentTypes)toAdapt.ComponentType;
-        // Stays null for any other component type, and the adapt call below then enumerates null.
-        IEnumerable<DataRow> tests = null;
+        // Stays empty for any other component type, so no tests are adapted below.
+        IEnumerable<DataRow> tests = Enumerable.Empty<DataRow>();
         switch (compType)
         {
             case ComponentTypes.Meter:
