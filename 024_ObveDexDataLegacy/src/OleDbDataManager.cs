@@ -172,13 +172,13 @@ namespace ObveDex.Data.Legacy
         protected virtual OleDbType GetDbType(System.Type clrType) => typeMappings[clrType];
 
         /// <summary>
-        /// Turns DBNull into null before the value is handed to the parameter; any other value is
+        /// Turns null into DBNull before the value is handed to the parameter; any other value is
         /// passed through unchanged.
         /// </summary>
         protected virtual object Convert(object val)
         {
             if (val is null || val is System.DBNull)
-                return null;
+                return System.DBNull.Value;
 
             return val;
         }
