@@ -191,13 +191,13 @@ namespace ObveDex.Data.Legacy {
                     }
                 }
 
-                System.Diagnostics.Trace.WriteLine($"Imported legacy Sites:  {newSites.Count} of {sitesInFile}");
+                System.Diagnostics.Trace.WriteLine($"Imported legacy Sites:  {count} of {sitesInFile}");
             }
 
             private static bool UpdateSite(ObveDex.Data.Entities.Sites.Site site, SiteDescriptionRow oldSite, ObveDex.Data.EfCore.TordeniaDbContext dbCtx) {
                 bool modified = false;
                 if (site.Setup.Id != oldSite.TestSetup_Key) {
-                    site.Setup = dbCtx.TestSetups.Find(oldSite.TestSetup_Key);
+                    site.Setup = dbCtx.TestSetups.Find(oldSite.TestSetup_Key) ?? dbCtx.TestSetups.Find(ObveDex.Data.Entities.Tests.Setups.IntegratedSiteTestSetup.DEFAULT);
                     modified |= true;
                 }
 
