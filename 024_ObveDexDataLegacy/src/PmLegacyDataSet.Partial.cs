@@ -141,7 +141,7 @@ namespace ObveDex.Data.Legacy
             var c = this.EnforceConstraints;
             try
             {
-                this.EnforceConstraints = true;
+                this.EnforceConstraints = false;
 
                 var meters = sites.Select(x => x.Meter.Asset).WhereNotNull();
                 var cts = sites.SelectMany(x => new[] { x.CurrentTransformers.Phase1, x.CurrentTransformers.Phase2, x.CurrentTransformers.Phase3 }.Select(y => y.Asset)).WhereNotNull();
