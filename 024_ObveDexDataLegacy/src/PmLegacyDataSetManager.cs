@@ -2,6 +2,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Diagnostics;
+using System.Globalization;
 using System.Runtime.Versioning;
 using System.Text;
 
@@ -110,7 +111,7 @@ public class PmLegacyDataSetManager : OleDbDataManager
 	/// <summary>
 	/// Turns a value into SQL literal text. DBNull and null become NULL. Strings are quoted with
 	/// single quotes doubled, so it's becomes 'it''s'. DateTime values become a quoted text
-	/// literal. Booleans become 1 or 0. Any other value uses its own ToString.
+	/// literal. Booleans become 1 or 0. Any other value is formatted with the invariant culture.
 	/// </summary>
 	String ConmverRawValue(Object val)
 		{
@@ -139,7 +140,7 @@ public class PmLegacyDataSetManager : OleDbDataManager
 			}
 
 		// Anything else will just fall through and work fine
-		return val.ToString();
+		return System.Convert.ToString(val, CultureInfo.InvariantCulture);
 		}
 
 	/// <summary>
@@ -163,7 +164,7 @@ public class PmLegacyDataSetManager : OleDbDataManager
 		{
 		if (val is Boolean boolVal)
 			{
-			return !boolVal ? 1 : 0;
+			return boolVal ? 1 : 0;
 			}
 		else
 			{
@@ -888,9 +889,9 @@ public class PmLegacyDataSetManager : OleDbDataManager
 					// statements below need them by name. The array has room for the two names
 					// those statements drop.
 					loadTypeIdxQuery = "SELECT * FROM INFORMATION_SCHEMA.INDEXES WHERE TABLE_NAME='LoadTypeCodes'";
-					// This second command is used only for reading the index names. It is not
-					// disposed by a using block.
-					DbCommand dbComm2 = conn.CreateCommand();
+					// This second command is used only for reading the index names. It is
+					// disposed when this step's block ends.
+					using DbCommand dbComm2 = conn.CreateCommand();
 					dbComm2.CommandText = loadTypeIdxQuery;
 
 					using (DbDataReader reader = dbComm2.ExecuteReader())
@@ -1766,7 +1767,7 @@ public class PmLegacyDataSetManager : OleDbDataManager
 					Trace.WriteLine($"Updataing database to version {PmLegacyDataSetManager.Version2_4}");
 
 					// The first failing ALTER skips the remaining wire columns. The failure is
-					// swallowed without logging, and the version moves to 2.4 either way.
+					// logged, and the version moves to 2.4 either way.
 					try
 						{
 						query = new QueryStringBuilder(
@@ -1923,9 +1924,9 @@ public class PmLegacyDataSetManager : OleDbDataManager
 						comm.CommandText = query.ToString();
 						comm.ExecuteNonQuery();
 						}
-					catch
+					catch (Exception ex)
 						{
-
+						Trace.WriteLine(ex);
 						}
 					version = PmLegacyDataSetManager.Version2_4;
 					SetDatabaseVersion(conn, version);
@@ -1980,12 +1981,19 @@ public class PmLegacyDataSetManager : OleDbDataManager
 					catch (Exception e)
 						{
 						Trace.WriteLine(e.Message);
-						query = new QueryStringBuilder(
-							"ALTER TABLE TestSetup ADD",
-							"HasOverallTest BIT"
-							);
-						comm.CommandText = query.ToString();
-						comm.ExecuteNonQuery();
+						try
+							{
+							query = new QueryStringBuilder(
+								"ALTER TABLE TestSetup ADD",
+								"HasOverallTest BIT"
+								);
+							comm.CommandText = query.ToString();
+							comm.ExecuteNonQuery();
+							}
+						catch (Exception e2)
+							{
+							Trace.WriteLine(e2.Message);
+							}
 
 						}
 					version = PmLegacyDataSetManager.Version2_5;
