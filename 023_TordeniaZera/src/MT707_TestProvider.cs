@@ -97,7 +97,7 @@ namespace Tordenia.Zera
                 var key_val = EnergyMeter.Split(";");
                 // TotalEnergy keeps its old value when the energy field is missing or does not
                 // parse.
-                if (key_val.Length > 1 && double.TryParse(key_val[1].Trim(), out temp))
+                if (key_val.Length > 1 && double.TryParse(key_val[1].Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out temp))
                 {
                     TotalEnergy = temp;
                 }
@@ -113,7 +113,7 @@ namespace Tordenia.Zera
                     {
                         // A result that does not parse is ignored, and Result keeps the last good
                         // value.
-                        Result = double.Parse(resultString.Replace("\r", ""));
+                        Result = double.Parse(resultString.Replace("\r", ""), System.Globalization.CultureInfo.InvariantCulture);
                     }
                     catch (Exception)
                     {

@@ -348,22 +348,23 @@ namespace Tordenia.Zera
                 drive_data.Pf.C_Phase = value;
 
             // The system pf is averaged over the phases where both the current and the voltage are
-            // Active. If ActivePhaseCount is 0, the result is NaN. If no waveform has been set
-            // yet, the average is taken over all three phases.
+            // Active. If no phase has both, or no waveform has been set yet, the average is taken
+            // over all three phases.
             if (this.LatestCurrentMapping != null)
             {
                 double pf_tot = 0;
+                int pf_count = 0;
 
                 // LatestVoltageMapping is set together with LatestCurrentMapping, so it is not
                 // null here.
                 if (LatestCurrentMapping.A_Phase.Active && LatestVoltageMapping.A_Phase.Active)
-                    pf_tot += drive_data.Pf["A"];
+                { pf_tot += drive_data.Pf["A"]; pf_count++; }
                 if (LatestCurrentMapping.B_Phase.Active && LatestVoltageMapping.B_Phase.Active)
-                    pf_tot += drive_data.Pf["B"];
+                { pf_tot += drive_data.Pf["B"]; pf_count++; }
                 if (LatestCurrentMapping.C_Phase.Active && LatestVoltageMapping.C_Phase.Active)
-                    pf_tot += drive_data.Pf["C"];
+                { pf_tot += drive_data.Pf["C"]; pf_count++; }
 
-                drive_data.SysPf = pf_tot / LatestCurrentMapping.ActivePhaseCount;
+                drive_data.SysPf = pf_count > 0 ? pf_tot / pf_count : (drive_data.Pf["A"] + drive_data.Pf["B"] + drive_data.Pf["C"]) / 3;
             }
             else
             {
@@ -468,7 +469,7 @@ namespace Tordenia.Zera
                 return 0;
             }
 
-            if(!double.TryParse(split[1].Trim(), out toRet))
+            if(!double.TryParse(split[1].Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out toRet))
             {
                 extractedIndex = -1;
                 return 0;

@@ -268,7 +268,7 @@ namespace ObveDex.Data.Legacy
                             // A voltage string that does not parse leaves DriveVoltage unchanged
                             // instead of throwing. Enum.Parse on Phase or Rotation does throw, and
                             // an ArgumentException from it is not caught here.
-                            if(double.TryParse(xTestSetup.Voltage, out var xVolts)) xTest.DriveVoltage = xVolts;
+                            if(double.TryParse(xTestSetup.Voltage, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var xVolts)) xTest.DriveVoltage = xVolts;
                             xTest.DriveCurrent = xTestSetup.Current;
                             xTest.DrivePowerFactor = xTestSetup.CurrentPF;
                             xTest.DrivePfLead = xTestSetup.LeadLag == PF_LEAD;

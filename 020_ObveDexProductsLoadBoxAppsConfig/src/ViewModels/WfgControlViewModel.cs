@@ -318,7 +318,11 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
         /// </summary>
         private void UpdateWfgOptions()
         {
-            IWfgOptions opts = client.GetWfgLimits();
+            IWfgOptions opts;
+            lock (client)
+            {
+                opts = client.GetWfgLimits();
+            }
 
             // The mode and waveform lists are bound to the view, so they are rebuilt on the UI
             // thread.
@@ -373,13 +377,16 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
         public void StartWfg()
         {
             // update waveforms
-            client.SetWfgAnsiWaveforms(
-                VWaveforms.Phase1.Selection.Name,
-                VWaveforms.Phase2.Selection.Name,
-                VWaveforms.Phase3.Selection.Name,
-                IWaveforms.Phase1.Selection.Name,
-                IWaveforms.Phase2.Selection.Name,
-                IWaveforms.Phase3.Selection.Name);
+            lock (client)
+            {
+                client.SetWfgAnsiWaveforms(
+                    VWaveforms.Phase1.Selection.Name,
+                    VWaveforms.Phase2.Selection.Name,
+                    VWaveforms.Phase3.Selection.Name,
+                    IWaveforms.Phase1.Selection.Name,
+                    IWaveforms.Phase2.Selection.Name,
+                    IWaveforms.Phase3.Selection.Name);
+            }
 
             // update run states
 

@@ -18,7 +18,7 @@ namespace Tordenia.Zera.Command
         {
             get
             {
-                return Freqency.ToString("00.00");
+                return Freqency.ToString("00.00", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {

@@ -26,7 +26,7 @@ namespace Tordenia.Zera.Command
 
             // Amplitudes use three integer and three decimal digits, angles three and two, so 1.5
             // and 120 become "001.500" and "120.00".
-            Body = $"{type}{va_amp.ToString("000.000")}{va_phase.ToString("000.00")}S{vb_amp.ToString("000.000")}{vb_phase.ToString("000.00")}T{vc_amp.ToString("000.000")}{vc_phase.ToString("000.00")}";
+            Body = FormattableString.Invariant($"{type}{va_amp:000.000}{va_phase:000.00}S{vb_amp:000.000}{vb_phase:000.00}T{vc_amp:000.000}{vc_phase:000.00}");
         }
     }
 }
