@@ -178,7 +178,10 @@ public class ConfiguratorTests
         Assert.Equal(0.35, power.Current, 3);
         Assert.Equal(0.0, power.VoltageMain);
 
+        // Shown, the pass-through state and its buttons follow the command on the UI thread.
+        main.Content = new ObveDex.Products.LoadBox.Apps.Configurator.Views.VcControlView { DataContext = box.VcControl };
         await box.VcControl.EnablePassthroughAsync();
+        Assert.True(box.VcControl.DisablePassthroughCommand.CanExecute(null));
         power.UpdateBatteryStatus();
         Assert.Equal(0.40, power.Current, 3);
         Assert.Equal(12.0, power.VoltageMain);

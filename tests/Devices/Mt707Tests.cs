@@ -62,6 +62,31 @@ public class Mt707Tests
         finally { device.Stop(); }
     }
 
+    // On a machine whose culture writes a decimal comma, the drive reads back in the device's
+    // decimal points; the system PF averages the phases that carry both voltage and current.
+    [Fact]
+    public void Mt707_drive_reads_back_on_a_decimal_comma_machine()
+    {
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("de-DE");
+        using var pty = new PtyPair();
+        var device = new Mt707Device();
+        device.Start(pty.Device);
+        using var comm = Link(pty);
+        try
+        {
+            var box = new MT707_LoadBox(comm);
+            var drive = Drive();
+            drive.I2 = new Phasor(0, 270);   // phase B: voltage alone
+            box.StartWFG(drive, 50, 0);
+            var data = box.GetDriveData();
+            Assert.Equal(120, data.DriveValues.V2.Magnitude, 3);
+            Assert.Equal(System.Math.Cos(System.Math.PI / 6), data.SysPf, 3);
+            box.StopWFG();
+        }
+        finally { device.Stop(); System.Globalization.CultureInfo.CurrentCulture = culture; }
+    }
+
     // J18: lab meter test: waveform provider drives, test provider sets up, starts, polls and reads the error.
     [Fact]
     public void Mt707_meter_test_runs_to_finished_with_the_meter_error()

@@ -63,6 +63,16 @@ public class LegacySdfTests
         }
     }
 
+    // On a machine whose culture writes a decimal comma, the written literals keep decimal points.
+    [Fact]
+    public void Data_set_saved_on_a_decimal_comma_machine_loads_back()
+    {
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("de-DE");
+        try { Data_set_saved_to_sdf_loads_back(); }
+        finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+    }
+
     // An older file is brought up to the current version, one step at a time, before it is loaded.
     [Fact]
     public void Older_sdf_is_upgraded_to_current_version()
