@@ -350,11 +350,10 @@ namespace Tordenia.Zera
             // The system pf is averaged over the phases where both the current and the voltage are
             // Active. If no phase has both, or no waveform has been set yet, the average is taken
             // over all three phases.
+            double pf_tot = 0;
+            int pf_count = 0;
             if (this.LatestCurrentMapping != null)
             {
-                double pf_tot = 0;
-                int pf_count = 0;
-
                 // LatestVoltageMapping is set together with LatestCurrentMapping, so it is not
                 // null here.
                 if (LatestCurrentMapping.A_Phase.Active && LatestVoltageMapping.A_Phase.Active)
@@ -363,13 +362,8 @@ namespace Tordenia.Zera
                 { pf_tot += drive_data.Pf["B"]; pf_count++; }
                 if (LatestCurrentMapping.C_Phase.Active && LatestVoltageMapping.C_Phase.Active)
                 { pf_tot += drive_data.Pf["C"]; pf_count++; }
-
-                drive_data.SysPf = pf_count > 0 ? pf_tot / pf_count : (drive_data.Pf["A"] + drive_data.Pf["B"] + drive_data.Pf["C"]) / 3;
             }
-            else
-            {
-                drive_data.SysPf = (drive_data.Pf["A"] + drive_data.Pf["B"] + drive_data.Pf["C"]) / 3;
-            }
+            drive_data.SysPf = pf_count > 0 ? pf_tot / pf_count : (drive_data.Pf["A"] + drive_data.Pf["B"] + drive_data.Pf["C"]) / 3;
 
             if (values.TryGetValue(15, out value))
                 drive_data.Watts.A_Phase = value;

@@ -585,11 +585,10 @@ namespace Tordenia.Zera.Hardware
                 retVal.Pf.C_Phase = value;
             }
 
+            double totalPf = 0;
+            int pfCount = 0;
             if (LatestDriveValues != null)
             {
-                double totalPf = 0;
-                int pfCount = 0;
-
                 if (LatestDriveValues.I1.Active)
                 {
                     if (LatestDriveValues.V1.Active)
@@ -616,12 +615,8 @@ namespace Tordenia.Zera.Hardware
                         pfCount++;
                     }
                 }
-                retVal.SysPf = pfCount > 0 ? totalPf / pfCount : (retVal.Pf["A"] + retVal.Pf["B"] + retVal.Pf["C"]) / 3;
             }
-            else
-            {
-                retVal.SysPf = (retVal.Pf["A"] + retVal.Pf["B"] + retVal.Pf["C"]) / 3;
-            }
+            retVal.SysPf = pfCount > 0 ? totalPf / pfCount : (retVal.Pf["A"] + retVal.Pf["B"] + retVal.Pf["C"]) / 3;
 
             // The system power factor is computed before the watts and VA indices are read, so it
             // comes only from the device's per-phase PF values.
