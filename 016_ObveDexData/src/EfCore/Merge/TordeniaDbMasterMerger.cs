@@ -690,7 +690,7 @@ namespace ObveDex.Data.EfCore.Merge
                         else
                         if (copy is ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTest)
                         {
-                            var copycdit = (ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTest) copy as ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTest;
+                            var copycdit = (ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTest) copy;
                             // Same rule as for phantom load tests: the group must exist under the
                             // same Id and hold a List.
                             copycdit.TestGroup = (ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTestGroup)dCustDemIntervalTestGroupMergeLinker.Find(copycdit.TestGroup.Id);
@@ -698,7 +698,7 @@ namespace ObveDex.Data.EfCore.Merge
                         }
                         else if (copy is ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest)
                         {
-                            var copy2 = (ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest)copy as ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest;
+                            var copy2 = (ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest)copy;
                             // Builds a new list rather than adding in place, so this works
                             // whatever collection type CustomerLoadTests holds.
                             var al = copy2.MasterTestRecord.CustomerLoadTests.ToList();
