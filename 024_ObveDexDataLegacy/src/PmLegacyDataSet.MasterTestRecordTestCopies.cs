@@ -53,13 +53,13 @@ namespace ObveDex.Data.Legacy
                     xTest.ExternalPulseCount = xTestLegacy.ExternalPulseCount;
                     xTest.UseInternalPulser = xTestLegacy.UseInternalPulser != 0;
                     // The test details: interval test / phantom load / polyphase / and customer load
-                    var xTestDetails1 = xTestLegacy.GetMeterTestIntervalDetailRows();
+                    var xTestDetailRows = xTestLegacy.GetMeterTestIntervalDetailRows();
                     // Only the first interval detail row is used. If there are none, First throws
                     // and the whole conversion stops.
-                    var xTestDetails2 = xTestDetails1.First();
+                    var xTestDetail = xTestDetailRows.First();
 
                     // Copy test results from the legacy data set.
-                    xTestDetails2.CopyTo(xTest);
+                    xTestDetail.CopyTo(xTest);
 
                     // Copy the basic test core
                     xTestLegacy.GetBasicTestDataRows().First().CopyTo(xTest, xTest.Duration, currentDescription);
@@ -240,10 +240,10 @@ namespace ObveDex.Data.Legacy
                         // The test details: interval test / phantom load / polyphase / and customer load
                         try
                         {
-                            var xTestDetails1 = xTestLegacy.GetMeterTestIntervalDetailRows();
+                            var xTestDetailRows = xTestLegacy.GetMeterTestIntervalDetailRows();
 
                             // Copy test results from the legacy data set
-                            xTestDetails1.First().CopyTo(xTest);
+                            xTestDetailRows.First().CopyTo(xTest);
                         }
                         catch
                         {

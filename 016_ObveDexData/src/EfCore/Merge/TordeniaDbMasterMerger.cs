@@ -323,10 +323,10 @@ namespace ObveDex.Data.EfCore.Merge
                     DbSet<PhantomLoadSetup> srcSet = this.SourceContext.PhantomLoadSetups;
                     DbSet<PhantomLoadSetup> dstSet = this.DestinationContext.PhantomLoadSetups;
 
-                    var mergeLinker2 = new MergeLinker<PhantomLoadSetup>(srcSet, dstSet) { Filters = { new MergeFilter<PhantomLoadSetup>("Id") } };
-                    mergeLinker2.Link();
+                    var mergeLinker = new MergeLinker<PhantomLoadSetup>(srcSet, dstSet) { Filters = { new MergeFilter<PhantomLoadSetup>("Id") } };
+                    mergeLinker.Link();
 
-                    List<PhantomLoadSetup> toadd = EntityCopier<PhantomLoadSetup>.CreateCopyList(mergeLinker2.UniqueEntitesFromSource);
+                    List<PhantomLoadSetup> toadd = EntityCopier<PhantomLoadSetup>.CreateCopyList(mergeLinker.UniqueEntitesFromSource);
 
                     DestinationContext.PhantomLoadSetups.AddRange(toadd);
                     // This save assigns the destination Ids that the loop below reads.
@@ -698,12 +698,12 @@ namespace ObveDex.Data.EfCore.Merge
                         }
                         else if (copy is ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest)
                         {
-                            var copy2 = (ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest)copy;
+                            var copyclt = (ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest)copy;
                             // Builds a new list rather than adding in place, so this works
                             // whatever collection type CustomerLoadTests holds.
-                            var al = copy2.MasterTestRecord.CustomerLoadTests.ToList();
-                            al.Add(copy2);
-                            copy2.MasterTestRecord.CustomerLoadTests = al;
+                            var al = copyclt.MasterTestRecord.CustomerLoadTests.ToList();
+                            al.Add(copyclt);
+                            copyclt.MasterTestRecord.CustomerLoadTests = al;
                         }
                         ((List<ObveDex.Data.Entities.Tests.MeterTests.MeterTest>)copy.MasterTestRecord.MeterTests).Add(copy);
 
