@@ -85,7 +85,7 @@ internal class HarmonicData : IHarmonicDataSource
 
 		// Each channel entry is 14 bytes: four channel bytes, four 16-bit label characters, the
 		// primary byte and one padding byte that is read and discarded.
-		for (i = 0; i < 16; i++)
+		for (i = 0; i < ADB_CHANNELS; i++)
 		{
 			outCh[i] = br.ReadByte();
 			baseCh[i] = br.ReadByte();
@@ -168,9 +168,9 @@ internal class HarmonicData : IHarmonicDataSource
 			index = br.ReadInt32();
 			// A record with an index outside 0..100 has its 64 bytes of floats left unread, so the
 			// next Int32 is taken from inside that record.
-			if (0 <= index && index < 101)
+			if (0 <= index && index < MAX_HARMONIC)
 			{
-				for (i = 0; i < 16; i++)
+				for (i = 0; i < ADB_CHANNELS; i++)
 				{
 					harmonics[i, index] = br.ReadSingle();
 					// Index 0 and the fundamental (index 1) are excluded from the distortion sum.
@@ -183,7 +183,7 @@ internal class HarmonicData : IHarmonicDataSource
 		}
 
 		//Calculate total harmonic distortion for each channel and store it.
-		for (i = 0; i < 16; i++)
+		for (i = 0; i < ADB_CHANNELS; i++)
 		{
 			if (harmonics[i, 1] != 0) //Make sure we don't divide by 0 to make a NaN.
 			{

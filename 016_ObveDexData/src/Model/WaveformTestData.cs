@@ -163,7 +163,7 @@ internal class WaveformTestData : IWaveformDataSource
 		{
 			index = outCh[i];
 			// A byte is never negative, so only the upper bound matters here.
-			if (0 <= index && index < 16)
+			if (0 <= index && index < ADB_CHANNELS)
 			{
 				for (j = 0; j < FFT_CYCLE_LENGTH; j++)
 				{
@@ -181,7 +181,7 @@ internal class WaveformTestData : IWaveformDataSource
 				index = outCh[i];
 				// Factors are stored under the outCh value, while the samples above are stored
 				// under the position, so the two agree only when outCh[i] equals i.
-				if (0 <= index && index < 16 && ChannelInDisplayPairs(index))
+				if (0 <= index && index < ADB_CHANNELS && ChannelInDisplayPairs(index))
 				{
 					chcorr[index] = br.ReadDouble();
 					//Don't use chcorr if it is zero or NaN. Instead use the next non zero correction factor found after the zero correction factor.
