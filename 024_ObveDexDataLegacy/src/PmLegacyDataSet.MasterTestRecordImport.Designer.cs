@@ -306,7 +306,7 @@ namespace ObveDex.Data.Legacy {
                         test.TestTime = TimeSpan.FromSeconds(mtm.TestSeconds);
                         test.EnergyMode = (ObveDex.Model.EnergyMode)mtm.EnergyTestMode;
                         test.PulsesActual = mtm.PulseCount;
-                        test.Kt = System.Math.Round(mtm.Kt, 5);
+                        test.Kt = System.Math.Round(mtm.Kt, KT_ROUND_ERROR);
                         test.ExternalPulseCount = mtm.ExternalPulseCount;
                         test.UseInternalPulser = mtm.UseInternalPulser != 0;
                         dr.CopyTo(test);

@@ -49,7 +49,7 @@ namespace ObveDex.Data.Legacy
                     xTest.EnergyMode = (EnergyMode)xTestLegacy.EnergyTestMode;
                     xTest.PulsesActual = xTestLegacy.PulseCount;
                     // Kt is rounded to five decimals, so a value of 1.2345678 becomes 1.23457.
-                    xTest.Kt = System.Math.Round(xTestLegacy.Kt, 5);
+                    xTest.Kt = System.Math.Round(xTestLegacy.Kt, KT_ROUND_ERROR);
                     xTest.ExternalPulseCount = xTestLegacy.ExternalPulseCount;
                     xTest.UseInternalPulser = xTestLegacy.UseInternalPulser != 0;
                     // The test details: interval test / phantom load / polyphase / and customer load
@@ -233,7 +233,7 @@ namespace ObveDex.Data.Legacy
                         xTest.TestTime = TimeSpan.FromSeconds(xTestLegacy.TestSeconds);
                         xTest.EnergyMode = (EnergyMode)xTestLegacy.EnergyTestMode;
                         xTest.PulsesActual = xTestLegacy.PulseCount;
-                        xTest.Kt = System.Math.Round(xTestLegacy.Kt, 5);
+                        xTest.Kt = System.Math.Round(xTestLegacy.Kt, KT_ROUND_ERROR);
                         xTest.ExternalPulseCount = xTestLegacy.ExternalPulseCount;
                         xTest.UseInternalPulser = xTestLegacy.UseInternalPulser != 0;
 

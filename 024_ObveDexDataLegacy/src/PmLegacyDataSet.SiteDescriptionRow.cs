@@ -406,8 +406,8 @@ public partial class PmLegacyDataSet
 
 			// Kt values are rounded to 5 decimals, so 1.2345678 is stored as 1.23457. A null
 			// column leaves the manual value unset.
-			to.ManualKt = IsKtNull() ? null : System.Math.Round(Kt, 5);
-			to.ManualOverallKt = IsOverallKtNull() ? null : System.Math.Round(OverallKt, 5);
+			to.ManualKt = IsKtNull() ? null : System.Math.Round(Kt, KT_ROUND_ERROR);
+			to.ManualOverallKt = IsOverallKtNull() ? null : System.Math.Round(OverallKt, KT_ROUND_ERROR);
 
 			#endregion
 
