@@ -71,7 +71,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
                         DemandPeriod = TimeSpan.FromMinutes(15d),
                         MeterFormId = 9L,
                         Base = "S",
-                        Kt = 1.8,
+                        Kt = Meter.DEFAULT_KT,
                         IsTransformerRated = true,
                         Voltage = 120d,
                         Class = 20
