@@ -143,7 +143,7 @@ namespace ObveDex.Data.Common
         public new T this[PhaseIndex phaseIdx]
         {
             get => this.Get(phaseIdx);
-            set => (this as IPhaseValueSet<T>).Set(phaseIdx, value);
+            set => this.Set(phaseIdx, value);
         }
 
         /// <summary>

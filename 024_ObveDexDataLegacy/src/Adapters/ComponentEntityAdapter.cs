@@ -173,7 +173,7 @@ public static class ComponentEntityAdapter
             PulsesExpected = typedToAdapt.ExternalPulseCount,
 
             Kt = (double)typedToAdapt.Kt,
-            ExternalPulseCount = (int)typedToAdapt.ExternalPulseCount,
+            ExternalPulseCount = typedToAdapt.ExternalPulseCount,
             UseInternalPulser = typedToAdapt.UseInternalPulser == 1,
 
             Voltage = new PhaseValueMapping<DbMagPhase>(

@@ -680,11 +680,11 @@ namespace ObveDex.Data.EfCore.Merge
 
                         if (copy is ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTest)
                         {
-                            var copyPhantom = (ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTest) (copy as ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTest);
+                            var copyPhantom = copy as ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTest;
                             // The group is found by the source group's Id. The Add below needs
                             // Tests to be a List, which holds for groups copied in
                             // MergeTestGroups.
-                            copyPhantom.TestGroup = (ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTestGroup)phanMergeLinker.Find(copyPhantom.TestGroup.Id);
+                            copyPhantom.TestGroup = phanMergeLinker.Find(copyPhantom.TestGroup.Id);
                             ((List<ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTest>)copyPhantom.TestGroup.Tests).Add(copyPhantom);
                         }
                         else
@@ -693,7 +693,7 @@ namespace ObveDex.Data.EfCore.Merge
                             var copycdit = (ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTest) copy;
                             // Same rule as for phantom load tests: the group must exist under the
                             // same Id and hold a List.
-                            copycdit.TestGroup = (ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTestGroup)dCustDemIntervalTestGroupMergeLinker.Find(copycdit.TestGroup.Id);
+                            copycdit.TestGroup = dCustDemIntervalTestGroupMergeLinker.Find(copycdit.TestGroup.Id);
                             ((List<ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTest>)copycdit.TestGroup.Tests).Add(copycdit);
                         }
                         else if (copy is ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest)
