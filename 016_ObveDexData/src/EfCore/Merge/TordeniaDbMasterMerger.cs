@@ -661,10 +661,10 @@ namespace ObveDex.Data.EfCore.Merge
                     meterTestsMergeLinker.Filters.Add(new MergeFilter<ObveDex.Data.Entities.Tests.MeterTests.MeterTest>("Id"));
                     meterTestsMergeLinker.Link();
 
-                    // These are destination DbSets, not linkers. Their Find looks groups up by
+                    // Find on these destination DbSets looks groups up by
                     // key, using the tracked entity first.
-                    var phanMergeLinker = this.DestinationContext.Set<ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTestGroup>();
-                    var dCustDemIntervalTestGroupMergeLinker =
+                    var dstPhantomLoadTestGroups = this.DestinationContext.Set<ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTestGroup>();
+                    var dstCustomerDemandIntervalTestGroups =
                         this.DestinationContext.Set<ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTestGroup>();
 
                     // Nothing to copy: the method returns without commit, and disposing the
@@ -684,7 +684,7 @@ namespace ObveDex.Data.EfCore.Merge
                             // The group is found by the source group's Id. The Add below needs
                             // Tests to be a List, which holds for groups copied in
                             // MergeTestGroups.
-                            copyPhantom.TestGroup = phanMergeLinker.Find(copyPhantom.TestGroup.Id);
+                            copyPhantom.TestGroup = dstPhantomLoadTestGroups.Find(copyPhantom.TestGroup.Id);
                             ((List<ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTest>)copyPhantom.TestGroup.Tests).Add(copyPhantom);
                         }
                         else
@@ -693,7 +693,7 @@ namespace ObveDex.Data.EfCore.Merge
                             var copycdit = (ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTest) copy;
                             // Same rule as for phantom load tests: the group must exist under the
                             // same Id and hold a List.
-                            copycdit.TestGroup = dCustDemIntervalTestGroupMergeLinker.Find(copycdit.TestGroup.Id);
+                            copycdit.TestGroup = dstCustomerDemandIntervalTestGroups.Find(copycdit.TestGroup.Id);
                             ((List<ObveDex.Data.Entities.Tests.MeterTests.CustomerDemandIntervalTest>)copycdit.TestGroup.Tests).Add(copycdit);
                         }
                         else if (copy is ObveDex.Data.Entities.Tests.MeterTests.CustomerLoadTest)
