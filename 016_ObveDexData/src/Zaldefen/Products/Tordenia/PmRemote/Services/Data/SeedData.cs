@@ -151,7 +151,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
                 b.HasData(
                     new {
                         IsEnabled = true,
-                        Id = 1L,
+                        Id = BASE_SITE_ID,
                         Name = "ZALDEFEN",
                         SetupId = IntegratedSiteTestSetup.DEFAULT,
                         LatestVersionId = 1L,
@@ -163,7 +163,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data {
             builder.Entity<SiteDescription>(b => {
                 b.HasData(
                     new {
-                        SiteId = 1L,
+                        SiteId = BASE_SITE_ID,
                         Id = 1L,
                         Created = cTime,
                         Customer = string.Empty,
