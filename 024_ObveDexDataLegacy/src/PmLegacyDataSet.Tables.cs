@@ -1,6 +1,6 @@
 /*
  * The rest of the typed PmLegacyDataSet: the data set's tables and relations (InitClass), the
- * tables that had no code yet and the missing parts of SiteDescription, MasterTestRecord and
+ * tables declared in no other piece and the rest of SiteDescription, MasterTestRecord and
  * BasicTestData. Each table added here is given by its columns as in the version 2.9 .sdf
  * schema (the CREATE TABLE / ALTER TABLE history in PmLegacyDataSetManager.EnsureDatabaseIsCurrentVersion,
  * the older columns from the code that reads them); SQL CE types map to CLR types as the SQL CE
