@@ -580,7 +580,7 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
             }
             details.CurrentWaveforms = iw;
 
-            WfgSettingsRecieved?.Invoke(this, details);
+            WfgSettingsReceived?.Invoke(this, details);
 
             return details;
         }
@@ -668,7 +668,7 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
     #endregion IDispose
 
     public event EventHandler<bool> IsOpenChanged;
-    public event EventHandler<IWfgOptions>? WfgSettingsRecieved;
+    public event EventHandler<IWfgOptions>? WfgSettingsReceived;
 
     #endregion Public methods
 }

@@ -18,7 +18,7 @@ namespace Tordenia.Zera
         /// <summary>
         /// A status of 3 is the only one that makes GetTestStatus store a new result.
         /// </summary>
-        private const int FINSIHED_STATUS_CODE = 3;
+        private const int FINISHED_STATUS_CODE = 3;
         
         public CancellationToken Token
         {
@@ -107,7 +107,7 @@ namespace Tordenia.Zera
             // TryParse sets toRet to 0 when it fails, so an unparsable status is reset to -1.
             if (int.TryParse(statusCode, out toRet))
             {
-                if (toRet == FINSIHED_STATUS_CODE)
+                if (toRet == FINISHED_STATUS_CODE)
                 {
                     try
                     {

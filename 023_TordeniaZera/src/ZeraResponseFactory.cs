@@ -18,7 +18,7 @@ namespace Tordenia.Zera
                     }
                 case ZeraCommandID.SUI:
                     {
-                        return new ZeraPhaseEnableResposne();
+                        return new ZeraPhaseEnableResponse();
                     }
                 default:
                     {

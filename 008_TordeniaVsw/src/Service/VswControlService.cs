@@ -15,7 +15,7 @@ namespace Tordenia.Vsw.Service
         private const int VSW_BAUD_RATE = 9600;
         private const int VSW_DATA_BITS = 8;
         private const string JSON_FILE_LOCATION = $@"Configs/Zif_Definitions.json";
-        private const string DEFAULT_JSON_RESOUECE_NAME = $@"Tordenia.Vsw.Resources.ZifDefs.json";
+        private const string DEFAULT_JSON_RESOURCE_NAME = $@"Tordenia.Vsw.Resources.ZifDefs.json";
 
         public static string VSWComPort { get; set; } = "COM1";
         public static bool EmulateData { get; set; } = false;
@@ -54,7 +54,7 @@ namespace Tordenia.Vsw.Service
                     Console.WriteLine(resource);
                 }
 
-                using (var resourceStream = assembly.GetManifestResourceStream(DEFAULT_JSON_RESOUECE_NAME))
+                using (var resourceStream = assembly.GetManifestResourceStream(DEFAULT_JSON_RESOURCE_NAME))
                 {
                     if (resourceStream == null)
                     {
@@ -86,19 +86,19 @@ namespace Tordenia.Vsw.Service
                 throw new Exception($"ERROR: MeterForm {meterform} does not exist in configurations...");
             }
 
-            var sockcets = Configurations.Where(c => c.MeterForm == meterform);
+            var sockets = Configurations.Where(c => c.MeterForm == meterform);
             var actualServiceType = serviceType.Split(" ")[0];
             ZifSocketConfiguration target;
-            if (sockcets.Any(c => c.ServiceType == actualServiceType))
+            if (sockets.Any(c => c.ServiceType == actualServiceType))
             {
-                target = sockcets.First(c => c.ServiceType == actualServiceType);
+                target = sockets.First(c => c.ServiceType == actualServiceType);
             }
             else
             {
-                target = sockcets.First();
+                target = sockets.First();
             }
 
-            if (sockcets != null)
+            if (sockets != null)
             {
                 var commands = ZifDefinitionVswCommandAdapter.AdaptRange(target);
 

@@ -126,32 +126,32 @@ namespace Tordenia.LegacyCommission.Serial
         private void OnDataRecievedCallback(object sender, SerialDataReceivedEventArgs e)
         {
             var ser = (SerialPort)sender;
-            string reasd_existing;
+            string received;
             // Dispose may close the port while a chunk is still being handed on (the device keeps
             // talking after the jump); nothing is left to read then.
             try
             {
-                reasd_existing = ser.ReadExisting();
+                received = ser.ReadExisting();
             }
             catch (InvalidOperationException)
             {
                 return;
             }
 
-            if (reasd_existing.Contains("SPACE"))
+            if (received.Contains("SPACE"))
             {
                 this.hasSentMenu = true;
                 Serial_CommandHandler.Start_Type = StartType.Space;
                 this.Send_MenuCommand();
             }
-            else if (reasd_existing.Contains("or type 'menu' to cancel"))
+            else if (received.Contains("or type 'menu' to cancel"))
             {
                 this.hasSentMenu = true;
                 Serial_CommandHandler.Start_Type = StartType.Menu;
                 this.Send_MenuCommand();
             }
 
-            this.charCount += reasd_existing.Count();
+            this.charCount += received.Count();
             // Without a recognised prompt, garbled output at the wrong baud rate eventually goes
             // past the limit. The callback then fires on every later chunk, not just once.
             if (this.charCount > Read_Fail_Limit && !this.hasSentMenu)
@@ -159,7 +159,7 @@ namespace Tordenia.LegacyCommission.Serial
                 this.OnWrongBaudDetected?.Invoke();
             }
 
-            this.OnSerialRetrieved?.Invoke(reasd_existing);
+            this.OnSerialRetrieved?.Invoke(received);
         }
 
         public void Dispose()

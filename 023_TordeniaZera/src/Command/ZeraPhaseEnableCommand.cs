@@ -12,17 +12,17 @@ namespace Tordenia.Zera.Command
 
             // Voltage outputs use E for on, currents use P, and both use A for off; swapping the
             // order changes which output switches.
-            Body = $"{Get_Voltage_OnOffStirng(va_enabled)}{Get_Voltage_OnOffStirng(vb_enabled)}{Get_Voltage_OnOffStirng(vc_enabled)}{Get_Current_OnOffStirng(ia_enabled)}{Get_Current_OnOffStirng(ib_enabled)}{Get_Current_OnOffStirng(ic_enabled)}AAA";
+            Body = $"{Get_Voltage_OnOffString(va_enabled)}{Get_Voltage_OnOffString(vb_enabled)}{Get_Voltage_OnOffString(vc_enabled)}{Get_Current_OnOffString(ia_enabled)}{Get_Current_OnOffString(ib_enabled)}{Get_Current_OnOffString(ic_enabled)}AAA";
             WaitTime = 0;
         }
 
-        private string Get_Voltage_OnOffStirng( bool enabled )
+        private string Get_Voltage_OnOffString( bool enabled )
         {
             if (enabled)
                 return "E";
             return "A";
         }
-        private string Get_Current_OnOffStirng( bool enabled )
+        private string Get_Current_OnOffString( bool enabled )
         {
             if (enabled)
                 return "P";

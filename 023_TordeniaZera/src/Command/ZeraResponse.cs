@@ -24,7 +24,7 @@ namespace Tordenia.Zera.Command
         }
     }
 
-    public class ZeraPhaseEnableResposne : ZeraResponse
+    public class ZeraPhaseEnableResponse : ZeraResponse
     {
         public override void ParseResponse(string toParse)
         {

@@ -5,10 +5,10 @@ namespace Tordenia.Zera.Command
         public ZeraSetFrequencyCommand(double freq)
         {
             ID = ZeraCommandID.SFR;
-            Freqency = freq;
+            Frequency = freq;
         }
 
-        public Double Freqency { get; set; }
+        public Double Frequency { get; set; }
 
         /// <summary>
         /// Body is always derived from the frequency and the setter ignores assignments, so 50
@@ -18,7 +18,7 @@ namespace Tordenia.Zera.Command
         {
             get
             {
-                return Freqency.ToString("00.00", System.Globalization.CultureInfo.InvariantCulture);
+                return Frequency.ToString("00.00", System.Globalization.CultureInfo.InvariantCulture);
             }
             set
             {

@@ -237,7 +237,7 @@ namespace Tordenia.Zera.Hardware
         {
             try
             {
-                // Each init command must get some reply, or AttempSend throws before anything is
+                // Each init command must get some reply, or AttemptSend throws before anything is
                 // driven.
                 InitMT707();
 
@@ -397,7 +397,7 @@ namespace Tordenia.Zera.Hardware
 
             foreach (ZeraCommand cmd in cmds)
             {
-                AttempSend(cmd);
+                AttemptSend(cmd);
             }
         }
 
@@ -681,7 +681,7 @@ namespace Tordenia.Zera.Hardware
         /// <summary>
         /// A null reply means no communication. The content of the reply is not checked.
         /// </summary>
-        void AttempSend(ZeraCommand cmd)
+        void AttemptSend(ZeraCommand cmd)
         {
             if (CommandHandler.SendCommand(cmd) == null)
             {

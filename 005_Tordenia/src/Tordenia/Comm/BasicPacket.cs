@@ -10,7 +10,7 @@ namespace Tordenia.Comm
 {
     public class BasicPacket
     {
-        public const int PACKET_LEGTH = 1030;
+        public const int PACKET_LENGTH = 1030;
         public const int PACKET_PAYLOAD_LENGTH = 1024;
 
         long CurrentReadPosition;
@@ -173,7 +173,7 @@ namespace Tordenia.Comm
 
         public void Parse(byte[] toParse)
         {
-            if (toParse.Length != BasicPacket.PACKET_LEGTH)
+            if (toParse.Length != BasicPacket.PACKET_LENGTH)
                 throw new Exception("ERROR: Length of bytes is too wrong.");
 
             using (var mem = new MemoryStream(toParse))

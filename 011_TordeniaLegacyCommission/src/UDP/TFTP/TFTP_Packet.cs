@@ -57,32 +57,32 @@ namespace Tordenia.LegacyCommission.UDP.TFTP
 
             return all;
         }
-        private static byte[] Serialize_TFTP_PACKET_DATA(TFTP_PACKET_DATA toSerilize)
+        private static byte[] Serialize_TFTP_PACKET_DATA(TFTP_PACKET_DATA toSerialize)
         {
-            var toCocat_OpCode = BitConverter.GetBytes(toSerilize.OpCode);
+            var toConcat_OpCode = BitConverter.GetBytes(toSerialize.OpCode);
 
-            var toCocat_BlockCount = BitConverter.GetBytes(toSerilize.blockCount);
+            var toConcat_BlockCount = BitConverter.GetBytes(toSerialize.blockCount);
             // The block number is reversed to big-endian, so block 1 goes out as 00 01. Its value
             // is stored in natural order, unlike OpCode.
-            Array.Reverse(toCocat_BlockCount);
+            Array.Reverse(toConcat_BlockCount);
 
             //Concat each that needs to be sent
-            return toCocat_OpCode.Concat(toCocat_BlockCount).Concat(toSerilize.Data).ToArray();
+            return toConcat_OpCode.Concat(toConcat_BlockCount).Concat(toSerialize.Data).ToArray();
         }
 
 
         /// <summary>
         /// Only the two packet structs are accepted; any other type throws.
         /// </summary>
-        public static byte[] Serialize_TFTP_Packet(Object toSerilize)
+        public static byte[] Serialize_TFTP_Packet(Object toSerialize)
         {
-            var type = toSerilize.GetType();
+            var type = toSerialize.GetType();
 
-            if (toSerilize is TFTP_PACKET_DATA_WRITE_REQ request)
+            if (toSerialize is TFTP_PACKET_DATA_WRITE_REQ request)
             {
                 return Serialize_TFTP_PACKET_DATA_WRITE_REQ(request);
             }
-            else if (toSerilize is TFTP_PACKET_DATA packet)
+            else if (toSerialize is TFTP_PACKET_DATA packet)
             {
                 return Serialize_TFTP_PACKET_DATA(packet);
             }
