@@ -34,7 +34,7 @@ namespace Tordenia.Products.TestBoard
 
         public override bool CheckConnectionGood()
         {
-            bool LbGood = false;
+            bool socketGood = false;
 
             try
             {
@@ -42,16 +42,16 @@ namespace Tordenia.Products.TestBoard
                 // return value is not used.
                 VswControlService.IsInValidTestStatus();
 
-                LbGood = true;
+                socketGood = true;
             }
             catch (Exception)
             {
-                LbGood = false;
+                socketGood = false;
             }
 
             // Good only when both the base load-box check and the socket check succeed; the socket
             // query runs first, even when the base check fails.
-            return base.CheckConnectionGood() && LbGood;
+            return base.CheckConnectionGood() && socketGood;
         }
     }
 }

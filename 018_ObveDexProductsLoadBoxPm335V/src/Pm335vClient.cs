@@ -26,7 +26,7 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
     /// Lets device date strings with leading, trailing or inner spaces still match the exact
     /// formats used below.
     /// </summary>
-    private static System.Globalization.DateTimeStyles DEV_DATE_FMT = System.Globalization.DateTimeStyles.AllowWhiteSpaces;
+    private static System.Globalization.DateTimeStyles DEV_DATE_STYLES = System.Globalization.DateTimeStyles.AllowWhiteSpaces;
 
     #endregion Private properties
 
@@ -102,7 +102,7 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
         retval.Model = result.Headers.Get("DEV.MODEL");
         // The manufacture date must be exactly yyyyMMdd, for example 20240315. If it does not
         // parse, ManufactureDate keeps its default and no error is raised.
-        if (DateTime.TryParseExact(result.Headers.Get("DEV.MFG_DATE"), "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture, DEV_DATE_FMT, out var dmfg))
+        if (DateTime.TryParseExact(result.Headers.Get("DEV.MFG_DATE"), "yyyyMMdd", System.Globalization.CultureInfo.InvariantCulture, DEV_DATE_STYLES, out var dmfg))
         {
             retval.ManufactureDate = dmfg;
         }
@@ -112,7 +112,7 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
 
         // The software date has a form like "Mar 5 2024 14:03:22". The single d accepts one or two
         // day digits. A mismatch leaves SoftwareDate unset.
-        if (DateTime.TryParseExact(result.Headers.Get("SW.DATE"), "MMM d yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, DEV_DATE_FMT, out var dswm))
+        if (DateTime.TryParseExact(result.Headers.Get("SW.DATE"), "MMM d yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, DEV_DATE_STYLES, out var dswm))
         {
             retval.SoftwareDate = dswm;
         }
@@ -180,7 +180,7 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
         retval.MfgName = hdrs.Get("MFG_NAME");
         // Battery dates use yyyy-MM-dd, a different format from the device date above. A date that
         // fails to parse is left unset.
-        if (DateTime.TryParseExact(hdrs.Get("MFG_DATE"), "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, DEV_DATE_FMT, out var dmfg))
+        if (DateTime.TryParseExact(hdrs.Get("MFG_DATE"), "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture, DEV_DATE_STYLES, out var dmfg))
         {
             retval.MfgDate = dmfg;
         }

@@ -280,11 +280,11 @@ namespace Tordenia.Zera
 
             ZeraCommand GetDriveData = new ZeraGetDriveDataCommand();
 
-            ZeraResponse ResetResponse = null;
+            ZeraResponse driveDataResponse = null;
             double value;
             try 
             { 
-                if (!CommandHandler.SendCommandAndVerify(GetDriveData, out ResetResponse))
+                if (!CommandHandler.SendCommandAndVerify(GetDriveData, out driveDataResponse))
                 {
                     throw new Exception("Error Sending Command: " + GetDriveData.CommandString);
                 }
@@ -299,7 +299,7 @@ namespace Tordenia.Zera
             // The field numbers below are the indices sent by the drive: 0-2 voltage, 3-5 current,
             // 6-11 angles, 12-14 pf, 15-23 per-phase powers, 24-26 system powers, and 28
             // frequency. An index that is missing leaves that field at zero.
-            var values = ParseValueDictionary(ResetResponse.RawResponse);
+            var values = ParseValueDictionary(driveDataResponse.RawResponse);
 
             value = 0;
             if (values.TryGetValue(0, out value))

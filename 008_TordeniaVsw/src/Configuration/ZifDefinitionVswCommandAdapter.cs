@@ -6,7 +6,7 @@ namespace Tordenia.Vsw.Configuration
 {
   public static class ZifDefinitionVswCommandAdapter
   {
-    static Dictionary<string, byte> BitNames = new Dictionary<string, byte>()
+    static Dictionary<string, byte> PortCodes = new Dictionary<string, byte>()
     {
       {"A", 0x00 },
       {"B", 0x01 },
@@ -19,7 +19,7 @@ namespace Tordenia.Vsw.Configuration
     public static NewCommandRequest Adapt(ZifSocketRelayConfiguration toAdapt)
     {
       var data = new List<byte>();
-      data.Add(BitNames[toAdapt.PhaseName]);
+      data.Add(PortCodes[toAdapt.PhaseName]);
       data.Add(toAdapt.BitMask);
       data.Add(toAdapt.BitSet);
       return new NewCommandRequest(Commands.Set_Port, data);

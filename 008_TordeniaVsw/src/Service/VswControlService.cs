@@ -37,8 +37,8 @@ namespace Tordenia.Vsw.Service
 
         private static List<ZifSocketConfiguration> RetrieveConfigs()
         {
-            var declaredName = AppDataRetrievalService.GetAppDataFilePath();
-            var fullname = Path.Combine(declaredName, JSON_FILE_LOCATION);
+            var appDataPath = AppDataRetrievalService.GetAppDataFilePath();
+            var fullname = Path.Combine(appDataPath, JSON_FILE_LOCATION);
             var _zifConfigFile = new FileInfo(fullname);
             if (!_zifConfigFile.Directory.Exists)
             {

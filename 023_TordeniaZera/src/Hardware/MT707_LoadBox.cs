@@ -212,20 +212,20 @@ namespace Tordenia.Zera.Hardware
 
             ZeraCommand errorCmd = new ZeraGetErrorCommand();
             string rawResponse = CommandHandler.SendCommand(errorCmd).RawResponse;
-            char errChar2 = rawResponse[8];
-            char errChar3 = rawResponse[13];
-            char errChar4 = rawResponse[14];
-            byte err2 = (byte)int.Parse(errChar2.ToString(), System.Globalization.NumberStyles.HexNumber);
-            byte err3 = (byte)int.Parse(errChar3.ToString(), System.Globalization.NumberStyles.HexNumber);
-            byte err4 = (byte)int.Parse(errChar4.ToString(), System.Globalization.NumberStyles.HexNumber);
+            char voltageErrChar = rawResponse[8];
+            char currentBcErrChar = rawResponse[13];
+            char currentAErrChar = rawResponse[14];
+            byte voltageErr = (byte)int.Parse(voltageErrChar.ToString(), System.Globalization.NumberStyles.HexNumber);
+            byte currentBcErr = (byte)int.Parse(currentBcErrChar.ToString(), System.Globalization.NumberStyles.HexNumber);
+            byte currentAErr = (byte)int.Parse(currentAErrChar.ToString(), System.Globalization.NumberStyles.HexNumber);
             return new ErrorData()
             {
-                Phase_Error_VA = ((err2 >> zera_err_VA) & 1) == 1,
-                Phase_Error_VB = ((err2 >> zera_err_VB) & 1) == 1,
-                Phase_Error_VC = ((err2 >> zera_err_VC) & 1) == 1,
-                Phase_Error_IA = ((err4 >> zera_err_IA) & 1) == 1,
-                Phase_Error_IB = ((err3 >> zera_err_IB) & 1) == 1,
-                Phase_Error_IC = ((err3 >> zera_err_IC) & 1) == 1
+                Phase_Error_VA = ((voltageErr >> zera_err_VA) & 1) == 1,
+                Phase_Error_VB = ((voltageErr >> zera_err_VB) & 1) == 1,
+                Phase_Error_VC = ((voltageErr >> zera_err_VC) & 1) == 1,
+                Phase_Error_IA = ((currentAErr >> zera_err_IA) & 1) == 1,
+                Phase_Error_IB = ((currentBcErr >> zera_err_IB) & 1) == 1,
+                Phase_Error_IC = ((currentBcErr >> zera_err_IC) & 1) == 1
             };
         }
 

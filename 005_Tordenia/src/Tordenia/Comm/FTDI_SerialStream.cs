@@ -232,15 +232,15 @@ namespace Tordenia.Comm
       // makes this spin forever.
       while (bytesWritten < count)
       {
-        uint tmpBytesWritte = 0;
+        uint bytesWrittenThisPass = 0;
         // Each pass copies only the part not yet written, e.g. 100 bytes with 60 accepted sends
         // the last 40 next time.
         byte[] my_buff = new byte[count - bytesWritten];
         //set up the buffer
         Array.Copy(buffer, offset + bytesWritten, my_buff, 0, count - bytesWritten);
 
-        FTDI.HandleStatus(FTDI.FT_Write(FTDI_Handle, my_buff, (uint)(count - bytesWritten), ref tmpBytesWritte));
-        bytesWritten += tmpBytesWritte; ;
+        FTDI.HandleStatus(FTDI.FT_Write(FTDI_Handle, my_buff, (uint)(count - bytesWritten), ref bytesWrittenThisPass));
+        bytesWritten += bytesWrittenThisPass; ;
 
       }
     }

@@ -117,20 +117,20 @@ namespace Tordenia.LegacyCommission.UDP.TFTP
         {
             using (FileStream fs = fInfo.OpenRead())
             {
-                long total_Recieved = 0;
+                long totalRead = 0;
                 var mb = fs.Length;
 
-                byte[] recieveBuffer = new byte[DEFAULT_BUFFER_SIZE];
-                int recieved = DEFAULT_BUFFER_SIZE;
+                byte[] readBuffer = new byte[DEFAULT_BUFFER_SIZE];
+                int bytesRead = DEFAULT_BUFFER_SIZE;
                 // Block numbers start at 1. A UInt16 wraps past 65535, which covers images up to
                 // about 32 MB.
                 UInt16 blockCount = 1;
-                while (recieved >= DEFAULT_BUFFER_SIZE)
+                while (bytesRead >= DEFAULT_BUFFER_SIZE)
                 {
-                    recieved = fs.Read(recieveBuffer, 0, DEFAULT_BUFFER_SIZE);
-                    total_Recieved += recieved;
+                    bytesRead = fs.Read(readBuffer, 0, DEFAULT_BUFFER_SIZE);
+                    totalRead += bytesRead;
 
-                    Send_DataPacket(recieveBuffer.Take(recieved).ToArray(), blockCount);
+                    Send_DataPacket(readBuffer.Take(bytesRead).ToArray(), blockCount);
                     blockCount++;
 
                     bool isOK = GetAck();

@@ -33,11 +33,11 @@ namespace Tordenia.Comm.Zif
       {
         while (!sr.EndOfStream)
         {
-          SocketDef tmp = new SocketDef();
+          SocketDef socketDef = new SocketDef();
           //Default stuff
-          tmp.Def_Name = sr.ReadLine();
-          tmp.Socket_Form = sr.ReadLine();
-          tmp.Socket_Type = sr.ReadLine();
+          socketDef.Def_Name = sr.ReadLine();
+          socketDef.Socket_Form = sr.ReadLine();
+          socketDef.Socket_Type = sr.ReadLine();
 
           // Each row line needs at least three comma fields, field 0 being skipped; fewer fields
           // throw IndexOutOfRangeException, and running out of lines gives null and a
@@ -48,43 +48,43 @@ namespace Tordenia.Comm.Zif
             switch (i)
             {
               case 'A':
-                tmp.A_Mask = toParse[1];
-                tmp.A_Bit_Set = toParse[2];
+                socketDef.A_Mask = toParse[1];
+                socketDef.A_Bit_Set = toParse[2];
                 break;
               case 'B':
-                tmp.B_Mask = toParse[1];
-                tmp.B_Bit_Set = toParse[2];
+                socketDef.B_Mask = toParse[1];
+                socketDef.B_Bit_Set = toParse[2];
                 break;
               case 'C':
-                tmp.C_Mask = toParse[1];
-                tmp.C_Bit_Set = toParse[2];
+                socketDef.C_Mask = toParse[1];
+                socketDef.C_Bit_Set = toParse[2];
                 break;
               case 'D':
-                tmp.D_Mask = toParse[1];
-                tmp.D_Bit_Set = toParse[2];
+                socketDef.D_Mask = toParse[1];
+                socketDef.D_Bit_Set = toParse[2];
                 break;
               case 'E':
-                tmp.E_Mask = toParse[1];
-                tmp.E_Bit_Set = toParse[2];
+                socketDef.E_Mask = toParse[1];
+                socketDef.E_Bit_Set = toParse[2];
                 break;
               case 'F':
-                tmp.F_Mask = toParse[1];
-                tmp.F_Bit_Set = toParse[2];
+                socketDef.F_Mask = toParse[1];
+                socketDef.F_Bit_Set = toParse[2];
                 break;
               case 'G':
-                tmp.G_Mask = toParse[1];
-                tmp.G_Bit_Set = toParse[2];
+                socketDef.G_Mask = toParse[1];
+                socketDef.G_Bit_Set = toParse[2];
                 break;
             }
           }
 
           if (!sr.EndOfStream)
           {
-            tmp.I_Line = sr.ReadLine();
+            socketDef.I_Line = sr.ReadLine();
             if (!sr.EndOfStream)//in case we are doing a new model number we need to read blank space...
               sr.ReadLine();
           }
-          toRet.Add(tmp);
+          toRet.Add(socketDef);
         }
 
       }
