@@ -50,7 +50,7 @@ namespace Tordenia.LegacyCommission
         /// OnWrongBaudDetected fires. bootmePort is the local UDP port the BOOTME is awaited on;
         /// commandPort and dataPort are the device's UDP ports for the request/jump and the data.
         /// </summary>
-        public LegacyComissionFacade(string comPort, int baudRate, System.IO.FileInfo fInfo, Action<bool> onFinishCallback = null, Action<object> onStatusChange = null, int readLimit = 650,
+        public LegacyComissionFacade(string comPort, int baudRate, System.IO.FileInfo fInfo, Action<bool> onFinishCallback = null, Action<object> onStatusChange = null, int readLimit = Serial_CommandHandler.MAX_CHARS_BEFORE_FAILURE,
             int bootmePort = EDBG_CommandHandler.CMD_PORT, int commandPort = EDBG_CommandHandler.CMD_PORT, int dataPort = TFTP_Server.DEFAULT_DATA_PORT)
         {
             Command_Port = commandPort;

@@ -21,7 +21,7 @@ namespace Tordenia.LegacyCommission.Serial
         public static List<int> BaudRates { get; } = new List<int>() { 38400, 57600 };
 
         public const int MAX_CHARS_BEFORE_FAILURE = 650;
-        public int Read_Fail_Limit { get; set; } = 650;
+        public int Read_Fail_Limit { get; set; } = MAX_CHARS_BEFORE_FAILURE;
 
         private bool hasSentMenu = false;
         private int charCount = 0;

@@ -78,7 +78,7 @@ namespace Tordenia.Comm
         SetFlowControl(FTDI.FT_FLOW_NONE, 0, 1);
 
         //set the basic communication protocol
-        SetDataCharacteristics(8, 0, 0);
+        SetDataCharacteristics(FTDI.FT_BITS_8, FTDI.FT_STOP_BITS_1, FTDI.FT_PARITY_NONE);
       }
       catch
       {
@@ -125,7 +125,7 @@ namespace Tordenia.Comm
         uint ret = FTDI.FT_SetTimeouts(FTDI_Handle, read, write);
         // Any nonzero driver status is reported with a generic message instead of through
         // HandleStatus.
-        if (ret != 0)
+        if (ret != FTDI.FT_OK)
         {
           throw new Exception("ERROR while attempting to set timeouts.");
         }

@@ -117,7 +117,7 @@ namespace Tordenia.Comm
                 ms.Position = 0;
                 while (sent < toSend)
                 {
-                    byte[] buffer = new byte[1024];
+                    byte[] buffer = new byte[BasicPacket.PACKET_PAYLOAD_LENGTH];
                     var read = ms.Read(buffer, 0, buffer.Length);
                     FileSystemPacket toSendFile = new FileSystemPacket(FileSystemPacket.FileServerPacketType.Data);
                     toSendFile.Write(buffer.Take(read).ToArray());

@@ -34,7 +34,7 @@ namespace Tordenia.LegacyCommission.UDP.EDBG
 
             bool jumpResult = false;
 
-            Client.Client.ReceiveTimeout = 3000;
+            Client.Client.ReceiveTimeout = RECIEVE_TIMEOUT;
             while (!jumpResult)
             {
                 try

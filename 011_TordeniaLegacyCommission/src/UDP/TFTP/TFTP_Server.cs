@@ -33,7 +33,7 @@ namespace Tordenia.LegacyCommission.UDP.TFTP
             Client = new UdpClient();
             // This 3 s timeout, combined with ACK_RECIEVE_ATTEMPTS, means a block waits at most
             // about 9 s for its ACK.
-            Client.Client.ReceiveTimeout = 3000;
+            Client.Client.ReceiveTimeout = EDBG_CommandHandler.RECIEVE_TIMEOUT;
 
             CommandHandler = new EDBG_CommandHandler(Client, ipAddress, commandPort);
         }

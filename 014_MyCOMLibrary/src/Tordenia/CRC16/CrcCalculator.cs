@@ -63,7 +63,7 @@ namespace Tordenia.CRC16
 					extract &= 0xFF;
 					if (sum != 0)
 					{
-						crc ^= 0x8c;
+						crc ^= (byte)Crc8BitType.Maxim;
 					}
 				}
 			}

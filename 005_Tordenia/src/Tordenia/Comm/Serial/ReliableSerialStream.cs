@@ -56,7 +56,7 @@ namespace Tordenia.Comm.Serial
 
         private BasicPacket GetPacket()
         {
-            byte[] packetBytes = new byte[1030];
+            byte[] packetBytes = new byte[BasicPacket.PACKET_LENGTH];
             int count;
             bool sendNAK;
 
@@ -66,7 +66,7 @@ namespace Tordenia.Comm.Serial
                 try
                 {
                     //read in 1030 bytes
-                    this.BaseStream.ReadExactly(packetBytes, 0, 1030);
+                    this.BaseStream.ReadExactly(packetBytes, 0, BasicPacket.PACKET_LENGTH);
 
                     // package packet
                     var newPacket = new BasicPacket();
@@ -151,9 +151,9 @@ namespace Tordenia.Comm.Serial
                 memStream.Position = offset;
                 while (writecount < count)
                 {
-                    byte[] packetBuffer = new byte[1024];
+                    byte[] packetBuffer = new byte[BasicPacket.PACKET_PAYLOAD_LENGTH];
                     int numbytes = (count - writecount);
-                    int actualCount = Math.Min(1024, numbytes);
+                    int actualCount = Math.Min(BasicPacket.PACKET_PAYLOAD_LENGTH, numbytes);
                     int actualWrittenCount = memStream.Read(packetBuffer, 0, actualCount);
                     var newPacket = new BasicPacket();
                     newPacket.Init(0, packetBuffer, actualWrittenCount);

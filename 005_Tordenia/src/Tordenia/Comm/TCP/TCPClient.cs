@@ -31,8 +31,8 @@ namespace Tordenia.Comm.TCP
         public virtual PacketType GetPacket()
         {
             NetworkStream stream = Client.GetStream();
-            byte[] buffer = new byte[1030];
-            stream.ReadExactly(buffer, 0, 1030);
+            byte[] buffer = new byte[BasicPacket.PACKET_LENGTH];
+            stream.ReadExactly(buffer, 0, BasicPacket.PACKET_LENGTH);
 
             PacketType packet = new PacketType();
             packet.Parse(buffer);

@@ -156,7 +156,7 @@ namespace Tordenia.Comm.TCP
                 mstream.Position = 0;
                 while (count < fileLength)
                 {
-                    byte[] buffer = new byte[1024];
+                    byte[] buffer = new byte[BasicPacket.PACKET_PAYLOAD_LENGTH];
                     var size = mstream.Read(buffer, 0, buffer.Length);
 
                     FileSystemPacket dataPacket = new FileSystemPacket(FileServerPacketType.Data);

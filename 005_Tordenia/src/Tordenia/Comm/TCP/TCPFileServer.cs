@@ -54,7 +54,7 @@ namespace Tordenia.Comm.TCP
                 mstream.Position = 0;
                 while (count < fileLength)
                 {
-                    byte[] buffer = new byte[1024];
+                    byte[] buffer = new byte[BasicPacket.PACKET_PAYLOAD_LENGTH];
                     var size = mstream.Read(buffer, 0, buffer.Length);
 
                     FileSystemPacket dataPacket = new FileSystemPacket(FileServerPacketType.Data);
@@ -148,7 +148,7 @@ namespace Tordenia.Comm.TCP
             lock (Clients) nstream = Clients[clientID].Stream;
 
             var response = reader.GetPacket();
-            if (response.PacketType == 4) return new System.Collections.Generic.List<string>();
+            if (response.PacketType == (ushort)FileServerPacketType.NAK) return new System.Collections.Generic.List<string>();
 
             ushort N = reader.GetPacket().GetUshort();
             System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>();
@@ -156,7 +156,7 @@ namespace Tordenia.Comm.TCP
             for (ushort i = 0; i < N; i++)
             {
                 var namePacket = reader.GetPacket();
-                if (namePacket.PacketType == 4) throw new Exception("Error while client was sending file name...");
+                if (namePacket.PacketType == (ushort)FileServerPacketType.NAK) throw new Exception("Error while client was sending file name...");
 
                 string filename = namePacket.GetString();
                 list.Add(System.IO.Path.Combine(directoryPath, filename));

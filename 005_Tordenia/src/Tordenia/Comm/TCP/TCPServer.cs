@@ -150,8 +150,8 @@ namespace Tordenia.Comm.TCP
         /// <returns>Recived Packet</returns>
         public PacketType GetPacket(System.IO.Stream toReadFrom)
         {
-            byte[] buffer = new byte[1030];
-            toReadFrom.ReadExactly(buffer, 0, 1030);
+            byte[] buffer = new byte[BasicPacket.PACKET_LENGTH];
+            toReadFrom.ReadExactly(buffer, 0, BasicPacket.PACKET_LENGTH);
 
             PacketType packet = new PacketType();
             packet.Parse(buffer);
