@@ -47,7 +47,7 @@ namespace ObveDex.Products.LoadBox.Pm335V
             {
                 { "DEV.SERIAL", (nfo.SerialNumber) },
                 { "DEV.MODEL", (nfo.Model) },
-                { "DEV.MFG_DATE", (string)nfo.ManufactureDate.ToString("yyyyMMdd") },
+                { "DEV.MFG_DATE", nfo.ManufactureDate.ToString("yyyyMMdd") },
             };
 
             client.PrepareRequest("CONFIG.SYS.SET")

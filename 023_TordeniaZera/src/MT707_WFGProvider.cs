@@ -294,8 +294,6 @@ namespace Tordenia.Zera
                 throw new Exception(ex.Message, ex);
             }
 
-            ZeraDeviceInfoCommand DeviceInfo = new ZeraDeviceInfoCommand();
-
             // The field numbers below are the indices sent by the drive: 0-2 voltage, 3-5 current,
             // 6-11 angles, 12-14 pf, 15-23 per-phase powers, 24-26 system powers, and 28
             // frequency. An index that is missing leaves that field at zero.

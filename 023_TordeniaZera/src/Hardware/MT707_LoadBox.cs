@@ -189,8 +189,7 @@ namespace Tordenia.Zera.Hardware
         }
         protected override LoadboxDriveData ActualGetDriveData()
         {
-            DriveData oldBox = GetIndexedDriveData();
-            return AdaptOldDriveFormat(oldBox);
+            return AdaptOldDriveFormat(GetIndexedDriveData());
         }
         /// <summary>
         /// Reads the fault flags from fixed character positions in the raw reply: 8 for voltage, 13

@@ -196,7 +196,6 @@ namespace Tordenia.Comm
 
       //do the FTDI read function...
       uint error = FTDI.FT_Read(FTDI_Handle, My_Buff, (uint)count, ref bytesRead);
-      String cp = Encoding.ASCII.GetString(My_Buff,0,My_Buff.Length);
 
       FTDI.HandleStatus(error);//Make sure no errors were thrown...
       int buf = 0;//the index where the additional data from My_Buff will be placed..

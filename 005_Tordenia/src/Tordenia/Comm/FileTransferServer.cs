@@ -17,7 +17,6 @@ namespace Tordenia.Comm
         public void SendFile(ushort clientID, string localFilePath, string remoteFilePath)
         {
             FileInfo localFile = new FileInfo(localFilePath);
-            var start = DateTime.Now;
             using (MemoryStream ms = new MemoryStream())
             {
                 // Compress the source file into memory.
@@ -91,7 +90,6 @@ namespace Tordenia.Comm
                         var toWrite = ret.GetActualPayload();
                         ms.Write(toWrite, 0, toWrite.Length);
 
-                        var size = ret.PayloadSize;
                         recieved += ret.PayloadSize;
                     }
                     ms.Position = 0;

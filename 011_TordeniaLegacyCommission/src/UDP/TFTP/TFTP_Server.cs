@@ -118,7 +118,6 @@ namespace Tordenia.LegacyCommission.UDP.TFTP
             using (FileStream fs = fInfo.OpenRead())
             {
                 long totalRead = 0;
-                var mb = fs.Length;
 
                 byte[] readBuffer = new byte[DEFAULT_BUFFER_SIZE];
                 int bytesRead = DEFAULT_BUFFER_SIZE;

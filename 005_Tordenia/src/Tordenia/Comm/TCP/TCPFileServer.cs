@@ -29,8 +29,6 @@ namespace Tordenia.Comm.TCP
             // Get file info
             FileInfo info = new FileInfo(localFilePath);
 
-            System.DateTime startTime = DateTime.Now;
-
             using (MemoryStream mstream = new MemoryStream())
             {
 
@@ -113,7 +111,6 @@ namespace Tordenia.Comm.TCP
 
                     mstream.Write(payload, 0, payload.Length);
 
-                    var size = filePacket.PayloadSize;
                     total += filePacket.PayloadSize;
                 }
 

@@ -149,7 +149,6 @@ namespace Zaldefen.Common.IO
 
         private void Enqueue(byte[] data)
         {
-            var length = data.Length;
             extra_buffer.Enqueue(data);
         }
 

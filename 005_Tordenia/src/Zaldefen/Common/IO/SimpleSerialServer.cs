@@ -54,7 +54,6 @@ namespace Zaldefen.Common.IO
                 {
                     ISipcResponse resp = null;
 
-                    var start = DateTime.Now;
                     if (TrySendRequest(method, req, body, ackTimeout, timeout, retries, out resp))
                         return resp;
                 }
