@@ -162,7 +162,7 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
 
     protected static global::Tordenia.Products.LoadBox.Model.Sys.ISysInternalStatus ParseSystemStatus(IReadOnlyDictionary<string, string> hdrs)
     {
-        var retval = new global::Tordenia.Products.LoadBox.Model.Sys.SysInternalStatus()
+        return new global::Tordenia.Products.LoadBox.Model.Sys.SysInternalStatus()
         {
             SystemTemp = hdrs.GetDouble("SYS.TEMPERATURE"),
             VoltageLow = hdrs.GetDouble("SYS.VOLTAGE.LOW"),
@@ -170,7 +170,6 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
             VoltageUnswitched = hdrs.GetDouble("SYS.VOLTAGE.UNSWICHED"),
             VoltageMain = hdrs.GetDouble("SYS.VOLTAGE.MAIN"),
         };
-        return retval;
     }
 
     protected static Pm335Model.BatteryInfo ParseBatteryInfo(IReadOnlyDictionary<string, string> hdrs)
@@ -194,7 +193,7 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
     }
     protected static Pm335Model.BatteryStatus ParseBatteryStatus(IReadOnlyDictionary<string, string> hdrs)
     {
-        var retval = new Pm335Model.BatteryStatus()
+        return new Pm335Model.BatteryStatus()
         {
             ChargePercent = hdrs.GetDouble("CHARGE_PERCENT"),
             ErrorMargin = hdrs.GetDouble("ERROR_PERCENT"),
@@ -208,8 +207,6 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
             RemainingCharge = hdrs.GetDouble("REMAINING"),
             TotalCapacity = hdrs.GetDouble("CAPACITY"),
         };
-
-        return retval;
     }
 
     #endregion General Commands
@@ -297,12 +294,11 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
 
     protected static Pm335Model.BurdenState ParseBurdenSettings(IReadOnlyDictionary<string, string> hdrs)
     {
-        var set = new Pm335Model.BurdenState()
+        return new Pm335Model.BurdenState()
         {
             Channel = Enum.Parse<Pm335Model.BurdenChannel>(hdrs.Get("CHANNEL")),
             Burden = hdrs.GetDouble("RESISTANCE"),
         };
-        return set;
     }
 
     #endregion Burden Commands
@@ -312,7 +308,7 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
     public IWaveformSettings GetWaveforms()
     {
         var result = client.PrepareRequest("WFG.WAVEFORM.GET").Send();
-        var setting = new WaveformSettings()
+        return new WaveformSettings()
         {
             CurrentWaveforms = new PhaseValueSet<string>()
             {
@@ -327,7 +323,6 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
                 Phase3 = result.Headers.Get("VWAVE.C", string.Empty),
             }
         };
-        return setting;
     }
 
     /// <summary>
@@ -489,13 +484,12 @@ public class Pm335vClient : ILoadBoxClient, IDisposable
                 Phase3 = GetPhasor("C"),
             };
         }
-        var drive = new Pm335ModelWfg.WfgDrive()
+        return new Pm335ModelWfg.WfgDrive()
         {
             IsDriving = headers.GetBoolean("IS_RUNNING", false),
             Voltage = GetPhaseValueSet("V"),
             Current = GetPhaseValueSet("I"),
         };
-        return drive;
     }
 
     private static void EncodeVectors(IDictionary<string, string> headers, IReadOnlyPhaseValueSet<IMagPhase> voltage, IReadOnlyPhaseValueSet<IMagPhase> current)

@@ -179,9 +179,7 @@ namespace Tordenia.Comm.TCP
             NetworkStream stream;
             lock (Clients) { stream = Clients[clientID].Stream; }
 
-            var response = GetPacket(stream);
-
-            return response;
+            return GetPacket(stream);
         }
 
         // --------------------------------
