@@ -92,14 +92,14 @@ namespace Tordenia.LegacyCommission
 
         private void Start_BOOTME_Network_Listener()
         {
-            Task.Run(() => this.BOOTME_Service.StartListening(OnClientRecievedCallback));
+            Task.Run(() => this.BOOTME_Service.StartListening(OnClientReceivedCallback));
         }
 
         /// <summary>
         /// The listener is stopped before sending so that repeated announcements cannot start a
         /// second transfer.
         /// </summary>
-        public async Task OnClientRecievedCallback(BOOTME_Device device)
+        public async Task OnClientReceivedCallback(BOOTME_Device device)
         {
             try
             {

@@ -52,7 +52,7 @@ namespace Tordenia.LegacyCommission.Serial
             // Open throws if the port is missing or already in use.
             Serial_Port.Open();
 
-            Serial_Port.DataReceived += OnDataRecievedCallback;
+            Serial_Port.DataReceived += OnDataReceivedCallback;
         }
 
         ///<summary>
@@ -123,7 +123,7 @@ namespace Tordenia.LegacyCommission.Serial
         /// Runs on a serial-port worker thread. Each chunk is checked for both prompt styles before
         /// it is forwarded.
         /// </summary>
-        private void OnDataRecievedCallback(object sender, SerialDataReceivedEventArgs e)
+        private void OnDataReceivedCallback(object sender, SerialDataReceivedEventArgs e)
         {
             var ser = (SerialPort)sender;
             string received;

@@ -103,7 +103,7 @@ namespace Tordenia.Comm
     public const ushort FT_FLOW_NONE = 0x0000;
     public const ushort FT_FLOW_RTS_CTS = 0x0100;
     public const ushort FT_FLOW_DTR_DSR = 0x0200;
-    public const ushort FT_FKOW_XON_XOFF = 0x0400;
+    public const ushort FT_FLOW_XON_XOFF = 0x0400;
 
     //word length set ( used in the FT_SetDataCharacteristics() method...)
     public const byte FT_BITS_8 = 8;

@@ -54,8 +54,8 @@ namespace Tordenia.Comm
             {
                 using (MemoryStream ms = new MemoryStream())
                 {
-                    int recieved = 0;
-                    while (recieved < size)
+                    int received = 0;
+                    while (received < size)
                     {
                         var toProc = GetPacket();
 
@@ -72,7 +72,7 @@ namespace Tordenia.Comm
                             }
                         }
                         SendACK();
-                        recieved += isize;
+                        received += isize;
                     }
                     using (var stream = new GZipStream(ms, CompressionMode.Decompress))
                     {

@@ -75,14 +75,14 @@ namespace Tordenia.Comm
             FileSystemPacket packet = GetPacket(client);
             var fileSize = packet.GetLong();
 
-            Int64 recieved = 0;
+            Int64 received = 0;
 
             ClearReadBuffer(client);
             using (FileStream file = File.Create(localFilePath))
             {
                 using (MemoryStream ms = new MemoryStream())
                 {
-                    while (recieved < fileSize)
+                    while (received < fileSize)
                     {
                         FileSystemPacket ret = GetPacket(client);
 
@@ -90,7 +90,7 @@ namespace Tordenia.Comm
                         var toWrite = ret.GetActualPayload();
                         ms.Write(toWrite, 0, toWrite.Length);
 
-                        recieved += ret.PayloadSize;
+                        received += ret.PayloadSize;
                     }
                     ms.Position = 0;
                     using (var stream = new GZipStream(ms, CompressionMode.Decompress, false))

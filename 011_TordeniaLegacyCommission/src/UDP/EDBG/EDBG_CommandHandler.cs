@@ -13,7 +13,7 @@ namespace Tordenia.LegacyCommission.UDP.EDBG
     /// </summary>
     public class EDBG_CommandHandler
     {
-        public const int RECIEVE_TIMEOUT = 3000; //3 second recieve timeout...
+        public const int RECEIVE_TIMEOUT = 3000; //3 second recieve timeout...
         public const int CMD_PORT = 980;
         private IPEndPoint IP_EndPoint_CMD { get; }
         public UdpClient Client { get; }
@@ -34,7 +34,7 @@ namespace Tordenia.LegacyCommission.UDP.EDBG
 
             bool jumpResult = false;
 
-            Client.Client.ReceiveTimeout = RECIEVE_TIMEOUT;
+            Client.Client.ReceiveTimeout = RECEIVE_TIMEOUT;
             while (!jumpResult)
             {
                 try

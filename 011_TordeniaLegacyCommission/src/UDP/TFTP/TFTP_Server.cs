@@ -23,7 +23,7 @@ namespace Tordenia.LegacyCommission.UDP.TFTP
         private UdpClient Client { get; }
         public const int DEFAULT_DATA_PORT = 1024;
         public const int DEFAULT_BUFFER_SIZE = 512;
-        public const int ACK_RECIEVE_ATTEMPTS = 3;
+        public const int ACK_RECEIVE_ATTEMPTS = 3;
 
 
         public TFTP_Server(string ipAddress, int commandPort = EDBG_CommandHandler.CMD_PORT, int dataPort = DEFAULT_DATA_PORT)
@@ -31,9 +31,9 @@ namespace Tordenia.LegacyCommission.UDP.TFTP
             IP_Address = ipAddress;
             IP_Endpoint_Data = new IPEndPoint(IPAddress.Parse(ipAddress), dataPort);
             Client = new UdpClient();
-            // This 3 s timeout, combined with ACK_RECIEVE_ATTEMPTS, means a block waits at most
+            // This 3 s timeout, combined with ACK_RECEIVE_ATTEMPTS, means a block waits at most
             // about 9 s for its ACK.
-            Client.Client.ReceiveTimeout = EDBG_CommandHandler.RECIEVE_TIMEOUT;
+            Client.Client.ReceiveTimeout = EDBG_CommandHandler.RECEIVE_TIMEOUT;
 
             CommandHandler = new EDBG_CommandHandler(Client, ipAddress, commandPort);
         }
@@ -84,26 +84,26 @@ namespace Tordenia.LegacyCommission.UDP.TFTP
         private bool GetAck()
         {
             IPEndPoint endpoint = null;
-            byte[] recieved = null;
+            byte[] received = null;
             int attempts = 0;
-            while (recieved == null && attempts < ACK_RECIEVE_ATTEMPTS)
+            while (received == null && attempts < ACK_RECEIVE_ATTEMPTS)
             {
                 try
                 {
-                    recieved = Client.Receive(ref endpoint);
+                    received = Client.Receive(ref endpoint);
                 }
                 catch
                 {
-                    recieved = null;
+                    received = null;
                     attempts++;
                 }
             }
-            if (attempts >= ACK_RECIEVE_ATTEMPTS)
+            if (attempts >= ACK_RECEIVE_ATTEMPTS)
             {
                 throw new TimeoutException("Timeout while trying to Recieve an ACK during data transmission...");
             }
 
-            var ACK_bytes = recieved.Take(2).ToArray();
+            var ACK_bytes = received.Take(2).ToArray();
             Array.Reverse(ACK_bytes);
             var ACK = BitConverter.ToUInt16(ACK_bytes);
 

@@ -23,8 +23,8 @@ namespace Tordenia.Comm.TCP
         {
             while (true)
             {
-                FileSystemPacket recieved = GetPacket();
-                HandlePacket(recieved);
+                FileSystemPacket received = GetPacket();
+                HandlePacket(received);
             }
         }
 

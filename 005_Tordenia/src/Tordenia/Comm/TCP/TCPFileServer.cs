@@ -66,7 +66,7 @@ namespace Tordenia.Comm.TCP
             }
 
             // 3. Get a SUC or a NAK from client
-            var resposne = GetPacket(clientID);
+            var response = GetPacket(clientID);
         }
 
         private void SendAck(ushort clientID)
