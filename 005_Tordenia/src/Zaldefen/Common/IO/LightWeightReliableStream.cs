@@ -211,7 +211,7 @@ namespace Zaldefen.Common.IO
 
         public override void Flush()
         {
-            int to = ReadTimeout;
+            int readTimeout = ReadTimeout;
             ReadTimeout = 10;
             using (MemoryStream stm = new MemoryStream())
             {
@@ -224,7 +224,7 @@ namespace Zaldefen.Common.IO
                     //JUST EAT THE EXCEPTION AS IT MEANS WE HAVE CLEARED THE BUFFER...
                 }
             }
-            ReadTimeout = to;
+            ReadTimeout = readTimeout;
         }
 
         public override int Read(byte[] buffer, int offset, int count)
