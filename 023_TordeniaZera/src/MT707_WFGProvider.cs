@@ -607,13 +607,13 @@ namespace Tordenia.Zera
         /// </summary>
         public ErrorData GetErrorData()
         {
-            int voltage_position = 0;
-            int apparent_position = 1;
-            int current_position = 2;
+            int zera_err_VA = 0;
+            int zera_err_VB = 1;
+            int zera_err_VC = 2;
 
-            int error_position = 0;
-            int new_value_position = 1;
-            int til_error_position = 3;
+            int zera_err_IB = 0;
+            int zera_err_IC = 1;
+            int zera_err_IA = 3;
 
             ZeraGetErrorCommand getErrorCommand = new ZeraGetErrorCommand();
             //voltagePce: current Pce: current Samp: current Vrms: current Irms: current;prepared;0.707;zero_cr;cur_vpar {p1, p2,p3};new_m;new_a;temp_ok;atc_ok;0
@@ -627,16 +627,15 @@ namespace Tordenia.Zera
             byte apparent_hex = (byte)int.Parse(apparent.ToString(), NumberStyles.HexNumber);
             byte current_hex = (byte)int.Parse(current.ToString(), NumberStyles.HexNumber);
 
-            // The position variables are reused as plain bit numbers. VA-VC are bits 0-2 of the
-            // digit at offset 8, IA is bit 3 of the digit at offset 14, and IB-IC are bits 0-1 of
-            // the digit at offset 13.
-            bool Phase_Error_VA = (((voltage_hex >> voltage_position) & 1) == 1);
-            bool Phase_Error_VB = (((voltage_hex >> apparent_position) & 1) == 1);
-            bool Phase_Error_VC = (((voltage_hex >> current_position) & 1) == 1);
+            // VA-VC are bits 0-2 of the digit at offset 8, IA is bit 3 of the digit at offset 14,
+            // and IB-IC are bits 0-1 of the digit at offset 13.
+            bool Phase_Error_VA = (((voltage_hex >> zera_err_VA) & 1) == 1);
+            bool Phase_Error_VB = (((voltage_hex >> zera_err_VB) & 1) == 1);
+            bool Phase_Error_VC = (((voltage_hex >> zera_err_VC) & 1) == 1);
 
-            bool Phase_Error_IA = (((current_hex >> til_error_position) & 1) == 1);
-            bool Phase_Error_IB = (((apparent_hex >> error_position) & 1) == 1);
-            bool Phase_Error_IC = (((apparent_hex >> new_value_position) & 1) == 1);
+            bool Phase_Error_IA = (((current_hex >> zera_err_IA) & 1) == 1);
+            bool Phase_Error_IB = (((apparent_hex >> zera_err_IB) & 1) == 1);
+            bool Phase_Error_IC = (((apparent_hex >> zera_err_IC) & 1) == 1);
 
             return new ErrorData { Phase_Error_VA = Phase_Error_VA, Phase_Error_VB = Phase_Error_VB, Phase_Error_VC = Phase_Error_VC, Phase_Error_IA = Phase_Error_IA, Phase_Error_IB = Phase_Error_IB, Phase_Error_IC = Phase_Error_IC };
         }
