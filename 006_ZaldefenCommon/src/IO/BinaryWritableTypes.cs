@@ -9,14 +9,14 @@ namespace Zaldefen.Common.IO
     {
         public static void Write(this BinaryWriter writer, Complex c)
         {
-            writer.Write((double)c.Real);
-            writer.Write((double)c.Imaginary);
+            writer.Write(c.Real);
+            writer.Write(c.Imaginary);
         }
 
         public static void Write(this BinaryWriter writer, Phasor phasor)
         {
-            writer.Write((double)phasor.Magnitude);
-            writer.Write((double)phasor.Phase);
+            writer.Write(phasor.Magnitude);
+            writer.Write(phasor.Phase);
         }
 
         public static void Write<T>(this BinaryWriter writer, IBinaryWritable writable) where T : IBinaryReadable
