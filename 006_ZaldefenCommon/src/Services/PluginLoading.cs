@@ -94,8 +94,7 @@ public class PluginLoaderBase<T> : IPluginLoader<T>, IReadOnlyDictionary<Guid, T
         try
         {
             Trace.WriteLine("Scanning assembly '" + dll.FullName + "' for plugins implementing type " + typeof(T).FullName, "PluginLoaderBase");
-            var da = loadContext.LoadFromAssemblyPath(dll.FullName);
-            ScanAssembly(da);
+            ScanAssembly(loadContext.LoadFromAssemblyPath(dll.FullName));
         }
         catch
         {

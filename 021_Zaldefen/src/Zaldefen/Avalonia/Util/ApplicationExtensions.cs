@@ -30,7 +30,6 @@ public static class ApplicationExtensions
 
     public static Window GetMainWindow(this Application app)
     {
-        var mainWindow = (app.ApplicationLifetime as IClassicDesktopStyleApplicationLifetime)?.MainWindow;
-        return mainWindow;
+        return (app.ApplicationLifetime as IClassicDesktopStyleApplicationLifetime)?.MainWindow;
     }
 }
