@@ -32,14 +32,14 @@ namespace Tordenia.Barcodes
         public const int SERIAL_NUMBER_CODE_START = METER_MANUFACTURER_CODE_START + METER_MANUFACTURER_CODE_LENGTH;
 
         public const int UTILITY_NAME_CODE_LENGTH = 4;
-        public const int SUTILITY_NAME_CODE_START = SERIAL_NUMBER_CODE_START + SERIAL_NUMBER_CODE_LENGTH;
+        public const int UTILITY_NAME_CODE_START = SERIAL_NUMBER_CODE_START + SERIAL_NUMBER_CODE_LENGTH;
 
         public const int EXTRA_DATA_LENGTH = 10;
         /// <summary>
         /// Evaluates to 16. Extra data takes every character from here to the end, so a
         /// 20-character barcode gives 4 extra characters.
         /// </summary>
-        public const int EXTRA_DATA_START = SUTILITY_NAME_CODE_START + UTILITY_NAME_CODE_LENGTH;
+        public const int EXTRA_DATA_START = UTILITY_NAME_CODE_START + UTILITY_NAME_CODE_LENGTH;
 
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace Tordenia.Barcodes
                 // utility_name empty and also drops any extra data.
                 try
                 {
-                    utility_name = toParse.Substring(SUTILITY_NAME_CODE_START, UTILITY_NAME_CODE_LENGTH);
+                    utility_name = toParse.Substring(UTILITY_NAME_CODE_START, UTILITY_NAME_CODE_LENGTH);
                     // With exactly 16 characters this yields an empty string, not an exception.
                     extra = toParse.Substring(EXTRA_DATA_START, toParse.Length - EXTRA_DATA_START);
                 }
