@@ -48,7 +48,7 @@ namespace Tordenia.Barcodes
         /// </summary>
         public static string PathToManufacturerCSV = "Tordenia.Barcodes.Properties.Digit3.csv";
         public static string PathToTestValueCSV = "Tordenia.Barcodes.Properties.Digit1And2.csv";
-        public static string CsvDelimidator = ";"; // Delimidator for the CSVs
+        public static string CsvDelimiter = ";"; // Delimiter for the CSVs
 
         /// <summary>
         /// Read only on the first access to each table. Changing this or the paths after a table
@@ -188,7 +188,7 @@ namespace Tordenia.Barcodes
                         // delimiter is read when the table first loads.
                         CsvConfiguration config = new CsvConfiguration(CultureInfo.InvariantCulture)
                         {
-                            Delimiter = CsvDelimidator,
+                            Delimiter = CsvDelimiter,
                         };
                         var records = new CsvReader(reader, config).GetRecords<T>();
                         return records.ToList();
@@ -201,7 +201,7 @@ namespace Tordenia.Barcodes
                 {
                     CsvConfiguration config = new CsvConfiguration(CultureInfo.InvariantCulture)
                     {
-                        Delimiter = CsvDelimidator,
+                        Delimiter = CsvDelimiter,
                     };
                     var records = new CsvReader(reader, config).GetRecords<T>();
                     return records.ToList();
