@@ -68,10 +68,10 @@ public class PluginLoaderBase<T> : IPluginLoader<T>, IReadOnlyDictionary<Guid, T
     {
         if (!source.Exists) //exit if this directory doesn't exist
             return;
-        foreach (var source1 in source.GetFiles("*.dll", SearchOption.AllDirectories))
+        foreach (var dll in source.GetFiles("*.dll", SearchOption.AllDirectories))
         {
-            var loadContext = new PluginLoadContext(source1.FullName);
-            ScanAssembly(loadContext, source1);
+            var loadContext = new PluginLoadContext(dll.FullName);
+            ScanAssembly(loadContext, dll);
         }
     }
 
