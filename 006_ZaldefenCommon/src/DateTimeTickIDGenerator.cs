@@ -10,7 +10,7 @@ namespace Zaldefen.Common
 		private static readonly object _idLock = new object();
 		private static long _lastID;
 
-		public long GetUnqiueID()
+		public long GetUniqueID()
 		{
 			// One tick is 100 nanoseconds of local time; if a call lands in the same tick as the last one,
 			// or the clock has moved backwards, the result is the last issued value plus one.

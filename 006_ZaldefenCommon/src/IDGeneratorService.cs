@@ -33,7 +33,7 @@ namespace Zaldefen.Common
 		/// <returns>Unique ID</returns>
 		public static long GenerateID()
 		{
-			return _generator.GetUnqiueID();
+			return _generator.GetUniqueID();
 		}
 	}
 }

@@ -5,5 +5,5 @@ namespace Zaldefen.Common;
 /// </summary>
 public interface IUniqueIDGenerator
 {
-    long GetUnqiueID();
+    long GetUniqueID();
 }

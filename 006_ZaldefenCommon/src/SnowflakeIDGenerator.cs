@@ -45,7 +45,7 @@ namespace Zaldefen.Common
 			}
 		}
 
-		public long GetUnqiueID()
+		public long GetUniqueID()
 		{
 			return GenerateId();
 		}

@@ -19,7 +19,7 @@ public class CommonTests
         // More than the 4096 IDs one millisecond holds, so the sequence wraps at least once.
         for (int i = 0; i < 10000; i++)
         {
-            long id = generator.GetUnqiueID();
+            long id = generator.GetUniqueID();
             Assert.True(id > last);
             last = id;
         }
