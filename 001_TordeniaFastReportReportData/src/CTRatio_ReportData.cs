@@ -132,29 +132,26 @@ namespace Tordenia.FastReport.ReportData
             // points.
             for (int i = 1; i < A_Phase.Details.Count; i += 1)
             {
-                var tupe_2 = new Tuple<double, double>(A_Phase.Details[i].Actual_Burden,
+                temp_container.Add(new Tuple<double, double>(A_Phase.Details[i].Actual_Burden,
                     A_Phase.Details[i].Actual_SecondaryVoltage -
-                    A_Phase.Details[i - 1].Actual_SecondaryVoltage);
-                temp_container.Add(tupe_2);
+                    A_Phase.Details[i - 1].Actual_SecondaryVoltage));
             }
             to_return.Phase1 = temp_container;
             temp_container = new List<Tuple<double, double>>();
             for (int i = 1; i < B_Phase.Details.Count; i += 1)
             {
-                var tupe_2 = new Tuple<double, double>(B_Phase.Details[i].Actual_Burden,
+                temp_container.Add(new Tuple<double, double>(B_Phase.Details[i].Actual_Burden,
                     B_Phase.Details[i].Actual_SecondaryVoltage -
-                    B_Phase.Details[i - 1].Actual_SecondaryVoltage);
-                temp_container.Add(tupe_2);
+                    B_Phase.Details[i - 1].Actual_SecondaryVoltage));
             }
 
             to_return.Phase2 = temp_container;
             temp_container = new List<Tuple<double, double>>();
             for (int i = 1; i < C_Phase.Details.Count; i += 1)
             {
-                var tupe_2 = new Tuple<double, double>(C_Phase.Details[i].Actual_Burden,
+                temp_container.Add(new Tuple<double, double>(C_Phase.Details[i].Actual_Burden,
                     C_Phase.Details[i].Actual_SecondaryVoltage -
-                    C_Phase.Details[i - 1].Actual_SecondaryVoltage);
-                temp_container.Add(tupe_2);
+                    C_Phase.Details[i - 1].Actual_SecondaryVoltage));
             }
 
             to_return.Phase3 = temp_container;
