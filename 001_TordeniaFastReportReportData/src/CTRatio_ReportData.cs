@@ -59,25 +59,25 @@ namespace Tordenia.FastReport.ReportData
             // Deltas are matched to details by exact burden equality. The first detail never has a
             // delta and shows 0. A detail whose burden appears twice takes the delta of the first
             // match.
-            var dict = GetSecondaryChangeValue();
+            var secondaryDeltas = GetSecondaryChangeValue();
             foreach (var detail in A_Phase.Details)
             {
-                detail.Actual_SecondaryDelta = dict.Phase1.Any(c => c.Item1 == detail.Actual_Burden) ?
-                                dict.Phase1.First(c => c.Item1 == detail.Actual_Burden).Item2 : 0;
+                detail.Actual_SecondaryDelta = secondaryDeltas.Phase1.Any(c => c.Item1 == detail.Actual_Burden) ?
+                                secondaryDeltas.Phase1.First(c => c.Item1 == detail.Actual_Burden).Item2 : 0;
                 // Formatting uses the current culture, so the decimal separator follows the
                 // machine running the report.
                 detail.SecondaryChange = string.Format("{0:F3}", detail.Actual_SecondaryDelta);
             }
             foreach (var detail in B_Phase.Details)
             {
-                detail.Actual_SecondaryDelta = dict.Phase2.Any(c => c.Item1 == detail.Actual_Burden) ?
-                                dict.Phase2.First(c => c.Item1 == detail.Actual_Burden).Item2 : 0;
+                detail.Actual_SecondaryDelta = secondaryDeltas.Phase2.Any(c => c.Item1 == detail.Actual_Burden) ?
+                                secondaryDeltas.Phase2.First(c => c.Item1 == detail.Actual_Burden).Item2 : 0;
                 detail.SecondaryChange = string.Format("{0:F3}", detail.Actual_SecondaryDelta);
             }
             foreach (var detail in C_Phase.Details)
             {
-                detail.Actual_SecondaryDelta = dict.Phase3.Any(c => c.Item1 == detail.Actual_Burden) ?
-                                dict.Phase3.First(c => c.Item1 == detail.Actual_Burden).Item2 : 0;
+                detail.Actual_SecondaryDelta = secondaryDeltas.Phase3.Any(c => c.Item1 == detail.Actual_Burden) ?
+                                secondaryDeltas.Phase3.First(c => c.Item1 == detail.Actual_Burden).Item2 : 0;
                 detail.SecondaryChange = string.Format("{0:F3}", detail.Actual_SecondaryDelta);
             }
 
@@ -175,10 +175,10 @@ namespace Tordenia.FastReport.ReportData
 
             TrendGraph tSecondaryVoltage = new TrendGraph("Secondary Delta / Burden", "Secondary Delta", "0.00Ω", "F2", 768, 432);
             // This recomputes the same deltas the constructor already applied to the details.
-            var t = GetSecondaryChangeValue();
-            tSecondaryVoltage.AddSeries(t.Phase1, "A", OxyPlot.OxyColors.Red);
-            tSecondaryVoltage.AddSeries(t.Phase2, "B", OxyPlot.OxyColors.Yellow);
-            tSecondaryVoltage.AddSeries(t.Phase3, "C", OxyPlot.OxyColors.Blue);
+            var secondaryDeltas = GetSecondaryChangeValue();
+            tSecondaryVoltage.AddSeries(secondaryDeltas.Phase1, "A", OxyPlot.OxyColors.Red);
+            tSecondaryVoltage.AddSeries(secondaryDeltas.Phase2, "B", OxyPlot.OxyColors.Yellow);
+            tSecondaryVoltage.AddSeries(secondaryDeltas.Phase3, "C", OxyPlot.OxyColors.Blue);
             SecondaryDeltaGraph = tSecondaryVoltage.Print();
         }
 
