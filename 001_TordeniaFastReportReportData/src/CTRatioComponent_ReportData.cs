@@ -143,19 +143,19 @@ namespace Tordenia.FastReport.ReportData
         {
             // 768 by 432 pixels. The burden axis is formatted in ohms and the ratio error axis as
             // a percent.
-            var graph1 = new TrendGraph("Ratio Error / Burden", "Ratio Error", "0.00Ω", "0.00%", 768, 432);
-            graph1.AddSeries(A_Phase.Details.Select(c => { return new Tuple<double, double>((c.Actual_Burden),c.Actual_PhaseError_Percent); }), "A", OxyColors.Red);
-            graph1.AddSeries(B_Phase.Details.Select(c => { return new Tuple<double, double>((c.Actual_Burden), c.Actual_PhaseError_Percent); }), "B", OxyColors.Yellow);
-            graph1.AddSeries(C_Phase.Details.Select(c => { return new Tuple<double, double>((c.Actual_Burden), c.Actual_PhaseError_Percent); }), "C", OxyColors.Blue);
-            this.PercentErrorGraph = graph1.Print();
+            var ratioErrorChart = new TrendGraph("Ratio Error / Burden", "Ratio Error", "0.00Ω", "0.00%", 768, 432);
+            ratioErrorChart.AddSeries(A_Phase.Details.Select(c => { return new Tuple<double, double>((c.Actual_Burden),c.Actual_PhaseError_Percent); }), "A", OxyColors.Red);
+            ratioErrorChart.AddSeries(B_Phase.Details.Select(c => { return new Tuple<double, double>((c.Actual_Burden), c.Actual_PhaseError_Percent); }), "B", OxyColors.Yellow);
+            ratioErrorChart.AddSeries(C_Phase.Details.Select(c => { return new Tuple<double, double>((c.Actual_Burden), c.Actual_PhaseError_Percent); }), "C", OxyColors.Blue);
+            this.PercentErrorGraph = ratioErrorChart.Print();
             // Recomputes the deltas from Details, so it matches what was assigned to each detail
             // above.
-            var graph2 = new TrendGraph("Secondary Delta / Burden", "Secondary Delta", "0.00Ω", "F2", 768, 432);
+            var secondaryDeltaChart = new TrendGraph("Secondary Delta / Burden", "Secondary Delta", "0.00Ω", "F2", 768, 432);
             var secondaryValues = GetSecondaryChangeValue();
-            graph2.AddSeries(secondaryValues.Phase1, "A", OxyColors.Red);
-            graph2.AddSeries(secondaryValues.Phase2, "B", OxyColors.Yellow);
-            graph2.AddSeries(secondaryValues.Phase3, "C", OxyColors.Blue);
-            this.SecondaryDeltaGraph = graph2.Print();
+            secondaryDeltaChart.AddSeries(secondaryValues.Phase1, "A", OxyColors.Red);
+            secondaryDeltaChart.AddSeries(secondaryValues.Phase2, "B", OxyColors.Yellow);
+            secondaryDeltaChart.AddSeries(secondaryValues.Phase3, "C", OxyColors.Blue);
+            this.SecondaryDeltaGraph = secondaryDeltaChart.Print();
         }
     }
 }
