@@ -61,10 +61,10 @@ namespace Tordenia.FastReport.ReportData {
 			// One row per phase, with p running 0, 1 and 2 and cast to PhaseIndex, so the enum's
 			// first three values must be the three phases in order.
 			for (byte p = 0; p < 3; p++) {
-				PowerDataRow row = new((MeterTest)clTest, (PhaseIndex)p);
+				PowerDataRow row = new(clTest, (PhaseIndex)p);
 				PowerDataRows?.Add(row);
 
-				TestDataRow testData = new((MeterTest)clTest, (PhaseIndex)p);
+				TestDataRow testData = new(clTest, (PhaseIndex)p);
 				TestDataRows?.Add(testData);
 			}
 

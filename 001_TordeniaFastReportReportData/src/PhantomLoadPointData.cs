@@ -29,37 +29,37 @@ namespace Tordenia.FastReport.ReportData
             PulsesExpected = toCreateFrom.PulsesExpected.MeasurementRound(DecimalPlaces);
             // The format shows hours, minutes and seconds only, so a duration of a day or more
             // loses its days part.
-            MeasurementTime = ((MeterTest)toCreateFrom).Duration.ToString("hh\\:mm\\:ss");
+            MeasurementTime = toCreateFrom.Duration.ToString("hh\\:mm\\:ss");
             EnergyMode = toCreateFrom.EnergyMode.ToString();
-            Kt = ((MeterTest)toCreateFrom).Kt;
-            ActualKt = ((MeterTest)toCreateFrom).Kt;
+            Kt = toCreateFrom.Kt;
+            ActualKt = toCreateFrom.Kt;
             Registration = toCreateFrom.PercentRegistration.MeasurementRound(DecimalPlaces);
             Element = toCreateFrom.Phases.ToString();
             // Metered energy is pulses times Kt, for example 120 pulses at Kt 1.8 give 216 Wh.
             WhMeter = (PulsesActual * Kt).MeasurementRound(DecimalPlaces);
             // Reference energy is system watts times hours, for example 432 W over 0.5 h gives 216
             // Wh.
-            WhActual = (toCreateFrom.WattSys * ((MeterTest)toCreateFrom).Duration.TotalHours).MeasurementRound(DecimalPlaces);
+            WhActual = (toCreateFrom.WattSys * toCreateFrom.Duration.TotalHours).MeasurementRound(DecimalPlaces);
 
             // Adds one power row and one test data row for each of the three phases, indexed 0 to
             // 2 as PhaseIndex.
             for (var i = 0; i < 3; i++)
             {
-                var powerDataRow = new PowerDataRow((MeterTest)toCreateFrom, (PhaseIndex)(byte)i, false);
+                var powerDataRow = new PowerDataRow(toCreateFrom, (PhaseIndex)(byte)i, false);
                 PowerDataRows?.Add(powerDataRow);
 
-                var testData = new TestDataRow((MeterTest)toCreateFrom, (PhaseIndex)(byte)i);
+                var testData = new TestDataRow(toCreateFrom, (PhaseIndex)(byte)i);
                 TestDataRows?.Add(testData);
 
                 // The diagram uses all three phases and does not depend on i, so each pass draws
                 // the same image again and only the last result is kept.
                 this.VectorDiagram = vectorDiagramGenerator.DrawVectorToByteArray(
-                        GetVec(((MeterTest)toCreateFrom).Voltage.Phase1),
-                        GetVec(((MeterTest)toCreateFrom).Voltage.Phase2),
-                        GetVec(((MeterTest)toCreateFrom).Voltage.Phase3),
-                        GetVec(((MeterTest)toCreateFrom).Current.Phase1),
-                        GetVec(((MeterTest)toCreateFrom).Current.Phase2),
-                        GetVec(((MeterTest)toCreateFrom).Current.Phase3),
+                        GetVec(toCreateFrom.Voltage.Phase1),
+                        GetVec(toCreateFrom.Voltage.Phase2),
+                        GetVec(toCreateFrom.Voltage.Phase3),
+                        GetVec(toCreateFrom.Current.Phase1),
+                        GetVec(toCreateFrom.Current.Phase2),
+                        GetVec(toCreateFrom.Current.Phase3),
                         505, true, true, true, true, true, true);
 
             }
