@@ -25,7 +25,7 @@ namespace Tordenia.FastReport.ReportData
             this.vectorDiagramGenerator = vectorDiagramGenerator ?? throw new ArgumentNullException("vectorDiagramGenerator");
             AdaptHandlers.Add(typeof(CustomerLoadTest), Adapt_CustomerLoad);
             AdaptHandlers.Add(typeof(PhantomLoadTest), Adapt_PhantomLoad);
-            AdaptHandlers.Add(typeof(PrmComponentMasterTestRecord), Adapt_MasterComponenetTestRecord);
+            AdaptHandlers.Add(typeof(PrmComponentMasterTestRecord), Adapt_MasterComponentTestRecord);
             AdaptHandlers.Add(typeof(SummaryTestBase), Adapt_SummaryTest);
             AdaptHandlers.Add(typeof(CustomerDemandIntervalTestGroup), Adapt_DemandTest);
             AdaptHandlers.Add(typeof(BasicMeterTest), Adapt_BasicTestData);
@@ -111,11 +111,11 @@ namespace Tordenia.FastReport.ReportData
             return new PhantomLoad_ReportData((PhantomLoadTest)plTest, vectorDiagramGenerator);
         }
 
-        private Base_ReportData Adapt_MasterComponenetTestRecord(object mtr)
+        private Base_ReportData Adapt_MasterComponentTestRecord(object mtr)
         {
             var toCreateFrom = mtr as PrmComponentMasterTestRecord;
 
-            Base_ReportData toret = null;
+            Base_ReportData reportData = null;
 
             // The report type depends on the first component test, so an empty record cannot be
             // classified.
@@ -126,16 +126,16 @@ namespace Tordenia.FastReport.ReportData
 
             if (toCreateFrom.ComponentTests.First() is PrmCTComponetTest)
             {
-                toret = new CTRatioComponent_ReportData(toCreateFrom);
+                reportData = new CTRatioComponent_ReportData(toCreateFrom);
             }
             else
             {
-                toret = new MeterComponent_ReportData(toCreateFrom, vectorDiagramGenerator);
+                reportData = new MeterComponent_ReportData(toCreateFrom, vectorDiagramGenerator);
             }
 
             // The component record's test date overrides any date the builder set.
-            toret.TestDate = toCreateFrom.TestDate.ToString(DATE_TIME_FORMAT);
-            return toret;
+            reportData.TestDate = toCreateFrom.TestDate.ToString(DATE_TIME_FORMAT);
+            return reportData;
         }
 
         private static Base_ReportData Adapt_CTCompTest(object plTest)
