@@ -57,12 +57,12 @@ namespace Tordenia.FastReport
         /// base entry; when a type and its base are both keys, dictionary enumeration order
         /// decides. Returns an empty string when nothing matches.
         /// </summary>
-        private string GetTestTemplate(Base_ReportData TemplateType)
+        private string GetTestTemplate(Base_ReportData reportData)
         {
 
             foreach (var type in TemplateNames.Keys)
             {
-                if (type.IsInstanceOfType(TemplateType))
+                if (type.IsInstanceOfType(reportData))
                 {
                     return TemplateNames[type];
                 }
