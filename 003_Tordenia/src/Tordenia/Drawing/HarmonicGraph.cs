@@ -332,18 +332,18 @@ public partial class HarmonicGraph : ViewModelBase
             SetNumberMode(true);
         }
 
-        private void SetNumberMode(bool mode)
+        private void SetNumberMode(bool absolute)
         {
             // Exactly one scale set is visible: the percentage axis, or the voltage and current
             // axes.
-            pAxis.IsAxisVisible = !mode;
-            vAxis.IsAxisVisible = mode;
-            iAxis.IsAxisVisible = mode;
+            pAxis.IsAxisVisible = !absolute;
+            vAxis.IsAxisVisible = absolute;
+            iAxis.IsAxisVisible = absolute;
 
             // Percentage mode shows Value, the ratio to the fundamental, formatted with P2, e.g.
             // 0.05 becomes "5.00 %".
-            vSeries.TrackerFormatString = mode ? "{0} {1}\n{RealValue:F1}V" : FMT_PCNT;
-            iSeries.TrackerFormatString = mode ? "{0} {1}\n{RealValue:F1}A" : FMT_PCNT;
+            vSeries.TrackerFormatString = absolute ? "{0} {1}\n{RealValue:F1}V" : FMT_PCNT;
+            iSeries.TrackerFormatString = absolute ? "{0} {1}\n{RealValue:F1}A" : FMT_PCNT;
         }
 
         public void SetVoltages(string label, double fundamental, IEnumerable<double> voltages)
@@ -368,20 +368,20 @@ public partial class HarmonicGraph : ViewModelBase
             iAxis.Maximum = pAxis.Maximum * iFundamental;
         }
 
-        private static void SetValues(string label, BarSeries series, double fundamental, IEnumerable<double> values, LinearAxis pAxis, LinearAxis vAxis)
+        private static void SetValues(string label, BarSeries series, double fundamental, IEnumerable<double> values, LinearAxis pAxis, LinearAxis unitAxis)
         {
             series.Items.Clear();
             series.Title = label;
             int i = 0;
             // Category index is the position in the sequence, so the first value goes in the first
             // harmonic slot regardless of its order number.
-            foreach (var momento in values)
+            foreach (var value in values)
             {
                 series.Items.Add(new DoubleBarItem
                 {
                     CategoryIndex = i,
-                    Value = momento / fundamental,
-                    RealValue = momento,
+                    Value = value / fundamental,
+                    RealValue = value,
                 });
                 i++;
             }
@@ -395,7 +395,7 @@ public partial class HarmonicGraph : ViewModelBase
             pAxis.Maximum = percentageMax * 1.1;
             // Voltage and current share pAxis, so its maximum and the unit axes' are then
             // recomputed from both series.
-            vAxis.Maximum = absoluteMax * 1.1;
+            unitAxis.Maximum = absoluteMax * 1.1;
         }
     }
 }
