@@ -46,17 +46,17 @@ namespace Tordenia.Drawing.Graphs
 
         public void AddSeries(IEnumerable<Tuple<double, double>> points, string seriesName, OxyColor color)
         {
-            IEnumerable<DataPoint> GenerateTuple(IEnumerable<Tuple<double, double>> dataPoint)
+            IEnumerable<DataPoint> ToDataPoints(IEnumerable<Tuple<double, double>> tuples)
             {
-                return dataPoint.Select(v =>
+                return tuples.Select(v =>
                     new DataPoint(v.Item1, v.Item2)
                 );
             }
-            var serie = new LineSeries { Title = seriesName, Color = color };
+            var series = new LineSeries { Title = seriesName, Color = color };
             // Each tuple maps to one point as (Item1 as X, Item2 as Y), in input order; the line
             // joins them in that order, not sorted by X.
-            serie.Points.AddRange(GenerateTuple(points));
-            Model.Series.Add(serie);
+            series.Points.AddRange(ToDataPoints(points));
+            Model.Series.Add(series);
         }
 
         public byte[] Print()
