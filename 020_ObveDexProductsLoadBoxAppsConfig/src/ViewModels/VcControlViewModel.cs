@@ -15,7 +15,7 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
         /// Static, so the start time and last status are shared by every instance of this view
         /// model, not kept per screen.
         /// </summary>
-        private static DateTime star_wfg_time;
+        private static DateTime start_wfg_time;
         private static bool last_wfg_status;
         public enum RunMode
         {
@@ -124,9 +124,9 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
                 // Duration is the time since the last start, e.g. a start at 10:00:00 and a stop
                 // at 10:02:30 logs 00:02:30.
                 if (!e)
-                { act_wfg_status += $"[Duration: {DateTime.Now - star_wfg_time}]"; }
+                { act_wfg_status += $"[Duration: {DateTime.Now - start_wfg_time}]"; }
                 else
-                { star_wfg_time = DateTime.Now; }
+                { start_wfg_time = DateTime.Now; }
 
                 LogFileService.EasyLog(this, act_wfg_status ?? "");
             }
