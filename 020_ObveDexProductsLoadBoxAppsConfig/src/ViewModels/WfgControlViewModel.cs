@@ -390,17 +390,17 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
 
             // update run states
 
-            PhaseSet fPhsV = 0;
+            PhaseSet voltagePhases = 0;
             // Phase A voltage is never requested in async external mode, even when VRun.Phase1 is
             // checked; this matches SetVmode, which disables phase 1 voltage in that mode.
-            if (VRun.Phase1 && IsAsyncExternal == false) fPhsV |= PhaseSet.A;
-            if (VRun.Phase2) fPhsV |= PhaseSet.B;
-            if (VRun.Phase3) fPhsV |= PhaseSet.C;
+            if (VRun.Phase1 && IsAsyncExternal == false) voltagePhases |= PhaseSet.A;
+            if (VRun.Phase2) voltagePhases |= PhaseSet.B;
+            if (VRun.Phase3) voltagePhases |= PhaseSet.C;
 
-            PhaseSet fPhsI = 0;
-            if (IRun.Phase1) fPhsI |= PhaseSet.A;
-            if (IRun.Phase2) fPhsI |= PhaseSet.B;
-            if (IRun.Phase3) fPhsI |= PhaseSet.C;
+            PhaseSet currentPhases = 0;
+            if (IRun.Phase1) currentPhases |= PhaseSet.A;
+            if (IRun.Phase2) currentPhases |= PhaseSet.B;
+            if (IRun.Phase3) currentPhases |= PhaseSet.C;
 
             // Marks the state as unknown while the request runs; null disables Start, Stop and Set
             // together, because each command's CanExecute tests for exactly false or true.
@@ -415,9 +415,9 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
                 wfgState = client.WfgStart(Frequency,
                IsAsyncExternal,
                VoltageMode.Item2 >= 0 ? VoltageMode.Item2 : null,
-               fPhsV,
+               voltagePhases,
                CurrentMode.Item2 >= 0 ? CurrentMode.Item2 : null,
-               fPhsI);
+               currentPhases);
             }
             // A null reply leaves IsRunning at null, which keeps all three run commands disabled
             // until a later status poll returns a drive state.
