@@ -390,14 +390,14 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
 
             // update run states
 
-            PhaseSet voltagePhases = 0;
+            PhaseSet voltagePhases = PhaseSet.None;
             // Phase A voltage is never requested in async external mode, even when VRun.Phase1 is
             // checked; this matches SetVmode, which disables phase 1 voltage in that mode.
             if (VRun.Phase1 && IsAsyncExternal == false) voltagePhases |= PhaseSet.A;
             if (VRun.Phase2) voltagePhases |= PhaseSet.B;
             if (VRun.Phase3) voltagePhases |= PhaseSet.C;
 
-            PhaseSet currentPhases = 0;
+            PhaseSet currentPhases = PhaseSet.None;
             if (IRun.Phase1) currentPhases |= PhaseSet.A;
             if (IRun.Phase2) currentPhases |= PhaseSet.B;
             if (IRun.Phase3) currentPhases |= PhaseSet.C;
