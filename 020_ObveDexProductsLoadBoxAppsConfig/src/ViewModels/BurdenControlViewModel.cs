@@ -50,9 +50,9 @@ public class BurdenControlViewModel : ViewModelBase
     }
 
     /// <summary>
-    /// Any channel value other than zero counts as running.
+    /// Any channel value other than OFF counts as running.
     /// </summary>
-    public bool IsRunning => (int)Status != 0;
+    public bool IsRunning => Status != BurdenChannel.OFF;
 
     public IReadOnlyList<double> AvailableBurdenValues
     {
