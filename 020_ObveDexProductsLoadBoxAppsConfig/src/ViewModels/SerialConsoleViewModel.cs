@@ -223,14 +223,14 @@ namespace ObveDex.Products.LoadBox.Apps.Configurator.ViewModels
         /// there are more than DISPLAY_HISTORY lines the oldest are dropped, so it holds at most
         /// 900.
         /// </summary>
-        private void AddLine(string line, MessageType input)
+        private void AddLine(string line, MessageType messageType)
         {
             // DisplayText is shown by the view, so it is changed on the UI thread.
             this.SafeInvoke(() =>
             {
             lock(DisplayText)
             {
-                DisplayText.Add(Tuple.Create(input, line));
+                DisplayText.Add(Tuple.Create(messageType, line));
 
                 // Clean items
                 while (DisplayText.Count > DISPLAY_HISTORY)
