@@ -106,13 +106,13 @@ public class DeviceInfoViewModel : SettingsViewModel, IDeviceDetails
 
     public async Task UploadDeviceFirmwareAsync()
     {
-        var gd = new OpenFileDialog
+        var dialog = new OpenFileDialog
         {
             Filters = fileTypes,
         };
 
         // A cancelled file dialog returns null and ends the upload.
-        var imageFile = await gd.GetSingleFileAsync();
+        var imageFile = await dialog.GetSingleFileAsync();
 
         if (imageFile is null)
             return;
