@@ -213,10 +213,8 @@ public class FpgaManagementViewModel : ViewModelBase, IFpgaImageHeader
                         b = reader.Read();
                     }
 
-                    var s = sb.ToString().Trim();
-
                     // Throws if the text after the marker is not in exactly this form.
-                    CompileDate = DateTime.ParseExact(s, "ddd MMM dd HH:mm:ss yyyy", null);
+                    CompileDate = DateTime.ParseExact(sb.ToString().Trim(), "ddd MMM dd HH:mm:ss yyyy", null);
 
                     break;
                 }
