@@ -7,9 +7,9 @@ using Avalonia.Styling;
 
 namespace ObveDex.Products.LoadBox.Apps.Configurator.Views.Wfg.Options
 {
-    public class ChanelLimitsViewModel : UserControl
+    public class ChannelLimitsView : UserControl
     {
-        public ChanelLimitsViewModel()
+        public ChannelLimitsView()
         {
             this.InitializeComponent();
         }
