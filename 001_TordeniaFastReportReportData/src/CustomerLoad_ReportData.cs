@@ -9,7 +9,7 @@ using System.Linq;
 using Tordenia.FastReport.ReportData.DataContainers;
 using Tordenia.Zera;
 using ObveDex.Data.Common;
-using vec = System.Numerics.Vector2;
+using System.Numerics;
 
 namespace Tordenia.FastReport.ReportData {
 
@@ -208,7 +208,7 @@ namespace Tordenia.FastReport.ReportData {
 		/// The vector's X holds the phase angle and Y holds the magnitude, not Cartesian
 		/// coordinates.
 		/// </summary>
-		private vec GetVec(DbMagPhase magPhase) => new((float)magPhase.Phase, (float)magPhase.Magnitude);
+		private Vector2 GetVec(DbMagPhase magPhase) => new((float)magPhase.Phase, (float)magPhase.Magnitude);
 
 		#endregion
 	}
