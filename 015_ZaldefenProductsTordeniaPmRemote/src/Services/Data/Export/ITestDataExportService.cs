@@ -21,7 +21,7 @@ using ObveDex.Data.Entities.Componants;
 using System.Linq;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export {
-#if OLD_EXPORT_API // the live form of this interface is ITestDataExportService.2.cs
+#if OLD_EXPORT_API // the live form of this interface is ITestDataExportService.Contract.cs
 	/// <summary>
 	/// Results are typed as FileSystemInfo so one result can describe either a single written file
 	/// or a directory of files.
