@@ -145,7 +145,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor
         /// </summary>
         private void UpdateSampleDateString()
         {
-            SampleDateString = SampleDateTime.ToString(IvueSettings.Default.DateTimeFormat).Limit(14);
+            SampleDateString = SampleDateTime.ToString(IvueSettings.Default.DateTimeFormat).Limit(CsvRecord.TestDateMaxLength);
         }
 
         /// <summary>
@@ -316,13 +316,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor
             // Settings.Default.DefaultMeterKt.
             var rec = new CsvRecord()
             {
-                TesterComments = mtr.Comment?.Limit(30) ?? string.Empty,
+                TesterComments = mtr.Comment?.Limit(CsvRecord.TesterCommentsMaxLength) ?? string.Empty,
                 TestDate = mtr.Created.LocalDateTime.ToString(IvueSettings.Default.DateTimeFormat),
                 DueDate = mtr.Site.NextTestDate?.ToString(IvueSettings.Default.DateTimeFormat),
                 MeterNo = mtr.SiteVersion.Meter.Serial?.Limit(10) ?? string.Empty,
-                MeterModel = mtr.SiteVersion.Meter.Asset?.Model?.Limit(10) ?? string.Empty,
+                MeterModel = mtr.SiteVersion.Meter.Asset?.Model?.Limit(CsvRecord.MeterModelMaxLength) ?? string.Empty,
                 MeterVolts = mtr.SiteVersion.Meter.Asset is null ? null : Formatters.IvueFormatNumber(mtr.SiteVersion.Meter.Asset.Voltage, 5, 0),
-                MeterManufacturer = mtr.SiteVersion.Meter.Asset?.Component.Manufacturer?.Name?.Limit(3) ?? string.Empty,
+                MeterManufacturer = mtr.SiteVersion.Meter.Asset?.Component.Manufacturer?.Name?.Limit(CsvRecord.MeterManufacturerMaxLength) ?? string.Empty,
             };
             // A manual Kt on the site version takes priority. The asset's Kt is used only when no
             // manual value exists. If neither exists, the configured default Kt stays in place.
@@ -333,7 +333,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor
 
             // If Asset is null, the whole conditional chain, including ToString and Limit, becomes
             // null, and the coalesce writes an empty string. The class is cut to 3 characters.
-            rec.MeterClass = mtr.SiteVersion.Meter.Asset?.Class.ToString().Limit(3) ?? string.Empty;
+            rec.MeterClass = mtr.SiteVersion.Meter.Asset?.Class.ToString().Limit(CsvRecord.MeterClassMaxLength) ?? string.Empty;
 
             // Find first tester initial.
             if (!string.IsNullOrEmpty(mtr.Technician1))

@@ -238,7 +238,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor
             // with 3 and 2.
             return new CsvRecord()
             {
-                TesterComments = ((mtr.Comment)?.Limit(30)) ?? string.Empty,
+                TesterComments = ((mtr.Comment)?.Limit(CsvRecord.TesterCommentsMaxLength)) ?? string.Empty,
                 TestDate = mtr.Created.LocalDateTime.ToString(IvueSettings.Default.DateTimeFormat),
                 DueDate = "",
                 MeterNo = mtr.ComponentSN.Limit(10) ?? string.Empty,
