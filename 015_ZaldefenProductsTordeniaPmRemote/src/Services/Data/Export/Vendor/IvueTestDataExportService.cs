@@ -321,7 +321,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor
                 DueDate = mtr.Site.NextTestDate?.ToString(IvueSettings.Default.DateTimeFormat),
                 MeterNo = mtr.SiteVersion.Meter.Serial?.Limit(10) ?? string.Empty,
                 MeterModel = mtr.SiteVersion.Meter.Asset?.Model?.Limit(CsvRecord.MeterModelMaxLength) ?? string.Empty,
-                MeterVolts = mtr.SiteVersion.Meter.Asset is null ? null : Formatters.IvueFormatNumber(mtr.SiteVersion.Meter.Asset.Voltage, 5, 0),
+                MeterVolts = mtr.SiteVersion.Meter.Asset is null ? null : Formatters.IvueFormatNumber(mtr.SiteVersion.Meter.Asset.Voltage, CsvRecord.MeterVoltsMaxLength, 0),
                 MeterManufacturer = mtr.SiteVersion.Meter.Asset?.Component.Manufacturer?.Name?.Limit(CsvRecord.MeterManufacturerMaxLength) ?? string.Empty,
             };
             // A manual Kt on the site version takes priority. The asset's Kt is used only when no
