@@ -103,12 +103,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor
         }
 
         /// <summary>
-        /// Persists the current IvueSettings values. The cast calls the Save method declared on
-        /// System.Configuration.SettingsBase.
+        /// Persists the current IvueSettings values.
         /// </summary>
         public override void SaveOptions()
         {
-            ((System.Configuration.SettingsBase)IvueSettings.Default).Save();
+            IvueSettings.Default.Save();
         }
 
         /// <summary>
