@@ -61,7 +61,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 
 		private const string OP_INCLUDE_WAVEDATA = "WAVEFORM";
 
-		private static readonly IProbeChannelDefinition ADB_STATUS_UNSUED = new ProbeChannelDefinition() { Color = "Yellow" };
+		private static readonly IProbeChannelDefinition ADB_STATUS_UNUSED = new ProbeChannelDefinition() { Color = "Yellow" };
 
 		/// <summary>
 		/// Hosts whose ApiVersion is below this value get plain XML uploads; 1.1 or later get
