@@ -224,8 +224,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
         /// </summary>
         public static void SaveToPNG_TEST(int width, int height, string filePath)
         {
-            var xmd = new MainViewModel(ResourceLocator.StaticResolve<ResourceLocator>());
-            var view = ResourceLocator.StaticResolve<ViewLocator>().Build(xmd);
+            var mainViewModel = new MainViewModel(ResourceLocator.StaticResolve<ResourceLocator>());
+            var view = ResourceLocator.StaticResolve<ViewLocator>().Build(mainViewModel);
             var window = new AutoWindow
             {
                 Width = width,

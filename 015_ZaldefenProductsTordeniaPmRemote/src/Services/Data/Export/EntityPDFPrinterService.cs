@@ -52,8 +52,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
         {
             ReportPrinterWindow display = null;
             Exception printError = null;
-            var dbg = Application.Current.Resources["ResourceLocator"] as ResourceLocator;
-            var dlgSvc = dbg.DialogService;
+            var resourceLocator = Application.Current.Resources["ResourceLocator"] as ResourceLocator;
+            var dlgSvc = resourceLocator.DialogService;
 
             // The window is created and printed on the Avalonia UI thread, and Wait blocks the
             // caller until that work ends. The catch keeps any exception, and it is rethrown on
