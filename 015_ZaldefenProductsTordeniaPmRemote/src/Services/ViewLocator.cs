@@ -62,8 +62,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
                     return (Control)Activator.CreateInstance(viewType);
                 }
 
-                var baseType = type.BaseType;
-                type = baseType;
+                type = type.BaseType;
             } while (type != null && type != viewModelBase);
 
             // Progress dialogs are tested before the general dialog case, so a type matching both

@@ -49,8 +49,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.FastReport
             {
                 // Read from disk on every access; when the configured file does not exist the logo
                 // is null.
-                bool ret = File.Exists(Tordenia.PmRemote.Properties.Settings.Default.CustomerLogoFile);
-                return (ret) ? File.ReadAllBytes(Properties.Settings.Default.CustomerLogoFile) : null;
+                return File.Exists(Tordenia.PmRemote.Properties.Settings.Default.CustomerLogoFile) ? File.ReadAllBytes(Properties.Settings.Default.CustomerLogoFile) : null;
             }
         }
 

@@ -23,11 +23,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Lab
 
         private static VoltageCurrentMappingPair GenerateWaveformPhaseMapping(PhantomLoadTestSettings setting, string selectedMeterForm)
         {
-            string meterForm = selectedMeterForm;
-
             // Matches the form by its decimal text, so "9" matches Meter_Form 9. First throws
             // InvalidOperationException when no default row has that form.
-            MeterTestDriveData selected = LabMeterTestDriveDefaultService.MeterTestDriveData.First(c => c.Meter_Form.ToString() == meterForm);
+            MeterTestDriveData selected = LabMeterTestDriveDefaultService.MeterTestDriveData.First(c => c.Meter_Form.ToString() == selectedMeterForm);
             PhantomLoadTestSettings toUse = setting;
 
             double usedVCount = 0;

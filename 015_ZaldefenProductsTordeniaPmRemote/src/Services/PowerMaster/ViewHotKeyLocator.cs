@@ -47,9 +47,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster
                     return (Control)Activator.CreateInstance(viewType);
                 }
 
-                var baseType = type.BaseType;
-
-                type = baseType;
+                type = type.BaseType;
             } while (type != null && type != viewModelBase);
 
 

@@ -73,8 +73,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Import.Locator {
 		/// </summary>
 		/// <returns>a reference to the metadata file</returns>
 		protected FileInfo GetPowermasterLocalSdf(DirectoryInfo pmRoot) {
-			var localDb = new FileInfo(Path.Combine(pmRoot.FullName, "PowerMaster", "PowerMasterDatabase.sdf"));
-			return localDb;
+			return new FileInfo(Path.Combine(pmRoot.FullName, "PowerMaster", "PowerMasterDatabase.sdf"));
 		}
 
 		/// <summary>
