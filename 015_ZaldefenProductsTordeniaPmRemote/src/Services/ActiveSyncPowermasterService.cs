@@ -10,7 +10,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
 {
     public static class ActiveSyncPowermasterService
     {
-        public const string ANALYZER_DATABSE_LOCATION = "Flash/PowerMaster/PowerMasterDatabase.sdf";
+        public const string ANALYZER_DATABASE_LOCATION = "Flash/PowerMaster/PowerMasterDatabase.sdf";
         public const string DATABASE_BACKUP_LOCATION = "\\Database\\Backups";
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
             {
                 ActiveSyncDeviceService.OpenProtocol();
 
-                ActiveSyncDeviceService.GetFile(ANALYZER_DATABSE_LOCATION, pathToBackup);
+                ActiveSyncDeviceService.GetFile(ANALYZER_DATABASE_LOCATION, pathToBackup);
                 return true;
             }
             catch
@@ -100,8 +100,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
         {
             try
             {
-                // Overwrites the database file at ANALYZER_DATABSE_LOCATION on the device.
-                return ActiveSyncDeviceService.PushFile(fromLocation, ANALYZER_DATABSE_LOCATION);
+                // Overwrites the database file at ANALYZER_DATABASE_LOCATION on the device.
+                return ActiveSyncDeviceService.PushFile(fromLocation, ANALYZER_DATABASE_LOCATION);
             }
             catch
             {

@@ -19,7 +19,7 @@ public static class LabMeterTestDriveDefaultService
 {
 	private const bool READ_FROM_FILE = true;
 
-	public const string DEFAULT_CSV_RESOUECE_NAME = @"Zaldefen.Products.Tordenia.PmRemote.Resources.DriveSettings.csv";
+	public const string DEFAULT_CSV_RESOURCE_NAME = @"Zaldefen.Products.Tordenia.PmRemote.Resources.DriveSettings.csv";
 
 	public static string FileLocation { get; set; } = @"Configs/DriveSettings.csv";
 	public static string CsvDelimiter { get; set; } = ",";
@@ -44,7 +44,7 @@ public static class LabMeterTestDriveDefaultService
                 // An existing file is never overwritten, so edits made on disk survive restarts.
                 if (!file.Exists)
                 {
-                    using Stream? resourceStream = assembly.GetManifestResourceStream(DEFAULT_CSV_RESOUECE_NAME);
+                    using Stream? resourceStream = assembly.GetManifestResourceStream(DEFAULT_CSV_RESOURCE_NAME);
                     if (resourceStream == null)
                     {
                         System.Console.WriteLine("Resource not found.");
