@@ -90,10 +90,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services
 		public static string SendZifSocketCommand(ZifSocketCommand command, string comPort = "COM1")
 		{
 
-			string portName = comPort;
 			int baudRate = 115200;
 			string response = "";
-			var serialPort = new SerialPort(portName, baudRate);
+			var serialPort = new SerialPort(comPort, baudRate);
 
 			try
 			{

@@ -113,13 +113,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.FastReport
 
         private static string GetFileName(string dirLocation, TestBase test)
         {
-            string myDirLocation = dirLocation;
             // The name is built from site, entity type and record creation date, as in
             // SiteA_MeterTest_7_MM-dd-yyyy.pdf. Removing "Proxy" makes a generated proxy subclass
             // give its entity's name; the test's id keeps tests of one type in one record apart.
             return Path.Combine
                 (
-                    myDirLocation,
+                    dirLocation,
                     $"{test.MasterTestRecord.Site.Name}_{test.GetType().Name.Replace("Proxy", "")}_{test.Id}_{test.MasterTestRecord.Created.ToString("MM-dd-yyyy")}.pdf"
                 );
         }
