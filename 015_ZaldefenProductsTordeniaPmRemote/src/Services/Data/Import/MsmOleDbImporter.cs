@@ -2,7 +2,7 @@
  * Lets the user pick a Meter Site Manager .sdf database, optionally validates and repairs a copy
  * of it, then loads it into a PmLegacyDataSet for the base importer service. GetLegacyDataSetAsync
  * drives the flow. The chosen path goes into the shared BasicTestDataRecordService.FilePath, and
- * ExacuteValidation may swap in the repaired copy. OpenAndUpgradeDatabase then hands back a
+ * ExecuteValidation may swap in the repaired copy. OpenAndUpgradeDatabase then hands back a
  * manager, which works on a temporary upgraded copy when the file's version is behind.
  * Cancellation and load errors are reported through dialogService and yield null rather than an
  * exception.
@@ -56,7 +56,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Import {
 			// Validation is gated by DoValidation and the application setting; when either is off,
 			// the original file is opened directly.
 			if (DoValidation && Settings.Default.Do_Database_Validation_On_Import) {
-				backupFile = await ExacuteValidation(backupFile);
+				backupFile = await ExecuteValidation(backupFile);
 			}
 			try {
 				PmLegacyDataSet data;
@@ -79,7 +79,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Import {
 		/// </summary>
 		/// <param name="fileName"> fileName is the fullpath of the MSM Database </param>
 		/// <returns>a Task<string> of the new filename path of the clean database or the original file path if the file can't be validated</returns>
-		private async Task<string> ExacuteValidation(string fileName) {
+		private async Task<string> ExecuteValidation(string fileName) {
 
 			// Validation works on a same-named copy in a PRM folder under the roaming application
 			// data folder, overwriting any earlier copy, so repairs do not touch the user's
