@@ -114,8 +114,8 @@ public class MainViewModel : NavigableViewModel
     {
         get
         {
-            var temp = base.Focus as ViewModelBase;
-            return temp is null || temp.CanBeClosedExternally;
+            var focused = base.Focus as ViewModelBase;
+            return focused is null || focused.CanBeClosedExternally;
         }
         // Assignments are discarded, so the value can only come from the focused screen.
         set { }
@@ -1004,30 +1004,30 @@ public class MainViewModel : NavigableViewModel
         }
 
         // get our viewmodel in a state where we can check its focus status.;
-        var tmp = resourceLocator.ResolveViewModel<HotScreenRunner>();
-        tmp.SetMasterTestRecord(PmRemoteVm.MasterTestRecord);
+        var runner = resourceLocator.ResolveViewModel<HotScreenRunner>();
+        runner.SetMasterTestRecord(PmRemoteVm.MasterTestRecord);
 
-        tmp.ReleaseFocus += (obj, args) =>
+        runner.ReleaseFocus += (obj, args) =>
         {
-            if (!CheckFocus(tmp))
+            if (!CheckFocus(runner))
             {
                 return;
             }
 
             SetFocus(PmRemoteVm, false);
         };
-        tmp.NavigateCancel += (obj, args) =>
+        runner.NavigateCancel += (obj, args) =>
         {
-            if (!CheckFocus(tmp))
+            if (!CheckFocus(runner))
             {
                 return;
             }
 
             SetFocus(PmRemoteVm, false);
         };
-        tmp.NavigateForward += (obj, args) =>
+        runner.NavigateForward += (obj, args) =>
         {
-            if (!CheckFocus(tmp))
+            if (!CheckFocus(runner))
             {
                 return;
             }
@@ -1037,8 +1037,8 @@ public class MainViewModel : NavigableViewModel
 
         // The test sequence starts before the runner takes focus, and is awaited only after focus
         // has moved to it.
-        var task = tmp.RunTestSequence();
-        SetFocus(tmp);
+        var task = runner.RunTestSequence();
+        SetFocus(runner);
         await task;
     }
 

@@ -182,18 +182,18 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy
         /// <summary>
         /// obj is the facade's success flag and picks both the sound and the message text.
         /// </summary>
-        private void OnFinishedCallback(bool obj)
+        private void OnFinishedCallback(bool succeeded)
         {
             
-            SoundManager.PlaySound(obj ? SoundType.Test_Complete : SoundType.Error);
+            SoundManager.PlaySound(succeeded ? SoundType.Test_Complete : SoundType.Error);
 
             // The message is awaited on a background task so the stop below is not held up by the
             // dialog.
             Task.Run(async () =>
             {
-                string tmpMessage = obj ? "Deployment was succesful!" : "Deployment was unsuccesful!";
-                using (var tmpMenu = dialogService.ShowMessage(tmpMessage, "Deployment Status")) {
-                    await tmpMenu;
+                string message = succeeded ? "Deployment was succesful!" : "Deployment was unsuccesful!";
+                using (var messageDialog = dialogService.ShowMessage(message, "Deployment Status")) {
+                    await messageDialog;
                 }
             });
             StopComission();
