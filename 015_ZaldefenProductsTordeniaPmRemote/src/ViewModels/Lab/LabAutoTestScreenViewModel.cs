@@ -61,7 +61,7 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
     /// also opens the serial port and builds the providers.
     /// </summary>
     public LabAutoTestScreenViewModel()
-        : this((TordeniaDbContext)Singleton<DummyTestDb>.Instance, (IDialogService)Singleton<DummyDialogService>.Instance)
+        : this(Singleton<DummyTestDb>.Instance, Singleton<DummyDialogService>.Instance)
     {
     }
 

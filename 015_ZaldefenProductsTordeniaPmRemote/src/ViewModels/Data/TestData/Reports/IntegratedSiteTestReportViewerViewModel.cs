@@ -36,7 +36,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
         public async Task DoSave()
         {
             // Waits for the chosen path, then exports the record last set by SetMasterTestRecord.
-            FastReportService.ExportPDF(await FileSelectionService.GetFilePath("pdf"), (object)MasterTestRecord);
+            FastReportService.ExportPDF(await FileSelectionService.GetFilePath("pdf"), MasterTestRecord);
         }
     }
 }

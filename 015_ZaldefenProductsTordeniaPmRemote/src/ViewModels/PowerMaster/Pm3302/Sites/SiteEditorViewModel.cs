@@ -59,7 +59,7 @@ public class SiteEditorViewModel : SelectionViewModel
     /// Parameterless constructor that falls back to the DummyTestDb singleton as its context.
     /// </summary>
     public SiteEditorViewModel()
-        : this((TordeniaDbContext)Singleton<DummyTestDb>.Instance)
+        : this(Singleton<DummyTestDb>.Instance)
     {
     }
 

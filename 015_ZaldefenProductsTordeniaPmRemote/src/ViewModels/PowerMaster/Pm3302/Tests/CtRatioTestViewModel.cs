@@ -116,11 +116,10 @@ public class CtRatioTestViewModel : TransformerTestViewModel<IEnumerable<Transfo
         // base class handles the record.
         hasPhase.Copy(mtr.SiteVersion.ServiceDescription.CtPrimaryLabels, x => x != 0);
         base.SetMasterTestRecord(mtr);
-        // The class ends up null when the phase has no transformer, the transformer has no asset,
-        // or its class is not a CtAccuracyClass.
-        accuracyClasses.Phase1 = mtr.SiteVersion.CurrentTransformers.Phase1?.Asset?.AccuracyClass as CtAccuracyClass;
-        accuracyClasses.Phase2 = mtr.SiteVersion.CurrentTransformers.Phase2?.Asset?.AccuracyClass as CtAccuracyClass;
-        accuracyClasses.Phase3 = mtr.SiteVersion.CurrentTransformers.Phase3?.Asset?.AccuracyClass as CtAccuracyClass;
+        // The class ends up null when the phase has no transformer or the transformer has no asset.
+        accuracyClasses.Phase1 = mtr.SiteVersion.CurrentTransformers.Phase1?.Asset?.AccuracyClass;
+        accuracyClasses.Phase2 = mtr.SiteVersion.CurrentTransformers.Phase2?.Asset?.AccuracyClass;
+        accuracyClasses.Phase3 = mtr.SiteVersion.CurrentTransformers.Phase3?.Asset?.AccuracyClass;
     }
 
     protected override async Task DoTestAsync(PhaseIndex phaseIdx)

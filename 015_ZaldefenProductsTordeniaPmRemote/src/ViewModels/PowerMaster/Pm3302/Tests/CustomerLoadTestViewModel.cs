@@ -65,15 +65,13 @@ public class CustomerLoadTestViewModel : MeterTestViewModel
         var record = MasterTestRecord.AddCustomerLoad();
         record.Kt = TestParameters.Kt;
         record.EnergyMode = TestParameters.EnergyTestMode;
-        // The mode settings are plain numbers cast to enums, so each stored value must match a
-        // member of its enum.
-        record.VMode = (MeasurementMode.Domain)Properties.Settings.Default.MeasureModeV;
-        record.IMode = (MeasurementMode.Domain)Properties.Settings.Default.MeasureModeI;
-        record.PFMode = (MeasurementMode.PowerFactor)Properties.Settings.Default.MeasureModePF;
-        record.WattMode = (MeasurementMode.Watt)Properties.Settings.Default.MeasureModeP;
-        record.VaMode = (MeasurementMode.Va)Properties.Settings.Default.MeasureModeS;
-        record.VarMode = (MeasurementMode.Var)Properties.Settings.Default.MeasureModeQ;
-        record.VarSysMode = (MeasurementMode.VarSys)Properties.Settings.Default.MeasureModeQsys;
+        record.VMode = Properties.Settings.Default.MeasureModeV;
+        record.IMode = Properties.Settings.Default.MeasureModeI;
+        record.PFMode = Properties.Settings.Default.MeasureModePF;
+        record.WattMode = Properties.Settings.Default.MeasureModeP;
+        record.VaMode = Properties.Settings.Default.MeasureModeS;
+        record.VarMode = Properties.Settings.Default.MeasureModeQ;
+        record.VarSysMode = Properties.Settings.Default.MeasureModeQsys;
 
         record.TestTime = TestParameters.TestTime;
         record.UseInternalPulser = TestParameters.UseInternalPulser;

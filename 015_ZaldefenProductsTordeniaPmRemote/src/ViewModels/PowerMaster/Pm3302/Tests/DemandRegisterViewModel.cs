@@ -219,13 +219,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
                             IntervalIndex = content.IntervalIndex,
                             Kt = TestParameters.Kt,
                             EnergyMode = TestParameters.EnergyTestMode,
-                            VMode = (MeasurementMode.Domain)Properties.Settings.Default.MeasureModeV,
-                            IMode = (MeasurementMode.Domain)Properties.Settings.Default.MeasureModeI,
-                            PFMode = (MeasurementMode.PowerFactor)Properties.Settings.Default.MeasureModePF,
-                            WattMode = (MeasurementMode.Watt)Properties.Settings.Default.MeasureModeP,
-                            VaMode = (MeasurementMode.Va)Properties.Settings.Default.MeasureModeS,
-                            VarMode = (MeasurementMode.Var)Properties.Settings.Default.MeasureModeQ,
-                            VarSysMode = (MeasurementMode.VarSys)Properties.Settings.Default.MeasureModeQsys,
+                            VMode = Properties.Settings.Default.MeasureModeV,
+                            IMode = Properties.Settings.Default.MeasureModeI,
+                            PFMode = Properties.Settings.Default.MeasureModePF,
+                            WattMode = Properties.Settings.Default.MeasureModeP,
+                            VaMode = Properties.Settings.Default.MeasureModeS,
+                            VarMode = Properties.Settings.Default.MeasureModeQ,
+                            VarSysMode = Properties.Settings.Default.MeasureModeQsys,
                         };
                         record.Tests.Add(intervalTestBuilder);
                         iBuilders.Add(content.IntervalIndex, intervalTestBuilder);

@@ -329,13 +329,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             record.EnergyMode  = testSetup.EnergyMode;
             // Measurement modes are read from the current application settings at test time and
             // stored with the record.
-            record.VMode = (ObveDex.Math.MeasurementMode.Domain)Settings.Default.MeasureModeV;
-            record.IMode = (ObveDex.Math.MeasurementMode.Domain)Settings.Default.MeasureModeI;
-            record.PFMode = (ObveDex.Math.MeasurementMode.PowerFactor)Settings.Default.MeasureModePF;
-            record.WattMode = (ObveDex.Math.MeasurementMode.Watt)Settings.Default.MeasureModeP;
-            record.VaMode = (ObveDex.Math.MeasurementMode.Va)Settings.Default.MeasureModeS;
-            record.VarMode = (ObveDex.Math.MeasurementMode.Var)Settings.Default.MeasureModeQ;
-            record.VarSysMode = (ObveDex.Math.MeasurementMode.VarSys)Settings.Default.MeasureModeQsys;
+            record.VMode = Settings.Default.MeasureModeV;
+            record.IMode = Settings.Default.MeasureModeI;
+            record.PFMode = Settings.Default.MeasureModePF;
+            record.WattMode = Settings.Default.MeasureModeP;
+            record.VaMode = Settings.Default.MeasureModeS;
+            record.VarMode = Settings.Default.MeasureModeQ;
+            record.VarSysMode = Settings.Default.MeasureModeQsys;
             record.TestTime    = testSetup.Time;
             record.PulsesExpected = testSetup.Pulses;
             record.UseInternalPulser = TestParameters.UseInternalPulser;

@@ -103,9 +103,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
             var setup = sender as BurdenMeasureSetupViewModel;
             // A zero means no length was given: for example, lengths 12.5, 0 and 8 are stored as
             // 12.5, null and 8. Diameters are copied as given, zeros included.
-            wireLengths.Phase1 = setup.WireLengths.Phase1 != 0 ? setup.WireLengths.Phase1 : (double?)null;
-            wireLengths.Phase2 = setup.WireLengths.Phase2 != 0 ? setup.WireLengths.Phase2 : (double?)null;
-            wireLengths.Phase3 = setup.WireLengths.Phase3 != 0 ? setup.WireLengths.Phase3 : (double?)null;
+            wireLengths.Phase1 = setup.WireLengths.Phase1 != 0 ? setup.WireLengths.Phase1 : null;
+            wireLengths.Phase2 = setup.WireLengths.Phase2 != 0 ? setup.WireLengths.Phase2 : null;
+            wireLengths.Phase3 = setup.WireLengths.Phase3 != 0 ? setup.WireLengths.Phase3 : null;
             wireDiameters.Copy(setup.WireDiameters);
             RunSimultaneous = setup.DoSimultaneous;
             // The setup values are stored before the test screen is built because GetTestViewModel
