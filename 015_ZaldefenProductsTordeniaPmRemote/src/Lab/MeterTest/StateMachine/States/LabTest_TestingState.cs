@@ -238,7 +238,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Lab.MeterTest.StateMachine.States
             }
 
             // Any status other than the finished code only refreshes the live data.
-            if (ctx.Test_Provider.GetTestStatus() != 3)
+            if (ctx.Test_Provider.GetTestStatus() != TEST_FINISHED_STATUS_CODE)
             {
                 UpdateData(StartTime, ctx);
                 return;
