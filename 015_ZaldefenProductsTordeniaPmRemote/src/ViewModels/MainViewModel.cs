@@ -215,7 +215,7 @@ public class MainViewModel : NavigableViewModel
     }
 
     /// <summary>
-    /// Filled once during construction by InitilizeTestCodeText, with one item per public method
+    /// Filled once during construction by InitializeTestCodeText, with one item per public method
     /// that carries the test code attribute.
     /// </summary>
     public ObservableCollection<MenuItem> TestCodeMenuItems { get; }
@@ -304,7 +304,7 @@ public class MainViewModel : NavigableViewModel
 
     /// <summary>
     /// The order matters: AnalyzerStatus must exist before GoHome runs, because GoHome reads its
-    /// acquisition state. The commands must exist before InitilizeTestCodeText and
+    /// acquisition state. The commands must exist before InitializeTestCodeText and
     /// NotifyAdminCommands can use them.
     /// </summary>
     public MainViewModel(ResourceLocator resourceLocator)
@@ -378,7 +378,7 @@ public class MainViewModel : NavigableViewModel
         // depending on the IsOldStyle setting.
         GoHome();
 
-        InitilizeTestCodeText();
+        InitializeTestCodeText();
 
         InstallCheckResult result;
         // When the check reports corrupted files, the listing and exit run on a background task,
@@ -436,7 +436,7 @@ public class MainViewModel : NavigableViewModel
     /// invoke runs on the thread executing the command. For example, GenerateReportMTR, tagged with
     /// true, gets the thread-pool wrapper.
     /// </summary>
-    public void InitilizeTestCodeText()
+    public void InitializeTestCodeText()
     {
         // A foreach loop variable is fresh on each iteration in C#, so every command lambda
         // invokes its own method rather than the last one found.

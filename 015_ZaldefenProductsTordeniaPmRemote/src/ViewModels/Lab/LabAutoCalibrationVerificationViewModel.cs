@@ -352,7 +352,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
         /// Replaced at the start of each run. KillTest cancels it, and the run loop checks it
         /// before each waveform change and while polling.
         /// </summary>
-        public CancellationTokenSource TokeSource { get; set; } = new CancellationTokenSource();
+        public CancellationTokenSource TokenSource { get; set; } = new CancellationTokenSource();
 
         /// <summary>
         /// Determines is this test is fundementaly active. 
@@ -420,11 +420,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
         /// Runs the parameterless constructor first, so the vectors and saved setup are loaded
         /// before the serial connection is attempted.
         /// </summary>
-        public LabAutoCalibrationVerificationViewModel(IDialogService _dialogPorvider) : this() 
+        public LabAutoCalibrationVerificationViewModel(IDialogService dialogProvider) : this() 
         {
             // Assigned before the connection attempt because ThrowCommunicationError needs the
             // dialog service on failure.
-            this.DialogService = _dialogPorvider;
+            this.DialogService = dialogProvider;
 
 
             //Start the process to connecting to the meter via the io box. 
@@ -479,7 +479,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                 LoadBox = new Tordenia8121_Loadbox(Server, Settings.Default.TestBoard_VSW_COM);
 
                 // The provider is handed the token of the source that exists at this point.
-                TestProvider = new MT707_TestProvider(Server, TokeSource.Token);
+                TestProvider = new MT707_TestProvider(Server, TokenSource.Token);
                 // Success depends on the load box passing its connection check, not just on the
                 // objects being constructed.
                 return LoadBox.CheckConnectionGood();
@@ -790,8 +790,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 
             // Each run gets a fresh cancellation source so that a stop from the previous run does
             // not cancel this one.
-            TokeSource.Dispose();
-            TokeSource = new CancellationTokenSource();
+            TokenSource.Dispose();
+            TokenSource = new CancellationTokenSource();
 
 
             // Run all of the tests on the selected vectors.
@@ -878,7 +878,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                     SetTestStatus(test, Strings.Lab_StartingWFG);
                     // Cancellation is checked before reprogramming, so a stop between vectors ends
                     // the run without changing the waveform again.
-                    if (!TokeSource.Token.IsCancellationRequested)
+                    if (!TokenSource.Token.IsCancellationRequested)
                     {
                         // CanStartStop is cleared while the load box applies the waveform at 60
                         // Hz, which also blocks closing the screen during the change.
@@ -921,7 +921,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                         });
 
                         //Check to see if the test has be halted.
-                        if (TokeSource.Token.IsCancellationRequested)
+                        if (TokenSource.Token.IsCancellationRequested)
                         {
                             return;
                         }
@@ -942,7 +942,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                     });
                     SetTestStatus(test, ""); //Equivalent to set the status to "Completed". 
                 }
-            }, TokeSource.Token);
+            }, TokenSource.Token);
 
             //Start the clean up process. 
             await Task.Run(SetToSafeState);
@@ -1083,7 +1083,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
             {
                 // Exceptions from Cancel are swallowed, and the finally block still stops the load
                 // box.
-                TokeSource.Cancel();
+                TokenSource.Cancel();
             }
             catch
             {

@@ -952,12 +952,12 @@ public class LabAutoTestScreenViewModel : TestBaseViewModel
 
             // Any socket or generator problem ends the test with all collected messages joined
             // into one exception.
-            var saftyChecks = this.SaftyCheck();
+            var safetyChecks = this.SaftyCheck();
 
-            if (saftyChecks != null)
+            if (safetyChecks != null)
             {
                 string text = "Errors: \n";
-                foreach (string msg in saftyChecks.Messages)
+                foreach (string msg in safetyChecks.Messages)
                 {
                     text += msg + "\n";
                 }

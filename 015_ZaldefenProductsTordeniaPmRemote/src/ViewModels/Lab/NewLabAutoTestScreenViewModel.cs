@@ -51,7 +51,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
     /// <summary>
     /// Compares service types by their string representation.
     /// </summary>
-    public class SeriveTypeComparer : IEqualityComparer<ServiceType>
+    public class ServiceTypeComparer : IEqualityComparer<ServiceType>
     {
         /// <summary>
         /// Two service types count as equal when their text forms match, so values that print the

@@ -45,13 +45,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster {
 
 		#region commands
 		readonly IRelayCommand connectAnalyzerCommand;
-		private readonly IRelayCommand disonnectAnalyzerCommand;
+		private readonly IRelayCommand disconnectAnalyzerCommand;
 		private readonly IRelayCommand emergencyDisonnectAnalyzerCommand;
 		private readonly IRelayCommand viewHotscreenCommand;
 		private readonly IRelayCommand syncAnalyzerDatabaseCommand;
 
 		public ICommand ConnectAnalyzerCommand => connectAnalyzerCommand;
-		public ICommand DisconnectAnalyzerCommand => disonnectAnalyzerCommand;
+		public ICommand DisconnectAnalyzerCommand => disconnectAnalyzerCommand;
 		public ICommand EmergencyDisconnectAnalyzerCommand => emergencyDisonnectAnalyzerCommand;
 		public ICommand ViewHotscreenCommand => viewHotscreenCommand;
 		public ICommand SyncAnalyzerDatabaseCommand => syncAnalyzerDatabaseCommand;
@@ -170,8 +170,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster {
 			client.ConnectionStatusChanged += connectionStatusPollHandler;
 			client.DataAquisitionRunningChanged += Client_DataAquisitionRunningChanged;
 
-			connectAnalyzerCommand = new AsyncRelayCommand(ConnectAnalyzer, CanConnectAnalayzer);
-			disonnectAnalyzerCommand = new RelayCommand(DisconnectAnalyzer, CanDisconnectAnalyzer);
+			connectAnalyzerCommand = new AsyncRelayCommand(ConnectAnalyzer, CanConnectAnalyzer);
+			disconnectAnalyzerCommand = new RelayCommand(DisconnectAnalyzer, CanDisconnectAnalyzer);
 			// Unlike the regular disconnect, this one only needs a connection and stays enabled
 			// while data acquisition is running.
 			emergencyDisonnectAnalyzerCommand = new RelayCommand(DisconnectAnalyzer, ( ) => IsConnected);
@@ -181,13 +181,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster {
 			syncAnalyzerDatabaseCommand = new AsyncRelayCommand(SyncAnalyzerDatabaseAsync, CanSyncAnalyzerDatabase);
 
 			RegisterCommandPropertyDependency(nameof(IsConnected), connectAnalyzerCommand);
-			RegisterCommandPropertyDependency(nameof(IsConnected), disonnectAnalyzerCommand);
+			RegisterCommandPropertyDependency(nameof(IsConnected), disconnectAnalyzerCommand);
 			RegisterCommandPropertyDependency(nameof(IsConnected), emergencyDisonnectAnalyzerCommand);
 			RegisterCommandPropertyDependency(nameof(IsConnected), viewHotscreenCommand);
 			RegisterCommandPropertyDependency(nameof(IsConnected), syncAnalyzerDatabaseCommand);
 
 			RegisterCommandPropertyDependency(nameof(IsRunningDataAquisition), connectAnalyzerCommand);
-			RegisterCommandPropertyDependency(nameof(IsRunningDataAquisition), disonnectAnalyzerCommand);
+			RegisterCommandPropertyDependency(nameof(IsRunningDataAquisition), disconnectAnalyzerCommand);
 			RegisterCommandPropertyDependency(nameof(IsRunningDataAquisition), viewHotscreenCommand);
 			RegisterCommandPropertyDependency(nameof(IsRunningDataAquisition), syncAnalyzerDatabaseCommand);
 
@@ -197,7 +197,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster {
 		}
 
 
-		private bool CanConnectAnalayzer ( ) {
+		private bool CanConnectAnalyzer ( ) {
 			return !IsConnected;
 		}
 

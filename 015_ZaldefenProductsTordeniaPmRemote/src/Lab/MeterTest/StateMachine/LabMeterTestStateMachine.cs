@@ -100,7 +100,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Lab.MeterTest.StateMachine
         }
         public LabTest_TestingState TestingState { get; set; } = new LabTest_TestingState();
         public LabTest_IdleState IdleState { get; set; } = new LabTest_IdleState();
-        public LabTest_InitilizationState InitState { get; set; } = new LabTest_InitilizationState();
+        public LabTest_InitializationState InitState { get; set; } = new LabTest_InitializationState();
 
         public class LabTestErrorResult
         {

@@ -29,7 +29,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy
     public class LegacyComissionViewModel : NavigableViewModel
     {
         #region Properties
-        public const string BSP_FILE_EXTENSTION = "bin";
+        public const string BSP_FILE_EXTENSION = "bin";
 
         /// <summary>
         /// Options are loaded from LegacyComissionFacade.BaudRates in the constructor; the selected
@@ -110,7 +110,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy
         {
             using (dialogService.ShowTemporaryDialog(Strings.comission_selectingFile, Strings.comission_selectingFileTitle))
             {
-                string tmpFilePath = await FileSelectionService.OpenFilePath(new List<string>() { BSP_FILE_EXTENSTION }, Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+                string tmpFilePath = await FileSelectionService.OpenFilePath(new List<string>() { BSP_FILE_EXTENSION }, Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
                 Bin_File = new FileInfo(tmpFilePath);
                 FilePath = Bin_File.FullName;
                 Settings.Default.Comissioning_LastBSPFile = FilePath;
@@ -148,14 +148,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy
                 Settings.Default.Comissioning_BootmePort, Settings.Default.Comissioning_CmdPort, Settings.Default.Comissioning_DataPort);
             // The handler is attached after construction, so it catches only events the facade
             // raises from this point on.
-            Facade.OnWrongBaudDetected += WrongBaudDeteted;
+            Facade.OnWrongBaudDetected += WrongBaudDetected;
         }
 
         /// <summary>
         /// Switches the selection to the first rate that differs from the current one and tells the
         /// user to restart the analyzer; with two rates this toggles between them.
         /// </summary>
-        private void WrongBaudDeteted()
+        private void WrongBaudDetected()
         {
             Task.Run(async () =>
              {

@@ -197,7 +197,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis
             // site rule.
             IValueValidator<Site> samplePointMax = new CompositeValidator<Site>(new List<IValueValidator<Site>>() { new AnalysisPointValidator(maxTest), new AnalysisPointValidator(minTest) });
 
-            PointNotification<Site> siteNotficationMaxMinReg = new PointNotification<Site>()
+            PointNotification<Site> siteNotificationMaxMinReg = new PointNotification<Site>()
             {
                 Description = "This shows which Sites have low or high meter registrations.",
                 Validator = samplePointMax,
@@ -216,14 +216,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis
                 Value = 98 / 100f
             });
 
-            PointNotification<Site> pfNotifcator = new PointNotification<Site>()
+            PointNotification<Site> pfNotification = new PointNotification<Site>()
             {
                 Validator = toSet,
                 Name = $"Bad Average PF"
             };
 
-            pointNotifications.Add(siteNotficationMaxMinReg);
-            pointNotifications.Add(pfNotifcator);
+            pointNotifications.Add(siteNotificationMaxMinReg);
+            pointNotifications.Add(pfNotification);
 
             // The rules are analysed before SiteNotifications is set, so every rule already holds
             // its flagged sites when the list is published.

@@ -24,7 +24,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
         public ICommand RemoveHistoryCommand { get; }
         public ICommand ItemSelectedCommand { get; }
         public ICommand AddConnectionCommand { get; }
-        public string DatabaseConnectionString { get => databseConnectionString; set => SetProperty(ref databseConnectionString, value); }
+        public string DatabaseConnectionString { get => databaseConnectionString; set => SetProperty(ref databaseConnectionString, value); }
 
         private MergeHistoryData selectedItem;
         public MergeHistoryData SelectedItem { get => selectedItem; set { if(value != null) { SetProperty(ref selectedItem, value); } } }
@@ -42,7 +42,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
         public string ServerPassword { get => password; set => SetProperty(ref password, value); }
         public string Port { get => port; set => SetProperty(ref port, value); }
 
-        private string databseConnectionString = "localhost\\SQLEXPRESS";
+        private string databaseConnectionString = "localhost\\SQLEXPRESS";
         private ObservableCollection<MergeHistoryData> items = new ObservableCollection<MergeHistoryData>();
         public List<MergeHistoryData> History { get; set; } = new List<MergeHistoryData>();
 

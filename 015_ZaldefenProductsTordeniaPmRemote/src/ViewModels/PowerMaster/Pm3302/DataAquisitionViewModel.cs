@@ -88,7 +88,7 @@ public class DataAquisitionViewModel : ObservableObject
     /// Copies into the existing readonly field objects rather than replacing them, so each property
     /// returns the same instance for the object's whole life.
     /// </summary>
-    public void LoadDmmData(object recepient, DmmData data)
+    public void LoadDmmData(object recipient, DmmData data)
     {
         rmsValues.Copy(data.RmsValues);
         fundVoltage.Copy(data.FundVoltage);

@@ -639,7 +639,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing
                 // display update below still runs.
                 try
                 {
-                    var record = ConverToRecord(data);
+                    var record = ConvertToRecord(data);
                     dataLogger.WriteRecord(record);
                     dataLogger.NextRecord();
                 }
@@ -791,7 +791,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing
         /// Flattens all three phases of a frame into one log row, whatever pair is selected or
         /// whichever phases exist.
         /// </summary>
-        private static LiveDataRecord ConverToRecord(IMeterTestData data)
+        private static LiveDataRecord ConvertToRecord(IMeterTestData data)
         {
             return new LiveDataRecord
             {

@@ -27,7 +27,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config.Componants
         {
             MergeCommand = new AsyncRelayCommand(MergeFromButton);
             ServerName = data.ServerName;
-            RemoveCommand = new RelayCommand(RemoveFromButtin);
+            RemoveCommand = new RelayCommand(RemoveFromButton);
         }
 
         public ICommand MergeCommand { get; set; }
@@ -41,7 +41,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config.Componants
             return;
         }
 
-        public void RemoveFromButtin()
+        public void RemoveFromButton()
         {
             // OnRemove is checked for null, so a row without a remove handler ignores the click.
             if (OnRemove != null)

@@ -368,11 +368,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
 
                 // As with CTs, the lowest-burden detail is used, but the PT ratio is the plain
                 // quotient with no scaling.
-                var lowestBurtdenTest = ptRatioTest.Details.OrderBy(x => x.Burden).First();
+                var lowestBurdenTest = ptRatioTest.Details.OrderBy(x => x.Burden).First();
 
                 var ratio = 
-                    lowestBurtdenTest.Primary
-                    / lowestBurtdenTest.Secondary;
+                    lowestBurdenTest.Primary
+                    / lowestBurdenTest.Secondary;
 
                 // Without an asset, the reference comes from EstimateNPR. A measured 395 is then
                 // compared with 400, giving (395 − 400) / 400 = −0.0125, reported as −1.25
@@ -387,7 +387,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports
                     Phase = ptRatioTest.Phase,
                     Ratio = ratio,
                     RatioError = ratioError * 100,
-                    PhaseError = lowestBurtdenTest.PhaseShift,
+                    PhaseError = lowestBurdenTest.PhaseShift,
                     MeasuredBurden = burdenTest?.Burden[idx],
                 };
 

@@ -9,7 +9,7 @@ using ObveDex.Data.Entities.Sites.Components;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.Lab.MeterTest.StateMachine.States
 {
-    public class LabTest_InitilizationState : AsyncStateBase<LabMeterTestStateMachine>
+    public class LabTest_InitializationState : AsyncStateBase<LabMeterTestStateMachine>
     {
 
         public override void AsyncOnEnter(LabMeterTestStateMachine ctx)
