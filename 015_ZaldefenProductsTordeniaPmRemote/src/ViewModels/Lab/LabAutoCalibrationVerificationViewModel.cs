@@ -910,8 +910,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                         {
                             // Subtracting now from start gives a negative span, but
                             // TIMESPAN_FORMAT prints no sign, so the digits read as elapsed time.
-                            var elapsed = (start - DateTime.Now).ToString(TIMESPAN_FORMAT);
-                            test.TimeElapsed = elapsed;
+                            test.TimeElapsed = (start - DateTime.Now).ToString(TIMESPAN_FORMAT);
 
                             // Time left is the estimated maximum for this vector minus the real
                             // time since the provider started.

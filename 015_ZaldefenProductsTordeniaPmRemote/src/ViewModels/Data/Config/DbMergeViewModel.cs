@@ -66,8 +66,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
             string fileName = "History.json";
             AppDataDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PRM");
 
-            string directory = Path.Combine(AppDataDirectory, fileName);
-            HistoryFileDirectory = directory;
+            HistoryFileDirectory = Path.Combine(AppDataDirectory, fileName);
 
             LoadHistory();
 

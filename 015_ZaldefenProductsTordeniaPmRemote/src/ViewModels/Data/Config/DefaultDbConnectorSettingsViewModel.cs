@@ -43,8 +43,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
 
             AppDataDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PRM");
 
-            string directory = Path.Combine(AppDataDirectory, fileName);
-            HistoryFileDirectory = directory;
+            HistoryFileDirectory = Path.Combine(AppDataDirectory, fileName);
 
 
             SaveSystem = new JsonSaveSystem<DatabaseHistory>();

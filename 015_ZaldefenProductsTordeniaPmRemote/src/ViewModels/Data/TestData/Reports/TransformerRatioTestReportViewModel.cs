@@ -99,8 +99,7 @@ public abstract partial class TransformerRatioTestReportViewModel : TestReportVi
     {
         string minError = "";
 
-        var error = degError;
-        var minuteError = error * 60;
+        var minuteError = degError * 60;
 
         var secs = Math.Abs(Math.Truncate((minuteError - Math.Truncate(minuteError)) * 60));
 
