@@ -170,32 +170,32 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Import
                 // header, and any exception during parsing or casting ends up in the failure
                 // message.
                 List<ITordeniaEntity> importData = Importer.Import(FilePath);
-                List<EntityImportData> uiImoort = Importer.RawImportData;
+                List<EntityImportData> uiImport = Importer.RawImportData;
                 switch (type)
                 {
                     case ImportType.Site:
-                        foreach (var site in uiImoort)
+                        foreach (var site in uiImport)
                         {
                             SiteImportData newSiteToBeImported = (SiteImportData)site;
                             items.Add(newSiteToBeImported);
                         }
                         break;
                     case ImportType.Meter:
-                        foreach (var meter in uiImoort)
+                        foreach (var meter in uiImport)
                         {
                             MeterImportData newMeterToBeImported = (MeterImportData)meter;
                             meterItems.Add(newMeterToBeImported);
                         }
                         break;
                     case ImportType.CT:
-                        foreach (var ct in uiImoort)
+                        foreach (var ct in uiImport)
                         {
                             CurrentTransformerImportData newCTToBeImported = (CurrentTransformerImportData)ct;
                             CTItems.Add(newCTToBeImported);
                         }
                         break;
                     case ImportType.PT:
-                        foreach (var pt in uiImoort)
+                        foreach (var pt in uiImport)
                         {
                             PotentialTransformerImportData newPTToBeImported = (PotentialTransformerImportData)pt;
                             PTItems.Add(newPTToBeImported);
