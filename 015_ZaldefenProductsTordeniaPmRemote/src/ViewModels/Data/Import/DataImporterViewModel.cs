@@ -176,29 +176,25 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Import
                     case ImportType.Site:
                         foreach (var site in uiImport)
                         {
-                            SiteImportData newSiteToBeImported = (SiteImportData)site;
-                            items.Add(newSiteToBeImported);
+                            items.Add((SiteImportData)site);
                         }
                         break;
                     case ImportType.Meter:
                         foreach (var meter in uiImport)
                         {
-                            MeterImportData newMeterToBeImported = (MeterImportData)meter;
-                            meterItems.Add(newMeterToBeImported);
+                            meterItems.Add((MeterImportData)meter);
                         }
                         break;
                     case ImportType.CT:
                         foreach (var ct in uiImport)
                         {
-                            CurrentTransformerImportData newCTToBeImported = (CurrentTransformerImportData)ct;
-                            CTItems.Add(newCTToBeImported);
+                            CTItems.Add((CurrentTransformerImportData)ct);
                         }
                         break;
                     case ImportType.PT:
                         foreach (var pt in uiImport)
                         {
-                            PotentialTransformerImportData newPTToBeImported = (PotentialTransformerImportData)pt;
-                            PTItems.Add(newPTToBeImported);
+                            PTItems.Add((PotentialTransformerImportData)pt);
                         }
                         break;
                     default:
