@@ -542,11 +542,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
 
                                 // Include loads each test's Details so they are tracked along with
                                 // the parent test when it is removed.
-                                var ctr = dbCtx.CtRatioTests.Where(c => ids.Contains(c.MasterTestRecord.Id)).Include(c => c.Details);
-                                dbCtx.CtRatioTests.RemoveRange(ctr);
+                                var ctRatioTests = dbCtx.CtRatioTests.Where(c => ids.Contains(c.MasterTestRecord.Id)).Include(c => c.Details);
+                                dbCtx.CtRatioTests.RemoveRange(ctRatioTests);
 
-                                var ctp = dbCtx.PtRatioTests.Where(c => ids.Contains(c.MasterTestRecord.Id)).Include(c => c.Details);
-                                dbCtx.PtRatioTests.RemoveRange(ctp);
+                                var ptRatioTests = dbCtx.PtRatioTests.Where(c => ids.Contains(c.MasterTestRecord.Id)).Include(c => c.Details);
+                                dbCtx.PtRatioTests.RemoveRange(ptRatioTests);
 
                                 var meterTests = dbCtx.MeterTests.Where(c => ids.Contains(c.MasterTestRecord.Id));
                                 dbCtx.MeterTests.RemoveRange(meterTests);
@@ -554,8 +554,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
                                 var phantomTests = dbCtx.Set<PhantomLoadTestGroup>().Where(c => ids.Contains(c.MasterTestRecord.Id));
                                 dbCtx.Set<PhantomLoadTestGroup>().RemoveRange(phantomTests);
 
-                                var cdi = dbCtx.Set<CustomerDemandIntervalTestGroup>().Where(c => ids.Contains(c.MasterTestRecord.Id));
-                                dbCtx.Set<CustomerDemandIntervalTestGroup>().RemoveRange(cdi);                    
+                                var demandIntervalTests = dbCtx.Set<CustomerDemandIntervalTestGroup>().Where(c => ids.Contains(c.MasterTestRecord.Id));
+                                dbCtx.Set<CustomerDemandIntervalTestGroup>().RemoveRange(demandIntervalTests);                    
 
 
                                 // The parent records are removed last, after their dependent test

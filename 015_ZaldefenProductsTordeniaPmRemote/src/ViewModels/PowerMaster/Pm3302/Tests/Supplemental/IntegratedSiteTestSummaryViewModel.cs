@@ -238,21 +238,21 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 			// is none.
 			void AddCtRatioSummary(PhaseIndex idx)
 			{
-				var c = mtr.CtRatioTests
+				var ratioTest = mtr.CtRatioTests
 						.Where(x => x.Phase == idx)
 						.OrderByDescending(x => x.Created)
 						.FirstOrDefault();
 
-				if (c == null) return;
+				if (ratioTest == null) return;
 
-				var ct = mtr.CtBurdenMeasures
+				var burdenMeasure = mtr.CtBurdenMeasures
 					.OrderByDescending(x => x.Created)
 					.FirstOrDefault();
 
 				// Uses the detail with the lowest burden. Its ratio is primary over secondary
 				// times 5, so 400 over 10 gives 200. Without an asset, the nameplate ratio is
 				// taken as 200.
-				var item = c.Details.OrderBy(x => x.Burden).First();
+				var item = ratioTest.Details.OrderBy(x => x.Burden).First();
 				var ratio = item.Primary / item.Secondary * 5;
 				double nameplateRatio = mtr.SiteVersion.CurrentTransformers[idx].Asset?.NameplateRatio ?? 200;
 				// Relative error as a fraction, stored below as a percent: a measured 204 against
@@ -261,11 +261,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 
 				var ctr = new TransformerRatioSummary
 				{
-					Phase = c.Phase,
+					Phase = ratioTest.Phase,
 					Ratio = ratio,
 					RatioError = e * 100,
 					PhaseError = item.PhaseShift,
-					MeasuredBurden = ct?.Burden[idx],
+					MeasuredBurden = burdenMeasure?.Burden[idx],
 				};
 				CtSummary.Add(ctr);
 			}
@@ -275,29 +275,29 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Pm3302.Test
 			// -1.33 percent.
 			void AddPtRatioSummary(PhaseIndex idx)
 			{
-				var c = mtr.PtRatioTests
+				var ratioTest = mtr.PtRatioTests
 						.Where(x => x.Phase == idx)
 						.OrderByDescending(x => x.Created)
 						.FirstOrDefault();
 
-				if (c == null) return;
+				if (ratioTest == null) return;
 
-				var ct = mtr.PtBurdenMeasures
+				var burdenMeasure = mtr.PtBurdenMeasures
 					.OrderByDescending(x => x.Created)
 					.FirstOrDefault();
 
-				var item = c.Details.OrderBy(x => x.Burden).First();
+				var item = ratioTest.Details.OrderBy(x => x.Burden).First();
 				var ratio = item.Primary / item.Secondary;
 				double nameplateRatio = mtr.SiteVersion.PotentialTransformers[idx].Asset?.NameplateRatio ?? EstimateNPR(ratio);
 				var e = ((ratio - nameplateRatio) / nameplateRatio);
 
 				var ptr = new TransformerRatioSummary
 				{
-					Phase = c.Phase,
+					Phase = ratioTest.Phase,
 					Ratio = ratio,
 					RatioError = e * 100,
 					PhaseError = item.PhaseShift,
-					MeasuredBurden = ct?.Burden[idx],
+					MeasuredBurden = burdenMeasure?.Burden[idx],
 				};
 				PtSummary.Add(ptr);
 			}
