@@ -16,8 +16,8 @@ using RunMode = ObveDex.Products.LoadBox.Apps.Configurator.ViewModels.VcControlV
 namespace Tests.Configurator;
 
 /// <summary>
-/// LoadBox Configurator jobs J22-J27 through 020's view models, against the PM335V stand-in on loopback.
-/// One class, so its tests run one after another (J22 binds the discovery port 9001).
+/// The LoadBox Configurator through 020's view models, against the PM335V stand-in on loopback.
+/// One class, so its tests run one after another (the finder binds the discovery port 9001).
 /// </summary>
 public class ConfiguratorTests
 {
@@ -75,7 +75,7 @@ public class ConfiguratorTests
     static IDisposable Disposable(Action a) => new Zaldefen.Common.Util.DisposeHandle(a);
 
     [AvaloniaFact]
-    public async Task J22_FindsTheBoxConnects_AndDisconnectOrLostLinkReturnsToTheFinder()
+    public async Task FindsTheBoxConnects_AndDisconnectOrLostLinkReturnsToTheFinder()
     {
         using var dev = new Pm335vDevice { SerialNumber = "P335V0777", AdvertInterval = TimeSpan.FromMilliseconds(200) };
         dev.Start();
@@ -114,7 +114,7 @@ public class ConfiguratorTests
     }
 
     [AvaloniaFact]
-    public async Task J23_DeviceInfoReadAndSaved_FirmwareAndFpgaImageUploaded()
+    public async Task DeviceInfoReadAndSaved_FirmwareAndFpgaImageUploaded()
     {
         var (dev, admin, box, main, nextMessage) = await Open();
         var dir = Directory.CreateTempSubdirectory();
@@ -163,7 +163,7 @@ public class ConfiguratorTests
     }
 
     [AvaloniaFact]
-    public async Task J24_PowerAndBatteryPolled()
+    public async Task PowerAndBatteryPolled()
     {
         var (dev, _, box, main, _) = await Open();
         using var _main = Disposable(main.Close);
@@ -189,7 +189,7 @@ public class ConfiguratorTests
     }
 
     [AvaloniaFact]
-    public async Task J25_BurdenAndWfgStartSetStop_WithReadback()
+    public async Task BurdenAndWfgStartSetStop_WithReadback()
     {
         var (dev, admin, box, main, _) = await Open();
         try
@@ -241,7 +241,7 @@ public class ConfiguratorTests
     }
 
     [AvaloniaFact]
-    public async Task J26_CalibrationLoadedEditedSavedAndReset()
+    public async Task CalibrationLoadedEditedSavedAndReset()
     {
         var (dev, admin, box, main, _) = await Open();
         using var _main = Disposable(main.Close);
@@ -269,7 +269,7 @@ public class ConfiguratorTests
     }
 
     [AvaloniaFact]
-    public async Task J27_SerialConsoleOnAPseudoTerminal()
+    public async Task SerialConsoleOnAPseudoTerminal()
     {
         var dir = Directory.CreateTempSubdirectory();
         string ours = Path.Combine(dir.FullName, "console"), theirs = Path.Combine(dir.FullName, "device");
