@@ -9,7 +9,7 @@ using Zaldefen.Common.Net.SimpleIpc;
 
 namespace Tests.Comm;
 
-/* J31: the comm library (005) and the SIPC/discovery parts of 006 it works with. */
+/* The comm library (005) and the SIPC/discovery parts of 006 it works with. */
 public class CommTests
 {
     static readonly TimeSpan Limit = TimeSpan.FromSeconds(10);

@@ -1,5 +1,5 @@
 /*
- * PmRemote's data screens (J3-J12, J21) driven through their view models as the program joins
+ * PmRemote's data screens driven through their view models as the program joins
  * them: MainViewModel opens each screen, the screens' commands do the work on a temp SQLite
  * database, and each screen's view is built as the ViewLocator pairs it.
  */
@@ -141,7 +141,7 @@ public class DataScreensTests
         return record;
     }
 
-    // J3: sites are created, edited, copied, hidden and merged from the site manager.
+    // Sites are created, edited, copied, hidden and merged from the site manager.
     [AvaloniaFact]
     public async Task Sites_CreateEditCopyHideMerge()
     {
@@ -210,7 +210,7 @@ public class DataScreensTests
         Assert.Equal(2, kept[0].MasterTestRecords.Count());
     }
 
-    // J7: the export screen lists the records; every built-in exporter writes its file (or folder)
+    // The export screen lists the records; every built-in exporter writes its file (or folder)
     // from the checked records; the CT list goes to its own exporter.
     [AvaloniaFact]
     public async Task Export_EachExporterWritesItsFile()
@@ -221,7 +221,7 @@ public class DataScreensTests
         (east.CurrentTransformers.Phase1.Serial, east.CurrentTransformers.Phase2.Serial) = ("CT-A", "CT-B");
         (east.PotentialTransformers.Phase1.Serial, east.PotentialTransformers.Phase2.Serial) = ("PT-A", "PT-B");
         db.SaveChanges();
-        // Issue 32: a line-to-line phantom point of 30 minutes at 1000 W (the customer load ran 5 minutes).
+        // A line-to-line phantom point of 30 minutes at 1000 W (the customer load ran 5 minutes).
         var ll = ((OpenMasterTestRecord)db.MasterTestRecords.Single()).AddPhantomLoad();
         ll.Created = DateTimeOffset.UtcNow.AddMinutes(1);   // the newest group is exported
         ll.Tests.Add(new() { TestIndex = 1, Label = "LL", Duration = TimeSpan.FromMinutes(30), Watts = { Phase1 = 1000 } });
@@ -259,13 +259,13 @@ public class DataScreensTests
         var visit = File.ReadAllLines(Path.Combine(dir.FullName, "SiteVisitTestDataExportService.csv"));
         Assert.Equal(2, visit.Length);
         Assert.Contains("East", visit[1]);
-        // Issue 32: the site visit's PT ratio columns name the site's potential transformers.
+        // The site visit's PT ratio columns name the site's potential transformers.
         var cells = visit[0].Split(',').Zip(visit[1].Split(',')).ToDictionary(x => x.First, x => x.Second);
         Assert.Equal(("PT-A", "PT-B"), (cells["PhaseA_Serial_PT"], cells["PhaseB_Serial_PT"]));
-        Assert.Equal("500", cells["Wha_Phantom_LL"]);   // Issue 32: over the point's own 30 minutes
+        Assert.Equal("500", cells["Wha_Phantom_LL"]);   // over the point's own 30 minutes
     }
 
-    // J4: a meter (with a new manufacturer), a CT and a PT are made in the catalogue; a phantom
+    // A meter (with a new manufacturer), a CT and a PT are made in the catalogue; a phantom
     // load setup with two points and an integrated site test setup that uses it are made.
     [AvaloniaFact]
     public async Task Components_AndSetups_AreCreated()
@@ -300,7 +300,7 @@ public class DataScreensTests
         (ct.Standard.Selection, ct.Frequency.Selection) = (ObveDex.Model.StandardsBody.IEC, 50.0);
         await Confirm(main, ct);
         Assert.True(WaitFor(() => cts.Items.Any(x => x.LatestVersion.Model == "CT-400")));
-        // Issue 32: an edit keeps the stored standard and frequency.
+        // An edit keeps the stored standard and frequency.
         cts.EditItemCommand.Execute(new ArrayList { cts.Items.Single(x => x.LatestVersion.Model == "CT-400") });
         ct = Assert.IsType<CurrentTransformerEditor>(cts.Focus);
         ct.Model = "CT-401";
@@ -331,7 +331,7 @@ public class DataScreensTests
         pl.SubTests[0].ErrorLimits = 0.5;
         pl.AddSubtestCommand.Execute(null);
         Assert.Equal(2.5, pl.SubTests[1].Current);
-        Assert.Equal(0.5, pl.SubTests[1].ErrorLimits); // Issue 32: the added point keeps the error limits
+        Assert.Equal(0.5, pl.SubTests[1].ErrorLimits); // the added point keeps the error limits
         pl.SubTests[1].Label = "Light";
         await Confirm(main, pl);
         Assert.True(WaitFor(() => pls.Items.Any(x => x.Name == "Two points")));
@@ -351,7 +351,7 @@ public class DataScreensTests
         Assert.True(WaitFor(() => ists.Items.Any(x => x.Name == "Full visit" && x.PhantomLoadSetup.Name == "Two points")));
     }
 
-    // Issue 20 item 1: Copy of a selected phantom load setup opens its editor, whose grid shows
+    // Copy of a selected phantom load setup opens its editor, whose grid shows
     // the setup's points in their cells.
     [AvaloniaFact]
     public async Task PhantomLoadEditor_OpensOnACopiedSetup()
@@ -371,7 +371,7 @@ public class DataScreensTests
         window.Close();
     }
 
-    // Issue 20 item 2: the New manufacturer dialog's OK button adds the manufacturer typed in it.
+    // The New manufacturer dialog's OK button adds the manufacturer typed in it.
     [AvaloniaFact]
     public async Task ManufacturerDialog_OkAddsTheManufacturer()
     {
@@ -394,7 +394,7 @@ public class DataScreensTests
         Assert.Contains(ResourceLocator.StaticResolve<TordeniaDbContext>().ComponentManufacturers, x => x.Name == "Dialog Meters");
     }
 
-    // Issue 26 item 1: Meters → New, every field of the editor filled in on the screen: Save is
+    // Meters → New, every field of the editor filled in on the screen: Save is
     // enabled, and pressing it stores the meter.
     [AvaloniaFact]
     public async Task MeterEditor_FilledIn_SavesTheNewMeter()
@@ -425,7 +425,7 @@ public class DataScreensTests
         window.Close();
     }
 
-    // J5/J6: the record browser lists the site visit; opening it shows one report per test, the
+    // The record browser lists the site visit; opening it shows one report per test, the
     // comment is saved; the reports are saved as PDF (the shown page through the report window,
     // the record's tests through FastReport), and the record is hidden.
     [AvaloniaFact]
@@ -468,7 +468,7 @@ public class DataScreensTests
         await hide;
         Assert.True(WaitFor(() => browser.Tests.Count == 0));
 
-        // J21: the site analysis dashboard opens with its notification rules over the sites.
+        // The site analysis dashboard opens with its notification rules over the sites.
         main.GoDashboardCommand.Execute(null);
         var dashboard = Assert.IsType<Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Analysis.SiteAnalysisViewModel>(main.Focus);
         Assert.Equal(2, dashboard.SiteNotifications.Count);
@@ -477,7 +477,7 @@ public class DataScreensTests
         Show(dashboard);
     }
 
-    // J11: the database connection screen switches to another SQLite file: the file is tested,
+    // The database connection screen switches to another SQLite file: the file is tested,
     // the choice is saved, and the program started again opens that file.
     [AvaloniaFact]
     public async Task DbConnection_SwitchesToAnotherSqliteFile()
@@ -514,7 +514,7 @@ public class DataScreensTests
         DbSettings.Default.Reset();
     }
 
-    // J10/J12: the analyzer's database (.sdf, through the SQL CE stand-in) is written from this
+    // The analyzer's database (.sdf, through the SQL CE stand-in) is written from this
     // database (push, ADMIN export) and read into another (pull).
     [AvaloniaFact]
     public void Sdf_WrittenFromOneDatabase_IsReadIntoAnother()
@@ -535,7 +535,7 @@ public class DataScreensTests
         Assert.Contains(db.Sites, x => x.Name == "Analyzer Site");
     }
 
-    // J8-J12 entry screens: the data section's tiles, the CSV import, analyzer transfer, database
+    // Entry screens: the data section's tiles, the CSV import, analyzer transfer, database
     // merge and SDF check screens open from the main window with their views.
     [AvaloniaFact]
     public void DataSection_ScreensOpenWithTheirViews()
@@ -554,7 +554,7 @@ public class DataScreensTests
         Assert.IsType<Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Integrity.SqlCompactEditionDataIntegrityViewModel>(main.Focus);
     }
 
-    // J8: the CSV import screen reads a file of sites picked in the OS dialog, previews its rows
+    // The CSV import screen reads a file of sites picked in the OS dialog, previews its rows
     // and, on Confirm, adds the sites; each step ends in a popup message over the main window.
     [AvaloniaFact]
     public void CsvImportScreen_PreviewsAndAddsTheSites()

@@ -1,5 +1,5 @@
 /*
- * Lists and grids of the data and lab screens as the user sees them (issue 20, items 4-7): each
+ * Lists and grids of the data and lab screens as the user sees them: each
  * screen's view is built as the ViewLocator pairs it and stays shown while the test reads it.
  */
 using Avalonia;

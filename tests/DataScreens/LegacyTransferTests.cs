@@ -1,5 +1,5 @@
 /*
- * PmRemote's legacy data screens (J9, J10) as the program joins them: the data section's MSM2
+ * PmRemote's legacy data screens as the program joins them: the data section's MSM2
  * import tile and the analyzer transfer screen, on a temp SQLite database and legacy .sdf files
  * made through the SQL CE stand-in. The analyzer is docked over ActiveSync: its file system is the
  * RAPI stand-in's folder (RAPI_DEVICE_ROOT).
@@ -46,7 +46,7 @@ public class LegacyTransferTests
         return string.Join(" | ", shown);
     }
 
-    // J9: the data section's MSM2 import tile reaches the importer (headless, the open-file dialog
+    // The data section's MSM2 import tile reaches the importer (headless, the open-file dialog
     // gives no file and the import is cancelled). Below the dialog, the importer the program
     // resolves copies the chosen Meter Site Manager database into the database: an .sdf (OLE DB
     // path) and, as with --xml-msm-import, the same data as XML.
@@ -93,7 +93,7 @@ public class LegacyTransferTests
         }
     }
 
-    // J10: over ActiveSync the transfer screen pulls the analyzer's sites into the database, pushes
+    // Over ActiveSync the transfer screen pulls the analyzer's sites into the database, pushes
     // the database's sites to the analyzer, and syncs (pull, then push). A pull updates the sites the
     // database already has (the seeded ZALDEFEN site at once, the others on the sync), also those the
     // analyzer holds without an address.

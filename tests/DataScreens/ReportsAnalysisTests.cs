@@ -1,5 +1,5 @@
 /*
- * J6 print all / print summaries from the record browser and J21 site notifications, driven from
+ * Print all / print summaries from the record browser and site notifications, driven from
  * MainViewModel as the program opens them. The OS folder picker answers with a temp folder.
  */
 using System.Collections;
@@ -21,7 +21,7 @@ namespace Tests.DataScreens;
 
 public class ReportsAnalysisTests
 {
-    // J6: print all writes one PDF per reported test of the record (two of one type apart, the CT
+    // Print all writes one PDF per reported test of the record (two of one type apart, the CT
     // and PT groups too); print summaries writes the record's summary report.
     [AvaloniaFact]
     public async Task PrintAll_AndPrintSummaries_WriteTheirPdfs()
@@ -55,7 +55,7 @@ public class ReportsAnalysisTests
         Assert.Equal(File.ReadAllBytes(expected), File.ReadAllBytes(summary));
     }
 
-    // Issue 26 item 2: a start and a stop date ticked in the record browser's filters and applied
+    // A start and a stop date ticked in the record browser's filters and applied
     // list the records made on those days, both days included, from the SQLite database.
     [AvaloniaFact]
     public async Task RecordFilter_StartAndStopDates_ListTheRecordsOfThoseDays()
@@ -78,7 +78,7 @@ public class ReportsAnalysisTests
         Assert.Equal(["First", "Last"], browser.Tests.Select(x => x.SiteId).Order());
     }
 
-    // J21: the dashboard opened from the main window adds a notification made in its editor
+    // The dashboard opened from the main window adds a notification made in its editor
     // dialog (analysed over the sites and selected) and removes the selected one.
     [AvaloniaFact]
     public async Task Dashboard_AddsAndRemovesANotification()

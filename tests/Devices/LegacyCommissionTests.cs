@@ -6,7 +6,7 @@ namespace Tests.Devices;
 [Collection("Devices")]
 public class LegacyCommissionTests
 {
-    // J20: boot-loader menu over serial, BOOTME, upload, jump; against the boot-loader stand-in.
+    // Boot-loader menu over serial, BOOTME, upload, jump; against the boot-loader stand-in.
     [Fact]
     public async Task Commissioning_sets_up_boot_loader_uploads_image_and_jumps()
     {

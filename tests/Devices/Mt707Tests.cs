@@ -9,7 +9,7 @@ using Zaldefen.Common.Math;
 
 namespace Tests.Devices;
 
-/// <summary>MT707 jobs (J18, J19) through 023 over a pty link to the MT707 stand-in.</summary>
+/// <summary>MT707 load box drive and meter test through 023 over a pty link to the MT707 stand-in.</summary>
 [Collection("Devices")]
 public class Mt707Tests
 {
@@ -29,7 +29,7 @@ public class Mt707Tests
         return m;
     }
 
-    // J19: load box drive: init, start, read back, faults, stop.
+    // Load box drive: init, start, read back, faults, stop.
     [Fact]
     public void Mt707_drive_starts_reads_back_and_stops()
     {
@@ -87,7 +87,7 @@ public class Mt707Tests
         finally { device.Stop(); System.Globalization.CultureInfo.CurrentCulture = culture; }
     }
 
-    // J18: lab meter test: waveform provider drives, test provider sets up, starts, polls and reads the error.
+    // Lab meter test: waveform provider drives, test provider sets up, starts, polls and reads the error.
     [Fact]
     public void Mt707_meter_test_runs_to_finished_with_the_meter_error()
     {

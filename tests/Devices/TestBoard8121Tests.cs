@@ -5,7 +5,7 @@ using Tordenia.Products.TestBoard;
 
 namespace Tests.Devices;
 
-/// <summary>8121 test board (J18, J19) = MT707 + VSW socket, each on its stand-in.</summary>
+/// <summary>8121 test board = MT707 + VSW socket, each on its stand-in.</summary>
 [Collection("Devices")]
 public class TestBoard8121Tests
 {

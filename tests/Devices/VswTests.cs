@@ -3,7 +3,7 @@ using Tordenia.Vsw.Service;
 
 namespace Tests.Devices;
 
-/// <summary>VSW ZIF socket (J18, J31) through 008 over a pty link to the VSW stand-in.</summary>
+/// <summary>VSW ZIF socket through 008 over a pty link to the VSW stand-in.</summary>
 [Collection("Devices")]
 public class VswTests
 {

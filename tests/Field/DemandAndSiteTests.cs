@@ -1,5 +1,5 @@
 /*
- * J17 on the emulated PM3302, from the field hub's integrated site test: the demand interval test
+ * Field tests on the emulated PM3302, from the field hub's integrated site test: the demand interval test
  * and the whole integrated site test (customer load, CT and PT ratio, phantom load on a seeded
  * setup) run to their results, are saved with the session's record, and their reports open.
  */
@@ -25,7 +25,7 @@ namespace Tests.Field;
 
 public class DemandAndSiteTests
 {
-    // J17: the integrated site test with the demand box ticked runs the demand register test
+    // The integrated site test with the demand box ticked runs the demand register test
     // (4 intervals on the emulation) to its result, saves the interval group, and ends on the
     // summary report.
     [AvaloniaFact]
@@ -54,7 +54,7 @@ public class DemandAndSiteTests
         Assert.True(report.Report!.PixelSize.Width > 0);
     }
 
-    // Issue 32: Retest on the demand screen runs the intervals again and shows each of them.
+    // Retest on the demand screen runs the intervals again and shows each of them.
     [AvaloniaFact]
     public async Task DemandInterval_Retest_ShowsItsIntervalsAgain()
     {
@@ -73,7 +73,7 @@ public class DemandAndSiteTests
         Assert.Equal(4, result.IntervalData.Count());
     }
 
-    // J17: the integrated site test from the hub runs customer load, CT ratio, PT ratio and a
+    // The integrated site test from the hub runs customer load, CT ratio, PT ratio and a
     // phantom load on the site's seeded setup (no edits), each saved, then its report opens.
     [AvaloniaFact]
     public async Task IntegratedSiteTest_RunsItsTests_IsSaved_AndItsReportOpens()

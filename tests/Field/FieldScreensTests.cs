@@ -1,5 +1,5 @@
 /*
- * PmRemote's field screens beside the tests (J16, J17): calibration verification, the hot screen
+ * PmRemote's field screens beside the tests: calibration verification, the hot screen
  * and the report of a saved field test, opened from the field hub on the emulated PM3302; each
  * screen's view is built as the ViewLocator pairs it, and every field view's markup loads.
  */
@@ -67,7 +67,7 @@ public class FieldScreensTests
         return views;
     }
 
-    // J16: the field hub opens calibration verification; the emulated analyzer runs it to its
+    // The field hub opens calibration verification; the emulated analyzer runs it to its
     // registration result, and Back returns to the hub.
     [AvaloniaFact]
     public void CalibrationVerification_RunsToItsResult()
@@ -87,7 +87,7 @@ public class FieldScreensTests
         Assert.True(WaitFor(() => hub.Focus is null, 5));
     }
 
-    // J16: the hot screen opens from the field hub during a session: the probe list shows, and
+    // The hot screen opens from the field hub during a session: the probe list shows, and
     // once confirmed the live data screen shows the emulated analyzer's readings, which Save adds
     // to the session's record; Continue stops it and goes back.
     [AvaloniaFact]
@@ -116,7 +116,7 @@ public class FieldScreensTests
         Assert.True(WaitFor(() => main.Focus == hub, 5));
     }
 
-    // J17: a field test's Continue returns to the test selection, and the field hub's session
+    // A field test's Continue returns to the test selection, and the field hub's session
     // summary then opens the record's report with the saved test, as FastReport renders it.
     [AvaloniaFact]
     public async Task SavedFieldTest_ReportOpensFromTheHub()
@@ -164,7 +164,7 @@ public class FieldScreensTests
         return window;
     }
 
-    // J16: the field hub's own buttons open the analyzer settings (Cancel returns) and calibration verification.
+    // The field hub's own buttons open the analyzer settings (Cancel returns) and calibration verification.
     [AvaloniaFact]
     public void FieldHub_OpensAnalyzerSettings_AndCalibrationVerification()
     {
@@ -181,7 +181,7 @@ public class FieldScreensTests
         window.Close();
     }
 
-    // J17 in the default window: F → Select Site → a site picked in the list → Select → the
+    // In the default window: F → Select Site → a site picked in the list → Select → the
     // session's Continue → Individual Site Test Selection → CT ratio, Start, probes' Continue,
     // then Test Next Phase for B and C; a record is saved for each phase.
     [AvaloniaFact]
@@ -228,7 +228,7 @@ public class FieldScreensTests
             ctx.Set<CtRatioTestMaster>().Where(t => t.MasterTestRecord.Id == hub.MasterTestRecord.Id).Select(t => t.Phase).OrderBy(p => p));
     }
 
-    // J17 in the default window: the phantom load on the seeded setup, from the test selection's
+    // In the default window: the phantom load on the seeded setup, from the test selection's
     // button to its results screen, which shows each point's readings in the panel of the
     // customer-load and overall screens.
     [AvaloniaFact]
@@ -254,12 +254,12 @@ public class FieldScreensTests
         Assert.True(WaitFor(() => phantom.Focus is PhantomLoadTestViewModel t && t.TestStatus == TestStatus.Complete, 60), $"{phantom.Focus}");
         Assert.DoesNotContain(window.GetVisualDescendants().OfType<TextBlock>(), t => t.Text?.Contains("Cannot find view model") == true);
         Assert.Equal(3, window.GetVisualDescendants().OfType<Zaldefen.Products.Tordenia.PmRemote.Controls.PowerMaster.Pm3302.MeterTestRegistrationPanel>().Count());
-        // Issue 32: each point shows the I²h of its readings.
+        // Each point shows the I²h of its readings.
         Assert.All(window.GetVisualDescendants().OfType<Zaldefen.Products.Tordenia.PmRemote.Controls.PowerMaster.Pm3302.MeterTestRegistrationPanel>(), p => Assert.True(p.I2hsys > 0, $"{p.I2hsys}"));
         window.Close();
     }
 
-    // J17: the CT and PT ratio screens' accuracy parallelograms, whose views set neither switch, draw
+    // The CT and PT ratio screens' accuracy parallelograms, whose views set neither switch, draw
     // the default and the custom outline of their accuracy class (the CT screen's default class bound
     // from its view model).
     [AvaloniaFact]
@@ -273,7 +273,7 @@ public class FieldScreensTests
         pt.DefaultAccuracyClass = ctx.PotentialTransformerAccuracyClasses.Find("0.3");
         static int Drawn(GraphBase g) => g.FindControl<PlotView>("PlotView")!.Model.Annotations.OfType<PolygonAnnotation>().Count(a => a.Points.Count == 4);
         Assert.Equal((4, 2), (Drawn(ct), Drawn(pt)));
-        Assert.True(pt.VerticalAxisMaximum < 1.1, $"{pt.VerticalAxisMaximum}");   // Issue 32: the custom outline at scale 1 is the default's height
+        Assert.True(pt.VerticalAxisMaximum < 1.1, $"{pt.VerticalAxisMaximum}");   // the custom outline at scale 1 is the default's height
     }
 
     /// <summary>App's converters the field views name as static resources.</summary>

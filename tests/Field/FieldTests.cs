@@ -26,7 +26,7 @@ namespace Tests.Field;
 
 public class FieldTests
 {
-    // J15: the status bar connects to the emulated PM3302, shows its serial number and polls the
+    // The status bar connects to the emulated PM3302, shows its serial number and polls the
     // battery; disconnect drops it.
     [AvaloniaFact]
     public void Analyzer_Connects_ShowsStatusAndBattery_AndDisconnects()
@@ -50,7 +50,7 @@ public class FieldTests
         Assert.True(WaitFor(() => main.DialogViewModel is null));
     }
 
-    // J16: the field hub picks a site and starts a session (the site is pushed to the analyzer and
+    // The field hub picks a site and starts a session (the site is pushed to the analyzer and
     // a test record saved); the analyzer settings are read and saved back.
     [AvaloniaFact]
     public async Task Site_IsRegistered_AndAnalyzerSettingsAreReadAndSaved()
@@ -73,7 +73,7 @@ public class FieldTests
         Assert.Equal(5, Settings.Default.DemandIntervalTime);
     }
 
-    // J17: from the individual test selection, each field test runs on the emulated analyzer to
+    // From the individual test selection, each field test runs on the emulated analyzer to
     // its result screen and is saved with the session's record.
     [AvaloniaFact]
     public async Task IndividualTests_RunToTheirResults_AndAreSaved()
@@ -139,7 +139,7 @@ public class FieldTests
         Assert.Single(ctx.Set<PhantomLoadTestGroup>());
     }
 
-    // J17: a phantom-load setup made in the phantom-load editor with a Reactive point, picked on the
+    // A phantom-load setup made in the phantom-load editor with a Reactive point, picked on the
     // phantom load's setup screen, runs to its saved row.
     [AvaloniaFact]
     public async Task PhantomLoad_OnAReactivePoint_RunsToItsSavedRows()

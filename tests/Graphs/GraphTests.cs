@@ -1,5 +1,5 @@
 /*
- * J28 PmRemote's own vector diagram generator (the one ResourceLocator registers) and J29 its CT
+ * PmRemote's own vector diagram generator (the one ResourceLocator registers) and its CT
  * error trend and CT accuracy parallelogram controls rendered headless, fed the way the report views'
  * bindings feed them; every image is decoded back with SkiaSharp. Phase colours are the settings'
  * defaults: A red, B gold, C blue.

@@ -8,7 +8,7 @@ namespace Tests.Lab;
 /// <summary>The lab screen run by the state machine, on LabTests' stand-ins and helpers.</summary>
 public sealed partial class LabTests
 {
-    // J18 through the state machine: Lab → Start (state machine) hands the seeded form 9 meter's setup
+    // The lab auto test through the state machine: Lab → Start (state machine) hands the seeded form 9 meter's setup
     // (three points, one pulse each at 50 A to keep it short) to NewLabAutoTestScreenViewModel; its
     // LabMeterTestStateMachine drives the MT707 and VSW to registrations and saves them when it goes idle.
     [AvaloniaFact]

@@ -34,7 +34,7 @@ namespace Tests.Lab;
 public class LabCollection { }
 
 /// <summary>
-/// PmRemote's lab, load box and commissioning jobs (J18-J20) from the main view model, against the
+/// PmRemote's lab, load box and commissioning screens from the main view model, against the
 /// MT707, VSW, PM335V and boot-loader stand-ins on pseudo terminals and loopback.
 /// </summary>
 [Collection("Lab")]
@@ -110,7 +110,7 @@ public sealed partial class LabTests : IDisposable
         return dev;
     }
 
-    // J18: Lab → auto test: the meter's barcode picks the seeded form 9 meter and its serial; its 2.5 A
+    // Lab → auto test: the meter's barcode picks the seeded form 9 meter and its serial; its 2.5 A
     // setup (three points, two pulses each) runs through the MT707 (the meter registers 0.25 % low) and
     // the VSW socket; Save and Continue stores the record, and the lab CSV export writes it.
     [AvaloniaFact]
@@ -148,7 +148,7 @@ public sealed partial class LabTests : IDisposable
         Assert.Contains("99.75", lines[1]);
     }
 
-    // Issue 26 item 4: Save under a new setup name ("... was saved.") leaves that setup picked in the
+    // Save under a new setup name ("... was saved.") leaves that setup picked in the
     // Test Setup list, so Start runs it.
     [AvaloniaFact]
     public void LabAutoTest_SaveUnderANewName_KeepsTheNewSetupPicked()
@@ -169,7 +169,7 @@ public sealed partial class LabTests : IDisposable
         Assert.Same(lab.PhantomLoadSetup, setups.SelectedItem);
     }
 
-    // Issue 32: saving with another stored setup's name typed in writes into that setup and leaves
+    // Saving with another stored setup's name typed in writes into that setup and leaves
     // every setup's name as it was.
     [AvaloniaFact]
     public void LabAutoTest_SaveUnderAnotherSetupsName_KeepsTheNames()
@@ -192,7 +192,7 @@ public sealed partial class LabTests : IDisposable
         Assert.Equal(names, Names());
     }
 
-    // Issue 32: each saved point keeps its own system current when the points drive different
+    // Each saved point keeps its own system current when the points drive different
     // phases (here the last point phase A only).
     [AvaloniaFact]
     public void LabAutoTest_PointsOnDifferentPhases_SaveTheirOwnSystemCurrent()
@@ -215,7 +215,7 @@ public sealed partial class LabTests : IDisposable
         Assert.All(record.ComponentTests.Cast<PrmMeterComponentTest>(), t => Assert.Equal(2.5, t.ISys, 2));
     }
 
-    // J18 safety rule: the socket reporting no meter during a test stops the source and releases the
+    // Safety rule: the socket reporting no meter during a test stops the source and releases the
     // socket, shows the error and leaves the test screen.
     [AvaloniaFact]
     public void LabAutoTest_MeterLeavingTheSocket_StopsTheSourceAndReportsIt()
@@ -237,7 +237,7 @@ public sealed partial class LabTests : IDisposable
         Until(() => lab.Focus is null);
     }
 
-    // J18: Lab calibration verification through the 8121 board (form 9): one pulse vector, 20 pulses.
+    // Lab calibration verification through the 8121 board (form 9): one pulse vector, 20 pulses.
     [AvaloniaFact]
     public void CalibrationVerification_RunsAVectorToAResult()
     {
@@ -254,7 +254,7 @@ public sealed partial class LabTests : IDisposable
         Assert.DoesNotContain(true, mt.Enabled);
     }
 
-    // Issue 32: a current edited on the screen for the selected vector, with no other vector picked
+    // A current edited on the screen for the selected vector, with no other vector picked
     // since, is what Start drives and keeps in the vector.
     [AvaloniaFact]
     public void CalibrationVerification_DrivesTheSelectedVectorsEdits()
@@ -272,7 +272,7 @@ public sealed partial class LabTests : IDisposable
         Assert.Equal(7.5, vector.DriveData.Ia, 2);
     }
 
-    // J19: ADMIN → Loadbox Control (the lab drive screen): the list holds the MT707, the 8121 board and
+    // ADMIN → Loadbox Control (the lab drive screen): the list holds the MT707, the 8121 board and
     // the PM335V found on the network; Start, Set and Stop drive the MT707.
     [AvaloniaFact]
     public void DriveScreen_StartsSetsAndStopsTheMt707()
@@ -302,7 +302,7 @@ public sealed partial class LabTests : IDisposable
         Assert.DoesNotContain(true, mt.Enabled);
     }
 
-    // J19: the 8121 test board from the same screen: Start sets the ZIF socket for the chosen form and
+    // The 8121 test board from the same screen: Start sets the ZIF socket for the chosen form and
     // activates it with the drive; Stop releases both.
     [AvaloniaFact]
     public void DriveScreen_StartsAndStopsThe8121Board()
@@ -324,7 +324,7 @@ public sealed partial class LabTests : IDisposable
         Until(() => drive.LoadBoxSelectionVM.Selection.Status == LoadboxStatus.Off && !vsw.Active && !mt.Enabled.Contains(true));
     }
 
-    // J19: ADMIN → 335V Update: the connector finds the stand-in, Connect opens the device screen with
+    // ADMIN → 335V Update: the connector finds the stand-in, Connect opens the device screen with
     // what the box reports.
     [AvaloniaFact]
     public void Pm335vUpdate_FindsTheBoxAndReadsItsDeviceInfo()
@@ -344,7 +344,7 @@ public sealed partial class LabTests : IDisposable
         Assert.Equal(dev.SoftwareVersion, info.SoftwareVersion);
     }
 
-    // J20: Legacy analyzer commissioning: the boot-loader menu over the serial link, BOOTME and the
+    // Legacy analyzer commissioning: the boot-loader menu over the serial link, BOOTME and the
     // upload to the ports the settings name, then the jump.
     [AvaloniaFact]
     public void Commissioning_UploadsTheFileToTheBootLoader()

@@ -70,7 +70,7 @@ public class LegacyImportTests
         return ds;
     }
 
-    // J9: a legacy site, its components, setups and test record are copied into the application database.
+    // A legacy site, its components, setups and test record are copied into the application database.
     [Fact]
     public void Legacy_site_and_its_tests_are_copied_to_the_database()
     {

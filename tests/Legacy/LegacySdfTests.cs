@@ -14,7 +14,7 @@ public class LegacySdfTests
         return file;
     }
 
-    // J9/J10: the legacy data set is loaded from an .sdf and its changes written back (OLE DB path on the SQL CE stand-in).
+    // The legacy data set is loaded from an .sdf and its changes written back (OLE DB path on the SQL CE stand-in).
     [Fact]
     public void Data_set_saved_to_sdf_loads_back()
     {

@@ -6,7 +6,7 @@ namespace Tests.Legacy;
 
 public class MsSqlTests
 {
-    // J11: the SQL Server provider builds its context; its migrations lead to the model (no SQL Server runs here, nothing connects).
+    // The SQL Server provider builds its context; its migrations lead to the model (no SQL Server runs here, nothing connects).
     [Fact]
     public void Sql_server_factory_builds_its_context_and_the_migrations_match_the_model()
     {

@@ -5,7 +5,7 @@ namespace Tests.Legacy;
 
 public class SdfIntegrityTests
 {
-    // J12: the .sdf schema check finds a column the file lacks, and its fix adds the column.
+    // The .sdf schema check finds a column the file lacks, and its fix adds the column.
     [Fact]
     public void Schema_check_finds_a_missing_column_and_the_fix_adds_it()
     {
@@ -36,7 +36,7 @@ public class SdfIntegrityTests
         }
     }
 
-    // J12: the .sdf data check reports a site saved without a service type file name.
+    // The .sdf data check reports a site saved without a service type file name.
     [Fact]
     public void Data_check_reports_a_site_without_service_type_file()
     {

@@ -19,7 +19,7 @@ namespace Tests.PmRemote;
 
 public class PmRemoteTests
 {
-    // J1: the default provider is the SQLite factory; its connection test creates and migrates the
+    // The default provider is the SQLite factory; its connection test creates and migrates the
     // database file, and the shared context opens it.
     [AvaloniaFact]
     public void Start_CreatesAndOpensTheSqliteDatabase()
@@ -33,7 +33,7 @@ public class PmRemoteTests
         Assert.Empty(locator.Resolve<TordeniaDbContext>().MasterTestRecords);
     }
 
-    // J1 failure branch: a database path that can't be opened gives the status App answers with
+    // The connection test's failure branch: a database path that can't be opened gives the status App answers with
     // the OK/Quit prompt and the connection settings.
     [AvaloniaFact]
     public void Start_ReportsADatabaseThatCannotBeOpened()
@@ -43,7 +43,7 @@ public class PmRemoteTests
         Assert.Equal(IDbProivderFactory.DbConnectionStatus.Failure, locator.Resolve<IDbProivderFactory>().TestConnection());
     }
 
-    // J1: with HOME at an empty folder, the start (Program.Main's first step) makes the folders the
+    // With HOME at an empty folder, the start (Program.Main's first step) makes the folders the
     // program reads, so the default database goes under that home's Documents folder (and the
     // folder the report PDF save dialogs open on is there).
     [AvaloniaFact]
@@ -65,7 +65,7 @@ public class PmRemoteTests
         }
     }
 
-    // J1, J13: the old-style main window (IsOldStyle) keeps the default window's licence gates:
+    // The old-style main window (IsOldStyle) keeps the default window's licence gates:
     // without a Field licence its analyzer items are disabled and its home is not the field screen,
     // without Admin the load box is hidden.
     [AvaloniaFact]
@@ -90,7 +90,7 @@ public class PmRemoteTests
         Settings.Default.IsOldStyle = false;
     }
 
-    // J2: the shell starts on the home menu; Options takes the screen and gives it back; About
+    // The shell starts on the home menu; Options takes the screen and gives it back; About
     // opens as the dialog over the main window and closes.
     [AvaloniaFact]
     public void Shell_NavigatesToOptionsAndBack_AndShowsAbout()
@@ -111,7 +111,7 @@ public class PmRemoteTests
         Assert.True(WaitFor(() => main.DialogViewModel is null));
     }
 
-    // J13: the registered (dummy) provider grants Basic, Premium, Enterprise and Lab; activation
+    // The registered (dummy) provider grants Basic, Premium, Enterprise and Lab; activation
     // with it needs no server; deactivation asks the licence server, which refuses.
     [AvaloniaFact]
     public async Task Licence_ActivatesLocally_AndTheServerRefusesDeactivation()
@@ -131,7 +131,7 @@ public class PmRemoteTests
         Assert.Contains("DUMMY-Basic", answer.Message);
     }
 
-    // J13, a real provider's path: the HTTP handler's activation request is refused by the server.
+    // A real provider's path: the HTTP handler's activation request is refused by the server.
     [AvaloniaFact]
     public async Task LicenceHandler_ActivationIsRefusedByTheServer()
     {
@@ -146,7 +146,7 @@ public class PmRemoteTests
         Assert.Contains("ABCD-1234", answer.Message);
     }
 
-    // J14: the Options screen saves to the user settings file; a reload (next start) shows the
+    // The Options screen saves to the user settings file; a reload (next start) shows the
     // saved values.
     [AvaloniaFact]
     public void Options_SaveToTheSettingsFile_AndLoadBack()

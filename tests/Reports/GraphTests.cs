@@ -1,5 +1,5 @@
 /*
- * J28 vector diagram and J29 harmonic, waveform and CT trend graph images, each decoded back with
+ * Vector diagram and harmonic, waveform and CT trend graph images, each decoded back with
  * SkiaSharp. The harmonic and waveform files are built here in the analyzer's binary layout.
  */
 using ObveDex.Data.Entities.Tests.Files;

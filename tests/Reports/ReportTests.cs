@@ -1,5 +1,5 @@
 /*
- * J5/J6 test reports: FastReportFacade turns one saved basic meter test into a report bitmap and a
+ * Test reports: FastReportFacade turns one saved basic meter test into a report bitmap and a
  * report PDF (through the FastReport stand-in and the .frx templates PmRemote ships), read back here.
  */
 using Avalonia.Headless.XUnit;
