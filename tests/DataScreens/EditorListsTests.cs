@@ -27,7 +27,7 @@ public class EditorListsTests
 
     static T Bound<T>(Window window, Func<T, bool> match) where T : Control => window.GetVisualDescendants().OfType<T>().Single(match);
 
-    // Item 4: the meter editor's manufacturer and accuracy-class boxes show the manufacturer's name
+    // The meter editor's manufacturer and accuracy-class boxes show the manufacturer's name
     // and the class's label.
     [AvaloniaFact]
     public async Task MeterEditor_ListsShowNames()
@@ -46,7 +46,7 @@ public class EditorListsTests
         window.Close();
     }
 
-    // Item 5: a site selected in the site list is made a key site with the Key Sites Add button.
+    // A site selected in the site list is made a key site with the Key Sites Add button.
     [AvaloniaFact]
     public async Task SiteManager_AddOfASelectedSite_MakesItAKeySite()
     {
@@ -68,7 +68,7 @@ public class EditorListsTests
         Assert.Equal("Key Yard", Assert.Single(sites.KeySites).SiteId);
     }
 
-    // Item 6: the export screen lists the lab exporter under its display name.
+    // The export screen lists the lab exporter under its display name.
     [AvaloniaFact]
     public void ExportScreen_ListsExportersByDisplayName()
     {
@@ -81,7 +81,7 @@ public class EditorListsTests
         window.Close();
     }
 
-    // Item 7: the lab setup grid shows the rows of the setup picked last, and a row added with "+".
+    // The lab setup grid shows the rows of the setup picked last, and a row added with "+".
     [AvaloniaFact]
     public void LabSetupGrid_ShowsThePickedSetup_AndAnAddedRow()
     {
