@@ -31,7 +31,7 @@ public class FieldTests
     [AvaloniaFact]
     public void Analyzer_Connects_ShowsStatusAndBattery_AndDisconnects()
     {
-        var locator = FieldLocator("j15.db");
+        var locator = FieldLocator("analyzer-status.db");
         var status = Connect(locator);
 
         Assert.Equal("6618A-SIM", status.SerialNumber);
@@ -55,7 +55,7 @@ public class FieldTests
     [AvaloniaFact]
     public async Task Site_IsRegistered_AndAnalyzerSettingsAreReadAndSaved()
     {
-        var locator = FieldLocator("j16.db");
+        var locator = FieldLocator("site-session.db");
         var site = AddSite(locator.Resolve<TordeniaDbContext>(), "Plant 16");
         Connect(locator);
         var hub = locator.MainViewModel.PmRemoteVm;
@@ -78,7 +78,7 @@ public class FieldTests
     [AvaloniaFact]
     public async Task IndividualTests_RunToTheirResults_AndAreSaved()
     {
-        var locator = FieldLocator("j17.db");
+        var locator = FieldLocator("individual-tests.db");
         var ctx = locator.Resolve<TordeniaDbContext>();
         var site = AddSite(ctx, "Plant 17");
         Connect(locator);
