@@ -43,7 +43,7 @@ public sealed partial class LabTests : IDisposable
     readonly PtyPair mtPty = new(), vswPty = new();
     readonly Mt707Device mt = new() { MeterErrorPercent = -0.25 };
     readonly VswDevice vsw = new();
-    readonly List<IDisposable> more = new();
+    readonly List<IDisposable> disposables = new();
 
     public LabTests()
     {
@@ -62,7 +62,7 @@ public sealed partial class LabTests : IDisposable
     {
         mt.Stop();
         vsw.Stop();
-        more.ForEach(d => d.Dispose());
+        disposables.ForEach(d => d.Dispose());
         mtPty.Dispose();
         vswPty.Dispose();
     }
@@ -106,7 +106,7 @@ public sealed partial class LabTests : IDisposable
         Until(() => { try { new UdpClient(9001).Dispose(); return true; } catch (SocketException) { return false; } }, 10);
         var dev = new Pm335vDevice();
         dev.Start(0, 9001);
-        more.Add(dev);
+        disposables.Add(dev);
         return dev;
     }
 
@@ -333,7 +333,7 @@ public sealed partial class LabTests : IDisposable
         var main = Start("335v.db").MainViewModel;
         main.AdminUpdate335VCommand.Execute(null);
         var finder = Shown<LoadBoxConnectorViewModel>(main.Focus);
-        more.Add(finder);
+        disposables.Add(finder);
         Until(() => finder.Devices.Count > 0, 10);
         finder.Devices.Selection = finder.Devices[0];
 
