@@ -78,7 +78,7 @@ public class ReportTests
                 pages = page.Height / 3300;
             }
 
-            var pdf = facade.ExportTest((TestBase)test, Path.Combine(dir.FullName, "report.pdf"));
+            var pdf = facade.ExportTest(test, Path.Combine(dir.FullName, "report.pdf"));
             var text = File.ReadAllText(pdf.FullName, System.Text.Encoding.Latin1);
             Assert.StartsWith("%PDF-", text);
             Assert.Equal(pages, System.Text.RegularExpressions.Regex.Matches(text, @"/Type\s*/Page\b").Count);
