@@ -37,7 +37,7 @@ namespace Zaldefen.Common.Util
             if (runOnce)
             {
                 PreBuild();
-                T result = MakeTea();
+                T result = MakeInstance();
                 PostBuild(result);
                 ObjectBuilt?.Invoke(this, result);
                 return result;
@@ -105,7 +105,7 @@ namespace Zaldefen.Common.Util
         /// <summary>
         /// Creates the product. It is called exactly once, between PreBuild and PostBuild.
         /// </summary>
-        protected abstract T MakeTea();
+        protected abstract T MakeInstance();
 
         private readonly RunX runOnce = new();
     }

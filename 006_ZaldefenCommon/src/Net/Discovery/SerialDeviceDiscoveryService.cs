@@ -20,7 +20,7 @@ public class SerialDeviceDiscoveryService : DiscoveryServiceBase<SerialDeviceAdv
         public Handshake                Handshake   { get; set; } = Handshake.XOnXOff;
         public IReadOnlyList< byte >    MagicNumber { get; set; } = [ ];
 
-        protected override SerialDeviceDiscoveryService MakeTea() { return new SerialDeviceDiscoveryService( this ); }
+        protected override SerialDeviceDiscoveryService MakeInstance() { return new SerialDeviceDiscoveryService( this ); }
     }
 
     public int         BaudRate  { get; }

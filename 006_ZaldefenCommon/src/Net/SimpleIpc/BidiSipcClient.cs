@@ -143,7 +143,7 @@ public class BidiSipcClient : IDisposable
             return WithRequestRouter(ISipcRouter.NullRouter);
         }
 
-        protected override BidiSipcClient MakeTea()
+        protected override BidiSipcClient MakeInstance()
         {
             return new BidiSipcClient(this);
         }

@@ -26,7 +26,7 @@ namespace ObveDex.Data.Entities.Componants
             /// </summary>
             public IEnumerable<PrmCtComponentTestDetail> Details { get; set; }
 
-            protected override PrmCTComponetTest MakeTea() =>
+            protected override PrmCTComponetTest MakeInstance() =>
                 new()
                 ;
 

@@ -68,7 +68,7 @@ public class PrmComponentMasterTestRecord : EntityBase, ITordeniaEntity, IPrinta
 
 
 
-        protected override PrmComponentMasterTestRecord MakeTea() =>
+        protected override PrmComponentMasterTestRecord MakeInstance() =>
             new();
 
         protected override void PostBuild(PrmComponentMasterTestRecord entity)

@@ -24,7 +24,7 @@ namespace ObveDex.Data.Entities.Componants
 
 
 
-            protected override PrmComponentTestGroup MakeTea() {
+            protected override PrmComponentTestGroup MakeInstance() {
                 return new PrmComponentTestGroup();
             }
 

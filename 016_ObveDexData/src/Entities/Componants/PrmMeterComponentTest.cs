@@ -258,7 +258,7 @@ public class PrmMeterComponentTest : PrmComponentTest, IPrintableTest
 
         [JsonProperty] public double Weight { get; set; }
 
-        protected override PrmMeterComponentTest MakeTea() =>
+        protected override PrmMeterComponentTest MakeInstance() =>
             new();
 
 

@@ -84,7 +84,7 @@ public class Site : ConcurentEntityBase, IToggleEnabled, ICopyable<Site>, ITorde
         /// <summary>
         /// Creates the empty instance that PostBuild then fills.
         /// </summary>
-        protected override Site MakeTea() => new();
+        protected override Site MakeInstance() => new();
 
         protected override void PostBuild(Site site)
         {

@@ -140,7 +140,7 @@ public class SiteDescription : ConcurentEntityBase, ITordeniaEntity
             PotentialTransformers.Phase3.Copy(other.PotentialTransformers.Phase3);
 
         }
-        protected override SiteDescription MakeTea() => new();
+        protected override SiteDescription MakeInstance() => new();
 
         /// <summary>
         /// Assets are assigned by reference: every description built from this builder shares the

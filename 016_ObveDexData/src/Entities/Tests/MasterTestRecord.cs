@@ -111,7 +111,7 @@ public class MasterTestRecord : ConcurentEntityBase, ICopyable<MasterTestRecord>
             SiteVersion = site;
         }
 
-        protected override OpenMasterTestRecord MakeTea() => new OpenMasterTestRecord();
+        protected override OpenMasterTestRecord MakeInstance() => new OpenMasterTestRecord();
 
         protected override void PostBuild(OpenMasterTestRecord t) {
             base.PostBuild(t);

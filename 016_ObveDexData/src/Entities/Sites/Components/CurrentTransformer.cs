@@ -14,7 +14,7 @@ public class CurrentTransformer: SiteComponent<CurrentTransformerVersion>, ICopy
 	#region Building
 	public class Builder: Builder<CurrentTransformer>
 	{
-		protected override CurrentTransformer MakeTea() => new CurrentTransformer();
+		protected override CurrentTransformer MakeInstance() => new CurrentTransformer();
 	}
 
 	public CurrentTransformerVersion.Builder localVerBuilder;
@@ -106,7 +106,7 @@ public class CurrentTransformerVersion: TransformerVersion<CurrentTransformer, C
 		internal Builder(CurrentTransformer baseComponent)
 			: base(baseComponent) { }
 
-		protected override CurrentTransformerVersion MakeTea() => new CurrentTransformerVersion();
+		protected override CurrentTransformerVersion MakeInstance() => new CurrentTransformerVersion();
 
 		/// <summary>
 		/// RatingFactor is CT-specific, so it is set after the base builder has filled in the

@@ -22,7 +22,7 @@ public class Meter : SiteComponent<MeterVersion>, ICopyable<Meter>
 
     public class Builder : Builder<Meter>
     {
-        protected override Meter MakeTea() => new Meter();
+        protected override Meter MakeInstance() => new Meter();
     }
 
     public const double DEFAULT_KT = 1.8;

@@ -33,7 +33,7 @@ public class MeterVersion: SiteComponentVersion<Meter, MeterAccuracyClass>
 		internal Builder(Meter original)
 			:base(original) { }
 
-		protected override MeterVersion MakeTea() => new();
+		protected override MeterVersion MakeInstance() => new();
 
 		/// <summary>
 		/// Every meter-specific builder field is copied after the base builder has applied the

@@ -12,7 +12,7 @@ public class PotentialTransformer: SiteComponent<PotentialTransformerVersion>, I
 	#region Building
 	public class Builder: Builder<PotentialTransformer>
 	{
-		protected override PotentialTransformer MakeTea() => new();
+		protected override PotentialTransformer MakeInstance() => new();
 	}
 
 	public PotentialTransformerVersion.Builder localVerBuilder;

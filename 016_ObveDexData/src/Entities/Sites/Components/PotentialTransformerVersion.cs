@@ -45,7 +45,7 @@ public class PotentialTransformerVersion : TransformerVersion<PotentialTransform
         /// <summary>
         /// Supplies the empty instance that the builder fills in PostBuild.
         /// </summary>
-        protected override PotentialTransformerVersion MakeTea()
+        protected override PotentialTransformerVersion MakeInstance()
         {
             return new PotentialTransformerVersion();
         }

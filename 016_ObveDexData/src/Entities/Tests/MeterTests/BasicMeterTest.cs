@@ -9,7 +9,7 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
 
         public class Builder : MeterTest.Builder<BasicMeterTest>
         {
-            protected override BasicMeterTest MakeTea()
+            protected override BasicMeterTest MakeInstance()
             {
                 return new BasicMeterTest();
             }

@@ -32,7 +32,7 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
                 base.PostBuild(obj);
                 obj.IntervalIndex = IntervalIndex;
             }
-            protected override CustomerDemandIntervalTest MakeTea()
+            protected override CustomerDemandIntervalTest MakeInstance()
             {
                 return new CustomerDemandIntervalTest();
             }
@@ -56,7 +56,7 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
         {
             public ICollection<CustomerDemandIntervalTest.Builder> Tests { get; } = new List<CustomerDemandIntervalTest.Builder>();
 
-            protected override CustomerDemandIntervalTestGroup MakeTea()
+            protected override CustomerDemandIntervalTestGroup MakeInstance()
             {
                 return new CustomerDemandIntervalTestGroup();
             }

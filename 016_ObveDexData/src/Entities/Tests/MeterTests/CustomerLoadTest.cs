@@ -17,7 +17,7 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
         protected internal CustomerLoadTest() { }
 
         /// <summary>
-        /// Builder whose only job is to supply the concrete instance through MakeTea; all field
+        /// Builder whose only job is to supply the concrete instance through MakeInstance; all field
         /// copying happens in the base PostBuild.
         /// </summary>
         public class Builder : Builder<CustomerLoadTest>
@@ -35,7 +35,7 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
                 base.PostBuild(obj);
             }
 
-            protected override CustomerLoadTest MakeTea()
+            protected override CustomerLoadTest MakeInstance()
             {
                 return new CustomerLoadTest();
             }

@@ -55,7 +55,7 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
                 obj.VarHours = VarHours;
             }
 
-            protected override OverallTest MakeTea()
+            protected override OverallTest MakeInstance()
             {
                 return new OverallTest();
             }

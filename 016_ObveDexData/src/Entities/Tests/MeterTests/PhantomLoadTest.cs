@@ -144,7 +144,7 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
                 test.DriveDeliver = DriveDeliver;
             }
 
-            protected override PhantomLoadTest MakeTea()
+            protected override PhantomLoadTest MakeInstance()
             {
                 return new PhantomLoadTest();
             }

@@ -26,7 +26,7 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
             {
             }
 
-            protected override PhantomLoadTestGroup MakeTea()
+            protected override PhantomLoadTestGroup MakeInstance()
             {
                 return new PhantomLoadTestGroup();
             }

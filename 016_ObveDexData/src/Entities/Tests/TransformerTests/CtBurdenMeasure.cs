@@ -17,7 +17,7 @@ namespace ObveDex.Data.Entities.Tests.TransformerTests
             {
             }
 
-            protected override CtBurdenMeasure MakeTea()
+            protected override CtBurdenMeasure MakeInstance()
             {
                 return new CtBurdenMeasure();
             }

@@ -41,7 +41,7 @@ namespace ObveDex.Data.Entities.Tests.TransformerTests
             {
             }
 
-            protected override CtRatioTestMaster MakeTea()
+            protected override CtRatioTestMaster MakeInstance()
             {
                 return new CtRatioTestMaster();
             }

@@ -17,7 +17,7 @@ namespace ObveDex.Data.Entities.Tests.TransformerTests
             {
             }
 
-            protected override PtBurdenMeasure MakeTea()
+            protected override PtBurdenMeasure MakeInstance()
             {
                 return new PtBurdenMeasure();
             }

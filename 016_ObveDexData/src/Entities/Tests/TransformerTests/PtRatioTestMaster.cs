@@ -25,7 +25,7 @@ public class PtRatioTestMaster : TransformerRatioTestMaster
         /// Gives the base builder a fresh entity to fill; the protected internal constructor keeps
         /// creation inside this assembly and its builders.
         /// </summary>
-        protected override PtRatioTestMaster MakeTea() =>
+        protected override PtRatioTestMaster MakeInstance() =>
             new();
 
         protected override void PostBuild(PtRatioTestMaster t)
