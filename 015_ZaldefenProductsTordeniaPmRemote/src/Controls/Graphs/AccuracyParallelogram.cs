@@ -608,7 +608,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Controls.Graphs
         #endregion // Protected Methods
 
         /// <summary>
-        /// The start-up hook of the AccuracyParallelogram.2.cs copy (not built): new phase data
+        /// The start-up hook of the AccuracyParallelogram.StaticRegistration.cs copy (not built): new phase data
         /// redraws its line, and either switch recomputes the bounds.
         /// </summary>
         static AccuracyParallelogram()

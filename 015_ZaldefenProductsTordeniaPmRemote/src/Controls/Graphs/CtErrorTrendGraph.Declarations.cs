@@ -1,6 +1,6 @@
 /*
  * The declarations of CtErrorTrendGraph that its other parts use: the direct-property fields the
- * static constructor (CtErrorTrendGraph.2.axaml.cs) registers, the two axes the constructor creates
+ * static constructor (CtErrorTrendGraph.PropertyRegistration.cs) registers, the two axes the constructor creates
  * and the Horizontal/VerticalAxis… wrappers forward to, the backing fields of PhaseResults1..3 and
  * the step table CalcScale reads.
  */
