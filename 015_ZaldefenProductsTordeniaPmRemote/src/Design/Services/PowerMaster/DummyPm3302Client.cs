@@ -509,20 +509,20 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
     /// </summary>
     private MeterTestData GenerateRandomRegData(DateTimeOffset start, double kt, int pulses, int interval, PowerSet pp1 = PowerSet.SV, PowerSet pp2 = PowerSet.SI)
     {
-        var rnj = new Random();
-        var alocation = selectedSite?.ServiceDescription;
+        var rnd = new Random();
+        var serviceDescription = selectedSite?.ServiceDescription;
 
         // When no site is selected, both values stay null and the phasor defaults below apply.
-        var vtemp = alocation?.DriveVoltage;
-        var itemp = alocation?.DriveCurrent;
+        var vtemp = serviceDescription?.DriveVoltage;
+        var itemp = serviceDescription?.DriveCurrent;
 
-        var vphap = new PhaseValueSet<PhaseDesignator>
+        var vDesignators = new PhaseValueSet<PhaseDesignator>
         {
             Phase1 = PhaseDesignator.SVa,
             Phase2 = PhaseDesignator.SVb,
             Phase3 = PhaseDesignator.SVc,
         };
-        var iphap = new PhaseValueSet<PhaseDesignator>
+        var iDesignators = new PhaseValueSet<PhaseDesignator>
         {
             Phase1 = PhaseDesignator.SIa,
             Phase2 = PhaseDesignator.SIb,
@@ -530,41 +530,41 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         };
         // Phase designators default to SVa–SVc and SIa–SIc. When a site is selected, they are
         // replaced by its metered voltage and current labels.
-        if (alocation is not null)
-            vphap.Copy(alocation.MeterVoltageLabels,
+        if (serviceDescription is not null)
+            vDesignators.Copy(serviceDescription.MeterVoltageLabels,
                 PhaseDesignator.GetSecondaryVoltage);
-        if (alocation is not null)
-            iphap.Copy(alocation.MeterCurrentLabels,
+        if (serviceDescription is not null)
+            iDesignators.Copy(serviceDescription.MeterCurrentLabels,
                 PhaseDesignator.GetSecondaryCurrent);
 
         if (pp1 == PowerSet.PI || pp1 == PowerSet.SI)
-            vtemp = alocation?.MeterCurrent;
+            vtemp = serviceDescription?.MeterCurrent;
 
         if (pp1 == PowerSet.NONE || pp1 == PowerSet.SV)
-            itemp = alocation?.MeterCurrent;
+            itemp = serviceDescription?.MeterCurrent;
 
 
         // Defaults are 120 V at 0, 120 and 240, and 5 A at the same angles. Only the first voltage
         // keeps its phase exact, acting as the angle reference.
         var vphasor = new PhaseValueSet<Phasor>
         {
-            Phase1 = elh(vtemp?.Phase1 ?? new Phasor(120, 0), true),
-            Phase2 = elh(vtemp?.Phase2 ?? new Phasor(120, 120)),
-            Phase3 = elh(vtemp?.Phase3 ?? new Phasor(120, 240)),
+            Phase1 = Jitter(vtemp?.Phase1 ?? new Phasor(120, 0), true),
+            Phase2 = Jitter(vtemp?.Phase2 ?? new Phasor(120, 120)),
+            Phase3 = Jitter(vtemp?.Phase3 ?? new Phasor(120, 240)),
         };
         var iphasor = new PhaseValueSet<Phasor>
         {
-            Phase1 = elh(itemp?.Phase1 ?? new Phasor(5, 00)),
-            Phase2 = elh(itemp?.Phase2 ?? new Phasor(5, 120)),
-            Phase3 = elh(itemp?.Phase3 ?? new Phasor(5, 240)),
+            Phase1 = Jitter(itemp?.Phase1 ?? new Phasor(5, 00)),
+            Phase2 = Jitter(itemp?.Phase2 ?? new Phasor(5, 120)),
+            Phase3 = Jitter(itemp?.Phase3 ?? new Phasor(5, 240)),
         };
 
         var vpairs = new PhaseValueSet<Phasor>();
         var ipairs = new PhaseValueSet<Phasor>();
         // Maps the jittered phasors onto the designated phase pairs. The RMS array below is filled
         // from these pairs rather than from the raw phasors.
-        PowerPhaseUtilities.CalcPairs(vphap, vphasor, vpairs);
-        PowerPhaseUtilities.CalcPairs(iphap, iphasor, ipairs);
+        PowerPhaseUtilities.CalcPairs(vDesignators, vphasor, vpairs);
+        PowerPhaseUtilities.CalcPairs(iDesignators, iphasor, ipairs);
         var avg = new PhasorArray
         {
             V1 = vpairs.Phase1,
@@ -578,10 +578,10 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         // The sum of three magnitudes is divided by the number of designated phases that
         // PowerPhaseUtilities.Count reports for the label set.
         cmd.VSys =
-            (avg.V1.Magnitude + avg.V3.Magnitude + avg.V2.Magnitude) / PowerPhaseUtilities.Count(vphap);
+            (avg.V1.Magnitude + avg.V3.Magnitude + avg.V2.Magnitude) / PowerPhaseUtilities.Count(vDesignators);
         var evt = avg;
         evt.ISys =
-            (avg.I1.Magnitude + avg.I3.Magnitude + avg.I2.Magnitude) / PowerPhaseUtilities.Count(iphap);
+            (avg.I1.Magnitude + avg.I3.Magnitude + avg.I2.Magnitude) / PowerPhaseUtilities.Count(iDesignators);
 
         var pfr = new PhaseValueSet<double>();
         var pf = pfr;
@@ -593,7 +593,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
 
         // Per-phase VA is the product of the magnitudes, and watts are VA times power factor. For
         // example, 120 V and 5 A at matching angles give 600 VA and about 600 W.
-        var minus = new PhaseValueSet<double>
+        var vaPerPhase = new PhaseValueSet<double>
         {
             Phase1 = avg.V1.Magnitude * avg.I1.Magnitude,
             Phase2 = avg.V2.Magnitude * avg.I2.Magnitude,
@@ -601,9 +601,9 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         };
         var w = new PhaseValueSet<double>
         {
-            Phase1 = minus.Phase1 * pf.Phase1,
-            Phase2 = minus.Phase2 * pf.Phase2,
-            Phase3 = minus.Phase3 * pf.Phase3,
+            Phase1 = vaPerPhase.Phase1 * pf.Phase1,
+            Phase2 = vaPerPhase.Phase2 * pf.Phase2,
+            Phase3 = vaPerPhase.Phase3 * pf.Phase3,
         };
         // A plain mean of the three phase factors, not weighted by power.
         var pfs = (pf.Phase1 + pf.Phase2 + pf.Phase3) / 3d;
@@ -622,8 +622,8 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
             PowerFactorSystem = pfs,
             W = w,
             WSystem = w.Sum(),
-            Va = minus,
-            VaSystem = minus.Sum(),
+            Va = vaPerPhase,
+            VaSystem = vaPerPhase.Sum(),
         };
         // Fills energy from the values above. RunMeterTest calls it again after overwriting the
         // timing values.
@@ -633,15 +633,15 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         // Returns the default phasor for a null or zero-magnitude input. Otherwise it scales the
         // magnitude by up to ±0.5 percent and, unless the phase is locked, shifts the phase by up
         // to ±0.05.
-        Phasor elh(IMagPhase? baseVector, bool lockPhase = false)
+        Phasor Jitter(IMagPhase? baseVector, bool lockPhase = false)
         {
             if (baseVector == null)
                 return default;
             if (baseVector.Magnitude == 0)
                 return default;
             // For a 120 magnitude, the result falls between 119.4 and 120.6.
-            var vm = baseVector.Magnitude + (rnj.NextDouble() - .5) * baseVector.Magnitude * 0.01;
-            var va = lockPhase ? baseVector.Phase : baseVector.Phase + (rnj.NextDouble() - .5) * 0.1;
+            var vm = baseVector.Magnitude + (rnd.NextDouble() - .5) * baseVector.Magnitude * 0.01;
+            var va = lockPhase ? baseVector.Phase : baseVector.Phase + (rnd.NextDouble() - .5) * 0.1;
             return new Phasor(vm, va);
         }
     }
