@@ -574,17 +574,14 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
             I2 = ipairs.Phase2,
             I3 = ipairs.Phase3,
         };
-        var cmd = avg;
         // The sum of three magnitudes is divided by the number of designated phases that
         // PowerPhaseUtilities.Count reports for the label set.
-        cmd.VSys =
+        avg.VSys =
             (avg.V1.Magnitude + avg.V3.Magnitude + avg.V2.Magnitude) / PowerPhaseUtilities.Count(vDesignators);
-        var evt = avg;
-        evt.ISys =
+        avg.ISys =
             (avg.I1.Magnitude + avg.I3.Magnitude + avg.I2.Magnitude) / PowerPhaseUtilities.Count(iDesignators);
 
-        var pfr = new PhaseValueSet<double>();
-        var pf = pfr;
+        var pf = new PhaseValueSet<double>();
         // Each phase's power factor is the cosine of its voltage angle minus its current angle in
         // degrees. Equal angles give a power factor of 1.
         pf.Phase1 = AngleUtils.Cos(AngleUnit.Degree, avg.V1.Phase - avg.I1.Phase);
