@@ -194,11 +194,11 @@ namespace Zaldefen.Products.Tordenia.PmRemote
             dlg.SystemDecorations = SystemDecorations.BorderOnly;
 
             // The Viewbox scales the prompt content to fit the fixed 400 by 200 window.
-            var r = new Viewbox();
-            dlg.Content = r;
+            var viewbox = new Viewbox();
+            dlg.Content = viewbox;
 
-            var c = new global::Avalonia.Controls.ContentControl();
-            r.Child = c;
+            var contentControl = new global::Avalonia.Controls.ContentControl();
+            viewbox.Child = contentControl;
             // The two labels are the prompt buttons. Callers read the Selection returned below as
             // the user's choice.
             using var dvm = new DefaultDialogViewModel("OK", "Quit");
@@ -206,7 +206,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote
             dvm.Lines.Add(cause);
             dvm.Lines.Add("Would you like to view connection options?");
 
-            c.Content = dvm;
+            contentControl.Content = dvm;
 
 
             using (var evt = new System.Threading.AutoResetEvent(false))

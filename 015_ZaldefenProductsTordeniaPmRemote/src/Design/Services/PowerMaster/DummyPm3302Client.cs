@@ -714,8 +714,8 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         Trace.WriteLine("Saving Dummy Config Data");
         if (debugDir.Exists)
         {
-            var oout = new FileInfo(Path.Combine(debugDir.FullName, $"PmConfig.out.{DateTime.UtcNow:yyyyMMddTHHmmss}.xml"));
-            using (var fileS = oout.Create())
+            var outFile = new FileInfo(Path.Combine(debugDir.FullName, $"PmConfig.out.{DateTime.UtcNow:yyyyMMddTHHmmss}.xml"));
+            using (var fileS = outFile.Create())
             {
                 configReader.Serialize(fileS, conf);
             }
