@@ -18,29 +18,29 @@ public class Dummy3302ServiceBase
     {
     }
 
-    public void PsudeoWait()
+    public void PseudoWait()
     {
-        this.PsudeoWait(LatencyMs);
+        this.PseudoWait(LatencyMs);
     }
 
-    public void PsudeoWaitLong()
+    public void PseudoWaitLong()
     {
-        this.PsudeoWait(LatencyMsLong);
+        this.PseudoWait(LatencyMsLong);
     }
 
-    public void PsudeoWaitShort()
+    public void PseudoWaitShort()
     {
-        this.PsudeoWait(LatencyMsShort);
+        this.PseudoWait(LatencyMsShort);
     }
 
-    public void PsudeoWait(int latency)
+    public void PseudoWait(int latency)
     {
         // Thread.Sleep blocks the caller, so calling this on the UI thread freezes the interface
         // for the whole delay.
         Thread.Sleep(latency);
     }
 
-    public void PsudeoWait(TimeSpan latency)
+    public void PseudoWait(TimeSpan latency)
     {
         Thread.Sleep(latency);
     }

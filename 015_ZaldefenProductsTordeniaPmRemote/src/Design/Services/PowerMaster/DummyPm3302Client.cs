@@ -343,7 +343,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
 
     public IProbeChannelList ReconcileCustomerLoadTestProbes()
     {
-        netEmu.PsudeoWait();
+        netEmu.PseudoWait();
         return probes;
     }
 
@@ -364,7 +364,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
 
     public IProbeChannelList ReconcileCustomerDemandTestProbes()
     {
-        netEmu.PsudeoWait();
+        netEmu.PseudoWait();
         return probes;
     }
 
@@ -383,7 +383,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
 
     public IProbeChannelList ReconcileOverallTestProbes()
     {
-        netEmu.PsudeoWait();
+        netEmu.PseudoWait();
         return probes;
     }
 
@@ -409,7 +409,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
 
     public IProbeChannelList? GetHotscreenProbes()
     {
-        netEmu.PsudeoWait();
+        netEmu.PseudoWait();
         return probes;
     }
 
@@ -475,7 +475,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
             var intLatency = pulses * pulseLatency;
             for (var j = 1; j <= pulses; j++)
             {
-                netEmu.PsudeoWait(pulseLatency);
+                netEmu.PseudoWait(pulseLatency);
                 var regData = GenerateRandomRegData(start, kt, j, i);
                 regData.TimeElapsed = j * pulseLatency;
                 // Worked example with 1 s pulses: at pulse 1 of interval 1, TimeElapsed is 1 s,
@@ -653,7 +653,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
 
     public void InitPhantomLoad(PhantomLoadSetup setup)
     {
-        netEmu.PsudeoWait();
+        netEmu.PseudoWait();
     }
 
     /// <summary>
@@ -665,14 +665,14 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         EnsureClientOpen(nameof(RunPhantomLoad));
         OpenWfgDataAquisitionHandle();
 
-        netEmu.PsudeoWait();
+        netEmu.PseudoWait();
         var msg = new WfgStabilizationUpdate { IsFinal = true, Status = string.Empty };
         SendWfgStatusUpdate(msg);
     }
 
     public void StopPhantomLoad()
     {
-        netEmu.PsudeoWait();
+        netEmu.PseudoWait();
         CloseWfgDataAquisitionHandle();
     }
 
@@ -747,7 +747,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
                 // From here on, GenerateRandomRegData and StartCtRatioTest read this site's drive
                 // values, labels and transformer data.
                 selectedSite = testSite;
-                netEmu.PsudeoWait();
+                netEmu.PseudoWait();
             }
         }
     }
@@ -776,7 +776,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         using (AquireDataAquisitionHandle())
         {
             if (!IsDesignMode)
-                netEmu.PsudeoWaitLong();
+                netEmu.PseudoWaitLong();
             return GenerateDummyResult(wireL, wireD);
         }
     }
@@ -786,7 +786,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         using (AquireDataAquisitionHandle())
         {
             if (!IsDesignMode)
-                netEmu.PsudeoWaitLong();
+                netEmu.PseudoWaitLong();
             return GenerateDummyResult(wireL, wireD);
         }
     }
@@ -823,7 +823,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
 
     public IProbeChannelList ReconcileCtRatioTestProbes()
     {
-        netEmu.PsudeoWait();
+        netEmu.PseudoWait();
         return probes;
     }
 
@@ -837,7 +837,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         using (AquireDataAquisitionHandle())
         {
             if (!IsDesignMode)
-                netEmu.PsudeoWaitLong();
+                netEmu.PseudoWaitLong();
             var ret = new CtRatioTestResults();
             // Without a selected site or asset, the nameplate ratio falls back to 20 and the
             // variance to 0.03. primary is set equal to the nameplate ratio.
@@ -858,7 +858,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
 
     public IProbeChannelList ReconcilePtRatioTestProbes()
     {
-        netEmu.PsudeoWait();
+        netEmu.PseudoWait();
         return probes;
     }
 
@@ -867,7 +867,7 @@ public class DummyPm3302Client : PmClientBase, IPm3302Client, IBatteryStatusBloc
         using (AquireDataAquisitionHandle())
         {
             if (!IsDesignMode)
-                netEmu.PsudeoWaitLong();
+                netEmu.PseudoWaitLong();
             // Fixed values: ratio 2.5, primary 300, factor 1. At zero error the secondary is 300 /
             // 2.5 = 120.
             return new PtRatioTestResults
