@@ -28,7 +28,7 @@ using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Csv;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Json;
 using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Vendor;
-using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Xlsl;
+using Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Xlsx;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Management.Filters;
 using ObveDex.Data.Entities.Componants;
 using ObveDex.Data.Entities.Sites;

@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using System;
 using System.ComponentModel.DataAnnotations;
 
-namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Xlsl
+namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.Xlsx
 {
 
     [Display(Name = "Excel Test Base .XLSX")]
