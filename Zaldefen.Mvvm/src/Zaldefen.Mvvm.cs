@@ -791,7 +791,7 @@ namespace Zaldefen.Mvvm.ViewModel
         /// <summary>
         /// Forwards a child's navigation event only when the child is the current focus.
         /// </summary>
-        protected virtual void Passthru_RaiseRaiseNavigateForward<E>(object obj, E args)
+        protected virtual void Passthru_RaiseNavigateForward<E>(object obj, E args)
         {
             if (CheckFocus(obj)) RaiseNavigateForward();
         }

@@ -14,7 +14,7 @@ public record InstallCheckResult(bool HasError, IReadOnlyList<string> CorruptedF
 
 public static class InstallIntegrityCheckService
 {
-    public static InstallCheckResult ExacuteCheck()
+    public static InstallCheckResult ExecuteCheck()
     {
         var corrupted = new List<string>();
         foreach (var file in Directory.EnumerateFiles(AppContext.BaseDirectory, "*.dll"))

@@ -385,7 +385,7 @@ public class MainViewModel : NavigableViewModel
         // so the constructor returns before the message is shown.
         if (RunIntegrityCheck)
         {
-            result = InstallIntegrityCheckService.ExacuteCheck();
+            result = InstallIntegrityCheckService.ExecuteCheck();
             if (result.HasError)
             {
                 // Each corrupted file goes on its own line, with null names written as blank

@@ -39,12 +39,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Hardware
 
         public ICommunicationInterface MT707CommInterface;
 
-        public List<ILoadBox> AvalibleLoadBoxes { get; set; } = new List<ILoadBox>();
+        public List<ILoadBox> AvailableLoadBoxes { get; set; } = new List<ILoadBox>();
 
-        public void InitlizeLoadBoxes()
+        public void InitializeLoadBoxes()
         {
             // Each call starts the list over, so boxes from earlier calls are dropped.
-            AvalibleLoadBoxes.Clear();
+            AvailableLoadBoxes.Clear();
 
             InitilizeMT707BaseLoadBoxes();
             Initilize_335V();
@@ -61,8 +61,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Hardware
                 MT707_LoadBox loadbox = new MT707_LoadBox(MT707CommInterface);
                 Tordenia8121_Loadbox loadboxWithBoard = new Tordenia8121_Loadbox(MT707CommInterface, Settings.Default.TestBoard_VSW_COM);
 
-                AvalibleLoadBoxes.Add(loadbox);
-                AvalibleLoadBoxes.Add(loadboxWithBoard);
+                AvailableLoadBoxes.Add(loadbox);
+                AvailableLoadBoxes.Add(loadboxWithBoard);
             }
             catch { }
         }
@@ -121,7 +121,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Hardware
                 Pm335v_Loadbox lb = new Pm335v_Loadbox(selected.IpAddress, (int)selected.Port);
 
                 locator.StopSearch();
-                AvalibleLoadBoxes.Add(lb);
+                AvailableLoadBoxes.Add(lb);
             }
             catch { }
         }

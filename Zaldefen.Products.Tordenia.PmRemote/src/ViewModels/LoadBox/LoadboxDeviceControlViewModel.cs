@@ -62,8 +62,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.LoadBox
         {
             DbCtx = dbCtx;
             LoadboxService = new LoadboxDeviceService();
-            LoadboxService.InitlizeLoadBoxes();
-            LoadBoxSelectionVM = new ItemSelectViewModel<ILoadBox>(LoadboxService.AvalibleLoadBoxes);
+            LoadboxService.InitializeLoadBoxes();
+            LoadBoxSelectionVM = new ItemSelectViewModel<ILoadBox>(LoadboxService.AvailableLoadBoxes);
             // The handlers are subscribed before the first load box is selected and before Init,
             // so any event those calls raise reaches them.
             MeterFormSelectionVM.SelectionChanged += OnMeterChange;

@@ -13,7 +13,7 @@ namespace Zaldefen.Common.IO
     public class SimpleSerialServer
     {
         public const int RETRY_COUNT = 10;
-        public EventHandler<bool> OnStatusConnectioStatusChange;
+        public EventHandler<bool> OnStatusConnectionStatusChange;
 
         public SimpleSerialServer(Stream baseStream)
         {
@@ -60,14 +60,14 @@ namespace Zaldefen.Common.IO
             }
             catch (Exception)
             {
-                OnStatusConnectioStatusChange?.Invoke(this, false);
+                OnStatusConnectionStatusChange?.Invoke(this, false);
                 throw;
             }
             finally
             {
                 io_mutex.ReleaseMutex();
             }
-            OnStatusConnectioStatusChange?.Invoke(this, false);
+            OnStatusConnectionStatusChange?.Invoke(this, false);
             throw new Exception("Max amount of retries exceeded.");
         }
 

@@ -220,7 +220,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.Com
 			impl = server;
 			// When the transport reports that the link has closed, Close stops the server and
 			// clears IsConnected, so a dropped cable leaves the client disconnected.
-			server.OnStatusConnectioStatusChange += (object? _, bool isOpen) =>
+			server.OnStatusConnectionStatusChange += (object? _, bool isOpen) =>
 			{
 				if (!isOpen)
 				{

@@ -222,7 +222,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.PowerMaster.Testing.Run
             var vm = vmLocator.ResolveViewModel<T>();
             if (MasterTestRecord != null)
                 vm.SetMasterTestRecord(MasterTestRecord);
-            vm.NavigateForward += Passthru_RaiseRaiseNavigateForward;
+            vm.NavigateForward += Passthru_RaiseNavigateForward;
             vm.NavigateCancel += PassthruRaise_RaiseNavigateCancel;
             return vm;
         }
