@@ -680,7 +680,7 @@ namespace ObveDex.Data.EfCore.Merge
 
                         if (copy is ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTest)
                         {
-                            var copyPhantom = copy as ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTest;
+                            var copyPhantom = (ObveDex.Data.Entities.Tests.MeterTests.PhantomLoadTest)copy;
                             // The group is found by the source group's Id. The Add below needs
                             // Tests to be a List, which holds for groups copied in
                             // MergeTestGroups.

@@ -180,7 +180,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Comission.Legacy
         }
 
         /// <summary>
-        /// obj is the facade's success flag and picks both the sound and the message text.
+        /// succeeded is the facade's success flag and picks both the sound and the message text.
         /// </summary>
         private void OnFinishedCallback(bool succeeded)
         {
