@@ -83,6 +83,18 @@ public class CommonTests
     }
 
     [Fact]
+    public void LineMessageWriter_Response_SendsContentJustWritten()
+    {
+        var content = new MemoryStream();
+        content.Write("reading"u8);
+        var wire = new MemoryStream();
+        new LineMessageWriter(wire).WriteResponse(new SipcResponse(0) { Content = content }, "t1");
+        wire.Position = 0;
+        var rsp = new LineMessageReader(wire).GetNextResponse();
+        Assert.Equal("reading"u8.ToArray(), ((MemoryStream)rsp.Content).ToArray());
+    }
+
+    [Fact]
     public void AesCryptoStream_ReadsBackWhatItWrote()
     {
         var plain = Enumerable.Range(0, 32).Select(i => (byte)i).ToArray();

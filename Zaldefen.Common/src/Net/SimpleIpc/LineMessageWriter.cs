@@ -35,6 +35,8 @@ public class LineMessageWriter : IDisposable
 
   public void WriteResponse(ISipcResponse response, string tag)
   {
+    if (response.Content != null)
+      response.Content.Seek(0, SeekOrigin.Begin);
     WriteMessageContent(string.Format(FMT_ATN, ResponseSignal, response.Code), response.Headers, tag, response.Content);
   }
 
