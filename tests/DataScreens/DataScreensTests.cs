@@ -554,6 +554,21 @@ public class DataScreensTests
         Assert.IsType<Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Integrity.SqlCompactEditionDataIntegrityViewModel>(main.Focus);
     }
 
+    // A connection added on the merge screen keeps its SQL password for the next start, which
+    // fills it in when the row is picked, in a history file that only the user may read.
+    [AvaloniaFact]
+    public void DbMerge_SavedConnection_KeepsItsPasswordForTheUserOnly()
+    {
+        Tests.Devices.VswTests.TempAppData();
+        new DbMergeViewModel().AddHistoryRecord(new() { ServerName = "Plant " + Guid.NewGuid(), WindowsAuth = false, ServerUsername = "pm", ServerPassword = "secret" });
+        var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "PRM", "History.json");
+        Assert.Equal(UnixFileMode.UserRead | UnixFileMode.UserWrite, File.GetUnixFileMode(file));
+        var merge = new DbMergeViewModel();
+        merge.SelectedItem = merge.Items.Last();
+        merge.ItemSelected();
+        Assert.Equal(("pm", "secret"), (merge.ServerUsername, merge.ServerPassword));
+    }
+
     // The CSV import screen reads a file of sites picked in the OS dialog, previews its rows
     // and, on Confirm, adds the sites; each step ends in a popup message over the main window.
     [AvaloniaFact]

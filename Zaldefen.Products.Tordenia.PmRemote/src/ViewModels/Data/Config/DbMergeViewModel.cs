@@ -15,6 +15,8 @@ using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config.Componants;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
 {
@@ -85,6 +87,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
             var readText = File.ReadAllText(HistoryFileDirectory);
             try
             {
+                if (OperatingSystem.IsWindows() && !readText.StartsWith('['))
+                    readText = Encoding.UTF8.GetString(ProtectedData.Unprotect(File.ReadAllBytes(HistoryFileDirectory), null, DataProtectionScope.CurrentUser));
                 History = JsonSerializer.Deserialize<List<MergeHistoryData>>(readText);
             }
             catch (Exception)
@@ -101,7 +105,14 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
         public void WriteHistory(List<MergeHistoryData> data)
         {
             var jsonString = JsonSerializer.Serialize(data);
+            // The history keeps SQL passwords: Windows encrypts it to the user, elsewhere only the user may read it.
+            if (OperatingSystem.IsWindows())
+            {
+                File.WriteAllBytes(HistoryFileDirectory, ProtectedData.Protect(Encoding.UTF8.GetBytes(jsonString), null, DataProtectionScope.CurrentUser));
+                return;
+            }
             File.WriteAllText(HistoryFileDirectory, jsonString);
+            File.SetUnixFileMode(HistoryFileDirectory, UnixFileMode.UserRead | UnixFileMode.UserWrite);
         }
 
         public async Task BulkMergeAsync()
