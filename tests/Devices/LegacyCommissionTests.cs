@@ -40,4 +40,23 @@ public class LegacyCommissionTests
             File.Delete(file);
         }
     }
+
+    // Applying settings reads the menu back: the device's boot delay, which they leave alone, shows.
+    [Fact]
+    public async Task Applied_settings_are_read_back_from_the_boot_loader_menu()
+    {
+        using var pty = new PtyPair();
+        var device = new LegacyBootLoader { CommandPort = PtyPair.FreeUdpPort(), DataPort = PtyPair.FreeUdpPort() };
+        using var provider = new Tordenia.LegacyCommission.Serial.EDBG_SerialProvider(pty.Host, 38400, 650);
+        var menu = new TaskCompletionSource();
+        provider.OnStatusChangeEvent = _ => menu.TrySetResult();
+        device.Start(pty.Device);
+        try
+        {
+            await menu.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            provider.Set_Defaults();
+            Assert.Equal((5, "255.255.0.0", false), (provider.Status.Boot_Delay, provider.Status.Subnet_Mask, provider.Status.DHCP_Enabled));
+        }
+        finally { device.Stop(); }
+    }
 }

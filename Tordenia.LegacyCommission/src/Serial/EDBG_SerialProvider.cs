@@ -81,6 +81,8 @@ namespace Tordenia.LegacyCommission.Serial
         {
             //Remove the event listener here - so we dont trigger the event when we are setting things
             this.CMD_Handler.OnSerialRetrieved -= OnSerialRetrievedCallback;
+            // The port's own handler would read the menus away before ReadStatus gets them.
+            this.CMD_Handler.Serial_Port.DataReceived -= this.CMD_Handler.OnDataReceivedCallback;
 
             Set_DHCP(stat.DHCP_Enabled);
             Thread.Sleep(1000);
@@ -99,6 +101,7 @@ namespace Tordenia.LegacyCommission.Serial
             // DHCP and copy-to-flash toggles stay in step with the device.
             this.Set_Inner_Status(toCheck ?? stat);
 
+            this.CMD_Handler.Serial_Port.DataReceived += this.CMD_Handler.OnDataReceivedCallback;
             this.CMD_Handler.OnSerialRetrieved += OnSerialRetrievedCallback;
         }
         private void Set_Inner_Status(EDBG_Device_Status stat)

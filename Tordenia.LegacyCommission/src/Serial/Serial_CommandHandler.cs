@@ -123,7 +123,7 @@ namespace Tordenia.LegacyCommission.Serial
         /// Runs on a serial-port worker thread. Each chunk is checked for both prompt styles before
         /// it is forwarded.
         /// </summary>
-        private void OnDataReceivedCallback(object sender, SerialDataReceivedEventArgs e)
+        internal void OnDataReceivedCallback(object sender, SerialDataReceivedEventArgs e)
         {
             var ser = (SerialPort)sender;
             string received;
