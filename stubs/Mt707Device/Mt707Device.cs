@@ -3,7 +3,7 @@
  * (ZeraCommHandler over a serial link, 9600 8N2): ASCII commands "<ID><body>\r".
  * It keeps what it is sent (frequency, per-phase amplitudes and angles, output enables, measurement mode,
  * meter constant and pulse count) and answers from that state:
- *  - A-commands (APF, ATI, AAM, AMT, AER, AEE, AEB, IXDEVO, ...) with "<ID>ACK"; S-commands with "SOK<rest>"
+ *  - A-commands (APF, ATI, AAM, AMT, AER, AEE, AEB, AEP, ...) with "<ID>ACK"; S-commands with "SOK<rest>"
  *    (S3CM<b> with "SOK3CM<b>");
  *  - AME with "index;value" lines (0-2 Vrms, 3-5 Irms, 6-11 angles, 12-14 pf, 15-23 W/var/VA,
  *    24-26 totals, 28 Hz) computed from the outputs that are on, then "AMEACK";
@@ -101,7 +101,7 @@ public sealed class Mt707Device
     /// <summary>Answers one command line (without its CR).</summary>
     public string Handle(string cmd)
     {
-        string id = cmd.StartsWith("IXDEVO") ? "IXDEVO" : cmd.StartsWith("S3") ? cmd[..Math.Min(4, cmd.Length)] : cmd[..Math.Min(3, cmd.Length)];
+        string id = cmd.StartsWith("S3") ? cmd[..Math.Min(4, cmd.Length)] : cmd[..Math.Min(3, cmd.Length)];
         string body = cmd[id.Length..];
         switch (id)
         {
@@ -113,7 +113,7 @@ public sealed class Mt707Device
                     Enabled[i] = body[i] == (i < 3 ? 'E' : 'P');
                 break;
             case "AMT": MeasurementMode = body; break;
-            case "IXDEVO":
+            case "AEP":
                 var f = body.Split(';');
                 impulsesPerKwh = Num(f[0]) * Math.Pow(10, int.Parse(f[1], Inv) - 5);
                 pulses = int.Parse(f[2], Inv);

@@ -102,8 +102,11 @@ public class Mt707Tests
             Assert.Equal(1800, wfg.GetDriveData().SysWatts, 1);
             Assert.Equal(1, wfg.GetDriveData().SysPf, 3);
 
+            var sent = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            device.Log = sent.Enqueue;
             var test = new MT707_TestProvider(comm, CancellationToken.None);
             test.SetupTest(new TestSetupInfo { Kt = 0.01, NumberOfPulses = 5 });   // 100000 impulses/kWh
+            Assert.Contains(sent, l => l.StartsWith("<- AEP100000;05;5;0 "));
             test.StartTest();
             var until = DateTime.Now.AddSeconds(10);
             int status;

@@ -37,7 +37,7 @@ namespace Tordenia.Zera.Command
         AER,   // Set Phase Reference (Ack)
         AGD,   // Quadrant Voltage Control
         ASD,   // Quadrant Current Control
-        IXDEVO,   // Set Millipulse Energy Test Parameters
+        AEP,   // Set Millipulse Energy Test Parameters
         AEB,   // Execute Energy Measurement
         AEE,   // Abort Energy Measurement
         AES,   // Get Energy Test Status

@@ -13,7 +13,7 @@ namespace Tordenia.Zera.Command
             int expValue;
             var fixedNumCt = GetZeraFormatNumber(ctPerkWh, out expValue);
 
-            ID = ZeraCommandID.IXDEVO;
+            ID = ZeraCommandID.AEP;
 
             // Body is mantissa;exponent code;impulse count;impulse exponent, with the code padded
             // to two digits.
