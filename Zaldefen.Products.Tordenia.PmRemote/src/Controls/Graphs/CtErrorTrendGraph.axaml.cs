@@ -75,149 +75,149 @@ public partial class CtErrorTrendGraph : GraphBase, IXYAxisGraph {
     /// RenderInLegend set to false leaves this phase out of the legend while its line is still
     /// drawn.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, bool> SeriesPhase1RenderInLegendProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, bool>(nameof(LineSeries.RenderInLegend), g => g.__SeriesPhase1.RenderInLegend, (g, v) => g.__SeriesPhase1.RenderInLegend = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, bool> SeriesPhase1RenderInLegendProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, bool>(nameof(LineSeries.RenderInLegend), g => g.__SeriesPhase1.RenderInLegend, (g, v) => g.__SeriesPhase1.RenderInLegend = v);
 
     /// <summary>
     /// The series title. OxyPlot shows it in the legend entry and in the tracker, and uses it as
     /// the text placed beside the line when LineLegendPosition is not None.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase1TitleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.Title), g => g.__SeriesPhase1.Title, (g, v) => g.__SeriesPhase1.Title = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase1TitleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.Title), g => g.__SeriesPhase1.Title, (g, v) => g.__SeriesPhase1.Title = v);
 
     /// <summary>
     /// Setting this to false hides the line and its markers, but the series stays in the model, so
     /// setting it back to true shows it again without adding anything.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, bool> SeriesPhase1IsVisibleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, bool>(nameof(LineSeries.IsVisible), g => g.__SeriesPhase1.IsVisible, (g, v) => g.__SeriesPhase1.IsVisible = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, bool> SeriesPhase1IsVisibleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, bool>(nameof(LineSeries.IsVisible), g => g.__SeriesPhase1.IsVisible, (g, v) => g.__SeriesPhase1.IsVisible = v);
 
     /// <summary>
     /// Fill colour that the series paints behind its own area. It is independent of Color, which
     /// paints the line itself.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase1BackgroundProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.Background), g => g.__SeriesPhase1.Background, (g, v) => g.__SeriesPhase1.Background = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase1BackgroundProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.Background), g => g.__SeriesPhase1.Background, (g, v) => g.__SeriesPhase1.Background = v);
 
     /// <summary>
     /// Format used for the tracker popup. OxyPlot fills positional placeholders with the series
     /// title, the axis titles and the hit point's coordinates. For example, "{0}: {4:0.00}" shows
     /// the title and the vertical value to two decimals.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase1TrackerFormatStringProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.TrackerFormatString), g => g.__SeriesPhase1.TrackerFormatString, (g, v) => g.__SeriesPhase1.TrackerFormatString = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase1TrackerFormatStringProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.TrackerFormatString), g => g.__SeriesPhase1.TrackerFormatString, (g, v) => g.__SeriesPhase1.TrackerFormatString = v);
 
     /// <summary>
     /// Selects which tracker template the hosting plot view uses for this series. When it is left
     /// unset, the view's default tracker is used.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase1TrackerKeyProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.TrackerKey), g => g.__SeriesPhase1.TrackerKey, (g, v) => g.__SeriesPhase1.TrackerKey = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase1TrackerKeyProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.TrackerKey), g => g.__SeriesPhase1.TrackerKey, (g, v) => g.__SeriesPhase1.TrackerKey = v);
 
     /// <summary>
     /// How consecutive segments meet at each data point (miter, round or bevel). The difference is
     /// mostly visible on thick strokes with sharp turns.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, LineJoin> SeriesPhase1LineJoinProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineJoin>(nameof(LineSeries.LineJoin), g => g.__SeriesPhase1.LineJoin, (g, v) => g.__SeriesPhase1.LineJoin = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineJoin> SeriesPhase1LineJoinProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineJoin>(nameof(LineSeries.LineJoin), g => g.__SeriesPhase1.LineJoin, (g, v) => g.__SeriesPhase1.LineJoin = v);
 
     /// <summary>
     /// Dash pattern of the main line. LineStyle.None draws no connecting line, which leaves only
     /// markers if MarkerType is set.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, LineStyle> SeriesPhase1LineStyleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>(nameof(LineSeries.LineStyle), g => g.__SeriesPhase1.LineStyle, (g, v) => g.__SeriesPhase1.LineStyle = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineStyle> SeriesPhase1LineStyleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>(nameof(LineSeries.LineStyle), g => g.__SeriesPhase1.LineStyle, (g, v) => g.__SeriesPhase1.LineStyle = v);
 
     /// <summary>
     /// Places the series title next to the first or last point of the line, so a phase can be
     /// labelled directly on the chart. None leaves that text out.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, LineLegendPosition> SeriesPhase1LineLegendPositionProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineLegendPosition>(nameof(LineSeries.LineLegendPosition), g => g.__SeriesPhase1.LineLegendPosition, (g, v) => g.__SeriesPhase1.LineLegendPosition = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineLegendPosition> SeriesPhase1LineLegendPositionProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineLegendPosition>(nameof(LineSeries.LineLegendPosition), g => g.__SeriesPhase1.LineLegendPosition, (g, v) => g.__SeriesPhase1.LineLegendPosition = v);
 
     /// <summary>
     /// Interior colour of each point marker. It has no visible effect while MarkerType is None.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase1MarkerFillProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.MarkerFill), g => g.__SeriesPhase1.MarkerFill, (g, v) => g.__SeriesPhase1.MarkerFill = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase1MarkerFillProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.MarkerFill), g => g.__SeriesPhase1.MarkerFill, (g, v) => g.__SeriesPhase1.MarkerFill = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, int> SeriesPhase1MarkerResolutionProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, int>(nameof(LineSeries.MarkerResolution), g => g.__SeriesPhase1.MarkerResolution, (g, v) => g.__SeriesPhase1.MarkerResolution = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, int> SeriesPhase1MarkerResolutionProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, int>(nameof(LineSeries.MarkerResolution), g => g.__SeriesPhase1.MarkerResolution, (g, v) => g.__SeriesPhase1.MarkerResolution = v);
 
     /// <summary>
     /// Size of each point marker. Like the other marker settings it has no effect until MarkerType
     /// names a shape.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase1MarkerSizeProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.MarkerSize), g => g.__SeriesPhase1.MarkerSize, (g, v) => g.__SeriesPhase1.MarkerSize = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase1MarkerSizeProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.MarkerSize), g => g.__SeriesPhase1.MarkerSize, (g, v) => g.__SeriesPhase1.MarkerSize = v);
 
     /// <summary>
     /// Outline colour of the markers. It is drawn with MarkerStrokeThickness, so a thickness of 0
     /// hides it whatever the colour.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase1MarkerStrokeProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.MarkerStroke), g => g.__SeriesPhase1.MarkerStroke, (g, v) => g.__SeriesPhase1.MarkerStroke = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase1MarkerStrokeProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.MarkerStroke), g => g.__SeriesPhase1.MarkerStroke, (g, v) => g.__SeriesPhase1.MarkerStroke = v);
 
     /// <summary>
     /// Outline thickness of the markers. A value of 0 removes the outline and leaves only the
     /// MarkerFill interior.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase1MarkerStrokeThicknessProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.MarkerStrokeThickness), g => g.__SeriesPhase1.MarkerStrokeThickness, (g, v) => g.__SeriesPhase1.MarkerStrokeThickness = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase1MarkerStrokeThicknessProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.MarkerStrokeThickness), g => g.__SeriesPhase1.MarkerStrokeThickness, (g, v) => g.__SeriesPhase1.MarkerStrokeThickness = v);
 
     /// <summary>
     /// Marker shape. The LineSeries default is None, which means the fill, stroke, size and
     /// resolution settings above change nothing until a shape is chosen.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, MarkerType> SeriesPhase1MarkerTypeProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, MarkerType>(nameof(LineSeries.MarkerType), g => g.__SeriesPhase1.MarkerType, (g, v) => g.__SeriesPhase1.MarkerType = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, MarkerType> SeriesPhase1MarkerTypeProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, MarkerType>(nameof(LineSeries.MarkerType), g => g.__SeriesPhase1.MarkerType, (g, v) => g.__SeriesPhase1.MarkerType = v);
 
     /// <summary>
     /// Thickness of the line itself. A value of 0 hides the line while the markers stay visible.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase1StrokeThicknessProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.StrokeThickness), g => g.__SeriesPhase1.StrokeThickness, (g, v) => g.__SeriesPhase1.StrokeThickness = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase1StrokeThicknessProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.StrokeThickness), g => g.__SeriesPhase1.StrokeThickness, (g, v) => g.__SeriesPhase1.StrokeThickness = v);
 
     /// <summary>
     /// Gap between a data point and its text label. It is used only when LabelFormatString is set.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase1LabelMarginProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.LabelMargin), g => g.__SeriesPhase1.LabelMargin, (g, v) => g.__SeriesPhase1.LabelMargin = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase1LabelMarginProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.LabelMargin), g => g.__SeriesPhase1.LabelMargin, (g, v) => g.__SeriesPhase1.LabelMargin = v);
 
     /// <summary>
     /// When this is set, OxyPlot draws a text label at every point, formatted with this string and
     /// offset by LabelMargin.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase1LabelFormatStringProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.LabelFormatString), g => g.__SeriesPhase1.LabelFormatString, (g, v) => g.__SeriesPhase1.LabelFormatString = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase1LabelFormatStringProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.LabelFormatString), g => g.__SeriesPhase1.LabelFormatString, (g, v) => g.__SeriesPhase1.LabelFormatString = v);
 
     /// <summary>
     /// Thickness of the connector that bridges a gap where an invalid point, such as
     /// DataPoint.Undefined, splits the line into separate runs.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase1BrokenLineThicknessProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.BrokenLineThickness), g => g.__SeriesPhase1.BrokenLineThickness, (g, v) => g.__SeriesPhase1.BrokenLineThickness = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase1BrokenLineThicknessProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.BrokenLineThickness), g => g.__SeriesPhase1.BrokenLineThickness, (g, v) => g.__SeriesPhase1.BrokenLineThickness = v);
 
     /// <summary>
     /// Dash pattern for those gap connectors. It is independent of LineStyle, so gaps can be drawn
     /// dotted under a solid line.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, LineStyle> SeriesPhase1BrokenLineStyleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>(nameof(LineSeries.BrokenLineStyle), g => g.__SeriesPhase1.BrokenLineStyle, (g, v) => g.__SeriesPhase1.BrokenLineStyle = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineStyle> SeriesPhase1BrokenLineStyleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>(nameof(LineSeries.BrokenLineStyle), g => g.__SeriesPhase1.BrokenLineStyle, (g, v) => g.__SeriesPhase1.BrokenLineStyle = v);
 
     /// <summary>
     /// Colour of the gap connectors. It is kept separate from Color so that a bridged gap can be
     /// told apart from measured segments.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase1BrokenLineColorProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.BrokenLineColor), g => g.__SeriesPhase1.BrokenLineColor, (g, v) => g.__SeriesPhase1.BrokenLineColor = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase1BrokenLineColorProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.BrokenLineColor), g => g.__SeriesPhase1.BrokenLineColor, (g, v) => g.__SeriesPhase1.BrokenLineColor = v);
 
     /// <summary>
     /// Line colour. The LineSeries default is automatic, which lets the model pick a palette colour
     /// by series order, so setting an explicit value fixes this phase's colour regardless of order.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase1ColorProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.Color), g => g.__SeriesPhase1.Color, (g, v) => g.__SeriesPhase1.Color = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase1ColorProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.Color), g => g.__SeriesPhase1.Color, (g, v) => g.__SeriesPhase1.Color = v);
 
     #endregion
 
@@ -228,100 +228,100 @@ public partial class CtErrorTrendGraph : GraphBase, IXYAxisGraph {
     /// phases alike means setting each block separately. RenderInLegend set to false removes only
     /// this phase's legend entry.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, bool> SeriesPhase2RenderInLegendProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, bool>(nameof(LineSeries.RenderInLegend), g => g.__SeriesPhase2.RenderInLegend, (g, v) => g.__SeriesPhase2.RenderInLegend = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, bool> SeriesPhase2RenderInLegendProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, bool>(nameof(LineSeries.RenderInLegend), g => g.__SeriesPhase2.RenderInLegend, (g, v) => g.__SeriesPhase2.RenderInLegend = v);
 
     /// <summary>
     /// Title for the second phase. It is the only text that separates this phase from the others in
     /// the legend and the tracker.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase2TitleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.Title), g => g.__SeriesPhase2.Title, (g, v) => g.__SeriesPhase2.Title = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase2TitleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.Title), g => g.__SeriesPhase2.Title, (g, v) => g.__SeriesPhase2.Title = v);
 
     /// <summary>
     /// Hides or shows only the second phase. The other two series and both axes are unaffected, and
     /// the axes still scale to whatever is visible.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, bool> SeriesPhase2IsVisibleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, bool>(nameof(LineSeries.IsVisible), g => g.__SeriesPhase2.IsVisible, (g, v) => g.__SeriesPhase2.IsVisible = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, bool> SeriesPhase2IsVisibleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, bool>(nameof(LineSeries.IsVisible), g => g.__SeriesPhase2.IsVisible, (g, v) => g.__SeriesPhase2.IsVisible = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase2BackgroundProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.Background), g => g.__SeriesPhase2.Background, (g, v) => g.__SeriesPhase2.Background = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase2BackgroundProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.Background), g => g.__SeriesPhase2.Background, (g, v) => g.__SeriesPhase2.Background = v);
 
     /// <summary>
     /// Tracker format for the second phase. It is set separately from the phase-one string, so the
     /// popups differ unless both are given the same format.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase2TrackerFormatStringProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.TrackerFormatString), g => g.__SeriesPhase2.TrackerFormatString, (g, v) => g.__SeriesPhase2.TrackerFormatString = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase2TrackerFormatStringProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.TrackerFormatString), g => g.__SeriesPhase2.TrackerFormatString, (g, v) => g.__SeriesPhase2.TrackerFormatString = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase2TrackerKeyProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.TrackerKey), g => g.__SeriesPhase2.TrackerKey, (g, v) => g.__SeriesPhase2.TrackerKey = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase2TrackerKeyProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.TrackerKey), g => g.__SeriesPhase2.TrackerKey, (g, v) => g.__SeriesPhase2.TrackerKey = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, LineJoin> SeriesPhase2LineJoinProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineJoin>(nameof(LineSeries.LineJoin), g => g.__SeriesPhase2.LineJoin, (g, v) => g.__SeriesPhase2.LineJoin = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineJoin> SeriesPhase2LineJoinProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineJoin>(nameof(LineSeries.LineJoin), g => g.__SeriesPhase2.LineJoin, (g, v) => g.__SeriesPhase2.LineJoin = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, LineStyle> SeriesPhase2LineStyleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>(nameof(LineSeries.LineStyle), g => g.__SeriesPhase2.LineStyle, (g, v) => g.__SeriesPhase2.LineStyle = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineStyle> SeriesPhase2LineStyleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>(nameof(LineSeries.LineStyle), g => g.__SeriesPhase2.LineStyle, (g, v) => g.__SeriesPhase2.LineStyle = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, LineLegendPosition> SeriesPhase2LineLegendPositionProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineLegendPosition>(nameof(LineSeries.LineLegendPosition), g => g.__SeriesPhase2.LineLegendPosition, (g, v) => g.__SeriesPhase2.LineLegendPosition = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineLegendPosition> SeriesPhase2LineLegendPositionProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineLegendPosition>(nameof(LineSeries.LineLegendPosition), g => g.__SeriesPhase2.LineLegendPosition, (g, v) => g.__SeriesPhase2.LineLegendPosition = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase2MarkerFillProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.MarkerFill), g => g.__SeriesPhase2.MarkerFill, (g, v) => g.__SeriesPhase2.MarkerFill = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase2MarkerFillProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.MarkerFill), g => g.__SeriesPhase2.MarkerFill, (g, v) => g.__SeriesPhase2.MarkerFill = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, int> SeriesPhase2MarkerResolutionProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, int>(nameof(LineSeries.MarkerResolution), g => g.__SeriesPhase2.MarkerResolution, (g, v) => g.__SeriesPhase2.MarkerResolution = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, int> SeriesPhase2MarkerResolutionProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, int>(nameof(LineSeries.MarkerResolution), g => g.__SeriesPhase2.MarkerResolution, (g, v) => g.__SeriesPhase2.MarkerResolution = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase2MarkerSizeProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.MarkerSize), g => g.__SeriesPhase2.MarkerSize, (g, v) => g.__SeriesPhase2.MarkerSize = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase2MarkerSizeProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.MarkerSize), g => g.__SeriesPhase2.MarkerSize, (g, v) => g.__SeriesPhase2.MarkerSize = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase2MarkerStrokeProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.MarkerStroke), g => g.__SeriesPhase2.MarkerStroke, (g, v) => g.__SeriesPhase2.MarkerStroke = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase2MarkerStrokeProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.MarkerStroke), g => g.__SeriesPhase2.MarkerStroke, (g, v) => g.__SeriesPhase2.MarkerStroke = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase2MarkerStrokeThicknessProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.MarkerStrokeThickness), g => g.__SeriesPhase2.MarkerStrokeThickness, (g, v) => g.__SeriesPhase2.MarkerStrokeThickness = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase2MarkerStrokeThicknessProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.MarkerStrokeThickness), g => g.__SeriesPhase2.MarkerStrokeThickness, (g, v) => g.__SeriesPhase2.MarkerStrokeThickness = v);
 
     /// <summary>
     /// Marker shape for the second phase. Choosing a different shape per phase keeps overlapping
     /// points readable where the lines cross.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, MarkerType> SeriesPhase2MarkerTypeProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, MarkerType>(nameof(LineSeries.MarkerType), g => g.__SeriesPhase2.MarkerType, (g, v) => g.__SeriesPhase2.MarkerType = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, MarkerType> SeriesPhase2MarkerTypeProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, MarkerType>(nameof(LineSeries.MarkerType), g => g.__SeriesPhase2.MarkerType, (g, v) => g.__SeriesPhase2.MarkerType = v);
 
     /// <summary>
     /// Line thickness for the second phase. A value of 0 leaves markers only.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase2StrokeThicknessProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.StrokeThickness), g => g.__SeriesPhase2.StrokeThickness, (g, v) => g.__SeriesPhase2.StrokeThickness = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase2StrokeThicknessProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.StrokeThickness), g => g.__SeriesPhase2.StrokeThickness, (g, v) => g.__SeriesPhase2.StrokeThickness = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase2LabelMarginProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.LabelMargin), g => g.__SeriesPhase2.LabelMargin, (g, v) => g.__SeriesPhase2.LabelMargin = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase2LabelMarginProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.LabelMargin), g => g.__SeriesPhase2.LabelMargin, (g, v) => g.__SeriesPhase2.LabelMargin = v);
 
     /// <summary>
     /// Per-point label format for the second phase. Labels are drawn only when this is set.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase2LabelFormatStringProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.LabelFormatString), g => g.__SeriesPhase2.LabelFormatString, (g, v) => g.__SeriesPhase2.LabelFormatString = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase2LabelFormatStringProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.LabelFormatString), g => g.__SeriesPhase2.LabelFormatString, (g, v) => g.__SeriesPhase2.LabelFormatString = v);
 
     /// <summary>
     /// Gap-connector thickness for the second phase's invalid-point breaks.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase2BrokenLineThicknessProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.BrokenLineThickness), g => g.__SeriesPhase2.BrokenLineThickness, (g, v) => g.__SeriesPhase2.BrokenLineThickness = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase2BrokenLineThicknessProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.BrokenLineThickness), g => g.__SeriesPhase2.BrokenLineThickness, (g, v) => g.__SeriesPhase2.BrokenLineThickness = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, LineStyle> SeriesPhase2BrokenLineStyleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>(nameof(LineSeries.BrokenLineStyle), g => g.__SeriesPhase2.BrokenLineStyle, (g, v) => g.__SeriesPhase2.BrokenLineStyle = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineStyle> SeriesPhase2BrokenLineStyleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>(nameof(LineSeries.BrokenLineStyle), g => g.__SeriesPhase2.BrokenLineStyle, (g, v) => g.__SeriesPhase2.BrokenLineStyle = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase2BrokenLineColorProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.BrokenLineColor), g => g.__SeriesPhase2.BrokenLineColor, (g, v) => g.__SeriesPhase2.BrokenLineColor = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase2BrokenLineColorProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.BrokenLineColor), g => g.__SeriesPhase2.BrokenLineColor, (g, v) => g.__SeriesPhase2.BrokenLineColor = v);
 
     /// <summary>
     /// Explicit line colour for the second phase. It overrides the palette colour the model would
     /// otherwise assign by series order.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase2ColorProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.Color), g => g.__SeriesPhase2.Color, (g, v) => g.__SeriesPhase2.Color = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase2ColorProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.Color), g => g.__SeriesPhase2.Color, (g, v) => g.__SeriesPhase2.Color = v);
 
     #endregion
 
@@ -331,101 +331,101 @@ public partial class CtErrorTrendGraph : GraphBase, IXYAxisGraph {
     /// Third-phase block with the same members, forwarding to __SeriesPhase3. Nothing here reaches
     /// the first two series. RenderInLegend set to false drops only this legend entry.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, bool> SeriesPhase3RenderInLegendProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, bool>(nameof(LineSeries.RenderInLegend), g => g.__SeriesPhase3.RenderInLegend, (g, v) => g.__SeriesPhase3.RenderInLegend = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, bool> SeriesPhase3RenderInLegendProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, bool>(nameof(LineSeries.RenderInLegend), g => g.__SeriesPhase3.RenderInLegend, (g, v) => g.__SeriesPhase3.RenderInLegend = v);
 
     /// <summary>
     /// Title for the third phase, shown in the legend, in the tracker and beside the line when
     /// LineLegendPosition is set.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase3TitleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.Title), g => g.__SeriesPhase3.Title, (g, v) => g.__SeriesPhase3.Title = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase3TitleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.Title), g => g.__SeriesPhase3.Title, (g, v) => g.__SeriesPhase3.Title = v);
 
     /// <summary>
     /// Visibility of the third phase alone. Hiding it keeps the series in the model, so its styling
     /// is kept for when it is shown again.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, bool> SeriesPhase3IsVisibleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, bool>(nameof(LineSeries.IsVisible), g => g.__SeriesPhase3.IsVisible, (g, v) => g.__SeriesPhase3.IsVisible = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, bool> SeriesPhase3IsVisibleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, bool>(nameof(LineSeries.IsVisible), g => g.__SeriesPhase3.IsVisible, (g, v) => g.__SeriesPhase3.IsVisible = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase3BackgroundProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.Background), g => g.__SeriesPhase3.Background, (g, v) => g.__SeriesPhase3.Background = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase3BackgroundProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.Background), g => g.__SeriesPhase3.Background, (g, v) => g.__SeriesPhase3.Background = v);
 
     /// <summary>
     /// Tracker format for the third phase. The same positional placeholders apply as for the other
     /// phases.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase3TrackerFormatStringProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.TrackerFormatString), g => g.__SeriesPhase3.TrackerFormatString, (g, v) => g.__SeriesPhase3.TrackerFormatString = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase3TrackerFormatStringProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.TrackerFormatString), g => g.__SeriesPhase3.TrackerFormatString, (g, v) => g.__SeriesPhase3.TrackerFormatString = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase3TrackerKeyProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.TrackerKey), g => g.__SeriesPhase3.TrackerKey, (g, v) => g.__SeriesPhase3.TrackerKey = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase3TrackerKeyProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.TrackerKey), g => g.__SeriesPhase3.TrackerKey, (g, v) => g.__SeriesPhase3.TrackerKey = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, LineJoin> SeriesPhase3LineJoinProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineJoin>(nameof(LineSeries.LineJoin), g => g.__SeriesPhase3.LineJoin, (g, v) => g.__SeriesPhase3.LineJoin = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineJoin> SeriesPhase3LineJoinProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineJoin>(nameof(LineSeries.LineJoin), g => g.__SeriesPhase3.LineJoin, (g, v) => g.__SeriesPhase3.LineJoin = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, LineStyle> SeriesPhase3LineStyleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>(nameof(LineSeries.LineStyle), g => g.__SeriesPhase3.LineStyle, (g, v) => g.__SeriesPhase3.LineStyle = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineStyle> SeriesPhase3LineStyleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>(nameof(LineSeries.LineStyle), g => g.__SeriesPhase3.LineStyle, (g, v) => g.__SeriesPhase3.LineStyle = v);
 
     /// <summary>
     /// Places the third phase's title at the line's start or end. This is useful when the legend is
     /// hidden through RenderInLegend.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, LineLegendPosition> SeriesPhase3LineLegendPositionProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineLegendPosition>(nameof(LineSeries.LineLegendPosition), g => g.__SeriesPhase3.LineLegendPosition, (g, v) => g.__SeriesPhase3.LineLegendPosition = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineLegendPosition> SeriesPhase3LineLegendPositionProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineLegendPosition>(nameof(LineSeries.LineLegendPosition), g => g.__SeriesPhase3.LineLegendPosition, (g, v) => g.__SeriesPhase3.LineLegendPosition = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase3MarkerFillProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.MarkerFill), g => g.__SeriesPhase3.MarkerFill, (g, v) => g.__SeriesPhase3.MarkerFill = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase3MarkerFillProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.MarkerFill), g => g.__SeriesPhase3.MarkerFill, (g, v) => g.__SeriesPhase3.MarkerFill = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, int> SeriesPhase3MarkerResolutionProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, int>(nameof(LineSeries.MarkerResolution), g => g.__SeriesPhase3.MarkerResolution, (g, v) => g.__SeriesPhase3.MarkerResolution = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, int> SeriesPhase3MarkerResolutionProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, int>(nameof(LineSeries.MarkerResolution), g => g.__SeriesPhase3.MarkerResolution, (g, v) => g.__SeriesPhase3.MarkerResolution = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase3MarkerSizeProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.MarkerSize), g => g.__SeriesPhase3.MarkerSize, (g, v) => g.__SeriesPhase3.MarkerSize = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase3MarkerSizeProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.MarkerSize), g => g.__SeriesPhase3.MarkerSize, (g, v) => g.__SeriesPhase3.MarkerSize = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase3MarkerStrokeProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.MarkerStroke), g => g.__SeriesPhase3.MarkerStroke, (g, v) => g.__SeriesPhase3.MarkerStroke = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase3MarkerStrokeProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.MarkerStroke), g => g.__SeriesPhase3.MarkerStroke, (g, v) => g.__SeriesPhase3.MarkerStroke = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase3MarkerStrokeThicknessProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.MarkerStrokeThickness), g => g.__SeriesPhase3.MarkerStrokeThickness, (g, v) => g.__SeriesPhase3.MarkerStrokeThickness = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase3MarkerStrokeThicknessProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.MarkerStrokeThickness), g => g.__SeriesPhase3.MarkerStrokeThickness, (g, v) => g.__SeriesPhase3.MarkerStrokeThickness = v);
 
     /// <summary>
     /// Marker shape for the third phase. While it stays None, the other marker properties in this
     /// block have no visible effect.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, MarkerType> SeriesPhase3MarkerTypeProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, MarkerType>(nameof(LineSeries.MarkerType), g => g.__SeriesPhase3.MarkerType, (g, v) => g.__SeriesPhase3.MarkerType = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, MarkerType> SeriesPhase3MarkerTypeProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, MarkerType>(nameof(LineSeries.MarkerType), g => g.__SeriesPhase3.MarkerType, (g, v) => g.__SeriesPhase3.MarkerType = v);
 
     /// <summary>
     /// Line thickness for the third phase. A value of 0 shows markers only.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase3StrokeThicknessProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.StrokeThickness), g => g.__SeriesPhase3.StrokeThickness, (g, v) => g.__SeriesPhase3.StrokeThickness = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase3StrokeThicknessProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.StrokeThickness), g => g.__SeriesPhase3.StrokeThickness, (g, v) => g.__SeriesPhase3.StrokeThickness = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase3LabelMarginProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.LabelMargin), g => g.__SeriesPhase3.LabelMargin, (g, v) => g.__SeriesPhase3.LabelMargin = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase3LabelMarginProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.LabelMargin), g => g.__SeriesPhase3.LabelMargin, (g, v) => g.__SeriesPhase3.LabelMargin = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, string> SeriesPhase3LabelFormatStringProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, string>(nameof(LineSeries.LabelFormatString), g => g.__SeriesPhase3.LabelFormatString, (g, v) => g.__SeriesPhase3.LabelFormatString = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, string> SeriesPhase3LabelFormatStringProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, string>(nameof(LineSeries.LabelFormatString), g => g.__SeriesPhase3.LabelFormatString, (g, v) => g.__SeriesPhase3.LabelFormatString = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, double> SeriesPhase3BrokenLineThicknessProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, double>(nameof(LineSeries.BrokenLineThickness), g => g.__SeriesPhase3.BrokenLineThickness, (g, v) => g.__SeriesPhase3.BrokenLineThickness = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, double> SeriesPhase3BrokenLineThicknessProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, double>(nameof(LineSeries.BrokenLineThickness), g => g.__SeriesPhase3.BrokenLineThickness, (g, v) => g.__SeriesPhase3.BrokenLineThickness = v);
 
     /// <summary>
     /// Dash pattern for the third phase's gap connectors across invalid points.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, LineStyle> SeriesPhase3BrokenLineStyleProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, LineStyle>(nameof(LineSeries.BrokenLineStyle), g => g.__SeriesPhase3.BrokenLineStyle, (g, v) => g.__SeriesPhase3.BrokenLineStyle = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, LineStyle> SeriesPhase3BrokenLineStyleProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, LineStyle>(nameof(LineSeries.BrokenLineStyle), g => g.__SeriesPhase3.BrokenLineStyle, (g, v) => g.__SeriesPhase3.BrokenLineStyle = v);
 
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase3BrokenLineColorProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.BrokenLineColor), g => g.__SeriesPhase3.BrokenLineColor, (g, v) => g.__SeriesPhase3.BrokenLineColor = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase3BrokenLineColorProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.BrokenLineColor), g => g.__SeriesPhase3.BrokenLineColor, (g, v) => g.__SeriesPhase3.BrokenLineColor = v);
 
     /// <summary>
     /// Explicit line colour for the third phase. Once it is set, the colour no longer depends on
     /// the series' position in the model.
     /// </summary>
-    public static readonly DirectProperty<AccuracyParallelogram, OxyColor> SeriesPhase3ColorProperty
-        = AvaProperty.RegisterDirect<AccuracyParallelogram, OxyColor>(nameof(LineSeries.Color), g => g.__SeriesPhase3.Color, (g, v) => g.__SeriesPhase3.Color = v);
+    public static readonly DirectProperty<CtErrorTrendGraph, OxyColor> SeriesPhase3ColorProperty
+        = AvaProperty.RegisterDirect<CtErrorTrendGraph, OxyColor>(nameof(LineSeries.Color), g => g.__SeriesPhase3.Color, (g, v) => g.__SeriesPhase3.Color = v);
 
     #endregion
 
