@@ -166,6 +166,15 @@ public class FieldTests
         Assert.Equal(EnergyMode.Reactive, Assert.Single(Assert.Single(ctx.Set<PhantomLoadTestGroup>()).Tests).EnergyMode);
     }
 
+    // A CT or PT ratio result that went over the analyzer's current limit is shown with the
+    // current-limit message, not the burden cool-down one.
+    [Fact]
+    public void RatioResult_OverTheCurrentLimit_ShowsTheCurrentLimitMessage()
+    {
+        var code = Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.I3302TransformerTestProvider.TransformerTestResult.ExceedsAmperage;
+        Assert.Equal(Strings.ErrStr_Trans_MaxAmp, Assert.Single(Zaldefen.Products.Tordenia.PmRemote.Services.PowerMaster.Pm3302.TransformerTestErrorExtensions.GetLocalizedErrors(code)));
+    }
+
     /// <summary>A started phantom load: the load box's message acknowledged, a pulse seen, then every point run to its end.</summary>
     internal static void RunPhantomLoad(PowerMasterRemoteViewModel hub, PhantomLoadTestRunner phantom, int seconds)
     {

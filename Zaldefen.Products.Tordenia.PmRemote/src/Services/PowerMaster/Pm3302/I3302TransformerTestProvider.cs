@@ -166,7 +166,7 @@ public static class TransformerTestErrorExtensions
         if (code.HasFlag(I3302TransformerTestProvider.TransformerTestResult.BurdenCooldown))
             l.Add(Zaldefen.Products.Tordenia.PmRemote.Properties.Strings.ErrStr_Trans_BurdenCooldown);
         if (code.HasFlag(I3302TransformerTestProvider.TransformerTestResult.ExceedsAmperage))
-            l.Add(Zaldefen.Products.Tordenia.PmRemote.Properties.Strings.ErrStr_Trans_BurdenCooldown);
+            l.Add(Zaldefen.Products.Tordenia.PmRemote.Properties.Strings.ErrStr_Trans_MaxAmp);
         if (code.HasFlag(I3302TransformerTestProvider.TransformerTestResult.PhasePolarity))
             l.Add(Zaldefen.Products.Tordenia.PmRemote.Properties.Strings.ErrStr_Trans_Polarity);
         if (code.HasFlag(I3302TransformerTestProvider.TransformerTestResult.CrossPhase))
