@@ -477,6 +477,23 @@ public class DataScreensTests
         Show(dashboard);
     }
 
+    // Restore on the meter component tab runs over the meter rows selected there.
+    [AvaloniaFact]
+    public async Task Records_RestoreOnTheMeterTab()
+    {
+        var main = StartProgram("restore.db");
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        db.ComponentMasterTestRecords.Add(new ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord.Builder
+            { ComponentSN = "M-1", ComponentType = ObveDex.Data.Entities.Componants.ComponentTypes.Meter, TestDate = DateTime.Today }.Build());
+        db.SaveChanges();
+        await Run(main.ViewTestDataCommand);
+        var browser = Assert.IsType<MasterTestRecordSelectionViewModel>(main.Focus);
+        Assert.True(WaitFor(() => browser.MeterComponenetTests.Count == 1));
+        browser.TabControlIndex = 1;
+        await Run(browser.UnHideSummaryCommand, new ArrayList(browser.MeterComponenetTests.ToList()));
+        Assert.Equal("M-1", Assert.Single(browser.MeterComponenetTests).SN);
+    }
+
     // The database connection screen switches to another SQLite file: the file is tested,
     // the choice is saved, and the program started again opens that file.
     [AvaloniaFact]

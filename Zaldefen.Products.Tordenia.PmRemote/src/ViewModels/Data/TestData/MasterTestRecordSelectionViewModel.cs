@@ -622,7 +622,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
         {
             await Task.Run(async () =>
             {
-                if (TabControlIndex == METER_SECTION)
+                if (TabControlIndex == SITE_SECTION)
                 {
                     var ids = toUnHide.Cast<MtrProxy>().Select(c => c.Id).ToList();
 
@@ -649,7 +649,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
                         }
                     }
                 }
-                else if (TabControlIndex == CT_SECTION)
+                else if (TabControlIndex == METER_SECTION)
                 {
                     var ids = toUnHide.Cast<MeterComponantTestSummary>().Select(c => c.ToSummarizeID).ToList();
 
