@@ -137,4 +137,39 @@ public class LegacyTransferTests
             Environment.SetEnvironmentVariable("RAPI_DEVICE_ROOT", null);
         }
     }
+
+    // The ActiveSync export builds a database from the local one and puts that file on the
+    // analyzer; a push the analyzer does not take is reported, there and on the transfer screen's push.
+    [AvaloniaFact]
+    public async Task ActiveSyncExport_PutsTheBuiltDatabaseOnTheAnalyzer()
+    {
+        var device = Directory.CreateDirectory(TempFile("export-device")).FullName;
+        var analyzerDb = Path.Combine(device, "Flash", "PowerMaster", "PowerMasterDatabase.sdf");
+        var main = StartProgram("export.db");
+        SiteVisit(ResourceLocator.StaticResolve<TordeniaDbContext>(), "Exported");
+        Environment.SetEnvironmentVariable("RAPI_DEVICE_ROOT", device);
+        try
+        {
+            Assert.True(ActiveSyncPowermasterService.CanUse);
+            using var svc = ResourceLocator.StaticResolve<ResourceLocator>().Resolve<Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.LegacyPowermasterDatabaseSynchronizationService>();
+            var export = svc.GetType().GetMethod("ExportNewDatabaseActiveSync", BindingFlags.NonPublic | BindingFlags.Instance)!;
+            export.Invoke(svc, []);
+            using (var manager = new PmLegacyDataSetManager(analyzerDb))
+            {
+                var onAnalyzer = new PmLegacyDataSet();
+                manager.Load(onAnalyzer);
+                Assert.Contains("Exported", onAnalyzer.SiteDescription.Select(x => x.SiteID));
+            }
+
+            File.Delete(analyzerDb);
+            Directory.CreateDirectory(analyzerDb); // a folder where the database goes: the copy fails
+            var failed = Assert.Throws<TargetInvocationException>(() => export.Invoke(svc, []));
+            Assert.Equal(Strings.Db_Sync_Failed, failed.InnerException!.Message);
+            Assert.EndsWith("Error: " + Strings.Db_Sync_Failed, await Answering(main, main.SyncToLegacyAnalyzerDbCommand));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("RAPI_DEVICE_ROOT", null);
+        }
+    }
 }

@@ -103,7 +103,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
             {
                 try {
                     var popSdf = SdfManagementService.CreatePopulatedSDF();
-                    locator.PushToAnalyzer(popSdf);
+                    if (!locator.PushToAnalyzer(popSdf))
+                        throw new Exception(Strings.Db_Sync_Failed);
                 } catch (Exception e) {
                     throw new Exception(e.Message, e);
                 }
@@ -310,10 +311,22 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
             }
         }
 
-        protected void ExportNewDatabaseActiveSync(DirectoryInfo toSend)
+        /// <summary>
+        /// Builds the database in a temporary file, pushes that file to the analyzer and then
+        /// removes it. A failed build or push throws with the sync-failed message.
+        /// </summary>
+        protected void ExportNewDatabaseActiveSync()
         {
-            CreateDatabaseFromLocalDatabase();
-            ActiveSyncPowermasterService.PushDatabaseToAnalyzer(toSend.FullName);
+            var sdfFile = CreateDatabaseFromLocalDatabase() ?? throw new Exception(Strings.Db_Sync_Failed);
+            try
+            {
+                if (!ActiveSyncPowermasterService.PushDatabaseToAnalyzer(sdfFile.FullName))
+                    throw new Exception(Strings.Db_Sync_Failed);
+            }
+            finally
+            {
+                sdfFile.Delete();
+            }
         }
 
         /// <summary>
