@@ -4,9 +4,11 @@
  */
 using Avalonia.Headless.XUnit;
 using Microsoft.EntityFrameworkCore;
+using ObveDex.Data.Entities.Componants;
 using ObveDex.Data.Entities.Sites;
 using ObveDex.Data.Entities.Tests;
 using ObveDex.Data.Entities.Tests.MeterTests;
+using ObveDex.Data.Entities.Tests.TransformerTests;
 using ObveDex.Model;
 using SkiaSharp;
 using Tordenia.Data.Sqlite;
@@ -124,5 +126,16 @@ public class ReportTests
             Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
             dir.Delete(true);
         }
+    }
+
+    // A component CT test's ratio error is a percent, as on the site CT report: 100 / 2.49 * 5 against 200 is 0.402 %.
+    [Fact]
+    public void ComponentCtReportGivesTheErrorInPercent()
+    {
+        var test = new PrmCTComponetTest.Builder { Details = [new PrmCtComponentTestDetail { Burden = 0.5, Primary = 100, Secondary = 2.49 }] }.Build();
+
+        var detail = new CTRatioComponent_ReportData(test, 200).A_Phase.Details.Single();
+
+        Assert.Equal(("0.402", 0.4016), (detail.PhaseError_Percent, Math.Round(detail.Actual_PhaseError_Percent, 4)));
     }
 }

@@ -61,7 +61,7 @@ public class CTRatio_PhaseData
         
     /// <summary>
     /// Every detail is compared against npr, with no site or asset lookup. The error is stored
-    /// exactly as CalculateErrorPercent returns it.
+    /// as a percent, as in the constructor above.
     /// </summary>
     public CTRatio_PhaseData(PrmCTComponetTest toCreateFrom, double npr) {
         foreach (PrmCtComponentTestDetail detail in toCreateFrom.Details) {
@@ -69,7 +69,7 @@ public class CTRatio_PhaseData
                 
             double measured = (detail.Primary / detail.Secondary) * 5.0;
                 
-            double error = Formulas.CalculateErrorPercent(measured, npr);
+            double error = Formulas.CalculateErrorPercent(measured, npr) * CTRatio_PhaseData.PERCENT_MULTIPLIER;
                 
             d.Burden = string.Format("{0:F1}", detail.Burden);
             d.PrimaryVoltage = string.Format("{0:F3}", detail.Primary);
