@@ -26,7 +26,7 @@ namespace Tordenia.FastReport.ReportData
             SystemID = toCreateFrom.AnalyzerSN;
 
             // The meter number is passed as an empty string because a component record has none.
-            MeterData = new DataContainers.MeterData(toCreateFrom.MeterComponent.LatestVersion, toCreateFrom.ComponentSN, "");
+            MeterData = new DataContainers.MeterData(toCreateFrom.MeterComponent?.LatestVersion, toCreateFrom.ComponentSN, "");
 
             foreach (var point in meterTest.TestGroup.Tests)
             {

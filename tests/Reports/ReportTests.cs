@@ -138,4 +138,19 @@ public class ReportTests
 
         Assert.Equal(("0.402", 0.4016), (detail.PhaseError_Percent, Math.Round(detail.Actual_PhaseError_Percent, 4)));
     }
+
+    // A meter component record whose meter is not in the database (as a legacy import leaves it), with a test
+    // that names no service type, still gives its report: three rows per point, unlabelled.
+    [Fact]
+    public void MeterComponentReportWithoutMeterOrServiceType()
+    {
+        var group = new PrmComponentTestGroup();
+        var test = new PrmMeterComponentTest.Builder { TestGroup = group, Label = "FL" }.Build();
+        group.Tests.Add(test);
+        var record = new PrmComponentMasterTestRecord.Builder { ComponentTests = [test], ComponentType = ComponentTypes.Meter }.Build();
+
+        var report = new MeterComponent_ReportData(record, new VectorDiagramGenerator());
+
+        Assert.Equal(3, report.TestPoints.Single().TestDataRows.Count(r => r.PhaseVName == ""));
+    }
 }

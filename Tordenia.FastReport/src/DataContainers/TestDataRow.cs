@@ -84,7 +84,7 @@ namespace Tordenia.FastReport.ReportData.DataContainers
             {
                 LoadPowerPairs(mTest.ServiceType.AnsiServiceDescriptions.First());
             }
-            else
+            else if (mtr.MeterComponent != null)
             {
                 LoadPowerPairs(mtr.MeterComponent.LatestVersion.MeterForm.ServiceTypes.First().AnsiServiceDescriptions.First());
             }
