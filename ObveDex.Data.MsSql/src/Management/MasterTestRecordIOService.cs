@@ -84,7 +84,7 @@ namespace ObveDex.Data.MsSql.Management
                     INSERT INTO #Temp_MeterVersionID (Id)
                     SELECT Meter_AssetId
                     FROM SiteDescriptions
-                    WHERE Meter_AssetId IS NOT NULL
+                    WHERE SiteId = @SiteID AND Meter_AssetId IS NOT NULL
 
                     -- Create the needed meter versions...
                     SELECT *
