@@ -47,32 +47,32 @@ namespace ObveDex.Data.MsSql.Management
                     -- GET CT_A_ID
                     SELECT @CT_A_ID = ComponentId
                     FROM CurrentTransformerVersions
-                    WHERE Id = (SELECT CurrentTransformers_Phase1_AssetId FROM SiteDescriptions WHERE SiteId = @SiteVersionID)
+                    WHERE Id = (SELECT CurrentTransformers_Phase1_AssetId FROM SiteDescriptions WHERE Id = @SiteVersionID)
 
                     -- GET CT_B_ID
                     SELECT @CT_B_ID = ComponentId
                     FROM CurrentTransformerVersions
-                    WHERE Id = (SELECT CurrentTransformers_Phase2_AssetId FROM SiteDescriptions WHERE SiteId = @SiteVersionID)
+                    WHERE Id = (SELECT CurrentTransformers_Phase2_AssetId FROM SiteDescriptions WHERE Id = @SiteVersionID)
 
                     -- GET CT_C_ID
                     SELECT @CT_C_ID = ComponentId
                     FROM CurrentTransformerVersions
-                    WHERE Id = (SELECT CurrentTransformers_Phase3_AssetId FROM SiteDescriptions WHERE SiteId = @SiteVersionID)
+                    WHERE Id = (SELECT CurrentTransformers_Phase3_AssetId FROM SiteDescriptions WHERE Id = @SiteVersionID)
 
                     -- GET CT_A_ID
                     SELECT @PT_A_ID = ComponentId
                     FROM PotentialTransformerVersions
-                    WHERE Id = (SELECT PotentialTransformers_Phase1_AssetId FROM SiteDescriptions WHERE SiteId = @SiteVersionID)
+                    WHERE Id = (SELECT PotentialTransformers_Phase1_AssetId FROM SiteDescriptions WHERE Id = @SiteVersionID)
 
                     -- GET CT_B_ID
                     SELECT @PT_B_ID = ComponentId
                     FROM PotentialTransformerVersions
-                    WHERE Id = (SELECT PotentialTransformers_Phase2_AssetId FROM SiteDescriptions WHERE SiteId = @SiteVersionID)
+                    WHERE Id = (SELECT PotentialTransformers_Phase2_AssetId FROM SiteDescriptions WHERE Id = @SiteVersionID)
 
                     -- GET CT_C_ID
                     SELECT @PT_C_ID = ComponentId
                     FROM PotentialTransformerVersions
-                    WHERE Id = (SELECT PotentialTransformers_Phase3_AssetId FROM SiteDescriptions WHERE SiteId = @SiteVersionID)
+                    WHERE Id = (SELECT PotentialTransformers_Phase3_AssetId FROM SiteDescriptions WHERE Id = @SiteVersionID)
 
                     -- Get the Site and SiteDescription...
                     SELECT @SiteID = MasterTestRecords.SiteId
