@@ -146,8 +146,12 @@ public class TordeniaBulkCopy : IDatabaseMerger
                         }
 
                         // SetModified makes the adapter issue an UPDATE for every visited row,
-                        // including ones with no source match.
-                        row.SetModified();
+                        // including ones with no source match. It only works on Unchanged rows, so
+                        // a row already marked for an earlier column is left as it is.
+                        if (row.RowState == DataRowState.Unchanged)
+                        {
+                            row.SetModified();
+                        }
 
                         // Lookup is linear per row and column, so cost grows as columns ×
                         // destination rows × source rows.
