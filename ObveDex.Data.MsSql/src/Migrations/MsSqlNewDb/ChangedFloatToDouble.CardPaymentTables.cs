@@ -121,7 +121,7 @@ namespace ObveDex.Data.MsSql.Migrations.MsSqlNewDb
                     KIND_CONTRIBUTION = table.Column<string>(type: "nvarchar(64)", maxLength: 64, nullable: true),
                     REGISTRATION_TID = table.Column<string>(type: "nvarchar(8)", maxLength: 8, nullable: false),
                     EXEDENT_CREDIT = table.Column<decimal>(type: "decimal(15,2)", nullable: false, defaultValue: 0m),
-                    Version = table.Column<int>(type: "int", rowVersion: true, nullable: false),
+                    Version = table.Column<int>(type: "int", rowVersion: true, nullable: false, defaultValue: 0),
                     MODIFY_AT = table.Column<DateTime>(type: "DateTime2", nullable: true, defaultValueSql: "GETDATE()")
                 },
                 constraints: table =>
@@ -153,7 +153,7 @@ namespace ObveDex.Data.MsSql.Migrations.MsSqlNewDb
                     Caritas = table.Column<string>(type: "nvarchar(11)", maxLength: 11, nullable: false),
                     METADATA = table.Column<string>(type: "nvarchar(128)", maxLength: 128, nullable: false),
                     USER_UPDATE = table.Column<string>(type: "nvarchar(64)", maxLength: 64, nullable: false),
-                    Version = table.Column<int>(type: "int", rowVersion: true, nullable: false)
+                    Version = table.Column<int>(type: "int", rowVersion: true, nullable: false, defaultValue: 0)
                 },
                 constraints: table =>
                 {
