@@ -139,6 +139,13 @@ public class CommTests
         Assert.True(read.IsFaulted);
     }
 
+    // A server that is not there fails the connect, before TCPFileClient would start its read thread on no connection.
+    [Fact]
+    public void TcpClient_ConnectToNoServer_Throws()
+    {
+        Assert.Throws<SocketException>(() => new TCPClient<FileSystemPacket>().Connect("127.0.0.1", FreePort()));
+    }
+
     // The analyzer's side (TCPFileClient) runs a thread that never ends; keeping the server referenced keeps
     // its connection open, so that thread stays blocked in a read rather than spinning on a closed socket.
     static readonly List<TCPFileServer> fileServers = [];

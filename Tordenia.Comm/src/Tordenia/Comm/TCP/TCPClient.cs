@@ -25,6 +25,7 @@ namespace Tordenia.Comm.TCP
             catch (Exception e)
             {
                 Console.WriteLine("Exception: " + e.Message);
+                throw;
             }
         }
 
