@@ -111,12 +111,13 @@ namespace Tordenia.Zera
                 {
                     try
                     {
-                        // A result that does not parse is ignored, and Result keeps the last good
-                        // value.
+                        // A result that does not parse throws, so Result never passes off the last
+                        // value as this test's.
                         Result = double.Parse(resultString.Replace("\r", ""), System.Globalization.CultureInfo.InvariantCulture);
                     }
-                    catch (Exception)
+                    catch (Exception e)
                     {
+                        throw new Exception($"Error: Got a bad result from command {TestStatusRequest.ID}", e);
                     }
                 }
             }

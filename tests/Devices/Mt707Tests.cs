@@ -124,6 +124,25 @@ public class Mt707Tests
         finally { device.Stop(); }
     }
 
+    // A finished status whose result line is no number is an error, not the last result (or -1) again.
+    [Fact]
+    public void Mt707_finished_status_with_a_result_that_is_no_number_throws()
+    {
+        var test = new MT707_TestProvider(new ScriptedComm("3\r\n------\r\n0;0.001000\r\n0\r\nAESACK\r"), CancellationToken.None);
+        Assert.Throws<Exception>(() => test.GetTestStatus());
+    }
+
+    /// <summary>Answers every command sent with the same reply.</summary>
+    sealed class ScriptedComm(string reply) : ICommunicationInterface
+    {
+        bool sent;
+        public string ReadData() { var r = sent ? reply : ""; sent = false; return r; }
+        public string ReadLine() => ReadData();
+        public void SendData(string data) => sent = true;
+        public void SendLine(string data) => sent = true;
+        public void Dispose() { }
+    }
+
     // The status reply's fault digits read alike through the load box and the waveform provider.
     [Fact]
     public void Mt707_fault_flags_come_from_the_status_digits()
