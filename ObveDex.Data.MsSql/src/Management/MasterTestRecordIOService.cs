@@ -168,9 +168,10 @@ namespace ObveDex.Data.MsSql.Management
             }
             catch (DataException ex)
             {
-                // A merge error is only logged, and the update below still runs with whatever was
-                // merged.
+                // A merge error is logged and passed on, so the database is not updated with a
+                // partly merged set.
                 Console.WriteLine("Error during merge: " + ex.Message);
+                throw;
             }
 
             // Update the database with the merged data
