@@ -42,7 +42,7 @@ namespace ObveDex.Data.MsSql.Management
                     -- GET Meter ID
                     SELECT @MeterID = ComponentId
                     FROM MeterVersions
-                    WHERE Id = (SELECT Meter_AssetId FROM SiteDescriptions WHERE SiteId = @MasterTestRecordID)
+                    WHERE Id = (SELECT Meter_AssetId FROM SiteDescriptions WHERE Id = @SiteVersionID)
 
                     -- GET CT_A_ID
                     SELECT @CT_A_ID = ComponentId
