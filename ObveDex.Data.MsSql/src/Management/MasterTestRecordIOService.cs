@@ -248,7 +248,7 @@ namespace ObveDex.Data.MsSql.Management
             for (int i = 0; i < toClean.Tables.Count; i++)
             {
                 // List.Contains is a linear search, so each table costs O(n²) in its row count.
-                List<long> ids = new();
+                List<object> ids = new();
                 List<DataRow> rows_to_remove = new();
                 DataTable table = toClean.Tables[i];
 
@@ -260,9 +260,9 @@ namespace ObveDex.Data.MsSql.Management
                     for (int j = 0; j < table.Rows.Count; j++)
                     {
                         var row = table.Rows[j];
-                        // Id must be a bigint. A DBNull or any other type makes the unboxing cast
-                        // throw.
-                        long id = (long)(row["Id"]);
+                        // Ids are compared by value, so the bigint ids and the uniqueidentifier
+                        // ids of the harmonic and waveform files are both found.
+                        object id = row["Id"];
 
                         if (!ids.Contains(id))
                             ids.Add(id);
