@@ -162,7 +162,7 @@ public class TordeniaBulkCopy : IDatabaseMerger
                     }
                     catch
                     {
-
+                        throw;
                     }
                 }
 
@@ -260,20 +260,20 @@ public class TordeniaBulkCopy : IDatabaseMerger
                     DataRow pvxRow = sourceData.AsEnumerable().First(c => c[0].Equals(destinationData.Rows[i][0]));
 
                     // r is computed and never read, so the "Created" time does not decide which
-                    // side wins; the source always overwrites.
+                    // side wins; the source always overwrites. A missing or null Created leaves
+                    // its time at the default.
                     var index = destinationData.Columns.IndexOf("Created");
-                    var pvxTime = DateTime.Parse(pvxRow[index].ToString());
-                    var endDestTime = DateTime.Parse(destinationData.Rows[i][index].ToString());
+                    DateTime.TryParse(index < 0 ? null : pvxRow[index].ToString(), out var pvxTime);
+                    DateTime.TryParse(index < 0 ? null : destinationData.Rows[i][index].ToString(), out var endDestTime);
                     var r = pvxTime.CompareTo(endDestTime);
 
-                    // Any exception from this row, including a Created value that fails to parse,
-                    // is swallowed and the row is left unchanged.
+                    // Any exception from this row is passed on to the caller.
                     MakeRowsEqual(pvxRow, destinationData.Rows[i]);
                     
                 }
                 catch
                 {
-
+                    throw;
                 }
 
             }
