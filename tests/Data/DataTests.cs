@@ -155,4 +155,14 @@ public class DataTests : IClassFixture<NewDatabase>
         Assert.Equal(1009, plant.LatestVersion.ServiceType.Id);
         Assert.Equal("S000F09", plant.LatestVersion.ServiceDescription.LegacyId);
     }
+
+    [Fact]
+    public void MeterTestCopyKeepsItsTypeAndEnergyTotals()
+    {
+        var copy = Assert.IsType<OverallTest>(new OverallTest.Builder { WattHours = 12.5, Kt = 1.8 }.Build().CreateCopy());
+        Assert.Equal(12.5, copy.WattHours);
+        Assert.Equal(1.8, copy.Kt);
+        Assert.IsType<BasicMeterTest>(new BasicMeterTest.Builder().Build().CreateCopy());
+    }
+
 }

@@ -245,9 +245,112 @@ namespace ObveDex.Data.Entities.Tests.MeterTests
                 };
             }
 
-            // Fallback for MeterTest itself and for any subclass that has no branch above,
-            // including OverallTest. For those, the subclass-only fields such as WattHours are
-            // dropped.
+            // The energy totals are copied on top of the shared MeterTest fields.
+            if (this is OverallTest)
+            {
+                var test = (this as OverallTest);
+                return new OverallTest
+                {
+                    Current = Current,
+                    Finished = Finished,
+                    Duration = Duration,
+                    EnergyMode = EnergyMode,
+                    ExternalPulseCount = ExternalPulseCount,
+                    HarmonicFile = HarmonicFile,
+                    HarmonicFileImportError = HarmonicFileImportError,
+                    Created = Created,
+                    Id = Id,
+                    IMode = IMode,
+                    ISys = ISys,
+                    Ithd = Ithd,
+                    Kt = Kt,
+                    MasterTestRecord = MasterTestRecord,
+                    NeutralCurrent = NeutralCurrent,
+                    NeutralVoltage = NeutralVoltage,
+                    Passed = Passed,
+                    PercentRegistration = PercentRegistration,
+                    PFMode = PFMode,
+                    PfSys = PfSys,
+                    PowerFactor = PowerFactor,
+                    PulsesActual = PulsesActual,
+                    PulsesExpected = PulsesExpected,
+                    TestTime = TestTime,
+                    UseInternalPulser = UseInternalPulser,
+                    Va = Va,
+                    VaMode = VaMode,
+                    Var = Var,
+                    VarMode = VarMode,
+                    VarSys = VarSys,
+                    VarSysMode = VarSysMode,
+                    VaSys = VaSys,
+                    VMode = VMode,
+                    Voltage = Voltage,
+                    VSys = VSys,
+                    Vthd = Vthd,
+                    WattMode = WattMode,
+                    Watts = Watts,
+                    WattSys = WattSys,
+                    WaveformFile = WaveformFile,
+                    WaveformFileImportError = WaveformFileImportError,
+                    Frequency = Frequency, // NOTE - not sure this is safe since we are copying the reference...should do a deep memberwise copy (or at least create a new PhaseValueMapping<double> and just copy the phases)
+
+                    WattHours = test.WattHours,
+                    VaHours = test.VaHours,
+                    VarHours = test.VarHours
+                };
+            }
+            // A basic test has no fields of its own, only its type.
+            if (this is BasicMeterTest)
+            {
+                return new BasicMeterTest
+                {
+                    Current = Current,
+                    Finished = Finished,
+                    Duration = Duration,
+                    EnergyMode = EnergyMode,
+                    ExternalPulseCount = ExternalPulseCount,
+                    HarmonicFile = HarmonicFile,
+                    HarmonicFileImportError = HarmonicFileImportError,
+                    Created = Created,
+                    Id = Id,
+                    IMode = IMode,
+                    ISys = ISys,
+                    Ithd = Ithd,
+                    Kt = Kt,
+                    MasterTestRecord = MasterTestRecord,
+                    NeutralCurrent = NeutralCurrent,
+                    NeutralVoltage = NeutralVoltage,
+                    Passed = Passed,
+                    PercentRegistration = PercentRegistration,
+                    PFMode = PFMode,
+                    PfSys = PfSys,
+                    PowerFactor = PowerFactor,
+                    PulsesActual = PulsesActual,
+                    PulsesExpected = PulsesExpected,
+                    TestTime = TestTime,
+                    UseInternalPulser = UseInternalPulser,
+                    Va = Va,
+                    VaMode = VaMode,
+                    Var = Var,
+                    VarMode = VarMode,
+                    VarSys = VarSys,
+                    VarSysMode = VarSysMode,
+                    VaSys = VaSys,
+                    VMode = VMode,
+                    Voltage = Voltage,
+                    VSys = VSys,
+                    Vthd = Vthd,
+                    WattMode = WattMode,
+                    Watts = Watts,
+                    WattSys = WattSys,
+                    WaveformFile = WaveformFile,
+                    WaveformFileImportError = WaveformFileImportError,
+                    Frequency = Frequency // NOTE - not sure this is safe since we are copying the reference...should do a deep memberwise copy (or at least create a new PhaseValueMapping<double> and just copy the phases)
+                };
+            }
+
+            // Fallback for MeterTest itself and for any subclass that has no branch above. For
+            // those, the subclass-only fields are dropped.
             return new MeterTest
             {
                 Current = Current,
