@@ -165,4 +165,14 @@ public class DataTests : IClassFixture<NewDatabase>
         Assert.IsType<BasicMeterTest>(new BasicMeterTest.Builder().Build().CreateCopy());
     }
 
+    [Fact]
+    public void TransformerCopyKeepsItsEnabledFlag()
+    {
+        var ct = new CurrentTransformer.Builder { IsEnabled = false }.Build();
+        ct.NewVersion().Build();
+        Assert.False(ct.CreateCopy().IsEnabled);
+        var pt = new PotentialTransformer.Builder { IsEnabled = false }.Build();
+        pt.NewVersion().Build();
+        Assert.False(pt.CreateCopy().IsEnabled);
+    }
 }

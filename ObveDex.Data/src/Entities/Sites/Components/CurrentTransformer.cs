@@ -72,6 +72,7 @@ public class CurrentTransformer: SiteComponent<CurrentTransformerVersion>, ICopy
 		// only staged in localVerBuilder; call DoVersionBuild to create it.
 		CurrentTransformer ct = new CurrentTransformer.Builder
 		{
+			IsEnabled = IsEnabled,
 			Manufacturer = Manufacturer,
 		}.Build();
 		ct.Id = Id;

@@ -68,6 +68,7 @@ public class PotentialTransformer: SiteComponent<PotentialTransformerVersion>, I
 	{
 		PotentialTransformer pt = new PotentialTransformer.Builder
 		{
+			IsEnabled = IsEnabled,
 			Manufacturer = Manufacturer,
 		}.Build();
 		pt.Id = Id;
