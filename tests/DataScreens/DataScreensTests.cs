@@ -210,6 +210,24 @@ public class DataScreensTests
         Assert.Equal(2, kept[0].MasterTestRecords.Count());
     }
 
+    // A site that took in two others passes their merge history on to the site it is merged into,
+    // with a row of its own; the delete of a merged site that the database keeps fails to its caller.
+    [AvaloniaFact]
+    public void SiteMerge_PassesHistoryOn_AndFailsWhenASiteStays()
+    {
+        StartProgram("merge.db");
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        var sites = new[] { "Kept", "Taker", "First", "Second", "Stays" }.Select(x => SiteVisit(db, x).Site).ToList();
+        var merger = new SiteMergeService();
+        merger.MergeSites(sites.GetRange(1, 3), "", db);
+        merger.MergeSites(sites.GetRange(0, 2), "", db);
+        Assert.All(db.SiteMergeHistory.ToList(), x => Assert.Equal(sites[0].Id, x.MergedID));
+        Assert.Equal(sites.GetRange(1, 3).Select(x => x.Id).Order(), db.SiteMergeHistory.AsEnumerable().Select(x => x.RemovedID).Order());
+
+        db.Database.ExecuteSqlRaw("CREATE TRIGGER KeepSites BEFORE DELETE ON Sites BEGIN SELECT RAISE(ABORT, 'kept'); END");
+        Assert.Throws<DbUpdateException>(() => merger.DeleteSite(sites[4], db));
+    }
+
     // The export screen lists the records; every built-in exporter writes its file (or folder)
     // from the checked records; the CT list goes to its own exporter.
     [AvaloniaFact]

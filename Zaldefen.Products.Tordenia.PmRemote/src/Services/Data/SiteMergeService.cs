@@ -93,9 +93,10 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data
             }
             catch (Exception ex)
             {
-                // On any failure every stage is rolled back and the method returns normally with
-                // the site still present.
+                // On any failure every stage is rolled back and the error goes on to the caller,
+                // with the site still present.
                 transaction.Rollback();
+                throw;
             }
         }
 
@@ -114,18 +115,16 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data
             {
                 if (site == masterSite) continue;
 
-                // A site that earlier absorbed others has rows whose MergedID is its id; the first
-                // such row is repointed to the kept site. E.g. if A was merged into B and B now
-                // merges into C, the A row becomes A→C, and no row is added for B.
-                if (dbCtx.SiteMergeHistory.Any(c => c.MergedID == site.Id))
+                // A site that earlier absorbed others has rows whose MergedID is its id; each such
+                // row is repointed to the kept site, and a row is added for the site itself. E.g. if
+                // A was merged into B and B now merges into C, the A row becomes A→C and a B→C row
+                // is added.
+                foreach (var merged in dbCtx.SiteMergeHistory.Where(c => c.MergedID == site.Id))
                 {
-                    dbCtx.SiteMergeHistory.First(c => c.MergedID == site.Id).MergedID = masterSite.Id;
+                    merged.MergedID = masterSite.Id;
                 }
-                else
-                {
-                    SiteMergeInfo smi = new SiteMergeInfo() { MergedID = masterSite.Id, RemovedID = site.Id, RemovedNamed = site.Name };
-                    dbCtx.SiteMergeHistory.Add(smi);
-                }
+                SiteMergeInfo smi = new SiteMergeInfo() { MergedID = masterSite.Id, RemovedID = site.Id, RemovedNamed = site.Name };
+                dbCtx.SiteMergeHistory.Add(smi);
             }
         }
     }

@@ -149,8 +149,10 @@ public partial class SiteManager: DataManager<SiteManager.SiteSummary>
             var sitesToMerge = dbCtx.Sites.Where(c => siteKeys.Contains(c.Id));
             var merger = new SiteMergeService();
             // The SiteId (the site name) of the first summary, in selection order, is passed to
-            // the merge service along with every selected site.
-            merger.MergeSites(sitesToMerge.AsEnumerable(), sitesOfType.First().SiteId, dbCtx, dialogService);
+            // the merge service along with every selected site. A merge that fails is shown as an
+            // error, and the list below is refreshed all the same.
+            try { merger.MergeSites(sitesToMerge.AsEnumerable(), sitesOfType.First().SiteId, dbCtx, dialogService); }
+            catch (Exception ex) { dialogService.ShowError(ex.GetBaseException(), Strings.DlgTitle_Error).Wait(); }
         });
         
         // This runs after the background merge finishes, so the list reflects the merged sites.
