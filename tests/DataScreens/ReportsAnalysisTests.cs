@@ -55,6 +55,28 @@ public class ReportsAnalysisTests
         Assert.Equal(File.ReadAllBytes(expected), File.ReadAllBytes(summary));
     }
 
+    // The old-style report of a record's ungrouped CT test holds that record's ungrouped tests
+    // only, not those of another record.
+    [AvaloniaFact]
+    public void OldCtReport_OfAnUngroupedTest_HoldsItsRecordsTestsOnly()
+    {
+        StartProgram("old-ct.db");
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        var tests = new[] { "First", "Second" }.Select(site =>
+        {
+            var ct = ((OpenMasterTestRecord)SiteVisit(db, site)).AddCtRatioTest(0);
+            (ct.TestGroupId, ct.Phase) = (null, ObveDex.Model.PhaseIndex.A);
+            ct.Details.Add(new() { Burden = 0, Primary = 100, Secondary = 2.5 });
+            return ct.Build();
+        }).ToList();
+        tests[1].Created = tests[0].Created.AddDays(1);
+        db.SaveChanges();
+
+        var report = typeof(Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export.EntityPDFPrinterService)
+            .GetMethod("GenerateReport", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)!.Invoke(null, [tests[0]]);
+        Assert.Equal(tests[0].Created, Assert.IsType<Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData.Reports.CtTestReportViewModel>(report).TestDate);
+    }
+
     // A start and a stop date ticked in the record browser's filters and applied
     // list the records made on those days, both days included, from the SQLite database.
     [AvaloniaFact]

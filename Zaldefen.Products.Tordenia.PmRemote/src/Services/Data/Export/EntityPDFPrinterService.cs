@@ -114,8 +114,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
         {
             // These lists hold the group ids already printed, one list for PT tests and one for CT
             // tests. For tests PT(5), PT(5) and CT(5), PT group 5 prints once and CT group 5
-            // prints once. Null ids are recorded too, so only the first ungrouped test of each
-            // kind prints.
+            // prints once. Null ids are recorded too, so the ungrouped tests of each kind print
+            // once, in one report, as the record's report list groups them.
             List<long?> ptGroupsPrinted = new List<long?>();
             List<long?> ctGroupsPrinted = new List<long?>();
             foreach (var item in mtr.AllTests)
@@ -191,9 +191,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
 
                 CtAccuracyClass ctAccuracyClass = dbCtx.CurrentTransformerAccuracyClasses.Find("0.3");
 
-                // The query reads every CT ratio test that shares the group id, so one report
-                // covers the whole group and not just the entity passed in.
-                var debugg = dbCtx.CtRatioTests.Where(c => c.TestGroupId == castedCtRatioTest.TestGroupId);
+                // The query reads every CT ratio test of the record that shares the group id, so
+                // one report covers the whole group and not just the entity passed in.
+                var debugg = dbCtx.CtRatioTests.Where(c => c.TestGroupId == castedCtRatioTest.TestGroupId && c.MasterTestRecord.Id == castedCtRatioTest.MasterTestRecord.Id);
 
                 CtTestReportViewModel newVM = new CtTestReportViewModel();
                 newVM.LoadTestData(debugg,ctAccuracyClass);
@@ -203,8 +203,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.Data.Export
             {
                 TordeniaDbContext dbCtx = ResourceLocator.StaticResolve<TordeniaDbContext>();
 
-                // As with CT tests, all PT ratio tests in the group are loaded into one report.
-                var debugg = dbCtx.PtRatioTests.Where(c => c.TestGroupId == castedPtRatioTest.TestGroupId);
+                // As with CT tests, all PT ratio tests of the record in the group are loaded into
+                // one report.
+                var debugg = dbCtx.PtRatioTests.Where(c => c.TestGroupId == castedPtRatioTest.TestGroupId && c.MasterTestRecord.Id == castedPtRatioTest.MasterTestRecord.Id);
 
                 PtRatioTestViewModel newVM = new PtRatioTestViewModel();
                 newVM.LoadTestData(debugg);
