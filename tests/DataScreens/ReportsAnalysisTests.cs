@@ -45,6 +45,8 @@ public class ReportsAnalysisTests
         Assert.Single(names, x => x.StartsWith("South_PhantomLoadTest_"));
         Assert.Single(names, x => x.StartsWith("South_CtRatioTestMaster_"));
         Assert.Single(names, x => x.StartsWith("South_PtRatioTestMaster_"));
+        // An export that fails (its folder is gone) fails to its caller.
+        Assert.ThrowsAny<IOException>(() => FastReportService.ExportMTR(Path.Combine(dir, "gone"), record));
 
         var summaries = Run(browser.PrintAllSummaryCommand, new ArrayList(browser.Tests.ToList()));
         Assert.True(WaitFor(() => summaries.IsCompleted));

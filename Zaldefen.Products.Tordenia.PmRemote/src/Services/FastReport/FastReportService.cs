@@ -127,9 +127,9 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.FastReport
         {
             try
             {
-                // Any exception, from naming or exporting, ends the whole walk and is swallowed;
-                // files already written remain. A meter test with no report (overall, single
-                // demand interval) is skipped on its own so the walk goes on.
+                // Any exception, from naming or exporting, ends the whole walk and goes on to the
+                // caller; files already written remain. A meter test with no report (overall,
+                // single demand interval) is skipped on its own so the walk goes on.
                 foreach (MeterTest test in mtr.MeterTests)
                     try { ExportPDF(GetFileName(dirLocation, test), test); } catch (NullReferenceException) { }
 
@@ -143,6 +143,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.FastReport
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
