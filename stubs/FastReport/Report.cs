@@ -4,7 +4,8 @@
  * (.frx XML): the title (Report ReportInfo.Name), the page size (ReportPage PaperWidth/PaperHeight in
  * mm, A4 by default) and the data sources its Dictionary names (enabled unless Enabled="false").
  * RegisterData fills the source of that name, or adds a disabled one when the template does not name
- * it. Prepare lays every enabled source out on pages: the title, then one "Name: value" text row per
+ * it. Save writes the loaded template back with each source in its Dictionary. Prepare lays every
+ * enabled source out on pages: the title, then one "Name: value" text row per
  * public property of each registered object, nested objects and collections indented under their
  * name down to the nesting level given, and byte arrays that hold a picture drawn as that picture.
  * The exports (Export folder) draw the pages through SkiaSharp.
@@ -28,6 +29,8 @@ public class Report : IDisposable
 
     private string title = "";
 
+    private XDocument template;
+
     private float y;
 
     /// <summary>Page size in points (1/72 in).</summary>
@@ -38,7 +41,8 @@ public class Report : IDisposable
 
     public void Load(string fileName)
     {
-        var root = XDocument.Load(fileName).Root;
+        template = XDocument.Load(fileName);
+        var root = template.Root;
         title = (string)root.Attribute("ReportInfo.Name") ?? Path.GetFileNameWithoutExtension(fileName);
         var page = root.Element("ReportPage");
         if (page != null)
@@ -74,6 +78,22 @@ public class Report : IDisposable
         }
         source.Data = data;
         source.MaxNestingLevel = maxNestingLevel;
+    }
+
+    /// <summary>The loaded template, each source in its Dictionary (a business object source when new) with its Enabled flag.</summary>
+    public void Save(string fileName)
+    {
+        var dictionary = template.Root.Element("Dictionary");
+        if (dictionary == null)
+            template.Root.AddFirst(dictionary = new XElement("Dictionary"));
+        foreach (var source in dataSources)
+        {
+            var element = dictionary.Elements().FirstOrDefault(e => ((string)e.Attribute("ReferenceName") ?? (string)e.Attribute("Name")) == source.Name);
+            if (element == null)
+                dictionary.Add(element = new XElement("BusinessObjectDataSource", new XAttribute("Name", source.Name), new XAttribute("ReferenceName", source.Name)));
+            element.SetAttributeValue("Enabled", source.Enabled ? "true" : "false");
+        }
+        template.Save(fileName);
     }
 
     /// <summary>Null when neither the template nor RegisterData knows the name.</summary>

@@ -139,6 +139,35 @@ public class ReportTests
         Assert.Equal(("0.402", 0.4016), (detail.PhaseError_Percent, Math.Round(detail.Actual_PhaseError_Percent, 4)));
     }
 
+    // A data source registered on a template is saved in it: through the facade in the template of
+    // the data's report, through the service in the template file given.
+    [AvaloniaFact]
+    public void RegisteredDataSourceIsSavedInTheTemplate()
+    {
+        Tests.DataScreens.DataScreensTests.StartProgram("register.db");
+        var template = Path.Combine(AppContext.BaseDirectory, "Resources", "CTRatioTest_NoSite.frx");
+        var given = File.ReadAllBytes(template);
+        var copy = Path.Combine(Directory.CreateTempSubdirectory("reports-").FullName, "copy.frx");
+        File.Copy(template, copy);
+        try
+        {
+            var test = new PrmCTComponetTest.Builder { Details = [new PrmCtComponentTestDetail { Burden = 0.5, Primary = 100, Secondary = 2.49 }] }.Build();
+            new FastReportFacade(new VectorDiagramGenerator()).RegisterDataSource(new CTRatioComponent_ReportData(test, 200), "Extra");
+            Zaldefen.Products.Tordenia.PmRemote.Services.FastReport.FastReportService.RegisterData(test, copy, "Extra");
+            foreach (var file in new[] { template, copy })
+            {
+                using var report = new FastReport.Report();
+                report.Load(file);
+                Assert.True(report.GetDataSource("Extra")?.Enabled, file);
+            }
+        }
+        finally
+        {
+            File.WriteAllBytes(template, given);
+            Directory.Delete(Path.GetDirectoryName(copy)!, true);
+        }
+    }
+
     // A meter component record whose meter is not in the database (as a legacy import leaves it), with a test
     // that names no service type, still gives its report: three rows per point, unlabelled.
     [Fact]

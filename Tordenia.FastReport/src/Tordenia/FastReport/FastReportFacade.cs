@@ -192,8 +192,8 @@ namespace Tordenia.FastReport
         }
 
         /// <summary>
-        /// Loads the template only to register and enable the source, then disposes the report;
-        /// nothing here prepares or exports it.
+        /// Loads the template only to register and enable the source, then saves it back to the
+        /// template file; nothing here prepares or exports it.
         /// </summary>
         public void RegisterDataSource(Base_ReportData toReg, string sourceName)
         {
@@ -210,6 +210,7 @@ namespace Tordenia.FastReport
                 report.Load(template);
                 report.RegisterData(new List<object> { toReg }, sourceName, 20);
                 ((DataComponentBase)report.GetDataSource(sourceName)).Enabled = true;
+                report.Save(template);
             }
         }
 

@@ -2,8 +2,8 @@
  * Turns test records into report output through one shared FastReportFacade: bitmaps for display
  * and PDF files, with the customer logo read from the configured file on each call. The generic
  * entry points accept only the listed record types. ExportMTR walks a master record and writes one
- * PDF per meter test and per CT and PT test group into a folder. Separate helpers load a report
- * template to register data and convert a Base64 image string to PNG bytes.
+ * PDF per meter test and per CT and PT test group into a folder. Separate helpers register data in
+ * a report template, saving it back, and convert a Base64 image string to PNG bytes.
  */
 using FastReport;
 using FastReport.Data;
@@ -92,6 +92,7 @@ namespace Zaldefen.Products.Tordenia.PmRemote.Services.FastReport
             rpt.Load(filePath);
             rpt.RegisterData(data, sourceName);
             rpt.GetDataSource(sourceName).Enabled = true;
+            rpt.Save(filePath);
             rpt.Dispose();
         }
 
