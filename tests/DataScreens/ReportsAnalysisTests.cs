@@ -55,6 +55,13 @@ public class ReportsAnalysisTests
         var expected = TempFile("summary.pdf");
         FastReportService.ExportPDF(expected, new SummaryTestBase(record) { MasterTestRecord = record });
         Assert.Equal(File.ReadAllBytes(expected), File.ReadAllBytes(summary));
+
+        // Cancelling the folder choice ends print summaries with nothing written and no error.
+        OsDialogs.Answer(null);
+        var cancelled = Run(browser.PrintAllSummaryCommand, new ArrayList(browser.Tests.ToList()));
+        Assert.True(WaitFor(() => cancelled.IsCompleted));
+        await cancelled;
+        Assert.Single(Directory.GetFiles(dir, "South_Summary_*.pdf"));
     }
 
     // The old-style report of a record's ungrouped CT test holds that record's ungrouped tests

@@ -445,6 +445,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
         {
             string saveDir = FileSelectionService.GetDirectory().Result;
 
+            // A cancelled folder choice ends the export with no file written.
+            if (string.IsNullOrEmpty(saveDir))
+            {
+                return;
+            }
+
             foreach (var mtr in toEnter.OfType<MtrProxy>())
             {
                 if (Settings.Default.Admin_Use_Old_Reports)
