@@ -512,6 +512,27 @@ public class DataScreensTests
         Assert.Equal("M-1", Assert.Single(browser.MeterComponenetTests).SN);
     }
 
+    // Restore on the CT tab runs over the CT rows selected there and reloads the lists.
+    [AvaloniaFact]
+    public async Task Records_RestoreOnTheCtTab()
+    {
+        var main = StartProgram("restore-ct.db");
+        var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
+        ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord Ct(string sn) => new ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord.Builder
+            { ComponentSN = sn, ComponentType = ObveDex.Data.Entities.Componants.ComponentTypes.CT, TestDate = DateTime.Today,
+              ComponentTests = [new ObveDex.Data.Entities.Componants.PrmCTComponetTest.Builder().Build()] }.Build();
+        db.ComponentMasterTestRecords.Add(Ct("C-1"));
+        db.SaveChanges();
+        await Run(main.ViewTestDataCommand);
+        var browser = Assert.IsType<MasterTestRecordSelectionViewModel>(main.Focus);
+        Assert.True(WaitFor(() => browser.CtComponenetTests.Count == 1));
+        db.ComponentMasterTestRecords.Add(Ct("C-2"));
+        db.SaveChanges();
+        browser.TabControlIndex = 2;
+        await Run(browser.UnHideSummaryCommand, new ArrayList(browser.CtComponenetTests.ToList()));
+        Assert.True(WaitFor(() => browser.CtComponenetTests.Count == 2));
+    }
+
     // The database connection screen switches to another SQLite file: the file is tested,
     // the choice is saved, and the program started again opens that file.
     [AvaloniaFact]

@@ -678,6 +678,29 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
                         }
                     }
                 }
+                else if (TabControlIndex == CT_SECTION)
+                {
+                    var ids = toUnHide.Cast<CtComponantTestSummary>().Select(c => c.ToSummarizeID).ToList();
+
+                    var mtrs = dbCtx.ComponentMasterTestRecords.Where(c => ids.Contains(c.Id));
+                    using (var transaction = dbCtx.Database.BeginTransaction())
+                    {
+                        try
+                        {
+                            foreach (var mtr in mtrs)
+                            {
+                                dbCtx.Entry(mtr).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                            }
+                            dbCtx.SaveChanges();
+                            transaction.Commit();
+                            await LoadRecordsAsync();
+                        }
+                        catch (Exception ex)
+                        {
+                            transaction.Rollback();
+                        }
+                    }
+                }
             });
         }
 
