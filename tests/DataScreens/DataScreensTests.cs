@@ -570,6 +570,26 @@ public class DataScreensTests
         DbSettings.Default.Reset();
     }
 
+    // Testing the default connection with another database and server, then cancelling, leaves
+    // the connection settings as they were.
+    [AvaloniaFact]
+    public void DbConnection_TestedThenCancelled_KeepsTheDefaultDatabase()
+    {
+        StartProgram("keep.db");
+        var selector = ResourceLocator.StaticResolve<ResourceLocator>().ResolveViewModel<DbConnectionSelectorViewModel>();
+        var option = Assert.Single(selector.Options.OfType<DefaultDbConnectorSettingsViewModel>());
+        selector.Options.Selection = option;
+        var before = (ObveDex.Data.MsSql.Services.DbConnStringService.DatabaseName, ObveDex.Data.MsSql.Services.DbConnStringService.DataSource);
+        (option.DatabaseName, option.ServerName) = ("Unconfirmed", "unconfirmed-host");
+        try
+        {
+            selector.TestConnectionCommand.Execute(null);
+            selector.CancelCommand.Execute(null);
+            Assert.Equal(before, (ObveDex.Data.MsSql.Services.DbConnStringService.DatabaseName, ObveDex.Data.MsSql.Services.DbConnStringService.DataSource));
+        }
+        finally { ObveDex.Data.MsSql.Properties.MsSqlConnectionSettings.Default.Reset(); }
+    }
+
     // The analyzer's database (.sdf, through the SQL CE stand-in) is written from this
     // database (push, ADMIN export) and read into another (pull).
     [AvaloniaFact]

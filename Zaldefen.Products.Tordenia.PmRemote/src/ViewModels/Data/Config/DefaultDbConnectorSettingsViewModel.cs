@@ -86,14 +86,13 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.Config
         }
 
         /// <summary>
-        /// gets the connection tester for this data connection
+        /// gets the connection tester for this data connection, built from the values in the form
+        /// so that testing stores nothing until ConfirmData runs
         /// </summary>
         /// <returns></returns>
         protected override IDbProivderFactory GetConnectionTester()
         {
-            DbConnStringService.SetDatabase(DatabaseName);
-            DbConnStringService.SetServer(ServerName);
-            return new MultiLocalDbProviderFactory();
+            return new MsSqlDbProviderFactory() { ServerAddress = ServerName, Database = DatabaseName };
         }
         public override Type FactoryType => typeof(MultiLocalDbProviderFactory);
 
