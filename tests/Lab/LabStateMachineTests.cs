@@ -1,6 +1,7 @@
 using Avalonia.Headless.XUnit;
 using ObveDex.Data.EfCore;
 using ObveDex.Data.Entities.Componants;
+using Zaldefen.Products.Tordenia.PmRemote.Properties;
 using Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab;
 
 namespace Tests.Lab;
@@ -38,5 +39,23 @@ public sealed partial class LabTests
 
         screen.NavigateForwardCommand.Execute(null);
         Until(() => lab.Focus is null);
+    }
+
+    // The MT707's port can't be opened: the screen says so and runs nothing on the socket.
+    [AvaloniaFact]
+    public void NewLabAutoTest_PortThatWontOpen_IsReportedAndNothingRuns()
+    {
+        var main = Start("newlab-noport.db").MainViewModel;
+        Settings.Default.TestBoard_MT_COM = "/dev/no-such-port";
+        main.ViewLabAutoTestScreenCommand.Execute(null);
+        var lab = (LabAutoTestViewModel)main.PmRemoteControl.Focus;
+        lab.RunNewTestCommand.Execute(null);
+
+        Until(() => main.DialogViewModel is Zaldefen.Mvvm.Services.Dialog.DialogViewModel);
+        var error = (Zaldefen.Mvvm.Services.Dialog.DialogViewModel)main.DialogViewModel;
+        Assert.Contains(Strings.Lab_InitlizeComFailed, string.Join("\n", error.Lines));
+        Thread.Sleep(1500);
+        Assert.False(vsw.Active);
+        error.Close();
     }
 }

@@ -175,15 +175,15 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
                 // The serial link to the test machine uses the COM port from the application
                 // settings at 9600 baud, 8 data bits, two stop bits and no parity.
                 Ser_Server = new SerialServer(Settings.Default.TestBoard_MT_COM, MT707_BAUD_RATE, StopBits.Two, DATA_BITS, Parity.None);
-                // If the server cannot start, the constructor returns here, so the hardware
-                // interface and both providers stay null and a later run passes null providers to
-                // the state machine.
+                // If the server cannot start, the user is told and the constructor returns here, so
+                // the hardware interface and both providers stay null and RunTestAsync starts no run.
                 try
                 {
                     Ser_Server.StartServer();
                 }
                 catch (Exception)
                 {
+                    _ = dialogProvider.ShowError(Strings.Lab_InitlizeComFailed, Strings.DlgTitle_Error);
                     return;
                 }
                 // Both providers below share this one wrapper around the serial server, so all
@@ -251,6 +251,8 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
         /// </summary>
         protected override async Task RunTestAsync()
         {
+            // Without the providers (the serial server did not start) there is nothing to run.
+            if (Test_Provider == null) return;
             // The machine gets the shared LabTestResults list, the selected meter and setup, and
             // this view model, so it writes results into the rows shown on screen.
             StateMachine = new LabMeterTestStateMachine(WFG_Provider, 
