@@ -277,9 +277,11 @@ public class DataScreensTests
         var visit = File.ReadAllLines(Path.Combine(dir.FullName, "SiteVisitTestDataExportService.csv"));
         Assert.Equal(2, visit.Length);
         Assert.Contains("East", visit[1]);
-        // The site visit's PT ratio columns name the site's potential transformers.
+        // The site visit's PT ratio columns name the site's potential transformers; a phase
+        // without a ratio test (PT on A, CT on B) is left empty, not filled from another phase.
         var cells = visit[0].Split(',').Zip(visit[1].Split(',')).ToDictionary(x => x.First, x => x.Second);
-        Assert.Equal(("PT-A", "PT-B"), (cells["PhaseA_Serial_PT"], cells["PhaseB_Serial_PT"]));
+        Assert.Equal(("", "PT-B"), (cells["PhaseA_Serial_PT"], cells["PhaseB_Serial_PT"]));
+        Assert.Equal(("A", ""), (cells["PhaseA_CT"], cells["PhaseB_CT"]));
         Assert.Equal("500", cells["Wha_Phantom_LL"]);   // over the point's own 30 minutes
     }
 

@@ -293,11 +293,12 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
     protected void LoadCtRatioValues(IReadOnlyCollection<CtRatioTestMaster> tests, ref SiteVisitRecord rec)
     {
         List<CtRatioTestMaster> newestTests = FindNewestTestsCt(tests);
-        LoadCtPhase1Values(newestTests.First(), ref rec);
         // FindNewestTestsCt always returns exactly three entries ordered A, B, C, so ElementAt(1)
-        // and ElementAt(2) are always in range.
-        LoadCtPhase2Values(newestTests.ElementAt(1), ref rec);
-        LoadCtPhase3Values(newestTests.ElementAt(2), ref rec);
+        // and ElementAt(2) are always in range; a phase without a test is null and its columns
+        // are left empty.
+        if (newestTests.First() != null) LoadCtPhase1Values(newestTests.First(), ref rec);
+        if (newestTests.ElementAt(1) != null) LoadCtPhase2Values(newestTests.ElementAt(1), ref rec);
+        if (newestTests.ElementAt(2) != null) LoadCtPhase3Values(newestTests.ElementAt(2), ref rec);
     }
 
     /// <summary>
@@ -307,9 +308,9 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
     protected void LoadPtRatioValues(IReadOnlyCollection<PtRatioTestMaster> tests, ref SiteVisitRecord rec)
     {
         List<PtRatioTestMaster> newestTests = FindNewestTestsPt(tests);
-        LoadPtPhase1Values(newestTests.First(), ref rec);
-        LoadPtPhase2Values(newestTests.ElementAt(1), ref rec);
-        LoadPtPhase3Values(newestTests.ElementAt(2), ref rec);
+        if (newestTests.First() != null) LoadPtPhase1Values(newestTests.First(), ref rec);
+        if (newestTests.ElementAt(1) != null) LoadPtPhase2Values(newestTests.ElementAt(1), ref rec);
+        if (newestTests.ElementAt(2) != null) LoadPtPhase3Values(newestTests.ElementAt(2), ref rec);
     }
 
     /// <summary>
@@ -597,7 +598,7 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
 
     /// <summary>
     /// Returns a three-element list holding the newest CT ratio test for phase A, B and C, in that
-    /// order. Each test's age is the Created time of its MasterTestRecord, not any time stored on
+    /// order, or null for a phase with no test. Each test's age is the Created time of its MasterTestRecord, not any time stored on
     /// the test itself.
     /// </summary>
     public List<CtRatioTestMaster> FindNewestTestsCt(IReadOnlyCollection<CtRatioTestMaster> tests)
@@ -607,11 +608,10 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
         DateTimeOffset datePhase1 = DateTimeOffset.MinValue;
         DateTimeOffset datePhase2 = DateTimeOffset.MinValue;
 
-        // All three slots start at the first element, which requires a non-empty collection. A
-        // phase with no matching test keeps that first element, whatever its phase.
-        CtRatioTestMaster testPhase0 = tests.ElementAt(0);
-        CtRatioTestMaster testPhase1 = tests.ElementAt(0);
-        CtRatioTestMaster testPhase2 = tests.ElementAt(0);
+        // All three slots start empty, so a phase with no matching test stays null.
+        CtRatioTestMaster testPhase0 = null;
+        CtRatioTestMaster testPhase1 = null;
+        CtRatioTestMaster testPhase2 = null;
 
         // Each test is checked against phases A, B and C in turn, and the else-if chain stops at
         // the first branch whose phase and date both match.
@@ -658,11 +658,10 @@ public class SiteVisitRecordExportViewModel : CsvExportConfigurationViewModel<Ma
         DateTimeOffset datePhase1 = DateTimeOffset.MinValue;
         DateTimeOffset datePhase2 = DateTimeOffset.MinValue;
 
-        // Slots are seeded with the first element, as in the CT version; a phase with no test
-        // keeps it.
-        PtRatioTestMaster testPhase0 = tests.ElementAt(0);
-        PtRatioTestMaster testPhase1 = tests.ElementAt(0);
-        PtRatioTestMaster testPhase2 = tests.ElementAt(0);
+        // Slots start empty, as in the CT version; a phase with no test stays null.
+        PtRatioTestMaster testPhase0 = null;
+        PtRatioTestMaster testPhase1 = null;
+        PtRatioTestMaster testPhase2 = null;
 
         foreach (PtRatioTestMaster test in tests)
         {
