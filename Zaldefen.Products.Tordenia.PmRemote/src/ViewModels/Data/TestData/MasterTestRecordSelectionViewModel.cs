@@ -655,32 +655,12 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Data.TestData
                         }
                     }
                 }
-                else if (TabControlIndex == METER_SECTION)
+                else if (TabControlIndex == METER_SECTION || TabControlIndex == CT_SECTION)
                 {
-                    var ids = toUnHide.Cast<MeterComponantTestSummary>().Select(c => c.ToSummarizeID).ToList();
-
-                    var mtrs = dbCtx.ComponentMasterTestRecords.Where(c => ids.Contains(c.Id));
-                    using (var transaction = dbCtx.Database.BeginTransaction())
-                    {
-                        try
-                        {
-                            foreach (var mtr in mtrs)
-                            {
-                                dbCtx.Entry(mtr).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
-                            }
-                            dbCtx.SaveChanges();
-                            transaction.Commit();
-                            await LoadRecordsAsync();
-                        }
-                        catch (Exception ex)
-                        {
-                            transaction.Rollback();
-                        }
-                    }
-                }
-                else if (TabControlIndex == CT_SECTION)
-                {
-                    var ids = toUnHide.Cast<CtComponantTestSummary>().Select(c => c.ToSummarizeID).ToList();
+                    // The meter and CT tabs both list component records, under their own summary type.
+                    var ids = TabControlIndex == METER_SECTION
+                        ? toUnHide.Cast<MeterComponantTestSummary>().Select(c => c.ToSummarizeID).ToList()
+                        : toUnHide.Cast<CtComponantTestSummary>().Select(c => c.ToSummarizeID).ToList();
 
                     var mtrs = dbCtx.ComponentMasterTestRecords.Where(c => ids.Contains(c.Id));
                     using (var transaction = dbCtx.Database.BeginTransaction())
