@@ -505,10 +505,14 @@ public class DataScreensTests
         var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
         db.ComponentMasterTestRecords.Add(new ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord.Builder
             { ComponentSN = "M-1", ComponentType = ObveDex.Data.Entities.Componants.ComponentTypes.Meter, TestDate = DateTime.Today }.Build());
+        // The CT list loads last, so its row marks the end of the first load.
+        db.ComponentMasterTestRecords.Add(new ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord.Builder
+            { ComponentSN = "C-1", ComponentType = ObveDex.Data.Entities.Componants.ComponentTypes.CT, TestDate = DateTime.Today,
+              ComponentTests = [new ObveDex.Data.Entities.Componants.PrmCTComponetTest.Builder().Build()] }.Build());
         db.SaveChanges();
         await Run(main.ViewTestDataCommand);
         var browser = Assert.IsType<MasterTestRecordSelectionViewModel>(main.Focus);
-        Assert.True(WaitFor(() => browser.MeterComponenetTests.Count == 1));
+        Assert.True(WaitFor(() => browser.MeterComponenetTests.Count == 1 && browser.CtComponenetTests.Count == 1));
         browser.TabControlIndex = 1;
         await Run(browser.UnHideSummaryCommand, new ArrayList(browser.MeterComponenetTests.ToList()));
         Assert.Equal("M-1", Assert.Single(browser.MeterComponenetTests).SN);
