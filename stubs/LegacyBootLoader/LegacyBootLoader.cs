@@ -116,6 +116,9 @@ public sealed class LegacyBootLoader
                 countdown = countdown > 1 ? countdown - 1 : BootDelay;
                 nextPrompt = DateTime.Now.AddSeconds(1);
             }
+            // A timed-out read on a serial port can swallow the bytes that arrive as it times out,
+            // so the own port is read only once it holds data.
+            if (ownPort != null && ownPort.BytesToRead == 0) { Thread.Sleep(20); continue; }
             int n;
             try { n = serial.Read(buf, 0, buf.Length); }
             catch (TimeoutException) { continue; }

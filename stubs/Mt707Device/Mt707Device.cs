@@ -75,6 +75,9 @@ public sealed class Mt707Device
         var buf = new byte[256];
         while (running)
         {
+            // A timed-out read on a serial port can swallow the bytes that arrive as it times out,
+            // so the own port is read only once it holds data.
+            if (ownPort != null && ownPort.BytesToRead == 0) { Thread.Sleep(20); continue; }
             int n;
             try { n = stream.Read(buf, 0, buf.Length); }
             catch (TimeoutException) { continue; }
