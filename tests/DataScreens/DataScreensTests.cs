@@ -506,9 +506,7 @@ public class DataScreensTests
         db.ComponentMasterTestRecords.Add(new ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord.Builder
             { ComponentSN = "M-1", ComponentType = ObveDex.Data.Entities.Componants.ComponentTypes.Meter, TestDate = DateTime.Today }.Build());
         // The CT list loads last, so its row marks the end of the first load.
-        db.ComponentMasterTestRecords.Add(new ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord.Builder
-            { ComponentSN = "C-1", ComponentType = ObveDex.Data.Entities.Componants.ComponentTypes.CT, TestDate = DateTime.Today,
-              ComponentTests = [new ObveDex.Data.Entities.Componants.PrmCTComponetTest.Builder().Build()] }.Build());
+        db.ComponentMasterTestRecords.Add(CtRecord("C-1"));
         db.SaveChanges();
         await Run(main.ViewTestDataCommand);
         var browser = Assert.IsType<MasterTestRecordSelectionViewModel>(main.Focus);
@@ -518,21 +516,23 @@ public class DataScreensTests
         Assert.Equal("M-1", Assert.Single(browser.MeterComponenetTests).SN);
     }
 
+    // A CT component record with one test, as the CT tab lists only records that have tests.
+    static ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord CtRecord(string sn) => new ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord.Builder
+        { ComponentSN = sn, ComponentType = ObveDex.Data.Entities.Componants.ComponentTypes.CT, TestDate = DateTime.Today,
+          ComponentTests = [new ObveDex.Data.Entities.Componants.PrmCTComponetTest.Builder().Build()] }.Build();
+
     // Restore on the CT tab runs over the CT rows selected there and reloads the lists.
     [AvaloniaFact]
     public async Task Records_RestoreOnTheCtTab()
     {
         var main = StartProgram("restore-ct.db");
         var db = ResourceLocator.StaticResolve<TordeniaDbContext>();
-        ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord Ct(string sn) => new ObveDex.Data.Entities.Componants.PrmComponentMasterTestRecord.Builder
-            { ComponentSN = sn, ComponentType = ObveDex.Data.Entities.Componants.ComponentTypes.CT, TestDate = DateTime.Today,
-              ComponentTests = [new ObveDex.Data.Entities.Componants.PrmCTComponetTest.Builder().Build()] }.Build();
-        db.ComponentMasterTestRecords.Add(Ct("C-1"));
+        db.ComponentMasterTestRecords.Add(CtRecord("C-1"));
         db.SaveChanges();
         await Run(main.ViewTestDataCommand);
         var browser = Assert.IsType<MasterTestRecordSelectionViewModel>(main.Focus);
         Assert.True(WaitFor(() => browser.CtComponenetTests.Count == 1));
-        db.ComponentMasterTestRecords.Add(Ct("C-2"));
+        db.ComponentMasterTestRecords.Add(CtRecord("C-2"));
         db.SaveChanges();
         browser.TabControlIndex = 2;
         await Run(browser.UnHideSummaryCommand, new ArrayList(browser.CtComponenetTests.ToList()));
