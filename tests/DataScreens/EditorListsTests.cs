@@ -81,7 +81,7 @@ public class EditorListsTests
         window.Close();
     }
 
-    // The lab setup grid shows the rows of the setup picked last, and a row added with "+".
+    // The lab setup grid shows the rows of the setup picked last, and a row added with "+"; "-" follows the selection.
     [AvaloniaFact]
     public void LabSetupGrid_ShowsThePickedSetup_AndAnAddedRow()
     {
@@ -94,6 +94,12 @@ public class EditorListsTests
         WaitFor(() => true);
         Click(window, Bound<Button>(window, b => b.Command == lab.AddSubtestCommand));
         var rows = grid.ItemsSource!.Cast<object>().ToList();
+        // Selecting a row enables "-", which starts disabled with nothing selected.
+        var remove = Bound<Button>(window, b => b.Command == lab.RemoveSubtestCommand);
+        Assert.False(remove.IsEffectivelyEnabled);
+        grid.SelectedItem = rows.Last();
+        WaitFor(() => true);
+        Assert.True(remove.IsEffectivelyEnabled);
         window.Close();
         Assert.Equal(lab.SubTests, rows);
         Assert.Equal(lab.PhantomLoadSetup.Tests.Count() + 1, rows.Count);

@@ -844,8 +844,17 @@ namespace Zaldefen.Products.Tordenia.PmRemote.ViewModels.Lab
 				tests.Add(subTest);
 			}
 
+			// Count and selection changes re-query the add and remove commands.
+			((System.ComponentModel.INotifyPropertyChanged)tests).PropertyChanged += (s, e) => RefreshSubtestCommands();
 			subTests = tests;
 			OnPropertyChanged(nameof(SubTests));
+			RefreshSubtestCommands();
+		}
+
+		private void RefreshSubtestCommands()
+		{
+			addSubtestCommand?.NotifyCanExecuteChanged();
+			removeSubtestCommand?.NotifyCanExecuteChanged();
 		}
 
 		/// <summary>
